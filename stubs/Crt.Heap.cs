@@ -4,7 +4,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-public static unsafe class Crt
+public static unsafe partial class Crt
 {
     const long Base = 0x20000000;
     const long Reserve = 0x20000000; // 512 MB, touched pages only

@@ -306,7 +306,7 @@ unsafe internal partial class Module1
     internal static unsafe void bus(CDataExchange* pDX, int nIDC, hm* control)
     {
         if (control->m_hWnd == null && clv((CWnd*)control) == null &&
-            buu(control, 0u, nIDC, pDX->m_bSaveAndValidate) == 0)
+            buu(control, 0u, nIDC, pDX->m_pDlgWnd) == 0)
         {
             AfxThrowNotSupportedException();
         }

@@ -3,17 +3,6 @@ using System.Runtime.InteropServices;
 
 internal unsafe partial class Module1
 {
-    [DllImport("", EntryPoint = "", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    public static extern unsafe void cpl(void* p0);
-
-    [DllImport("", EntryPoint = "", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    public static extern unsafe void free(void* p0);
-
-    [DllImport("", EntryPoint = "", ExactSpelling = false, CallingConvention = CallingConvention.StdCall, PreserveSig = true, SetLastError = true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    public static extern unsafe void cxw(void* p0);
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool cbc(CGeometria* self, double* a1, double* a2, double* b1, double* b2, double* result, sbyte typeA, sbyte typeB, double precision)

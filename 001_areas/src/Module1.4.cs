@@ -3,20 +3,6 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    public static extern unsafe void delete(void* p0);
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    public static extern unsafe int atoi(sbyte* p0);
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    public static extern unsafe void free(void* p0);
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-    public static extern unsafe AcGePoint3d* dbv(AcGePoint3d* p0, AcGeMatrix3d* p1);
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-    public static extern unsafe void dfi(AcDbObject* p0);
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-    public static extern unsafe void dfw(AcDbObject* p0);
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-    public static extern unsafe void dfx(AcDbObject* p0, int p1, int p2);
 
     /// <summary>
     /// Frees each parcel's vertex list and its nested parcel list before the parcel itself. The

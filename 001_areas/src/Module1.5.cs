@@ -5,13 +5,6 @@ using Microsoft.VisualC.MFC;
 
 internal partial class Module1
 {
-    [DllImport("msvcrt.dll", CharSet = CharSet.Ansi, SetLastError = true, ExactSpelling = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "??3@YAXPAX@Z")]
-    [SuppressUnmanagedCodeSecurity]
-    public unsafe static extern void delete(void* p0);
-    
-    [DllImport("msvcrt.dll", CharSet = CharSet.Ansi, SetLastError = true, ExactSpelling = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "free")]
-    [SuppressUnmanagedCodeSecurity]
-    public unsafe static extern void free(void* p0);
     
     /// <summary>
     /// Copies field by field at fixed byte offsets, so both records must share this layout. Returns

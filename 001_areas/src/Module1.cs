@@ -331,7 +331,7 @@ internal static unsafe void DisableWindow(CWnd* __this)
 internal static unsafe void EnableWindowHandle(CWnd* __this)
 {	EnableWindow(__this->m_hWnd, 1); }
 internal static unsafe int bit(CDialog* __this, uint nIDTemplate, CWnd* pParentWnd)
-{	return bit(__this, ((ushort)(nIDTemplate)), pParentWnd); }
+{	return Mfc.Create(__this, (char*)((ushort)(nIDTemplate)), pParentWnd); }
 internal static double pow(double _X, int _Y)
 {	return IntegerPower(_X, _Y); }
 internal static unsafe int SetTreeItemText(CTreeCtrl* __this, _TREEITEM* hItem, char* lpszItem)

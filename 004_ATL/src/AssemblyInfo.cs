@@ -1,1 +1,2 @@
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ATL.Tests")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ATLExample")]

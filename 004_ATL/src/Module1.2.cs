@@ -3,11 +3,6 @@ using System.Runtime.InteropServices;
 
 unsafe partial class Module1
 {
-    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    public static extern void* malloc(uint bytes);
-
-    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    public static extern void free(void* ptr);
 
     // ==================== Geomatemáticas ====================
 
@@ -803,7 +798,7 @@ unsafe partial class Module1
         if (*(int*)tabla < 2)
             return 0.0;
 
-        _PERFILES* perfil = *(_PERFILES**)(tabla + 4);
+        _PERFILES* perfil = (_PERFILES*)*(int*)(tabla + 4);
         // Stops at the first profile whose station (yPt) is not more than 0.0009 before PK, so
         // perfil is the segment's end vertex. Stations are held in yPt and elevations in xPt
         // throughout this section.

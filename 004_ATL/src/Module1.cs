@@ -2,12 +2,6 @@ using W = System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-    /// <summary>
-    /// Releases memory through the C runtime's free, so it may only be given blocks that came from
-    /// that runtime's allocator; agu relies on it for the list nodes.
-    /// </summary>
-    [global::System.Runtime.InteropServices.DllImport("msvcrt.dll", EntryPoint = "free", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    public unsafe static extern void free(void* p0);
 
     /// <summary>
     /// Intersects segment A (startA to endA) with segment B. endsA and endsB choose how ends count:
@@ -508,7 +502,7 @@ internal partial class Module1
         while (node != null)
         {
             // The next pointer sits at byte offset 36 of each node.
-            PolyNode* next = *(PolyNode**)((byte*)node + 36);
+            PolyNode* next = (PolyNode*)*(int*)((byte*)node + 36);
             free(node);
             node = next;
         }

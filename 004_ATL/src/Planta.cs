@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// Size pins the record at 272 bytes although the five ints fill only 20, so native code reading
+/// Size pins the record at 272 bytes although the five named fields fill only 24, so native code reading
 /// past w still lands inside the struct.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 272)]
@@ -10,9 +10,9 @@ internal unsafe struct CPunto
 {
 	internal int x;
 	internal int y;
-	internal int z;
+	internal byte z;
 	internal int parOxyz;
-	internal int w;
+	internal double w;
 
 	public static unsafe void Assign(CPunto* target, CPunto* source)
 	{
@@ -25,16 +25,16 @@ internal unsafe struct CPunto
 	}
 }
 
-[StructLayout(LayoutKind.Sequential, Size = 12)]
+[StructLayout(LayoutKind.Explicit, Size = 12)]
 internal unsafe struct CPosicion
 {
 	/// <summary>
-	/// Three bools occupy the first bytes; ner follows at its aligned offset.
+	/// Three bools at +7 (bytes 4..9 are what CopyPosition copies); ner and vecinos are the chars at +4 and +5.
 	/// </summary>
-	internal fixed bool coordenadas[3];
+	[FieldOffset(7)] internal fixed bool coordenadas[3];
 
-	internal int ner;
-	internal int vecinos;
+	[FieldOffset(4)] internal sbyte ner;
+	[FieldOffset(5)] internal sbyte vecinos;
 
 	public static unsafe void Assign(CPosicion* target, CPosicion* source)
 	{
@@ -55,7 +55,7 @@ internal unsafe struct CPosicion
 internal unsafe struct CPuntoExplode
 {
 	internal int n;
-	internal IntPtr arrP;
+	internal fixed sbyte arrP[256];
 
 	public static unsafe void Assign(CPuntoExplode* target, CPuntoExplode* source)
 	{

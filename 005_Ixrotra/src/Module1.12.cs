@@ -4,12 +4,6 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    unsafe public static extern double _wtof(char* text);
-    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    unsafe public static extern void free(void* memory);
-    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    unsafe public static extern char* wcschr(char* text, [MarshalAs(UnmanagedType.U2)] char character);
 
     unsafe internal static bool nua(CGeometria* geometria, double* point, sbyte* vertices, int count, int stride)
     {

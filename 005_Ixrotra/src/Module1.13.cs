@@ -1,17 +1,5 @@
 internal unsafe partial class Module1
 {
-    [global::System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError=true, CallingConvention=global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-    public static extern unsafe void delete(void* p0);
-    [global::System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError=true, CallingConvention=global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-    public static extern unsafe void oxn(void* p0);
-    [global::System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError=true, CallingConvention=global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-    public static extern unsafe void free(void* p0);
-    [global::System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError=true, CallingConvention=global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-    public static extern unsafe void* pix(uint p0);
     /// <summary>
     /// Unlinks a cross-section node and frees it, returning its successor. Links sit at int offsets
     /// 8 (previous) and 9 (next). Removing the head moves the list head.

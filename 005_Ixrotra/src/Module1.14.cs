@@ -3,26 +3,6 @@ using System.Runtime.InteropServices;
 
 partial class Module1
 {
-    [DllImport("msvcrt.dll", EntryPoint = "malloc", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern unsafe static void* malloc(uint p0);
-
-    [DllImport("msvcrt.dll", EntryPoint = "free", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern unsafe static void free(void* p0);
-
-    [DllImport("msvcrt.dll", EntryPoint = "ferror", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern unsafe static int ferror(_iobuf* p0);
-
-    [DllImport("msvcrt.dll", EntryPoint = "fgetc", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern unsafe static int fgetc(_iobuf* p0);
-
-    [DllImport("msvcrt.dll", EntryPoint = "feof", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern unsafe static int feof(_iobuf* p0);
-
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool obm(CLongitudinal *a, _PERFILES *b, int c)
     {

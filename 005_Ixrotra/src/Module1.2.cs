@@ -341,10 +341,10 @@ internal partial class Module1
         // The loop stops after LF, or after a character that reads as -1 once narrowed to sbyte.
         while ((num != 10) && (num != -1))
         {
-            num = (sbyte)fgetc(*(int*)((byte*)a + 4));
+            num = (sbyte)fgetc((_iobuf*)*(int*)((byte*)a + 4));
             // End of file is checked right after the read. This way the end-of-file value is never
             // stored as text.
-            if (feof(*(int*)((byte*)a + 4)) != 0)
+            if (feof((_iobuf*)*(int*)((byte*)a + 4)) != 0)
             {
                 if (num == 12)
                 {
@@ -370,7 +370,7 @@ internal partial class Module1
             }
             // When a read error occurs, false is returned before the terminator is written, so the
             // buffer contents are not terminated.
-            if (ferror(*(int*)((byte*)a + 4)) != 0)
+            if (ferror((_iobuf*)*(int*)((byte*)a + 4)) != 0)
             {
                 result = false;
                 return result;

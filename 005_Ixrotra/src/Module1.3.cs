@@ -187,7 +187,7 @@ unsafe partial class Module1
             *(int*)((long)a + 2956L) = 0;
             // The interval lists lie 48 bytes apart starting at +1356. Index 2, for example, uses
             // +1452.
-            jab((CSeccionTipo*)((long)a + 200L), (_INTERVALO**)((long)a + (long)num * 48L + 1356L), *(int*)((long)a + 3228L));
+            jab((CSeccionTipo*)((long)a + 200L), (_INTERVALO**)((long)a + (long)num * 48L + 1356L), (_INTERVALO*)*(int*)((long)a + 3228L));
             _TREEITEM* hTreeItem = (_TREEITEM*)*(int*)((long)a + 2960L);
             // The tree item stored at +2960 is sent to the tree control. The byte at +2816 is then
             // set to 1, as the other editing handlers also do after a change.

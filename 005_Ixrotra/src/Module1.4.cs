@@ -27,14 +27,14 @@ internal partial class Module1
                     // The search uses 1 to 4 because of the 2828 + index * 4 addressing, while the
                     // 48-byte records from offset 1312 are indexed 0 to 3.
                     index--;
-                    jnd((CEdicionPortapapeles*)((byte*)dialog + 3400), 2, *(int*)((nint)dialog + 1312 + index * 48 + 44));
+                    jnd((CEdicionPortapapeles*)((byte*)dialog + 3400), 2, (_INTERVALO*)*(int*)((nint)dialog + 1312 + index * 48 + 44));
                     break;
                 }
             case 2:
-                jnd((CEdicionPortapapeles*)((byte*)dialog + 3400), 1, *(int*)((nint)dialog + 3228));
+                jnd((CEdicionPortapapeles*)((byte*)dialog + 3400), 1, (_INTERVALO*)*(int*)((nint)dialog + 3228));
                 break;
             case 3:
-                jnd((CEdicionPortapapeles*)((byte*)dialog + 3400), *(int*)((nint)dialog + 3232));
+                jnd((CEdicionPortapapeles*)((byte*)dialog + 3400), (_TRAMOS*)*(int*)((nint)dialog + 3232));
                 break;
         }
     }
@@ -52,11 +52,11 @@ internal partial class Module1
             case 2:
                 // The data is copied before it is removed, so the clipboard still holds it after
                 // the removal.
-                jnd((CEdicionPortapapeles*)((byte*)dialog + 3400), 1, *(int*)((nint)dialog + 3228));
+                jnd((CEdicionPortapapeles*)((byte*)dialog + 3400), 1, (_INTERVALO*)*(int*)((nint)dialog + 3228));
                 jlw(dialog);
                 break;
             case 3:
-                jnd((CEdicionPortapapeles*)((byte*)dialog + 3400), *(int*)((nint)dialog + 3232));
+                jnd((CEdicionPortapapeles*)((byte*)dialog + 3400), (_TRAMOS*)*(int*)((nint)dialog + 3232));
                 jme(dialog);
                 break;
         }
@@ -95,7 +95,7 @@ internal partial class Module1
         global::Ixrotra.TableSeccionTipo1 tableSeccionTipo = null;
         Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)control + 80);
         if (site != null)
-            tableSeccionTipo = iun(site);
+            tableSeccionTipo = (global::Ixrotra.TableSeccionTipo1)iun(site);
         // If the site pointer is null, tableSeccionTipo stays null and reading Handle throws.
         // These getters need the hosted control to exist.
         return (HWND__*)tableSeccionTipo.Handle.ToPointer();
@@ -183,7 +183,7 @@ internal partial class Module1
         global::Ixrotra.TableSeccionTipo3 table = null;
         Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)dialog + 116 + 80);
         if (site != null)
-            table = iun(site);
+            table = (global::Ixrotra.TableSeccionTipo3)iun(site);
         // If a cell was being edited when the dialog is reactivated, the current cell is moved to
         // the other of columns 0 and 1 on the same row. This only happens when editando is
         // non-negative.
@@ -206,7 +206,7 @@ internal partial class Module1
         global::Ixrotra.TableSeccionTipo3 result = null;
         Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)control + 80);
         if (site != null)
-            result = iun(site);
+            result = (global::Ixrotra.TableSeccionTipo3)iun(site);
         return result;
     }
 
@@ -215,7 +215,7 @@ internal partial class Module1
         global::Ixrotra.TableSeccionTipo3 tableSeccionTipo = null;
         Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)control + 80);
         if (site != null)
-            tableSeccionTipo = iun(site);
+            tableSeccionTipo = (global::Ixrotra.TableSeccionTipo3)iun(site);
         return (HWND__*)tableSeccionTipo.Handle.ToPointer();
     }
 
@@ -281,7 +281,7 @@ internal partial class Module1
         global::Ixrotra.TableSeccionTipo2 table = null;
         Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)dialog + 116 + 80);
         if (site != null)
-            table = iun(site);
+            table = (global::Ixrotra.TableSeccionTipo2)iun(site);
         if (table.editando >= 0 && table.dataGridView1.CurrentCell != null)
         {
             int columnIndex = ((table.editando == 0) ? 1 : 0);
@@ -301,7 +301,7 @@ internal partial class Module1
         global::Ixrotra.TableSeccionTipo2 result = null;
         Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)control + 80);
         if (site != null)
-            result = iun(site);
+            result = (global::Ixrotra.TableSeccionTipo2)iun(site);
         return result;
     }
 
@@ -310,7 +310,7 @@ internal partial class Module1
         global::Ixrotra.TableSeccionTipo2 tableSeccionTipo = null;
         Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)control + 80);
         if (site != null)
-            tableSeccionTipo = iun(site);
+            tableSeccionTipo = (global::Ixrotra.TableSeccionTipo2)iun(site);
         return (HWND__*)tableSeccionTipo.Handle.ToPointer();
     }
 
@@ -415,7 +415,7 @@ internal partial class Module1
         global::Ixrotra.TableSeccionTipo4 table = null;
         Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)dialog + 116 + 80);
         if (site != null)
-            table = iun(site);
+            table = (global::Ixrotra.TableSeccionTipo4)iun(site);
         table.dataGridView1.RowCount = rowCount;
     }
 
@@ -484,7 +484,7 @@ internal partial class Module1
         global::Ixrotra.TableSeccionTipo4 table = null;
         Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)dialog + 116 + 80);
         if (site != null)
-            table = iun(site);
+            table = (global::Ixrotra.TableSeccionTipo4)iun(site);
         int index = table.dataGridView1.Rows.Add();
         // The new row is made current at column 0. The byte at offset 460 is set to 1 after each
         // add, insert or delete.
@@ -497,7 +497,7 @@ internal partial class Module1
         global::Ixrotra.TableSeccionTipo4 table = null;
         Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)dialog + 116 + 80);
         if (site != null)
-            table = iun(site);
+            table = (global::Ixrotra.TableSeccionTipo4)iun(site);
         // With no current cell the new row goes in at index 0. Otherwise it is inserted above the
         // current row, and that new row becomes current.
         int rowIndex = ((table.dataGridView1.CurrentCell == null) ? 0 : table.dataGridView1.CurrentCell.RowIndex);
@@ -512,7 +512,7 @@ internal partial class Module1
         global::Ixrotra.TableSeccionTipo4 table = null;
         Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)dialog + 116 + 80);
         if (site != null)
-            table = iun(site);
+            table = (global::Ixrotra.TableSeccionTipo4)iun(site);
         int rowIndex = ((table.dataGridView1.CurrentCell == null) ? 0 : table.dataGridView1.CurrentCell.RowIndex);
         // Deletion is driven by selected rows, not the current cell. With nothing selected, the
         // method returns before touching the list or any flag.
@@ -578,7 +578,7 @@ internal partial class Module1
         global::Ixrotra.TableSeccionTipo4 table = null;
         Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)dialog + 116 + 80);
         if (site != null)
-            table = iun(site);
+            table = (global::Ixrotra.TableSeccionTipo4)iun(site);
         if (table.editando >= 0 && table.dataGridView1.CurrentCell != null)
         {
             int columnIndex = ((table.editando == 0) ? 1 : 0);
@@ -598,7 +598,7 @@ internal partial class Module1
         global::Ixrotra.TableSeccionTipo4 tableSeccionTipo = null;
         Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)control + 80);
         if (site != null)
-            tableSeccionTipo = iun(site);
+            tableSeccionTipo = (global::Ixrotra.TableSeccionTipo4)iun(site);
         return (HWND__*)tableSeccionTipo.Handle.ToPointer();
     }
 
@@ -634,7 +634,7 @@ internal partial class Module1
         global::Ixrotra.TableVerErroresSeccionTipo verErroresSeccionTipo = null;
         Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)control + 80);
         if (site != null)
-            verErroresSeccionTipo = iun(site);
+            verErroresSeccionTipo = (global::Ixrotra.TableVerErroresSeccionTipo)iun(site);
         return (HWND__*)verErroresSeccionTipo.Handle.ToPointer();
     }
 

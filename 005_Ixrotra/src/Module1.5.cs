@@ -232,8 +232,8 @@ internal partial class Module1 {
         sbyte character = 0;
         sbyte* cursor = line;
         while (((character != 10) && (character != -1))) {
-            character = (sbyte)fgetc(*(int*)((nint)dialog + 488));
-            if (feof(*(int*)((nint)dialog + 488)) != 0) {
+            character = (sbyte)fgetc((_iobuf*)*(int*)((nint)dialog + 488));
+            if (feof((_iobuf*)*(int*)((nint)dialog + 488)) != 0) {
                 break;
             }
             switch (character) {
@@ -246,7 +246,7 @@ internal partial class Module1 {
                     cursor = (sbyte*)((nint)cursor + 1);
                     break;
             }
-            if (ferror(*(int*)((nint)dialog + 488)) != 0) {
+            if (ferror((_iobuf*)*(int*)((nint)dialog + 488)) != 0) {
                 return -5001;
             }
         }
@@ -317,7 +317,7 @@ internal partial class Module1 {
             station = atof(line);
             count = atoi(cursor);
             index = 0;
-            while (((index < count) && (feof(*(int*)((nint)dialog + 488)) == 0))) {
+            while (((index < count) && (feof((_iobuf*)*(int*)((nint)dialog + 488)) == 0))) {
                 *line = 0;
                 if ((khe(dialog, line) != 5100)) {
                     return -5001;

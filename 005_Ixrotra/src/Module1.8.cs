@@ -22,12 +22,12 @@ _PERFILES* perfil;
 int numero;
 int fila;
 bool resultado;
-Ixrotra.TableLongitudinal tablaCelda = null;
-Ixrotra.TableLongitudinal tablaFila = null;
-Ixrotra.TableLongitudinal tablaSeleccion = null;
-Ixrotra.TableLongitudinal tablaSeleccionada = null;
-Ixrotra.TableLongitudinal tablaOrigen = null;
-Ixrotra.TableLongitudinal tablaDestino = null;
+Transversales.TableLongitudinal tablaCelda = null;
+Transversales.TableLongitudinal tablaFila = null;
+Transversales.TableLongitudinal tablaSeleccion = null;
+Transversales.TableLongitudinal tablaSeleccionada = null;
+Transversales.TableLongitudinal tablaOrigen = null;
+Transversales.TableLongitudinal tablaDestino = null;
 // Every access to the grid goes through this control site, which is re-read each time. A null site
 // leaves the table reference null.
 Microsoft.VisualC.MFC.CWinFormsControlSite* sitio = *(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)dlg + 1004 + 80);
@@ -301,8 +301,8 @@ CheckMenuItem(*(HMENU__**)((nint)pPopupMenu + 4), 9841u, marca);
 /// </summary>
 internal static int maz(CLongitudinalDlg* dlg, uint mensaje, int parametro)
 {
-Ixrotra.TableLongitudinal tablaDestino;
-Ixrotra.TableLongitudinal tablaOrigen = null;
+Transversales.TableLongitudinal tablaDestino;
+Transversales.TableLongitudinal tablaOrigen = null;
 tablaDestino = null;
 Microsoft.VisualC.MFC.CWinFormsControlSite* sitioDestino;
 Microsoft.VisualC.MFC.CWinFormsControlSite* sitioOrigen;
@@ -439,9 +439,9 @@ InvalidateRect(*(HWND__**)((nint)dlg + 704 + 32), null, 1);
 /// </summary>
 internal static int mcj(CLongitudinalDlg* dlg, uint mensaje, int parametro)
 {
-Ixrotra.TableLongitudinal tablaDestino;
-Ixrotra.TableLongitudinal tablaOrigen;
-Ixrotra.TableLongitudinal tabla = null;
+Transversales.TableLongitudinal tablaDestino;
+Transversales.TableLongitudinal tablaOrigen;
+Transversales.TableLongitudinal tabla = null;
 tablaOrigen = null;
 tablaDestino = null;
 *(sbyte*)((nint)dlg + 18904) = 1;
@@ -537,12 +537,12 @@ mac(dlg);
 
 internal static void mcp(CLongitudinalDlg* dlg, uint nState, CWnd* pWndOther, int bMinimized)
 {
-Ixrotra.TableLongitudinal tablaDestino;
-Ixrotra.TableLongitudinal tablaFilas;
-Ixrotra.TableLongitudinal tablaCelda;
-Ixrotra.TableLongitudinal tablaActual;
-Ixrotra.TableLongitudinal tablaEdicion;
-Ixrotra.TableLongitudinal tabla = null;
+Transversales.TableLongitudinal tablaDestino;
+Transversales.TableLongitudinal tablaFilas;
+Transversales.TableLongitudinal tablaCelda;
+Transversales.TableLongitudinal tablaActual;
+Transversales.TableLongitudinal tablaEdicion;
+Transversales.TableLongitudinal tabla = null;
 tablaEdicion = null;
 tablaActual = null;
 tablaCelda = null;
@@ -771,16 +771,16 @@ AfxThrowNotSupportedException();
 }
 }
 
-internal static Ixrotra.TableLongitudinal mdb(ry* control)
+internal static Transversales.TableLongitudinal mdb(ry* control)
 {
-Ixrotra.TableLongitudinal tabla = null;
+Transversales.TableLongitudinal tabla = null;
 Microsoft.VisualC.MFC.CWinFormsControlSite* sitio = *(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)control + 80);
 tabla = null;
 if (sitio != null)
 {
 tabla = iun(sitio);
 }
-Ixrotra.TableLongitudinal resultado = tabla;
+Transversales.TableLongitudinal resultado = tabla;
 return resultado;
 }
 
@@ -789,7 +789,7 @@ return resultado;
 /// </summary>
 internal static HWND__* mdd(ry* control)
 {
-Ixrotra.TableLongitudinal tabla = null;
+Transversales.TableLongitudinal tabla = null;
 Microsoft.VisualC.MFC.CWinFormsControlSite* sitio = *(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)control + 80);
 tabla = null;
 if (sitio != null)

@@ -430,7 +430,7 @@ internal partial class Module1
 
     internal unsafe static int ilg(CDialog* cDialog, uint nIDTemplate, CWnd* pParentWnd)
     {
-        return ilg(cDialog, (ushort)nIDTemplate, pParentWnd);
+        return (int)Mfc.CDialog_Construct(cDialog, nIDTemplate, pParentWnd);
     }
 
     internal unsafe static void ilo(CAddPK* cAddPK, CDataExchange* pDX)
@@ -814,8 +814,8 @@ internal partial class Module1
         sbyte* ptr = b;
         while ((int)b2 != 10 && (int)b2 != -1)
         {
-            b2 = (sbyte)fgetc(*(int*)((byte*)cReplanteo + 556L));
-            if (feof(*(int*)((byte*)cReplanteo + 556L)) != 0)
+            b2 = (sbyte)fgetc((_iobuf*)*(int*)((byte*)cReplanteo + 556L));
+            if (feof((_iobuf*)*(int*)((byte*)cReplanteo + 556L)) != 0)
             {
                 break;
             }
@@ -830,7 +830,7 @@ internal partial class Module1
                     ptr++;
                     break;
             }
-            if (ferror(*(int*)((byte*)cReplanteo + 556L)) != 0)
+            if (ferror((_iobuf*)*(int*)((byte*)cReplanteo + 556L)) != 0)
             {
                 return -5001;
             }

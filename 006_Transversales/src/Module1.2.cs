@@ -61,15 +61,15 @@ internal unsafe partial class Module1 {
     /// always returns true, including for an empty list.
     /// </summary>
     internal static unsafe bool fjw(CRecuadro* b, _RECUADRO** e) {
-        _RECUADRO* i = *(_RECUADRO**)e;
+        _RECUADRO* i = (_RECUADRO*)*(int*)e;
         while (i != null) {
             // The next link at +64 must be read before free, because the node cannot be touched
             // afterwards.
-            _RECUADRO* l = *(_RECUADRO**)((nint)i + 64);
+            _RECUADRO* l = (_RECUADRO*)*(int*)((nint)i + 64);
             free(i);
             i = l;
         }
-        *(_RECUADRO**)e = (_RECUADRO*)0;
+        *(int*)e = 0;
         return true;
     }
     /// <summary>
@@ -180,7 +180,7 @@ internal unsafe partial class Module1 {
         if (local == null) {
             e = (_IMAGELIST*)0;
         } else {
-            e = *(_IMAGELIST**)((nint)local + 4);
+            e = (_IMAGELIST*)*(int*)((nint)local + 4);
         }
         // Message 4361 with wParam 0 sets the normal image list. A null handle removes it.
         hkz((int)SendMessageW(*(int*)((nint)b + 32), 4361U, 0U, (ATL.bf*)e));
@@ -473,7 +473,7 @@ internal unsafe partial class Module1 {
     /// throws.
     /// </summary>
     internal static unsafe CObject** fqd(CObList* b, __POSITION** rPosition) {
-        CObList.CNode* e = *(CObList.CNode**)rPosition;
+        CObList.CNode* e = (CObList.CNode*)*(int*)rPosition;
         if (e == null) {
             AfxThrowInvalidArgException();
         }
@@ -851,6 +851,6 @@ internal unsafe partial class Module1 {
         return b;
     }
     internal static unsafe AcDbStub* fue(AcDbObjectId* b) {
-        return *(AcDbStub**)b;
+        return (AcDbStub*)*(int*)b;
     }
 }

@@ -5,15 +5,6 @@ internal partial class Module1
 {
 
 
-    [DllImport("msvcrt.dll", EntryPoint = "malloc", SetLastError = true, CharSet = CharSet.Ansi, ExactSpelling = false, CallingConvention = CallingConvention.Cdecl)]
-    public static extern unsafe void* malloc(uint p0);
-
-    [DllImport("msvcrt.dll", EntryPoint = "free", SetLastError = true, CharSet = CharSet.Ansi, ExactSpelling = false, CallingConvention = CallingConvention.Cdecl)]
-    public static extern unsafe void free(void* p0);
-
-    [DllImport("", EntryPoint = "hpu", SetLastError = true, CharSet = CharSet.Ansi, ExactSpelling = false, CallingConvention = CallingConvention.StdCall)]
-    public static extern unsafe void hpu(void* p0);
-
 
 
 

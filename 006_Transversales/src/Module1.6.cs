@@ -1,11 +1,4 @@
 internal unsafe partial class Module1 {
-	/// <summary>
-	/// Nodes freed through this must have been allocated by the same C runtime.
-	/// </summary>
-	[System.Runtime.InteropServices.DllImportAttribute("msvcrt.dll", EntryPoint="free", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl)]
-	[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-	public static extern void free(void* p0) ;
-	
 	/// geometry : CGeometria*
 	/// start1 : double*
 	/// end1 : double*
@@ -411,14 +404,14 @@ internal unsafe partial class Module1 {
 		_PREAL* item;	
 		_PREAL* next;	
 		
-		for (item = *list; (item != null);) {
+		for (item = (_PREAL*)*(int*)list; (item != null);) {
 			// The next link sits at byte 8 and must be read before free, since the node is invalid
 			// afterwards. The caller's head is set to null once the walk ends.
-			next = *(_PREAL**)((byte*)item + 8);
+			next = (_PREAL*)*(int*)((byte*)item + 8);
 			free(item);
 			item = next;
 		}
-		*list = null;
+		*(int*)list = 0;
 		return true;
 	}
 	
@@ -722,15 +715,15 @@ internal unsafe partial class Module1 {
 		_RPKS* item;
 		_RPKS* next;
 		
-		for (item = *list; (item != null);) {
+		for (item = (_RPKS*)*(int*)list; (item != null);) {
 			// The links sit at byte 32 (previous) and byte 36 (next). This layout holds only where
 			// pointers are 4 bytes.
-			next = *(_RPKS**)((byte*)item + 36);
+			next = (_RPKS*)*(int*)((byte*)item + 36);
 			free(item);
 			item = next;
 		}
-		*list 
-			= null;
+		*(int*)list 
+			= 0;
 		return true;
 	}
 	
@@ -745,18 +738,18 @@ internal unsafe partial class Module1 {
 		
 		// An empty list or a null item returns null and frees nothing. The item must belong to
 		// *list, and a node without a previous link is taken to be the head.
-		if (*list == null || item == null) return null;
-		previous = *(_RPKS**)((byte*)item + 32);
-		next = *(_RPKS**)((byte*)item + 36);
+		if (*(int*)list == 0 || item == null) return null;
+		previous = (_RPKS*)*(int*)((byte*)item + 32);
+		next = (_RPKS*)*(int*)((byte*)item + 36);
 		if (previous == null) {
-			*list = next;
+			*(int*)list = (int)next;
 			if (next != null) {
-				*(_RPKS**)((byte*)next + 32) = null;
+				*(int*)((byte*)next + 32) = 0;
 			}
 		} else {
-			*(_RPKS**)((byte*)previous + 36) = next;
+			*(int*)((byte*)previous + 36) = (int)next;
 			if (next != null) {
-				*(_RPKS**)((byte*)next + 32) = previous;
+				*(int*)((byte*)next + 32) = (int)previous;
 			}
 			
 		}
@@ -775,7 +768,7 @@ internal unsafe partial class Module1 {
 		int count;
 		count = 0;
 		// A null list counts as 0.
-		for (; list != null; list = *(_RPKS**)((byte*)list + 36)) {
+		for (; list != null; list = (_RPKS*)*(int*)((byte*)list + 36)) {
 			count = count + 1;
 		}
 		return count;
@@ -788,7 +781,7 @@ internal unsafe partial class Module1 {
 		
 		int count;
 		count = 0;
-		for (_RPKS* item = list; item != null; item = *(_RPKS**)((byte*)item + 36)) {
+		for (_RPKS* item = list; item != null; item = (_RPKS*)*(int*)((byte*)item + 36)) {
 			// Only nodes whose byte at offset 8 is nonzero are counted.
 			if (*((byte*)item + 8) != 0) { 
 				count = count + 1;
@@ -804,7 +797,7 @@ internal unsafe partial class Module1 {
 		_RPKS* item;	
 		// Returns the last node, or null for an empty list.
 		if (list == null) return null;
-		for (item = list; *(_RPKS**)((byte*)item + 36) != null; item = *(_RPKS**)((byte*)item + 36)) {
+		for (item = list; (_RPKS*)*(int*)((byte*)item + 36) != null; item = (_RPKS*)*(int*)((byte*)item + 36)) {
 			
 		}
 		return item;

@@ -2,17 +2,6 @@ using System;
 
 internal partial class Module1 {
     #region Externals
-    [System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-    public static extern unsafe void delete(void* p0);
-
-    [System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-    public static extern unsafe void hdu(void* p0);
-
-    [System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-    public static extern unsafe void free(void* p0);
     #endregion
 
     /// <summary>
@@ -363,12 +352,12 @@ internal partial class Module1 {
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool FreePkStrList(CGeometria* geometry, _PKSTR** list)
     {
-        _PKSTR* node = *list;
+        _PKSTR* node = (_PKSTR*)*(int*)list;
         bool result;
         while (node != null)
         {
             // The link at offset 28 must be read before the node is freed.
-            _PKSTR* next = *(_PKSTR**)((nint)node+28);
+            _PKSTR* next = (_PKSTR*)*(int*)((nint)node+28);
             free(node);
             node = next;
         }
@@ -603,7 +592,7 @@ internal partial class Module1 {
         // field is not cleared, so a second call would pass the same pointer again.
         if (*(int*)array != 0)
         {
-            hdu(*(void**)array);
+            hdu((void*)*(int*)array);
         }
     }
 
@@ -611,7 +600,7 @@ internal partial class Module1 {
     {
         if (*(int*)array != 0)
         {
-            hdu(*(void**)array);
+            hdu((void*)*(int*)array);
         }
     }
 
@@ -675,7 +664,7 @@ internal partial class Module1 {
     {
         if (*(int*)array != 0)
         {
-            hdu(*(void**)array);
+            hdu((void*)*(int*)array);
         }
     }
 
@@ -754,11 +743,11 @@ internal partial class Module1 {
 
     internal static unsafe short FreeProfileLists(CPerfill* profile, _PTRPERFILL** list)
     {
-        _PTRPERFILL* node = *list;
+        _PTRPERFILL* node = (_PTRPERFILL*)*(int*)list;
         short result;
         while (node != null)
         {
-            _PTRPERFILL* next = *(_PTRPERFILL**)((nint)node+4);
+            _PTRPERFILL* next = (_PTRPERFILL*)*(int*)((nint)node+4);
             // Each outer node starts with the head of its own point list, so that inner list is
             // released before the node itself.
             FreeProfile(profile, (_PERFILL**)node);
@@ -772,11 +761,11 @@ internal partial class Module1 {
 
     internal static unsafe short FreeProfile(CPerfill* profile, _PERFILL** list)
     {
-        _PERFILL* node = *list;
+        _PERFILL* node = (_PERFILL*)*(int*)list;
         short result;
         while (node != null)
         {
-            _PERFILL* next = *(_PERFILL**)((nint)node+36);
+            _PERFILL* next = (_PERFILL*)*(int*)((nint)node+36);
             free(node);
             node = next;
         }
@@ -790,7 +779,7 @@ internal partial class Module1 {
         int count=0;
         while (node != null)
         {
-            node = *(_PERFILL**)((nint)node+36);
+            node = (_PERFILL*)*(int*)((nint)node+36);
             count=count+1;
         }
         int result = count;
@@ -819,7 +808,7 @@ internal partial class Module1 {
             // An empty list simply takes the node as its head; position and insertar are ignored.
             if (*(int*)list == 0)
             {
-                *list = node;
+                *(int*)list = (int)node;
                 result = node;
             }
             else
@@ -827,34 +816,34 @@ internal partial class Module1 {
                 // A null position means the end of the list, found by walking the next links.
                 if (position == null)
                 {
-                    position = *list;
+                    position = (_PERFILL*)*(int*)list;
                     while (*(int*)((nint)position+36) != 0)
                     {
-                        position = *(_PERFILL**)((nint)position+36);
+                        position = (_PERFILL*)*(int*)((nint)position+36);
                     }
                 }
                 // With insertar false, the node is appended only when position is the last node.
                 // Otherwise, whatever insertar says, the node is placed before position.
                 if (*(int*)((nint)position+36) == 0 && !insertar)
                 {
-                    *(_PERFILL**)((nint)position+36) = node;
-                    *(_PERFILL**)((nint)node+32) = position;
+                    *(int*)((nint)position+36) = (int)node;
+                    *(int*)((nint)node+32) = (int)position;
                     result = node;
                 }
                 else if (*(int*)((nint)position+32) == 0)
                 {
-                    *list = node;
-                    *(_PERFILL**)((nint)node+36) = position;
-                    *(_PERFILL**)((nint)position+32) = node;
+                    *(int*)list = (int)node;
+                    *(int*)((nint)node+36) = (int)position;
+                    *(int*)((nint)position+32) = (int)node;
                     result = node;
                 }
                 else
                 {
-                    _PERFILL* previous = *(_PERFILL**)((nint)position+32);
-                    *(_PERFILL**)((nint)previous+36) = node;
-                    *(_PERFILL**)((nint)node+32) = previous;
-                    *(_PERFILL**)((nint)node+36) = position;
-                    *(_PERFILL**)((nint)position+32) = node;
+                    _PERFILL* previous = (_PERFILL*)*(int*)((nint)position+32);
+                    *(int*)((nint)previous+36) = (int)node;
+                    *(int*)((nint)node+32) = (int)previous;
+                    *(int*)((nint)node+36) = (int)position;
+                    *(int*)((nint)position+32) = (int)node;
                     result = node;
                 }
             }
@@ -874,11 +863,11 @@ internal partial class Module1 {
         }
         else
         {
-            previous = *(_PERFILL**)((nint)node+32);
-            next = *(_PERFILL**)((nint)node+36);
+            previous = (_PERFILL*)*(int*)((nint)node+32);
+            next = (_PERFILL*)*(int*)((nint)node+36);
             if (previous == null)
             {
-                *list = next;
+                *(int*)list = (int)next;
                 if (next != null)
                 {
                     *(int*)((nint)next+32) = 0;
@@ -886,10 +875,10 @@ internal partial class Module1 {
             }
             else
             {
-                *(_PERFILL**)((nint)previous+36) = next;
+                *(int*)((nint)previous+36) = (int)next;
                 if (next != null)
                 {
-                    *(_PERFILL**)((nint)next+32) = previous;
+                    *(int*)((nint)next+32) = (int)previous;
                 }
             }
             free(node);
@@ -1034,16 +1023,16 @@ internal partial class Module1 {
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool FreeList(CTrans* trans, _STPTALUDGRID** list)
     {
-        _STPTALUDGRID* node = *list;
+        _STPTALUDGRID* node = (_STPTALUDGRID*)*(int*)list;
         bool result;
         while (node != null)
         {
-            _STPTALUDGRID* next = *(_STPTALUDGRID**)((nint)node+56);
+            _STPTALUDGRID* next = (_STPTALUDGRID*)*(int*)((nint)node+56);
             // The field at offset 0 owns a separate buffer, released with free, while the node
             // itself goes through delete.
             if (*(int*)node != 0)
             {
-                free(*(void**)node);
+                free((void*)*(int*)node);
             }
             delete(node);
             node = next;
@@ -1059,15 +1048,15 @@ internal partial class Module1 {
         _STPTALUD* node;
         // Child lists live inside the nodes, so every child list is released in a first pass,
         // before any node is deleted in the second.
-        for (node = *list; node != null; node = *(_STPTALUD**)((nint)node+284))
+        for (node = (_STPTALUD*)*(int*)list; node != null; node = (_STPTALUD*)*(int*)((nint)node+284))
         {
             FreeList(trans, (_STPTALUDGRID**)((nint)node+280));
         }
-        node = *list;
+        node = (_STPTALUD*)*(int*)list;
         bool result;
         while (node != null)
         {
-            _STPTALUD* next = *(_STPTALUD**)((nint)node+284);
+            _STPTALUD* next = (_STPTALUD*)*(int*)((nint)node+284);
             delete(node);
             node = next;
         }
@@ -1079,14 +1068,14 @@ internal partial class Module1 {
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool FreeList(CTrans* trans, _PERF** list)
     {
-        _PERF* node = *list;
+        _PERF* node = (_PERF*)*(int*)list;
         bool result;
         while (node != null)
         {
-            _PERF* next = *(_PERF**)((nint)node+60);
+            _PERF* next = (_PERF*)*(int*)((nint)node+60);
             if (*(int*)((nint)node+20) != 0)
             {
-                free(*(void**)((nint)node+20));
+                free((void*)*(int*)((nint)node+20));
             }
             delete(node);
             node = next;
@@ -1104,15 +1093,15 @@ internal partial class Module1 {
     internal static unsafe bool FreeList(CTrans* trans, _PKTRANS** list)
     {
         _PKTRANS* node;
-        for (node = *list; node != null; node = *(_PKTRANS**)((nint)node+280))
+        for (node = (_PKTRANS*)*(int*)list; node != null; node = (_PKTRANS*)*(int*)((nint)node+280))
         {
             FreeList(trans, (_TRANS**)((nint)node+272));
         }
-        node = *list;
+        node = (_PKTRANS*)*(int*)list;
         bool result;
         while (node != null)
         {
-            _PKTRANS* next = *(_PKTRANS**)((nint)node+280);
+            _PKTRANS* next = (_PKTRANS*)*(int*)((nint)node+280);
             delete(node);
             node = next;
         }
@@ -1125,15 +1114,15 @@ internal partial class Module1 {
     internal static unsafe bool FreeList(CTrans* trans, _TRANS** list)
     {
         _TRANS* node;
-        for (node = *list; node != null; node = *(_TRANS**)((nint)node+12))
+        for (node = (_TRANS*)*(int*)list; node != null; node = (_TRANS*)*(int*)((nint)node+12))
         {
             FreeList(trans, (_PERF**)((nint)node+8));
         }
-        node = *list;
+        node = (_TRANS*)*(int*)list;
         bool result;
         while (node != null)
         {
-            _TRANS* next = *(_TRANS**)((nint)node+12);
+            _TRANS* next = (_TRANS*)*(int*)((nint)node+12);
             delete(node);
             node = next;
         }
@@ -1145,11 +1134,11 @@ internal partial class Module1 {
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool FreeList(CTrans* trans, _CONFIGTRANS** list)
     {
-        _CONFIGTRANS* node = *list;
+        _CONFIGTRANS* node = (_CONFIGTRANS*)*(int*)list;
         bool result;
         while (node != null)
         {
-            _CONFIGTRANS* next = *(_CONFIGTRANS**)((nint)node+1056);
+            _CONFIGTRANS* next = (_CONFIGTRANS*)*(int*)((nint)node+1056);
             delete(node);
             node = next;
         }
@@ -1161,11 +1150,11 @@ internal partial class Module1 {
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool FreeList(CTrans* trans, _SUBVOL** list)
     {
-        _SUBVOL* node = *list;
+        _SUBVOL* node = (_SUBVOL*)*(int*)list;
         bool result;
         while (node != null)
         {
-            _SUBVOL* next = *(_SUBVOL**)((nint)node+112);
+            _SUBVOL* next = (_SUBVOL*)*(int*)((nint)node+112);
             delete(node);
             node = next;
         }
@@ -1177,11 +1166,11 @@ internal partial class Module1 {
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool FreeList(CTrans* trans, _VOL** list)
     {
-        _VOL* node = *list;
+        _VOL* node = (_VOL*)*(int*)list;
         bool result;
         while (node != null)
         {
-            _VOL* next = *(_VOL**)((nint)node+520);
+            _VOL* next = (_VOL*)*(int*)((nint)node+520);
             // The next link is read before the node's sub-volume list and the node are released.
             FreeList(trans, (_SUBVOL**)((nint)node+512));
             delete(node);
@@ -1196,17 +1185,17 @@ internal partial class Module1 {
     internal static unsafe bool FreeList(CTrans* trans, _TRNRPKS** list)
     {
         _TRNRPKS* node;
-        for (node = *list; node != null; node = *(_TRNRPKS**)((nint)node+268))
+        for (node = (_TRNRPKS*)*(int*)list; node != null; node = (_TRNRPKS*)*(int*)((nint)node+268))
         {
             // Each node's list at +260 is handed over with the CGeometria stored 1964 bytes into
             // trans.
             gkr((CGeometria*)((nint)trans+1964), (_RPKS**)((nint)node+260));
         }
-        node = *list;
+        node = (_TRNRPKS*)*(int*)list;
         bool result;
         while (node != null)
         {
-            _TRNRPKS* next = *(_TRNRPKS**)((nint)node+268);
+            _TRNRPKS* next = (_TRNRPKS*)*(int*)((nint)node+268);
             delete(node);
             node = next;
         }
@@ -1218,11 +1207,11 @@ internal partial class Module1 {
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool FreeList(CTrans* trans, _STPBLOQUE** list)
     {
-        _STPBLOQUE* node = *list;
+        _STPBLOQUE* node = (_STPBLOQUE*)*(int*)list;
         bool result;
         while (node != null)
         {
-            _STPBLOQUE* next = *(_STPBLOQUE**)((nint)node+1608);
+            _STPBLOQUE* next = (_STPBLOQUE*)*(int*)((nint)node+1608);
             delete(node);
             node = next;
         }
@@ -1243,7 +1232,7 @@ internal partial class Module1 {
         node = first;
         while (node != null)
         {
-            node = *(_STPTALUDGRID**)((nint)node+56);
+            node = (_STPTALUDGRID*)*(int*)((nint)node+56);
             count=count+1;
         }
         int result = count;
@@ -1258,7 +1247,7 @@ internal partial class Module1 {
         node = first;
         while (node != null)
         {
-            node = *(_STPTALUD**)((nint)node+284);
+            node = (_STPTALUD*)*(int*)((nint)node+284);
             count=count+1;
         }
         int result = count;
@@ -1273,7 +1262,7 @@ internal partial class Module1 {
         node = first;
         while (node != null)
         {
-            node = *(_PERF**)((nint)node+60);
+            node = (_PERF*)*(int*)((nint)node+60);
             count=count+1;
         }
         int result = count;
@@ -1288,7 +1277,7 @@ internal partial class Module1 {
         node = first;
         while (node != null)
         {
-            node = *(_TRANS**)((nint)node+12);
+            node = (_TRANS*)*(int*)((nint)node+12);
             count=count+1;
         }
         int result = count;
@@ -1303,7 +1292,7 @@ internal partial class Module1 {
         node = first;
         while (node != null)
         {
-            node = *(_PKTRANS**)((nint)node+280);
+            node = (_PKTRANS*)*(int*)((nint)node+280);
             count=count+1;
         }
         int result = count;
@@ -1318,7 +1307,7 @@ internal partial class Module1 {
         node = first;
         while (node != null)
         {
-            node = *(_CONFIGTRANS**)((nint)node+1056);
+            node = (_CONFIGTRANS*)*(int*)((nint)node+1056);
             count=count+1;
         }
         int result = count;

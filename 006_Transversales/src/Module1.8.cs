@@ -2,14 +2,6 @@ using System;
 
 internal partial class Module1
 {
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
-    public static extern unsafe void delete(void* p0);
-
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
-    public static extern unsafe void free(void* p0);
-
     /// <summary>
     /// Clears the flags, the nine doubles at +16..+80 and the two ints at +104/+108, and sets the
     /// doubles at +88 and +96 to -1.
@@ -38,19 +30,19 @@ internal partial class Module1
 
     internal static unsafe int gqx(libreria* lib, Planta** inicio)
     {
-        var actual = *inicio;
+        var actual = (Planta*)*(int*)inicio;
 
         while (actual != null)
         {
             // Reads the +104 link before free, because the node cannot be read once freed. On
             // return the caller's head is null, so a second call finds an empty list.
-            var siguiente = *(Planta**)((byte*)actual + 104);
+            var siguiente = (Planta*)*(int*)((byte*)actual + 104);
 
             free(actual);
             actual = siguiente;
         }
 
-        *inicio = null;
+        *(int*)inicio = 0;
 
         return 5100;
     }
@@ -63,7 +55,7 @@ internal partial class Module1
         while (actual != null)
         {
             cuenta = cuenta + 1;
-            actual = *(Planta**)((byte*)actual + 104);
+            actual = (Planta*)*(int*)((byte*)actual + 104);
         }
 
         return cuenta;
@@ -129,23 +121,23 @@ internal partial class Module1
         while (punto != null)
         {
             gro(mdt, punto);
-            punto = *(_PUNTOS**)((byte*)punto + 32);
+            punto = (_PUNTOS*)*(int*)((byte*)punto + 32);
         }
 
         // Boundaries (linked through +264) and contour lines (linked through +16) each carry their
         // own point list, at +260 and +12. Both kinds are folded into the same box as the loose
         // points.
-        for (var contorno = cinicio; contorno != null; contorno = *(_CONTORNOS**)((byte*)contorno + 264))
+        for (var contorno = cinicio; contorno != null; contorno = (_CONTORNOS*)*(int*)((byte*)contorno + 264))
         {
-            for (punto = *(_PUNTOS**)((byte*)contorno + 260); punto != null; punto = *(_PUNTOS**)((byte*)punto + 32))
+            for (punto = (_PUNTOS*)*(int*)((byte*)contorno + 260); punto != null; punto = (_PUNTOS*)*(int*)((byte*)punto + 32))
             {
                 gro(mdt, punto);
             }
         }
 
-        for (curva = ninicio; curva != null; curva = *(_CURVASNIVEL**)((byte*)curva + 16))
+        for (curva = ninicio; curva != null; curva = (_CURVASNIVEL*)*(int*)((byte*)curva + 16))
         {
-            for (punto = *(_PUNTOS**)((byte*)curva + 12); punto != null; punto = *(_PUNTOS**)((byte*)punto + 32))
+            for (punto = (_PUNTOS*)*(int*)((byte*)curva + 12); punto != null; punto = (_PUNTOS*)*(int*)((byte*)punto + 32))
             {
                 gro(mdt, punto);
             }
@@ -288,26 +280,26 @@ internal partial class Module1
             primero = null;
             ultimo = primero;
 
-            for (actual = *line; actual != null; actual = siguiente)
+            for (actual = (_PUNTOS*)*(int*)line; actual != null; actual = siguiente)
             {
                 if (*(sbyte*)((byte*)actual + 28) == 0)
                 {
-                    siguiente = *(_PUNTOS**)((byte*)actual + 32);
+                    siguiente = (_PUNTOS*)*(int*)((byte*)actual + 32);
                 }
                 else
                 {
                     // Reads both links before clearing them, because the node is relinked onto the
                     // kept list and its old neighbours must then be joined around it.
-                    siguiente = *(_PUNTOS**)((byte*)actual + 32);
-                    var anterior = *(_PUNTOS**)((byte*)actual + 36);
+                    siguiente = (_PUNTOS*)*(int*)((byte*)actual + 32);
+                    var anterior = (_PUNTOS*)*(int*)((byte*)actual + 36);
 
-                    *(_PUNTOS**)((byte*)actual + 32) = null;
-                    *(_PUNTOS**)((byte*)actual + 36) = null;
+                    *(int*)((byte*)actual + 32) = 0;
+                    *(int*)((byte*)actual + 36) = 0;
 
                     if (ultimo != null)
                     {
-                        *(_PUNTOS**)((byte*)ultimo + 32) = actual;
-                        *(_PUNTOS**)((byte*)actual + 36) = ultimo;
+                        *(int*)((byte*)ultimo + 32) = (int)actual;
+                        *(int*)((byte*)actual + 36) = (int)ultimo;
                     }
                     else
                     {
@@ -327,21 +319,21 @@ internal partial class Module1
                     {
                         if (actual == null)
                         {
-                            *line = null;
+                            *(int*)line = 0;
                         }
                         else
                         {
-                            *(_PUNTOS**)((byte*)actual + 36) = anterior;
-                            *(_PUNTOS**)(line + 0) = actual;
+                            *(int*)((byte*)actual + 36) = (int)anterior;
+                            *(int*)(line + 0) = (int)actual;
                         }
                     }
                     else
                     {
-                        *(_PUNTOS**)((byte*)anterior + 32) = actual;
+                        *(int*)((byte*)anterior + 32) = (int)actual;
 
                         if (actual != null)
                         {
-                            *(_PUNTOS**)((byte*)actual + 36) = anterior;
+                            *(int*)((byte*)actual + 36) = (int)anterior;
                         }
                     }
                 }
@@ -351,20 +343,20 @@ internal partial class Module1
         // Resets the model's header through gry only when the list about to be freed is the one
         // whose head is stored at mdt+64. If every node was kept, *line is null and the header
         // stays as it is.
-        if (*line != null && *(_PUNTOS**)(line + 0) == *(_PUNTOS**)((byte*)mdt + 64))
+        if (*(int*)line != 0 && (_PUNTOS*)*(int*)(line + 0) == (_PUNTOS*)*(int*)((byte*)mdt + 64))
         {
             gry(mdt);
         }
 
-        var punto = *(_PUNTOS**)(line + 0);
+        var punto = (_PUNTOS*)*(int*)(line + 0);
         while (punto != null)
         {
-            var siguientePunto = *(_PUNTOS**)((byte*)punto + 32);
+            var siguientePunto = (_PUNTOS*)*(int*)((byte*)punto + 32);
             free(punto);
             punto = siguientePunto;
         }
 
-        *(_PUNTOS**)(line + 0) = borrarrotura ? null : primero;
+        *(int*)(line + 0) = (int)(borrarrotura ? null : primero);
 
         return true;
     }
@@ -372,17 +364,17 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool gsa(CMDTVar* mdt, _LINEAS** line)
     {
-        var actual = *(_LINEAS**)(line + 0);
+        var actual = (_LINEAS*)*(int*)(line + 0);
 
         while (actual != null)
         {
-            var siguiente = *(_LINEAS**)((byte*)actual + 24);
+            var siguiente = (_LINEAS*)*(int*)((byte*)actual + 24);
 
             free(actual);
             actual = siguiente;
         }
 
-        *(_LINEAS**)(line + 0) = null;
+        *(int*)(line + 0) = 0;
 
         return true;
     }
@@ -390,17 +382,17 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool gsa(CMDTVar* mdt, _TRIANGULOS** line)
     {
-        var actual = *(_TRIANGULOS**)(line + 0);
+        var actual = (_TRIANGULOS*)*(int*)(line + 0);
 
         while (actual != null)
         {
-            var siguiente = *(_TRIANGULOS**)((byte*)actual + 28);
+            var siguiente = (_TRIANGULOS*)*(int*)((byte*)actual + 28);
 
             free(actual);
             actual = siguiente;
         }
 
-        *(_TRIANGULOS**)(line + 0) = null;
+        *(int*)(line + 0) = 0;
 
         return true;
     }
@@ -408,17 +400,17 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool gsa(CMDTVar* mdt, _HAZ** line)
     {
-        var actual = *(_HAZ**)(line + 0);
+        var actual = (_HAZ*)*(int*)(line + 0);
 
         while (actual != null)
         {
-            var siguiente = *(_HAZ**)((byte*)actual + 16);
+            var siguiente = (_HAZ*)*(int*)((byte*)actual + 16);
 
             free(actual);
             actual = siguiente;
         }
 
-        *(_HAZ**)(line + 0) = null;
+        *(int*)(line + 0) = 0;
 
         return true;
     }
@@ -426,11 +418,11 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool gsa(CMDTVar* mdt, _HAZPUNTOS** line)
     {
-        var actual = *(_HAZPUNTOS**)(line + 0);
+        var actual = (_HAZPUNTOS*)*(int*)(line + 0);
 
         while (actual != null)
         {
-            var siguiente = *(_HAZPUNTOS**)((byte*)actual + 4);
+            var siguiente = (_HAZPUNTOS*)*(int*)((byte*)actual + 4);
 
             // The node's first field is the head of its _HAZ list, so that inner list is freed
             // before the node holding it.
@@ -439,7 +431,7 @@ internal partial class Module1
             actual = siguiente;
         }
 
-        *(_HAZPUNTOS**)(line + 0) = null;
+        *(int*)(line + 0) = 0;
 
         return true;
     }
@@ -447,11 +439,11 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool gsa(CMDTVar* mdt, _LINEASROTURA** line)
     {
-        var actual = *(_LINEASROTURA**)(line + 0);
+        var actual = (_LINEASROTURA*)*(int*)(line + 0);
 
         while (actual != null)
         {
-            var siguiente = *(_LINEASROTURA**)((byte*)actual + 264);
+            var siguiente = (_LINEASROTURA*)*(int*)((byte*)actual + 264);
 
             // Each breakline's _LINEAS list at +260 is freed before the breakline node itself.
             gsa(mdt, (_LINEAS**)((byte*)actual + 260));
@@ -459,7 +451,7 @@ internal partial class Module1
             actual = siguiente;
         }
 
-        *(_LINEASROTURA**)(line + 0) = null;
+        *(int*)(line + 0) = 0;
 
         return true;
     }
@@ -467,11 +459,11 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool gsa(CMDTVar* mdt, _CONTORNOS** line)
     {
-        var actual = *(_CONTORNOS**)(line + 0);
+        var actual = (_CONTORNOS*)*(int*)(line + 0);
 
         while (actual != null)
         {
-            var siguiente = *(_CONTORNOS**)((byte*)actual + 264);
+            var siguiente = (_CONTORNOS*)*(int*)((byte*)actual + 264);
 
             // Inner point lists are freed whole (borrarrotura true), so no flagged point is kept
             // from a boundary.
@@ -480,7 +472,7 @@ internal partial class Module1
             actual = siguiente;
         }
 
-        *(_CONTORNOS**)(line + 0) = null;
+        *(int*)(line + 0) = 0;
 
         return true;
     }
@@ -488,11 +480,11 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool gsa(CMDTVar* mdt, _CURVASNIVEL** line)
     {
-        var actual = *(_CURVASNIVEL**)(line + 0);
+        var actual = (_CURVASNIVEL*)*(int*)(line + 0);
 
         while (actual != null)
         {
-            var siguiente = *(_CURVASNIVEL**)((byte*)actual + 16);
+            var siguiente = (_CURVASNIVEL*)*(int*)((byte*)actual + 16);
 
             // Inner point lists of contour lines are likewise freed whole.
             gsa(mdt, (_PUNTOS**)((byte*)actual + 12), true);
@@ -500,7 +492,7 @@ internal partial class Module1
             actual = siguiente;
         }
 
-        *(_CURVASNIVEL**)(line + 0) = null;
+        *(int*)(line + 0) = 0;
 
         return true;
     }
@@ -511,7 +503,7 @@ internal partial class Module1
 
         while (punto != null)
         {
-            punto = *(_PUNTOS**)((byte*)punto + 32);
+            punto = (_PUNTOS*)*(int*)((byte*)punto + 32);
             cuenta = cuenta + 1;
         }
 
@@ -526,7 +518,7 @@ internal partial class Module1
 
         while (contorno != null)
         {
-            contorno = *(_CONTORNOS**)((byte*)contorno + 264);
+            contorno = (_CONTORNOS*)*(int*)((byte*)contorno + 264);
 
             cuenta = cuenta + 1;
         }
@@ -546,9 +538,9 @@ internal partial class Module1
 
         if (inicio != null)
         {
-            while (*(_PUNTOS**)((byte*)actual + 32) != null)
+            while ((_PUNTOS*)*(int*)((byte*)actual + 32) != null)
             {
-                actual = *(_PUNTOS**)((byte*)actual + 32);
+                actual = (_PUNTOS*)*(int*)((byte*)actual + 32);
             }
 
             return actual;
@@ -563,9 +555,9 @@ internal partial class Module1
 
         if (inicio != null)
         {
-            while (*(_TRIANGULOS**)((byte*)actual + 28) != null)
+            while ((_TRIANGULOS*)*(int*)((byte*)actual + 28) != null)
             {
-                actual = *(_TRIANGULOS**)((byte*)actual + 28);
+                actual = (_TRIANGULOS*)*(int*)((byte*)actual + 28);
             }
 
             return actual;
@@ -580,9 +572,9 @@ internal partial class Module1
 
         if (inicio != null)
         {
-            while (*(_CONTORNOS**)((byte*)actual + 264) != null)
+            while ((_CONTORNOS*)*(int*)((byte*)actual + 264) != null)
             {
-                actual = *(_CONTORNOS**)((byte*)actual + 264);
+                actual = (_CONTORNOS*)*(int*)((byte*)actual + 264);
             }
 
             return actual;
@@ -597,9 +589,9 @@ internal partial class Module1
 
         if (inicio != null)
         {
-            while (*(_CURVASNIVEL**)((byte*)actual + 16) != null)
+            while ((_CURVASNIVEL*)*(int*)((byte*)actual + 16) != null)
             {
-                actual = *(_CURVASNIVEL**)((byte*)actual + 16);
+                actual = (_CURVASNIVEL*)*(int*)((byte*)actual + 16);
             }
 
             return actual;
@@ -618,29 +610,29 @@ internal partial class Module1
         var siguiente = default(_PUNTOS*);
         var resultado = default(_PUNTOS*);
 
-        if (*(_PUNTOS**)(inicio + 0) != null && punto != null)
+        if ((_PUNTOS*)*(int*)(inicio + 0) != null && punto != null)
         {
-            var anterior = *(_PUNTOS**)((byte*)punto + 36);
-            siguiente = *(_PUNTOS**)((byte*)punto + 32);
+            var anterior = (_PUNTOS*)*(int*)((byte*)punto + 36);
+            siguiente = (_PUNTOS*)*(int*)((byte*)punto + 32);
 
             // A node with no predecessor is taken to be the head, so *inicio moves on to the
             // successor.
             if (anterior == null)
             {
-                *(_PUNTOS**)(inicio + 0) = siguiente;
+                *(int*)(inicio + 0) = (int)siguiente;
 
                 if (siguiente != null)
                 {
-                    *(_PUNTOS**)((byte*)siguiente + 36) = null;
+                    *(int*)((byte*)siguiente + 36) = 0;
                 }
             }
             else
             {
-                *(_PUNTOS**)((byte*)anterior + 32) = siguiente;
+                *(int*)((byte*)anterior + 32) = (int)siguiente;
 
                 if (siguiente != null)
                 {
-                    *(_PUNTOS**)((byte*)siguiente + 36) = anterior;
+                    *(int*)((byte*)siguiente + 36) = (int)anterior;
                 }
             }
 
@@ -663,27 +655,27 @@ internal partial class Module1
         var siguiente = default(_CONTORNOS*);
         var resultado = default(_CONTORNOS*);
 
-        if (*(_CONTORNOS**)(inicio + 0) != null && contorno != null)
+        if ((_CONTORNOS*)*(int*)(inicio + 0) != null && contorno != null)
         {
-            var anterior = *(_CONTORNOS**)((byte*)contorno + 268);
-            siguiente = *(_CONTORNOS**)((byte*)contorno + 264);
+            var anterior = (_CONTORNOS*)*(int*)((byte*)contorno + 268);
+            siguiente = (_CONTORNOS*)*(int*)((byte*)contorno + 264);
 
             if (anterior == null)
             {
-                *(_CONTORNOS**)(inicio + 0) = siguiente;
+                *(int*)(inicio + 0) = (int)siguiente;
 
                 if (siguiente != null)
                 {
-                    *(_CONTORNOS**)((byte*)siguiente + 268) = null;
+                    *(int*)((byte*)siguiente + 268) = 0;
                 }
             }
             else
             {
-                *(_CONTORNOS**)((byte*)anterior + 264) = siguiente;
+                *(int*)((byte*)anterior + 264) = (int)siguiente;
 
                 if (siguiente != null)
                 {
-                    *(_CONTORNOS**)((byte*)siguiente + 268) = anterior;
+                    *(int*)((byte*)siguiente + 268) = (int)anterior;
                 }
             }
 
@@ -786,11 +778,11 @@ internal partial class Module1
     {
         var codigo = default(CCodigo*);
         var cuenta = 0;
-        codigo = *(CCodigo**)((byte*)editor + 4);
+        codigo = (CCodigo*)*(int*)((byte*)editor + 4);
 
         while (codigo != null)
         {
-            codigo = *(CCodigo**)((byte*)codigo + 852);
+            codigo = (CCodigo*)*(int*)((byte*)codigo + 852);
             cuenta = cuenta + 1;
         }
 
@@ -806,9 +798,9 @@ internal partial class Module1
     {
         var codigo = default(CCodigo*);
 
-        if (*(CCodigo**)((byte*)editor + 4) != null)
+        if ((CCodigo*)*(int*)((byte*)editor + 4) != null)
         {
-            for (codigo = *(CCodigo**)((byte*)editor + 4); *(CCodigo**)((byte*)codigo + 852) != null; codigo = *(CCodigo**)((byte*)codigo + 852))
+            for (codigo = (CCodigo*)*(int*)((byte*)editor + 4); (CCodigo*)*(int*)((byte*)codigo + 852) != null; codigo = (CCodigo*)*(int*)((byte*)codigo + 852))
             {
             }
 
@@ -826,7 +818,7 @@ internal partial class Module1
     {
         var codigo = default(CCodigo*);
         var maximo = -1;
-        codigo = *(CCodigo**)((byte*)editor + 4);
+        codigo = (CCodigo*)*(int*)((byte*)editor + 4);
 
         while (codigo != null)
         {
@@ -835,7 +827,7 @@ internal partial class Module1
                 maximo = *(int*)((byte*)codigo + 848);
             }
 
-            codigo = *(CCodigo**)((byte*)codigo + 852);
+            codigo = (CCodigo*)*(int*)((byte*)codigo + 852);
         }
 
         var resultado = maximo + 1;
@@ -850,7 +842,7 @@ internal partial class Module1
     {
         var codigo = default(CCodigo*);
 
-        for (codigo = *(CCodigo**)((byte*)editor + 4); codigo != null && *(int*)((byte*)codigo + 848) != indice; codigo = *(CCodigo**)((byte*)codigo + 852))
+        for (codigo = (CCodigo*)*(int*)((byte*)editor + 4); codigo != null && *(int*)((byte*)codigo + 848) != indice; codigo = (CCodigo*)*(int*)((byte*)codigo + 852))
         {
         }
 
@@ -1062,11 +1054,11 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool guw(CPuntoProp* propiedades)
     {
-        var actual = *(_PUNTOPROP**)((byte*)propiedades + 4);
+        var actual = (_PUNTOPROP*)*(int*)((byte*)propiedades + 4);
 
         while (actual != null)
         {
-            _PUNTOPROP* siguiente = *(_PUNTOPROP**)((byte*)actual + 296);
+            _PUNTOPROP* siguiente = (_PUNTOPROP*)*(int*)((byte*)actual + 296);
 
             // Same node teardown as the overload below, but the head is taken from and cleared at
             // propiedades+4.
@@ -1076,7 +1068,7 @@ internal partial class Module1
             actual = siguiente;
         }
 
-        *(_PUNTOPROP**)((byte*)propiedades + 4) = null;
+        *(int*)((byte*)propiedades + 4) = 0;
 
         return true;
     }
@@ -1084,13 +1076,13 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool guw(CPuntoProp* propiedades, _PUNTOPROP** inicio)
     {
-        var actual = *(_PUNTOPROP**)(inicio + 0);
+        var actual = (_PUNTOPROP*)*(int*)(inicio + 0);
 
         while (actual != null)
         {
             // The next link at +296 is read before delete, since the node cannot be read once
             // freed.
-            _PUNTOPROP* siguiente = *(_PUNTOPROP**)((byte*)actual + 296);
+            _PUNTOPROP* siguiente = (_PUNTOPROP*)*(int*)((byte*)actual + 296);
 
             // Runs gwq on the CPunto embedded at +24 before delete, because that member lives
             // inside the node being freed.
@@ -1100,7 +1092,7 @@ internal partial class Module1
             actual = siguiente;
         }
 
-        *(_PUNTOPROP**)(inicio + 0) = null;
+        *(int*)(inicio + 0) = 0;
 
         return true;
     }
@@ -1111,9 +1103,9 @@ internal partial class Module1
 
         if (inicio != null)
         {
-            while (*(_PUNTOPROP**)((byte*)actual + 296) != null)
+            while ((_PUNTOPROP*)*(int*)((byte*)actual + 296) != null)
             {
-                actual = *(_PUNTOPROP**)((byte*)actual + 296);
+                actual = (_PUNTOPROP*)*(int*)((byte*)actual + 296);
             }
 
             return actual;

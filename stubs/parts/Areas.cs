@@ -1,4 +1,167 @@
 // This part's names for the stand-in functions of stubs.dll (C runtime, Win32, MFC, CAD API), each forwarding there.
-internal partial class Module1
+global using b = CrtImplementationDetails;
+global using f = CrtImplementationDetails.GCRootString;
+using System;
+using System.Windows.Forms;
+using Microsoft.VisualC.MFC;
+
+namespace CrtImplementationDetails
 {
+    /// <summary>The type whose module is this part's module (GetThisModuleHandle).</summary>
+    internal class ThisModule { }
+}
+
+internal unsafe partial class Module1
+{
+    // ---- C runtime ----
+    internal static void* malloc(uint size) => Crt.malloc(size);
+    internal static void free(void* p) => Crt.free(p);
+    internal static void delete(void* p) => Crt.delete(p);
+    /// <summary>The growable arrays' buffer release (cdecl import).</summary>
+    internal static void cpl(void* p) => Crt.free(p);
+    /// <summary>A memory release (stdcall import).</summary>
+    internal static void cxw(void* p) => Crt.free(p);
+    internal static int atoi(sbyte* s) => Crt.atoi(s);
+    internal static sbyte* dht(sbyte* s, sbyte* sub) => Crt.strstr(s, sub);
+    internal static sbyte* dhu(sbyte* s, int c) => Crt.strchr(s, c);
+    internal static int _open(sbyte* filename, int oflag, int pmode) => Crt._open(filename, oflag, pmode);
+    internal static int _read(int fd, void* buffer, uint count) => Crt._read(fd, buffer, count);
+    internal static int _write(int fd, void* buffer, uint count) => Crt._write(fd, buffer, count);
+    internal static int _close(int fd) => Crt._close(fd);
+    internal static int fgetc(_iobuf* stream) => Crt.fgetc(stream);
+    internal static int feof(_iobuf* stream) => Crt.feof(stream);
+    internal static int ferror(_iobuf* stream) => Crt.ferror(stream);
+
+    // ---- Win32 ----
+    internal static int SendMessageW(HWND__* hWnd, uint Msg, uint wParam, int lParam) => Win32.SendMessageW(hWnd, Msg, wParam, lParam);
+    internal static int SendMessageW(HWND__* hWnd, uint Msg, uint wParam, char* lParam) => Win32.SendMessageW(hWnd, Msg, wParam, lParam);
+    internal static int SendMessageW(int hWnd, uint Msg, uint wParam, int lParam) => Win32.SendMessageW(hWnd, Msg, wParam, lParam);
+    internal static int EnableWindow(HWND__* hWnd, int bEnable) => Win32.EnableWindow(hWnd, bEnable);
+
+    // ---- MFC ----
+    /// <summary>CWnd::GetDlgItem</summary>
+    internal static CWnd* clz(CWnd* wnd, int nID) => Mfc.GetDlgItem(wnd, nID);
+    /// <summary>CWnd::EnableWindow</summary>
+    internal static int cmi(CWnd* wnd, int bEnable) => Mfc.EnableWindow(wnd, bEnable);
+    /// <summary>CWnd::ShowWindow</summary>
+    internal static int cra(CWnd* wnd, int nCmdShow) => Mfc.ShowWindow(wnd, nCmdShow);
+    /// <summary>CWnd::MessageBox</summary>
+    internal static int cml(CWnd* wnd, char* text, char* caption, uint type) => Mfc.MessageBox(wnd, text, caption, type);
+    /// <summary>CWnd::Default</summary>
+    internal static int cnz(CWnd* wnd) => Mfc.Default(wnd);
+    /// <summary>CWnd::~CWnd</summary>
+    internal static void cod(CWnd* wnd) => Mfc.CWnd_Destruct(wnd);
+    /// <summary>CWnd::GetControlUnknown</summary>
+    internal static void* clv(CWnd* wnd) => Mfc.GetControlUnknown(wnd);
+    /// <summary>CDialog::EndDialog</summary>
+    internal static void coz(CDialog* dlg, int nResult) => Mfc.EndDialog(dlg, nResult);
+    /// <summary>CDialog::OnInitDialog</summary>
+    internal static int cpa(CDialog* dlg) => Mfc.CDialog_OnInitDialog(dlg);
+    /// <summary>CDialog::OnCancel</summary>
+    internal static void cpc(CDialog* dlg) => Mfc.CDialog_OnCancel(dlg);
+    /// <summary>CDialog::~CDialog</summary>
+    internal static void cpd(CDialog* dlg) => Mfc.CDialog_Destruct(dlg);
+    /// <summary>CDialog::OnOK</summary>
+    internal static void cqt(CDialog* dlg) => Mfc.CDialog_OnOK(dlg);
+    /// <summary>CTreeCtrl::SetItem</summary>
+    internal static int cqp(CTreeCtrl* tree, _TREEITEM* hItem, uint nMask, char* lpszItem, int nImage, int nSelectedImage, uint nState, uint nStateMask, int lParam)
+        => Mfc.CTreeCtrl_SetItem(tree, hItem, nMask, lpszItem, nImage, nSelectedImage, nState, nStateMask, lParam);
+    /// <summary>CDialog::GetThisClass</summary>
+    internal static CRuntimeClass* cqu() => Mfc.CDialog_GetThisClass();
+    /// <summary>CWnd::GetThisClass</summary>
+    internal static CRuntimeClass* cry() => Mfc.CWnd_GetThisClass();
+    /// <summary>CWinFormsControl&lt;TableGestor&gt;::CreateManagedControl</summary>
+    internal static int bnm(ft* ctl, uint dwStyle, int nID, CWnd* parent) => Mfc.CreateManagedControl((CWnd*)ctl, typeof(areas.TableGestor), dwStyle, nID, parent);
+    /// <summary>CWinFormsControl&lt;TablePuntos&gt;::CreateManagedControl</summary>
+    internal static int bnn(fu* ctl, uint dwStyle, int nID, CWnd* parent) => Mfc.CreateManagedControl((CWnd*)ctl, typeof(areas.TablePuntos), dwStyle, nID, parent);
+    /// <summary>CWinFormsControl&lt;TableDividir&gt;::CreateManagedControl</summary>
+    internal static int buu(hm* ctl, uint dwStyle, int nID, CWnd* parent) => Mfc.CreateManagedControl((CWnd*)ctl, typeof(areas.TableDividir), dwStyle, nID, parent);
+    internal static void DDX_Control(CDataExchange* pDX, int nIDC, CWnd* rControl) => Mfc.DDX_Control(pDX, nIDC, rControl);
+    internal static void DDX_Text(CDataExchange* pDX, int nIDC, int* value) => Mfc.DDX_Text(pDX, nIDC, value);
+    internal static void DDV_MinMaxInt(CDataExchange* pDX, int value, int minVal, int maxVal) => Mfc.DDV_MinMaxInt(pDX, value, minVal, maxVal);
+    internal static void AfxThrowMemoryException() => Mfc.AfxThrowMemoryException();
+    internal static void AfxThrowOleException(int sc) => Mfc.AfxThrowOleException(sc);
+    internal static void AfxThrowNotSupportedException() => Mfc.AfxThrowNotSupportedException();
+    internal static void AfxThrowInvalidArgException() => Mfc.AfxThrowInvalidArgException();
+
+    // ---- CAD API ----
+    /// <summary>AcGePoint3d::transformBy</summary>
+    internal static AcGePoint3d* dbv(AcGePoint3d* p, AcGeMatrix3d* m) => AcGePoint3d.transformBy(p, m);
+    /// <summary>AcDbObject::assertReadEnabled</summary>
+    internal static void dfi(AcDbObject* o) => AcDbObject.assertReadEnabled(o);
+    /// <summary>AcDbObject::assertReadEnabled (from worldDraw)</summary>
+    internal static void dfw(AcDbObject* o) => AcDbObject.assertReadEnabled(o);
+    /// <summary>AcDbObject::assertWriteEnabled(autoUndo, recordModified)</summary>
+    internal static void dfx(AcDbObject* o, int autoUndo, int recordModified) => AcDbObject.assertWriteEnabled(o, autoUndo != 0, recordModified != 0);
+
+    // ---- C++/CLI start-up support (module state and the generated names of msvcm's functions) ----
+    internal static uint __native_dllmain_reason = uint.MaxValue, __native_vcclrit_reason = uint.MaxValue;
+    internal static __enative_startup_state __native_startup_state;
+    /// <summary>CurrentDomainInitialized / CurrentDomainUninitialized</summary>
+    internal static int jc, ir;
+    /// <summary>IsDefaultDomain</summary>
+    internal static bool ix;
+    /// <summary>InitializedVtables, InitializedNative, InitializedPerProcess, InitializedPerAppDomain</summary>
+    internal static b.Progress.State jf, ja, ji, iv;
+    /// <summary>DefaultDomainInitializedPerProcess / DefaultDomainNativeInitializedFromCctor / InitializedNativeFromCCTOR</summary>
+    internal static bool jk, jm, jq;
+    /// <summary>Initialize's reference count</summary>
+    internal static int jn;
+    /// <summary>The lock: its GCHandle (as a pointer-sized handle value) and reference count</summary>
+    internal static void* jx;
+    internal static int jy;
+    /// <summary>The process exit list: size, begin, end</summary>
+    internal static uint ju;
+    internal static delegate*<void>* jv, jw;
+    internal static delegate*<void>* __onexitbegin_app_domain, __onexitend_app_domain;
+    internal static uint __exit_list_size_app_domain;
+
+    /// <summary>HasPerProcess: the module has per-process native initialisers (none here).</summary>
+    internal static bool bgi() => false;
+    /// <summary>HasNative: the module has native initialisers (none here).</summary>
+    internal static bool bgj() => false;
+    /// <summary>The default domain's initialisation: registers the default-domain uninitialiser.</summary>
+    internal static void bgl()
+    {
+        if (bgi()) jk = true;
+        if (bgj()) jm = true;
+    }
+    /// <summary>LanguageSupport::_Initialize: each stage in order, then the unload registration.</summary>
+    internal static void bgz(b.LanguageSupport* e)
+    {
+        ix = AppDomain.CurrentDomain.IsDefaultAppDomain();
+        if (ix && NeedsInitialization()) InitializeDefaultAppDomain(e);
+        jf = b.Progress.State.Started; jf = b.Progress.State.Finished;
+        ja = b.Progress.State.Started;
+        if (__native_startup_state == __enative_startup_state.__uninitialized) __native_startup_state = __enative_startup_state.__initialized;
+        ja = b.Progress.State.Finished;
+        ji = b.Progress.State.Started; ji = b.Progress.State.Finished;
+        iv = b.Progress.State.Started; _initatexit_app_domain(); iv = b.Progress.State.Finished;
+        jc = 1;
+        InitializeUninitializer(e);
+    }
+    /// <summary>The last reference is gone: the default domain is uninitialised.</summary>
+    internal static void bhc()
+    {
+        if (ix) UninitializeDefaultDomain(null);
+        else CppCli.DoCallBackInDefaultDomain(&UninitializeDefaultDomain, null);
+    }
+    internal static void bho(object lockObject) => jx = (void*)CppCli.NewLockHandle(lockObject);
+    internal static object bhp() => CppCli.LockObject((int)jx);
+    internal static void bhq() { CppCli.FreeLockHandle((int)jx); jx = null; }
+    internal static void ckr(string errorMessage, Exception innerException) => CppCli.ThrowModuleLoadException(errorMessage, innerException);
+    internal static void ckt(Exception innerException, Exception nestedException) => CppCli.ThrowNestedModuleLoadException(innerException, nestedException);
+    internal static void cku(EventHandler handler) => CppCli.RegisterModuleUninitializer(handler);
+    internal static void* _encode_pointer(void* p) => CppCli.EncodePointer(p);
+    internal static void _app_exit_callback()
+    {
+        CppCli.RunExitList(__onexitbegin_app_domain, __onexitend_app_domain);
+        __onexitbegin_app_domain = __onexitend_app_domain = null;
+    }
+    internal static void _exit_callback()
+    {
+        CppCli.RunExitList(jv, jw);
+        jv = jw = null;
+    }
+    internal static void _cexit() => _exit_callback();
 }

@@ -1,4 +1,38 @@
-// This part's names for the stand-in functions of stubs.dll (C runtime, Win32, MFC, CAD API), each forwarding there.
-internal partial class Module1
+// This part's names for the stand-in functions of stubs.dll (C runtime, Win32, MFC, CAD API), each forwarding there:
+// the names 005's computing files call (Module1.11 .. Module1.15, Ixrotra/Module1.2, BrateTia, the grids).
+internal unsafe partial class Module1
 {
+    // C runtime heap (in place of the msvcrt and empty-library imports): one heap.
+    public static void* malloc(uint size) => Crt.malloc(size);
+    public static void free(void* p) => Crt.free(p);
+    public static void* @new(uint size) => Crt.@new(size);
+    public static void delete(void* p) => Crt.delete(p);
+    /// <summary>operator new[] / delete[].</summary>
+    public static void* pix(uint size) => Crt.newArray(size);
+    public static void oxn(void* p) => Crt.deleteArray(p);
+
+    // C runtime files and strings
+    public static int fgetc(_iobuf* stream) => Crt.fgetc(stream);
+    public static int feof(_iobuf* stream) => Crt.feof(stream);
+    public static int ferror(_iobuf* stream) => Crt.ferror(stream);
+    public static double atof(sbyte* text) => Crt.atof(text);
+    public static double _wtof(char* text) => Crt._wtof(text);
+    public static char* wcschr(char* text, char character) => Crt.wcschr(text, character);
+
+    // Win32: the grids' messages to their dialog
+    public static int SendMessageW(int hWnd, uint Msg, uint wParam, int lParam) => Win32.SendMessageW(hWnd, Msg, wParam, lParam);
+
+    // MFC
+    /// <summary>CString::LoadStringW.</summary>
+    internal static int pbh(ATL.bo* text, uint nID) => Mfc.CString_LoadString((CString*)text, nID);
+    /// <summary>CString::~CString.</summary>
+    internal static void ouc(ATL.bo* text) => Mfc.CString_Destruct((CString*)text);
+    /// <summary>CObList::AddTail (the list's address is kept in an int slot).</summary>
+    internal static __POSITION* ppq(int list, CObject* obj) => Mfc.CObList_AddTail((CObList*)list, obj);
+
+    // CAD API
+    internal static void pjm(AcDbObject* obj) => AcDbObject.assertReadEnabled(obj);
+    internal static void pjn(AcDbObject* obj, int autoUndo, int recordModified) => AcDbObject.assertWriteEnabled(obj, autoUndo != 0, recordModified != 0);
+    internal static AcGePoint3d* qbr(AcGePoint3d* point, AcGeMatrix3d* xform) => AcGePoint3d.transformBy(point, xform);
+    public static int acedSSFree(int* ss) => Cad.acedSSFree(ss);
 }

@@ -85,15 +85,15 @@ unsafe partial class Module1
         _EDITOR* node;
         _EDITOR* next;
         short status;
-        node = *(_EDITOR**)list;
+        node = (_EDITOR*)*(int*)list;
         while (node != null)
         {
             // The next link is read before free, because the node's memory is invalid afterwards.
-            next = *(_EDITOR**)((nint)node + 108);
+            next = (_EDITOR*)*(int*)((nint)node + 108);
             free(node);
             node = next;
         }
-        *(_EDITOR**)list = null;
+        *(int*)list = 0;
         status = unchecked((short)5100);
         return status;
     }
@@ -634,14 +634,14 @@ unsafe partial class Module1
         _LINEASS* node;
         _LINEASS* next;
         short status;
-        node = *(_LINEASS**)list;
+        node = (_LINEASS*)*(int*)list;
         while (node != null)
         {
-            next = *(_LINEASS**)((nint)node + 32);
+            next = (_LINEASS*)*(int*)((nint)node + 32);
             free(node);
             node = next;
         }
-        *(_LINEASS**)list = null;
+        *(int*)list = 0;
         status = unchecked((short)5100);
         return status;
     }
@@ -655,14 +655,14 @@ unsafe partial class Module1
         _PERFILL* node;
         _PERFILL* next;
         short status;
-        node = *(_PERFILL**)list;
+        node = (_PERFILL*)*(int*)list;
         while (node != null)
         {
-            next = *(_PERFILL**)((nint)node + 36);
+            next = (_PERFILL*)*(int*)((nint)node + 36);
             free(node);
             node = next;
         }
-        *(_PERFILL**)list = null;
+        *(int*)list = 0;
         status = unchecked((short)5100);
         return status;
     }
@@ -707,11 +707,11 @@ unsafe partial class Module1
         _PUNTOPROP* node;
         _PUNTOPROP* next;
         bool result;
-        node = *(_PUNTOPROP**)((nint)propPoints + 4);
+        node = (_PUNTOPROP*)*(int*)((nint)propPoints + 4);
         while (node != null)
         {
             void* deleted;
-            next = *(_PUNTOPROP**)((nint)node + 296);
+            next = (_PUNTOPROP*)*(int*)((nint)node + 296);
             current = node;
             if (current != null)
             {
@@ -725,7 +725,7 @@ unsafe partial class Module1
             else { deleted = null; }
             node = next;
         }
-        *(_PUNTOPROP**)((nint)propPoints + 4) = null;
+        *(int*)((nint)propPoints + 4) = 0;
         result = true;
         return result;
     }
@@ -920,27 +920,27 @@ unsafe partial class Module1
         {
             keptHead = null;
             lastKept = keptHead;
-            node = *(_PUNTOS**)line;
+            node = (_PUNTOS*)*(int*)line;
             while (node != null)
             {
                 if (*(byte*)((nint)node + 28) == 0)
                 {
-                    node = *(_PUNTOS**)((nint)node + 32);
+                    node = (_PUNTOS*)*(int*)((nint)node + 32);
                 }
                 else
                 {
                     // The node's neighbours are captured before its links are cleared, so the
                     // source list can be re-spliced around it afterwards.
-                    previous = *(_PUNTOS**)((nint)node + 36);
-                    next = *(_PUNTOS**)((nint)node + 32);
-                    *(_PUNTOS**)((nint)node + 32) = null;
-                    *(_PUNTOS**)((nint)node + 36) = null;
+                    previous = (_PUNTOS*)*(int*)((nint)node + 36);
+                    next = (_PUNTOS*)*(int*)((nint)node + 32);
+                    *(int*)((nint)node + 32) = 0;
+                    *(int*)((nint)node + 36) = 0;
                     // The node is appended at the tail of the kept list, which preserves its
                     // original order.
                     if (lastKept != null)
                     {
-                        *(_PUNTOS**)((nint)lastKept + 32) = node;
-                        *(_PUNTOS**)((nint)node + 36) = lastKept;
+                        *(int*)((nint)lastKept + 32) = (int)node;
+                        *(int*)((nint)node + 36) = (int)lastKept;
                     }
                     else
                     {
@@ -955,40 +955,40 @@ unsafe partial class Module1
                     {
                         if (next == null)
                         {
-                            *(_PUNTOS**)line = null;
+                            *(int*)line = 0;
                         }
                         else
                         {
-                            *(_PUNTOS**)((nint)next + 36) = previous;
-                            *(_PUNTOS**)line = next;
+                            *(int*)((nint)next + 36) = (int)previous;
+                            *(int*)line = (int)next;
                         }
                     }
                     else
                     {
-                        *(_PUNTOS**)((nint)previous + 32) = next;
+                        *(int*)((nint)previous + 32) = (int)next;
                         if (next != null)
                         {
-                            *(_PUNTOS**)((nint)next + 36) = previous;
+                            *(int*)((nint)next + 36) = (int)previous;
                         }
                     }
                 }
             }
         }
-        if (*(_PUNTOS**)line != null)
+        if (*(int*)line != 0)
         {
             // Bounds are reset only when this list is the terrain's own main point list at +64.
             // Lists owned by contours or level curves leave the terrain extents untouched.
-            if (*(_PUNTOS**)line == *(_PUNTOS**)((nint)terrain + 64))
+            if (*(int*)line == *(int*)((nint)terrain + 64))
             {
                 ResetMdtVarBounds(terrain);
             }
         }
         // Only the nodes still linked from `*line` are freed here. Kept nodes were already
         // detached from that list above.
-        node = *(_PUNTOS**)line;
+        node = (_PUNTOS*)*(int*)line;
         while (node != null)
         {
-            previous = *(_PUNTOS**)((nint)node + 32);
+            previous = (_PUNTOS*)*(int*)((nint)node + 32);
             free(node);
             node = previous;
         }
@@ -1000,7 +1000,7 @@ unsafe partial class Module1
         {
             remaining = keptHead;
         }
-        *(_PUNTOS**)line = remaining;
+        *(int*)line = (int)remaining;
         bool result;
         result = true;
         return result;
@@ -1016,14 +1016,14 @@ unsafe partial class Module1
         _LINEAS* node;
         _LINEAS* next;
         bool result;
-        node = *(_LINEAS**)line;
+        node = (_LINEAS*)*(int*)line;
         while (node != null)
         {
-            next = *(_LINEAS**)((nint)node + 24);
+            next = (_LINEAS*)*(int*)((nint)node + 24);
             free(node);
             node = next;
         }
-        *(_LINEAS**)line = null;
+        *(int*)line = 0;
         result = true;
         return result;
     }
@@ -1038,14 +1038,14 @@ unsafe partial class Module1
         _TRIANGULOS* node;
         _TRIANGULOS* next;
         bool result;
-        node = *(_TRIANGULOS**)line;
+        node = (_TRIANGULOS*)*(int*)line;
         while (node != null)
         {
-            next = *(_TRIANGULOS**)((nint)node + 28);
+            next = (_TRIANGULOS*)*(int*)((nint)node + 28);
             free(node);
             node = next;
         }
-        *(_TRIANGULOS**)line = null;
+        *(int*)line = 0;
         result = true;
         return result;
     }
@@ -1060,14 +1060,14 @@ unsafe partial class Module1
         HazNode* node;
         HazNode* next;
         bool result;
-        node = *(HazNode**)line;
+        node = (HazNode*)*(int*)line;
         while (node != null)
         {
-            next = *(HazNode**)((nint)node + 16);
+            next = (HazNode*)*(int*)((nint)node + 16);
             free(node);
             node = next;
         }
-        *(HazNode**)line = null;
+        *(int*)line = 0;
         result = true;
         return result;
     }
@@ -1083,15 +1083,15 @@ unsafe partial class Module1
         _HAZPUNTOS* node;
         _HAZPUNTOS* next;
         bool result;
-        node = *(_HAZPUNTOS**)line;
+        node = (_HAZPUNTOS*)*(int*)line;
         while (node != null)
         {
-            next = *(_HAZPUNTOS**)((nint)node + 4);
+            next = (_HAZPUNTOS*)*(int*)((nint)node + 4);
             ClearHazList(terrain, ((HazNode**)node));
             free(node);
             node = next;
         }
-        *(_HAZPUNTOS**)line = null;
+        *(int*)line = 0;
         result = true;
         return result;
     }
@@ -1106,15 +1106,15 @@ unsafe partial class Module1
         _LINEASROTURA* node;
         _LINEASROTURA* next;
         bool result;
-        node = *(_LINEASROTURA**)line;
+        node = (_LINEASROTURA*)*(int*)line;
         while (node != null)
         {
-            next = *(_LINEASROTURA**)((nint)node + 264);
+            next = (_LINEASROTURA*)*(int*)((nint)node + 264);
             ClearLineList(terrain, ((_LINEAS**)((nint)node + 260)));
             free(node);
             node = next;
         }
-        *(_LINEASROTURA**)line = null;
+        *(int*)line = 0;
         result = true;
         return result;
     }
@@ -1130,15 +1130,15 @@ unsafe partial class Module1
         _CONTORNOS* node;
         _CONTORNOS* next;
         bool result;
-        node = *(_CONTORNOS**)line;
+        node = (_CONTORNOS*)*(int*)line;
         while (node != null)
         {
-            next = *(_CONTORNOS**)((nint)node + 264);
+            next = (_CONTORNOS*)*(int*)((nint)node + 264);
             FilterPointList(terrain, ((_PUNTOS**)((nint)node + 260)), true);
             free(node);
             node = next;
         }
-        *(_CONTORNOS**)line = null;
+        *(int*)line = 0;
         result = true;
         return result;
     }
@@ -1154,15 +1154,15 @@ unsafe partial class Module1
         _CURVASNIVEL* node;
         _CURVASNIVEL* next;
         bool result;
-        node = *(_CURVASNIVEL**)line;
+        node = (_CURVASNIVEL*)*(int*)line;
         while (node != null)
         {
-            next = *(_CURVASNIVEL**)((nint)node + 16);
+            next = (_CURVASNIVEL*)*(int*)((nint)node + 16);
             FilterPointList(terrain, ((_PUNTOS**)((nint)node + 12)), true);
             free(node);
             node = next;
         }
-        *(_CURVASNIVEL**)line = null;
+        *(int*)line = 0;
         result = true;
         return result;
     }
@@ -1183,14 +1183,14 @@ unsafe partial class Module1
         _CADENA* node;
         _CADENA* next;
         bool result;
-        node = *(_CADENA**)((nint)languageFile + 8);
+        node = (_CADENA*)*(int*)((nint)languageFile + 8);
         while (node != null)
         {
-            next = *(_CADENA**)((nint)node + 8);
+            next = (_CADENA*)*(int*)((nint)node + 8);
             delete(node);
             node = next;
         }
-        *(_CADENA**)((nint)languageFile + 8) = null;
+        *(int*)((nint)languageFile + 8) = 0;
         result = true;
         return result;
     }

@@ -1,18 +1,7 @@
 using System.Runtime.InteropServices;
 
-namespace BrateTia
-{
     internal partial class Module1
     {
-        [DllImport("msvcrt.dll", EntryPoint = "malloc", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-        public extern unsafe static void* malloc(uint p0);
-
-        [DllImport("msvcrt.dll", EntryPoint = "free", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-        public extern unsafe static void free(void* p0);
-
-        [DllImport("acad.exe", EntryPoint = "acedSSFree", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-        public extern unsafe static int acedSSFree(int* p0);
-
         /// <summary>
         /// Copies a CVarTerrenoInterseccion field by field and returns target so calls can be
         /// chained.
@@ -762,4 +751,3 @@ namespace BrateTia
             return true;
         }
     }
-}

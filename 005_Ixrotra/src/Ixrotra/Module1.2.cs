@@ -1,14 +1,5 @@
 using System;
-namespace Ixrotra {
 	partial class Module1 {
-
-		/// <summary>
-		/// Nodes passed to the list helpers below must come from the same C runtime allocator whose
-		/// free this binds to, using the Cdecl convention.
-		/// </summary>
-		[System.Runtime.InteropServices.DllImport(fileName, EntryPoint = "free", SetLastError = true,
-		CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-		public static extern unsafe void free(void* p0);
 
 		/// <summary>
 		/// type1 and type2 set which ends count. Types 0 and 2 reject a hit at the start, and types
@@ -646,4 +637,3 @@ namespace Ixrotra {
 			return count;
 		}
 	}
-}

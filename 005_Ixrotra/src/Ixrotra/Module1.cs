@@ -5,10 +5,11 @@ using System.Windows.Forms;
 
 using System.Runtime.CompilerServices;
 using System.Data.Odbc;
+using Microsoft.VisualC.MFC;
+using Ixrotra;
+using Transversales;
 
-namespace Ixrotra
-{
-    partial class Module1
+    unsafe partial class Module1
     {
         #region TableDefecto
         /// <summary>
@@ -16,74 +17,74 @@ namespace Ixrotra
         /// height, and widths for the six columns. The values are stored in the dialog first, then
         /// copied to the grid.
         /// </summary>
-        static public void lry(CEditorDlg dlg)
+        static public void lry(CEditorDlg* dlg)
         {
             Ixrotra.TableEditor1 tb = null;
-            Microsoft.VisualC.MFC.CWinFormsControlSite siteTable;
+            Microsoft.VisualC.MFC.CWinFormsControlSite* siteTable;
 
-            dlg.m_espesorTextoX = 70;
-            dlg.m_alturaTexto = 20;
-            dlg.m_longitudCOlumnas[0] = 70;
-            dlg.m_longitudCOlumnas[1] = 70;
-            dlg.m_longitudCOlumnas[2] = 120;
-            dlg.m_longitudCOlumnas[3] = 120;
-            dlg.m_longitudCOlumnas[4] = 120;
-            dlg.m_longitudCOlumnas[5] = 300;
+            dlg->m_espesorTextoX = 70;
+            dlg->m_alturaTexto = 20;
+            dlg->m_longitudCOlumnas[0] = 70;
+            dlg->m_longitudCOlumnas[1] = 70;
+            dlg->m_longitudCOlumnas[2] = 120;
+            dlg->m_longitudCOlumnas[3] = 120;
+            dlg->m_longitudCOlumnas[4] = 120;
+            dlg->m_longitudCOlumnas[5] = 300;
 
-            siteTable = dlg.editor.pControlSite;
+            siteTable = dlg->editor.pControlSite;
             tb = null;
             if (siteTable != null)
             {
-                tb = (Ixrotra.TableEditor1)siteTable.Control;
+                tb = (Ixrotra.TableEditor1)siteTable->Control;
             }
-            tb.dataGridView3.RowHeadersWidth = dlg.m_espesorTextoX;
+            tb.dataGridView3.RowHeadersWidth = dlg->m_espesorTextoX;
 
-            siteTable = dlg.editor.pControlSite;
+            siteTable = dlg->editor.pControlSite;
             tb = null;
             if (siteTable != null)
             {
-                tb = (Ixrotra.TableEditor1)siteTable.Control;
+                tb = (Ixrotra.TableEditor1)siteTable->Control;
             }
-            tb.dataGridView3.ColumnHeadersHeight = dlg.m_alturaTexto;
+            tb.dataGridView3.ColumnHeadersHeight = dlg->m_alturaTexto;
 
-            siteTable = dlg.editor.pControlSite;
+            siteTable = dlg->editor.pControlSite;
             tb = null;
             if (siteTable != null)
             {
-                tb = (Ixrotra.TableEditor1)siteTable.Control;
+                tb = (Ixrotra.TableEditor1)siteTable->Control;
             }
-            tb.dataGridView3.RowTemplate.Height = dlg.m_alturaTexto;
+            tb.dataGridView3.RowTemplate.Height = dlg->m_alturaTexto;
 
             // Exactly six columns are sized, so the grid must already have at least six columns.
             for (int dn = 0; dn < 6; dn++)
             {
-                siteTable = dlg.editor.pControlSite;
+                siteTable = dlg->editor.pControlSite;
                 tb = null;
                 if (siteTable != null)
                 {
-                    tb = (Ixrotra.TableEditor1)siteTable.Control;
+                    tb = (Ixrotra.TableEditor1)siteTable->Control;
                 }
-                tb.dataGridView3.Columns[dn].Width = dlg.m_longitudCOlumnas[dn];
+                tb.dataGridView3.Columns[dn].Width = dlg->m_longitudCOlumnas[dn];
             }
-            siteTable = dlg.editor.pControlSite;
+            siteTable = dlg->editor.pControlSite;
             tb = null;
             if (siteTable != null)
             {
-                tb = (Ixrotra.TableEditor1)siteTable.Control;
+                tb = (Ixrotra.TableEditor1)siteTable->Control;
             }
             tb.Invalidate();
         }
         #endregion
         #region CCalcularPuntosAPartirDeCodigosDlg1
-        static public void lsc(CCalcularPuntosAPartirDeCodigosDlg dlg)
+        static public void lsc(CCalcularPuntosAPartirDeCodigosDlg* dlg)
         {
-            oxf((CDialog)dlg);
+            oxf((CDialog*)dlg);
         }
         #endregion
         #region CIntercambiarColumnasDlg1
-        static public void lse(CIntercambiarColumnasDlg dlg)
+        static public void lse(CIntercambiarColumnasDlg* dlg)
         {
-            oxf((CDialog)dlg);
+            oxf((CDialog*)dlg);
         }
         #endregion
         #region CEditorDlg1
@@ -92,15 +93,15 @@ namespace Ixrotra
         /// 0. The current row is read before the grid is rebuilt so lpb can restore it; -1 means
         /// the list was empty.
         /// </summary>
-        static public void lsm(CEditorDlg dlg)
+        static public void lsm(CEditorDlg* dlg)
         {
-            _PUNTOPROP pProp;
+            _PUNTOPROP* pProp;
             Ixrotra.TableEditor1 tb = null;
 
             int ic;
-            if (nzx(dlg.PuntosProp) != 0)
+            if (nzx(&dlg->PuntosProp) != 0)
             {
-                tb = (Ixrotra.TableEditor1)dlg.editor.pControlSite.Control;
+                tb = (Ixrotra.TableEditor1)dlg->editor.pControlSite->Control;
                 ic = tb.dataGridView3.CurrentCell.RowIndex;
             }
             else
@@ -108,39 +109,39 @@ namespace Ixrotra
                 ic = -1;
             }
 
-            pProp = dlg.PuntosProp.pp;
+            pProp = dlg->PuntosProp.primera;
 
             while (pProp != null)
             {
-                if (pProp.sel == 0)
+                if (pProp->sel == 0)
                 {
-                    pProp.sel = 1;
+                    pProp->sel = 1;
 
                 }
                 else
                 {
-                    pProp.sel = 0;
+                    pProp->sel = 0;
 
                 }
-                pProp = pProp.Siguiente;
+                pProp = pProp->segunda;
             }
 
             lpb(dlg, ic);
 
-            dlg.hagoScrollEnX = (byte)1;
+            dlg->hagoScrollEnX = (byte)1;
 
-            paf((CWnd)dlg.editor);
+            paf((CWnd*)&dlg->editor);
 
             uint itemFoco;
             // Afterwards the focus is moved to control 10380 by sending WM_NEXTDLGCTL (40) with
             // lParam 1, which makes wParam be read as that control's handle.
-            itemFoco = (uint)dlg.GetDlgItem(10380).m_hWnd;
+            itemFoco = (uint)dlg->GetDlgItem(10380).m_hWnd;
 
-            Module1.SendMessageW(dlg.m_hWnd, 40, itemFoco, 1);
+            Module1.SendMessageW(dlg->m_hWnd, 40, itemFoco, 1);
         }
         #endregion
         #region CEditorDlg2
-        static public int lso(CEditorDlg dlg, uint wParam, int lParam)
+        static public int lso(CEditorDlg* dlg, uint wParam, int lParam)
         {
             switch (wParam)
             {
@@ -214,20 +215,20 @@ namespace Ixrotra
         /// When editando is 0, the cursor goes to column 1; for any other non-negative value it
         /// goes to column 0.
         /// </summary>
-        static public void lsp(CEditorDlg dlg, uint nState, CWnd pWndOther, int bMinimized)
+        static public void lsp(CEditorDlg* dlg, uint nState, CWnd* pWndOther, int bMinimized)
         {
             TableEditor1 tb = null;
 
-            tb = (Ixrotra.TableEditor1)dlg.editor.pControlSite.Control;
+            tb = (Ixrotra.TableEditor1)dlg->editor.pControlSite->Control;
             if (tb.editando >= 0)
             {
-                tb = (Ixrotra.TableEditor1)dlg.editor.pControlSite.Control;
+                tb = (Ixrotra.TableEditor1)dlg->editor.pControlSite->Control;
                 if (tb.pp != null)
                 {
-                    tb = (Ixrotra.TableEditor1)dlg.editor.pControlSite.Control;
-                    if (tb.pp.iPtoSel != 0)
+                    tb = (Ixrotra.TableEditor1)dlg->editor.pControlSite->Control;
+                    if (tb.pp->iPtoSel != 0)
                     {
-                        tb = (Ixrotra.TableEditor1)dlg.editor.pControlSite.Control;
+                        tb = (Ixrotra.TableEditor1)dlg->editor.pControlSite->Control;
                         if (tb.Actual != null)
                         {
                             int columna;
@@ -240,14 +241,14 @@ namespace Ixrotra
                                 columna = 0;
                             }
                             TableEditor1 tb2 = null;
-                            tb2 = (Ixrotra.TableEditor1)dlg.editor.pControlSite.Control;
+                            tb2 = (Ixrotra.TableEditor1)dlg->editor.pControlSite->Control;
                             tb2.dataGridView3.CurrentCell = tb2.dataGridView3.Rows[tb.Numero].Cells[columna];
                         }
                     }
                 }
             }
 
-            pbo((CWnd)dlg);
+            pbo((CWnd*)dlg);
         }
         #endregion
         #region TableEditor2
@@ -255,13 +256,13 @@ namespace Ixrotra
         /// When the control has no window yet, it is attached or created; if both attempts fail, an
         /// MFC not-supported exception is thrown.
         /// </summary>
-        static public void ltb(CDataExchange pDX, int nIDC, Microsoft.VisualC.MFC.qh control)
+        static public void ltb(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.qh* control)
         {
-            if (control.m_hWnd == null)
+            if (control->m_hWnd == null)
             {
-                if (pbm((CWnd)control) == null)
+                if (pbm((CWnd*)control) == null)
                 {
-                    if (lte(control, 0, nIDC, pDX.m_pDlgWnd) == 0)
+                    if (lte(control, 0, nIDC, pDX->m_pDlgWnd) == 0)
                     {
                         AfxThrowNotSupportedException();
                     }
@@ -270,73 +271,73 @@ namespace Ixrotra
         }
         #endregion
         #region qh1
-        static public Ixrotra.TableEditor1 ltd(Microsoft.VisualC.MFC.qh control)
+        static public Ixrotra.TableEditor1 ltd(Microsoft.VisualC.MFC.qh* control)
         {
             Ixrotra.TableEditor1 tbl = null;
-            Microsoft.VisualC.MFC.CWinFormsControlSite csite = (control.pControlSite);
+            Microsoft.VisualC.MFC.CWinFormsControlSite* csite = (control->pControlSite);
 
             tbl = null;
             if (csite != null)
             {
-                tbl = (Ixrotra.TableEditor1)csite.Control;
+                tbl = (Ixrotra.TableEditor1)csite->Control;
             }
 
             Ixrotra.TableEditor1 tb2 = (tbl);
             return tb2;
         }
 
-        static public HWND__ ltf(Microsoft.VisualC.MFC.qh control)
+        static public HWND__* ltf(Microsoft.VisualC.MFC.qh* control)
         {
             Ixrotra.TableEditor1 tbl = null;
-            Microsoft.VisualC.MFC.CWinFormsControlSite csite = (control.pControlSite);
+            Microsoft.VisualC.MFC.CWinFormsControlSite* csite = (control->pControlSite);
 
             tbl = null;
             if (csite != null)
             {
-                tbl = (Ixrotra.TableEditor1)csite.Control;
+                tbl = (Ixrotra.TableEditor1)csite->Control;
             }
             IntPtr p = tbl.Handle;
-            HWND__ H = (HWND__)p;
+            HWND__* H = (HWND__*)p;
             return H;
         }
 
         #endregion
         #region tf
-        static public void ltt(_EXETRANSVERSALES exe)
+        static public void ltt(_EXETRANSVERSALES* exe)
         {
-            jwz(exe.Defect1);
+            jwz(exe->Defect1);
         }
         #endregion
         #region _EXEPLANTA
-        static public void ltu(_EXEPLANTA exe)
+        static public void ltu(_EXEPLANTA* exe)
         {
-            imv(exe.Defect0);
+            imv(exe->Defect0);
         }
         #endregion
         #region _EXEEDITOR
-        static public void lty(_EXEEDITOR exe)
+        static public void lty(_EXEEDITOR* exe)
         {
-            ola(exe.Defect1);
+            ola(exe->Defect1);
         }
         #endregion
         #region TableEditor3
-        static public void lua(CIniDlg dlg, CDataExchange pDX)
+        static public void lua(CIniDlg* dlg, CDataExchange* pDX)
         {
-            DDX_Control(pDX, 8675, dlg.editor);
-            DDX_Control(pDX, 10385, dlg.boton2);
-            DDX_Control(pDX, 10384, dlg.boton1);
-            DDX_Control(pDX, 8372, dlg.progreso);
-            DDX_Control(pDX, 8582, dlg.cHlH);
+            DDX_Control(pDX, 8675, (CWnd*)&dlg->editor);
+            DDX_Control(pDX, 10385, (CWnd*)&dlg->boton2);
+            DDX_Control(pDX, 10384, (CWnd*)&dlg->boton1);
+            DDX_Control(pDX, 8372, (CWnd*)&dlg->progreso);
+            DDX_Control(pDX, 8582, (CWnd*)&dlg->cHlH);
         }
         #endregion
         #region TableEditor4
-        static public AFX_MSGMAP lub(CIniDlg dlg)
+        static public AFX_MSGMAP* lub(CIniDlg* dlg)
         {
             return luc();
         }
         #endregion
         #region TableEditor5
-        static public int lue(CIniDlg dlg, uint paso, int vengo)
+        static public int lue(CIniDlg* dlg, uint paso, int vengo)
         {
             if (ConservarFocus != 0)
             {
@@ -353,30 +354,30 @@ namespace Ixrotra
         /// With auto-save on, lup runs once each time the window is activated and is not minimized.
         /// entrando blocks a repeat until the window is deactivated or minimized.
         /// </summary>
-        static public void lun(CIniDlg dlg, uint nState, CWnd pWndOther, int bMinimized)
+        static public void lun(CIniDlg* dlg, uint nState, CWnd* pWndOther, int bMinimized)
         {
-            pbo((CWnd)dlg);
+            pbo((CWnd*)dlg);
 
-            if (dlg.guardarAutomaticamente != 0)
+            if (dlg->guardarAutomaticamente != 0)
             {
                 if ((nState == 1) || (nState == 2))
                 {
                     if (bMinimized == 0)
                     {
-                        if (dlg.entrando == 0)
+                        if (dlg->entrando == 0)
                         {
                             lup(dlg);
                         }
-                        dlg.entrando = 1;
+                        dlg->entrando = 1;
                     }
                     else
                     {
-                        dlg.entrando = 0;
+                        dlg->entrando = 0;
                     }
                 }
                 else
                 {
-                    dlg.entrando = 0;
+                    dlg->entrando = 0;
                 }
             }
         }
@@ -386,13 +387,13 @@ namespace Ixrotra
         /// Menu 1 gets check marks for the three settings and menu 4 for the language choice; 8 is
         /// MF_CHECKED. The two language items are set as opposites, so exactly one is checked.
         /// </summary>
-        static public void luo(CIniDlg dlg, CMenu pPopupMenu, uint nIndex, int bSysMenu)
+        static public void luo(CIniDlg* dlg, CMenu* pPopupMenu, uint nIndex, int bSysMenu)
         {
-            pbo((CWnd)dlg);
+            pbo((CWnd*)dlg);
             if (nIndex == 1)
             {
                 uint nFlags;
-                if (dlg.guardarAutomaticamente != 0)
+                if (dlg->guardarAutomaticamente != 0)
                 {
                     nFlags = (uint)8;
                 }
@@ -403,7 +404,7 @@ namespace Ixrotra
 
                 CheckMenuItem(pPopupMenu.m_hMenu, 9680u, nFlags);
 
-                if (dlg.verControlDeCalidad != 0)
+                if (dlg->verControlDeCalidad != 0)
                 {
                     nFlags = (uint)8;
                 }
@@ -414,7 +415,7 @@ namespace Ixrotra
 
                 CheckMenuItem(pPopupMenu.m_hMenu, 9682u, nFlags);
 
-                if (dlg.verBloqueeDeSeguridad != 0)
+                if (dlg->verBloqueeDeSeguridad != 0)
                 {
                     nFlags = (uint)8;
                 }
@@ -453,36 +454,36 @@ namespace Ixrotra
         }
         #endregion
         #region csI1
-        static public void luq(CIniDlg dlg)
+        static public void luq(CIniDlg* dlg)
         {
-            if (dlg.guardarAutomaticamente == 0)
+            if (dlg->guardarAutomaticamente == 0)
             {
-                dlg.guardarAutomaticamente = 1;
+                dlg->guardarAutomaticamente = 1;
             }
             else
             {
-                dlg.guardarAutomaticamente = 0;
+                dlg->guardarAutomaticamente = 0;
             }
         }
         #endregion
         #region csI2
-        static public void luu(CIniDlg dlg)
+        static public void luu(CIniDlg* dlg)
         {
-            if (dlg.verControlDeCalidad == 0)
+            if (dlg->verControlDeCalidad == 0)
             {
-                dlg.verControlDeCalidad = 1;
+                dlg->verControlDeCalidad = 1;
             }
             else
             {
-                dlg.verControlDeCalidad = 0;
+                dlg->verControlDeCalidad = 0;
             }
         }
         #endregion
         #region ki1
-        static public void lvk(CIniDlg dlg, tagNMHDR pNMHDR, ref int pResult)
+        static public void lvk(CIniDlg* dlg, tagNMHDR* pNMHDR, int* pResult)
         {
             lvr(dlg);
-            pResult = 0;
+            *pResult = 0;
         }
 
         #endregion
@@ -491,96 +492,96 @@ namespace Ixrotra
         /// Message 4362 gets the next tree item; wParam 9 asks for the selected item, and 0 means
         /// none. That item is then resolved to its data.
         /// </summary>
-        static public void lvq(CIniDlg dlg)
+        static public void lvq(CIniDlg* dlg)
         {
-            if (Module1.SendMessageW(dlg.cHlH.m_hWnd, 4362, 9, 0) != 0)
+            if (Module1.SendMessageW(dlg->cHlH.m_hWnd, 4362, 9, 0) != 0)
             {
-                int item = Module1.SendMessageW(dlg.cHlH.m_hWnd, 4362, 9, 0);
-                oyy(Module1.SendMessageW(dlg.cHlH.m_hWnd, 4417, 0, item));
+                int item = Module1.SendMessageW(dlg->cHlH.m_hWnd, 4362, 9, 0);
+                oyy(Module1.SendMessageW(dlg->cHlH.m_hWnd, 4417, 0, item));
             }
         }
         #endregion
         #region ki3
-        static public void lvt(Microsoft.VisualC.MFC.rg dlg)
+        static public void lvt(Microsoft.VisualC.MFC.rg* dlg)
         {
-            owj((CWnd)dlg);
+            owj((CWnd*)dlg);
         }
         #endregion
         #region ki4
         /// <summary>
         /// The child process is ended before the dialog is closed and cleaned up.
         /// </summary>
-        static public void lvu(CIniDlg dlg)
+        static public void lvu(CIniDlg* dlg)
         {
-            TerminateProcess(dlg.pI.hProcess, 0);
-            pcu((CWnd)dlg);
+            TerminateProcess(dlg->pI.hProcess, 0);
+            pcu((CWnd*)dlg);
             lvd(dlg);
         }
         #endregion
         #region ki5
-        static public void lxj(CIniDlg dlg)
+        static public void lxj(CIniDlg* dlg)
         {
 
         }
         #endregion
         #region ki6
-        static public void lxo(CIniDlg dlg)
+        static public void lxo(CIniDlg* dlg)
         {
 
         }
         #endregion
         #region ki7
-        static public void lxp(CIniDlg dlg)
+        static public void lxp(CIniDlg* dlg)
         {
 
         }
         #endregion
         #region ki8
-        static public void lxq(CIniDlg dlg)
+        static public void lxq(CIniDlg* dlg)
         {
 
         }
         #endregion
         #region cUn1
-        static public void lyc(CUnirDlg dlg)
+        static public void lyc(CUnirDlg* dlg)
         {
-            oxf((CDialog)dlg);
+            oxf((CDialog*)dlg);
         }
         #endregion
         #region ki9
-        static public int lyj(CIniDlg dlg, uint wParam, int lParam)
+        static public int lyj(CIniDlg* dlg, uint wParam, int lParam)
         {
-            return ovz((CWnd)dlg, wParam, lParam);
+            return ovz((CWnd*)dlg, wParam, lParam);
         }
         #endregion
         #region rxObject1
-        static public void lyo(AcRxObject obj)
+        static public void lyo(AcRxObject* obj)
         {
         }
         #endregion
         #region qy1
-        static public void lyr(Microsoft.VisualC.MFC.ry dlg)
+        static public void lyr(Microsoft.VisualC.MFC.ry* dlg)
         {
-            owj((CWnd)dlg);
+            owj((CWnd*)dlg);
         }
         #endregion
         #region cL1
-        static public void lyt(CLongitudinalDlg dlg, CDataExchange pDX)
+        static public void lyt(CLongitudinalDlg* dlg, CDataExchange* pDX)
         {
-            DDX_Control(pDX, 8880, dlg.boton4);
-            DDX_Control(pDX, 8878, dlg.boton3);
-            DDX_Control(pDX, 8877, dlg.boton2);
-            DDX_Control(pDX, 8876, dlg.boton1);
-            DDX_Control(pDX, 8875, dlg.boton0);
-            DDX_Control(pDX, 8874, dlg.editor);
-            DDX_Control(pDX, 8879, dlg.boton5);
-            DDX_Control(pDX, 10392, dlg.oC);
-            DDX_Control(pDX, 8372, dlg.progreso);
-            Module1.mcz(pDX, 10381, dlg.bEditor);
+            DDX_Control(pDX, 8880, (CWnd*)&dlg->boton4);
+            DDX_Control(pDX, 8878, (CWnd*)&dlg->boton3);
+            DDX_Control(pDX, 8877, (CWnd*)&dlg->boton2);
+            DDX_Control(pDX, 8876, (CWnd*)&dlg->boton1);
+            DDX_Control(pDX, 8875, (CWnd*)&dlg->boton0);
+            DDX_Control(pDX, 8874, (CWnd*)&dlg->editor);
+            DDX_Control(pDX, 8879, (CWnd*)&dlg->boton5);
+            DDX_Control(pDX, 10392, (CWnd*)&dlg->oC);
+            DDX_Control(pDX, 8372, (CWnd*)&dlg->progreso);
+            Module1.mcz(pDX, 10381, &dlg->bEditor);
         }
         #endregion
         #region cL2
-        static public AFX_MSGMAP lyu(CLongitudinalDlg dlg)
+        static public AFX_MSGMAP* lyu(CLongitudinalDlg* dlg)
         {
             return lyv();
         }
@@ -589,7 +590,7 @@ namespace Ixrotra
         /// <summary>
         /// Returning 1 while ConservarFocus is set keeps the focus where it is.
         /// </summary>
-        static public int lyw(CLongitudinalDlg dlg, uint paso, int vengo)
+        static public int lyw(CLongitudinalDlg* dlg, uint paso, int vengo)
         {
             if (ConservarFocus != 0)
             {
@@ -602,7 +603,7 @@ namespace Ixrotra
         }
         #endregion
         #region cL4
-        static public void lyz(CLongitudinalDlg dlg)
+        static public void lyz(CLongitudinalDlg* dlg)
         {
         }
         #endregion
@@ -611,10 +612,10 @@ namespace Ixrotra
         /// Copies the five visibility flags of the active profile to checkbox controls 8874 to
         /// 8878. mostrar has five bytes per profile, so profile 2 uses entries 10 to 14.
         /// </summary>
-        static public void lzj(CLongitudinalDlg dlg)
+        static public void lzj(CLongitudinalDlg* dlg)
         {
             int PerfilActivo;
-            PerfilActivo = Module1.SendMessageW(dlg.progreso.m_hWnd, 4875, 0, 0);
+            PerfilActivo = Module1.SendMessageW(dlg->progreso.m_hWnd, 4875, 0, 0);
             // A value of -1 means there is no active tab. Values above 5 would index past the
             // profiles that have flags, so those values are skipped.
             if ((PerfilActivo != -1) && (PerfilActivo <= 5))
@@ -627,32 +628,32 @@ namespace Ixrotra
                     {
                         case 0:
                             {
-                                item = dlg.mostrar[PerfilActivo * 5 + dn];
-                                Module1.SendMessageW(dlg.GetDlgItem(8874).m_hWnd, 241, (uint)item, 0);
+                                item = dlg->mostrar[PerfilActivo * 5 + dn];
+                                Module1.SendMessageW(dlg->GetDlgItem(8874).m_hWnd, 241, (uint)item, 0);
                             }
                             break;
                         case 1:
                             {
-                                item = dlg.mostrar[PerfilActivo * 5 + dn];
-                                Module1.SendMessageW(dlg.GetDlgItem(8875).m_hWnd, 241, (uint)item, 0);
+                                item = dlg->mostrar[PerfilActivo * 5 + dn];
+                                Module1.SendMessageW(dlg->GetDlgItem(8875).m_hWnd, 241, (uint)item, 0);
                             }
                             break;
                         case 2:
                             {
-                                item = dlg.mostrar[PerfilActivo * 5 + dn];
-                                Module1.SendMessageW(dlg.GetDlgItem(8876).m_hWnd, 241, (uint)item, 0);
+                                item = dlg->mostrar[PerfilActivo * 5 + dn];
+                                Module1.SendMessageW(dlg->GetDlgItem(8876).m_hWnd, 241, (uint)item, 0);
                             }
                             break;
                         case 3:
                             {
-                                item = dlg.mostrar[PerfilActivo * 5 + dn];
-                                Module1.SendMessageW(dlg.GetDlgItem(8877).m_hWnd, 241, (uint)item, 0);
+                                item = dlg->mostrar[PerfilActivo * 5 + dn];
+                                Module1.SendMessageW(dlg->GetDlgItem(8877).m_hWnd, 241, (uint)item, 0);
                             }
                             break;
                         case 4:
                             {
-                                item = dlg.mostrar[PerfilActivo * 5 + dn];
-                                Module1.SendMessageW(dlg.GetDlgItem(8878).m_hWnd, 241, (uint)item, 0);
+                                item = dlg->mostrar[PerfilActivo * 5 + dn];
+                                Module1.SendMessageW(dlg->GetDlgItem(8878).m_hWnd, 241, (uint)item, 0);
                             }
                             break;
                     }
@@ -665,17 +666,17 @@ namespace Ixrotra
         /// Scroll is adjusted when enabled, and the view is refreshed only when an update is
         /// pending and a data sheet (0 to 4) is active.
         /// </summary>
-        static public void lzl(CLongitudinalDlg dlg, tagNMHDR pNMHDR, ref int pResult)
+        static public void lzl(CLongitudinalDlg* dlg, tagNMHDR* pNMHDR, int* pResult)
         {
-            if (dlg.hagoScrollEnX != 0)
+            if (dlg->hagoScrollEnX != 0)
             {
                 maq(dlg, 0, 0);
             }
-            if ((dlg.Actualizar != 0) && (dlg.clickBoton5 < 5))
+            if ((dlg->Actualizar != 0) && (dlg->clickBoton5 < 5))
             {
                 lzi(dlg);
             }
-            pResult = 0;
+            *pResult = 0;
         }
         #endregion
         #region cL7
@@ -683,77 +684,77 @@ namespace Ixrotra
         /// Handles a change of profile tab. Sheet 6 takes another path through lzd, sheets 5 and 6
         /// are made read only, and deleting rows is allowed only on sheets 0 to 4.
         /// </summary>
-        static public void lzm(CLongitudinalDlg dlg, tagNMHDR pNMHDR, ref int pResult)
+        static public void lzm(CLongitudinalDlg* dlg, tagNMHDR* pNMHDR, int* pResult)
         {
             short perfilActivo;
-            Ixrotra.TableLongitudinal tb = null;
+            Transversales.TableLongitudinal tb = null;
 
-            perfilActivo = (short)Module1.SendMessageW(dlg.progreso.m_hWnd, 4875, 0, 0);
+            perfilActivo = (short)Module1.SendMessageW(dlg->progreso.m_hWnd, 4875, 0, 0);
 
-            dlg.indexM = 0;
-            dlg.letraPerfilSelec = perfilActivo;
+            dlg->indexM = 0;
+            dlg->letraPerfilSelec = perfilActivo;
 
             if (perfilActivo != 6)
             {
                 // When leaving sheet 6, lzd is called again to rebuild the view; when moving
                 // between other sheets, a redraw of oC is enough.
-                if (dlg.clickBoton5 == 6)
+                if (dlg->clickBoton5 == 6)
                 {
-                    dlg.clickBoton5 = perfilActivo;
+                    dlg->clickBoton5 = perfilActivo;
                     lzd(dlg);
                 }
                 else
                 {
-                    dlg.clickBoton5 = perfilActivo;
-                    InvalidateRect(dlg.oC.m_hWnd, 0, 0);
+                    dlg->clickBoton5 = perfilActivo;
+                    InvalidateRect(dlg->oC.m_hWnd, 0, 0);
                 }
-                tb = (Ixrotra.TableLongitudinal)dlg.bEditor.pControlSite.Control;
+                tb = (Transversales.TableLongitudinal)dlg->bEditor.pControlSite->Control;
                 if (tb.dataGridView1.RowCount > 0)
                 {
-                    tb = (Ixrotra.TableLongitudinal)dlg.bEditor.pControlSite.Control;
-                    Ixrotra.TableLongitudinal tb2 = null;
-                    tb2 = (Ixrotra.TableLongitudinal)dlg.bEditor.pControlSite.Control;
+                    tb = (Transversales.TableLongitudinal)dlg->bEditor.pControlSite->Control;
+                    Transversales.TableLongitudinal tb2 = null;
+                    tb2 = (Transversales.TableLongitudinal)dlg->bEditor.pControlSite->Control;
                     tb2.dataGridView1.CurrentCell = tb.dataGridView1.Rows[0].Cells[0];
                 }
                 // cambioPerfilActual is set to 1 only while lzh reloads the grid for the new
                 // profile, so code that checks it can tell a profile switch from a user edit.
-                dlg.cambioPerfilActual = (byte)1;
+                dlg->cambioPerfilActual = (byte)1;
                 lzh(dlg);
-                dlg.cambioPerfilActual = 0;
+                dlg->cambioPerfilActual = 0;
                 // lzj is called after the reload so the five visibility checkboxes reflect the new
                 // profile.
                 lzj(dlg);
             }
             else
             {
-                dlg.clickBoton5 = perfilActivo;
+                dlg->clickBoton5 = perfilActivo;
                 lzd(dlg);
             }
 
             if (perfilActivo > 4)
             {
-                tb = (Ixrotra.TableLongitudinal)dlg.bEditor.pControlSite.Control;
+                tb = (Transversales.TableLongitudinal)dlg->bEditor.pControlSite->Control;
                 tb.dataGridView1.ReadOnly = true;
             }
             else
             {
-                tb = (Ixrotra.TableLongitudinal)dlg.bEditor.pControlSite.Control;
+                tb = (Transversales.TableLongitudinal)dlg->bEditor.pControlSite->Control;
                 tb.dataGridView1.ReadOnly = false;
             }
 
             if (perfilActivo < 5)
             {
-                tb = (Ixrotra.TableLongitudinal)dlg.bEditor.pControlSite.Control;
+                tb = (Transversales.TableLongitudinal)dlg->bEditor.pControlSite->Control;
                 tb.dataGridView1.AllowUserToDeleteRows = true;
 
             }
             else
             {
-                tb = (Ixrotra.TableLongitudinal)dlg.bEditor.pControlSite.Control;
+                tb = (Transversales.TableLongitudinal)dlg->bEditor.pControlSite->Control;
                 tb.dataGridView1.AllowUserToDeleteRows = false;
             }
 
-            pResult = 0;
+            *pResult = 0;
         }
         #endregion
         #region cL8
@@ -761,104 +762,104 @@ namespace Ixrotra
         /// Toggles visibility flag 0 of the active profile and redraws oC. The next four handlers
         /// do the same for flags 1 to 4. Unlike lzj, these handlers do not check the tab index.
         /// </summary>
-        static public void lzv(CLongitudinalDlg dlg)
+        static public void lzv(CLongitudinalDlg* dlg)
         {
             int perfilActivo;
             byte item;
 
-            perfilActivo = Module1.SendMessageW(dlg.progreso.m_hWnd, 4875, 0, 0);
-            item = dlg.mostrar[perfilActivo * 5 + 0];
+            perfilActivo = Module1.SendMessageW(dlg->progreso.m_hWnd, 4875, 0, 0);
+            item = dlg->mostrar[perfilActivo * 5 + 0];
             if (item == 0)
             {
-                dlg.mostrar[perfilActivo * 5 + 0] = 1;
+                dlg->mostrar[perfilActivo * 5 + 0] = 1;
             }
             else
             {
-                dlg.mostrar[perfilActivo * 5 + 0] = 0;
+                dlg->mostrar[perfilActivo * 5 + 0] = 0;
             }
-            InvalidateRect(dlg.oC.m_hWnd, 0, 0);
+            InvalidateRect(dlg->oC.m_hWnd, 0, 0);
         }
         #endregion
         #region cL9
-        static public void lzw(CLongitudinalDlg dlg)
+        static public void lzw(CLongitudinalDlg* dlg)
         {
             int perfilActivo;
             byte item;
 
-            perfilActivo = Module1.SendMessageW(dlg.progreso.m_hWnd, 4875, 0, 0);
-            item = dlg.mostrar[perfilActivo * 5 + 1];
+            perfilActivo = Module1.SendMessageW(dlg->progreso.m_hWnd, 4875, 0, 0);
+            item = dlg->mostrar[perfilActivo * 5 + 1];
             if (item == 0)
             {
-                dlg.mostrar[perfilActivo * 5 + 1] = 1;
+                dlg->mostrar[perfilActivo * 5 + 1] = 1;
             }
             else
             {
-                dlg.mostrar[perfilActivo * 5 + 1] = 0;
+                dlg->mostrar[perfilActivo * 5 + 1] = 0;
             }
-            InvalidateRect(dlg.oC.m_hWnd, 0, 0);
+            InvalidateRect(dlg->oC.m_hWnd, 0, 0);
         }
         #endregion
         #region cL10
-        static public void lzx(CLongitudinalDlg dlg)
+        static public void lzx(CLongitudinalDlg* dlg)
         {
             int perfilActivo;
             byte item;
 
-            perfilActivo = Module1.SendMessageW(dlg.progreso.m_hWnd, 4875, 0, 0);
-            item = dlg.mostrar[perfilActivo * 5 + 2];
+            perfilActivo = Module1.SendMessageW(dlg->progreso.m_hWnd, 4875, 0, 0);
+            item = dlg->mostrar[perfilActivo * 5 + 2];
             if (item == 0)
             {
-                dlg.mostrar[perfilActivo * 5 + 2] = 1;
+                dlg->mostrar[perfilActivo * 5 + 2] = 1;
             }
             else
             {
-                dlg.mostrar[perfilActivo * 5 + 2] = 0;
+                dlg->mostrar[perfilActivo * 5 + 2] = 0;
             }
-            InvalidateRect(dlg.oC.m_hWnd, 0, 0);
+            InvalidateRect(dlg->oC.m_hWnd, 0, 0);
         }
         #endregion
         #region cL11
-        static public void lzy(CLongitudinalDlg dlg)
+        static public void lzy(CLongitudinalDlg* dlg)
         {
             int perfilActivo;
             byte item;
 
-            perfilActivo = Module1.SendMessageW(dlg.progreso.m_hWnd, 4875, 0, 0);
-            item = dlg.mostrar[perfilActivo * 5 + 3];
+            perfilActivo = Module1.SendMessageW(dlg->progreso.m_hWnd, 4875, 0, 0);
+            item = dlg->mostrar[perfilActivo * 5 + 3];
             if (item == 0)
             {
-                dlg.mostrar[perfilActivo * 5 + 3] = 1;
+                dlg->mostrar[perfilActivo * 5 + 3] = 1;
             }
             else
             {
-                dlg.mostrar[perfilActivo * 5 + 3] = 0;
+                dlg->mostrar[perfilActivo * 5 + 3] = 0;
             }
-            InvalidateRect(dlg.oC.m_hWnd, 0, 0);
+            InvalidateRect(dlg->oC.m_hWnd, 0, 0);
         }
         #endregion
         #region cL12
-        static public void lzz(CLongitudinalDlg dlg)
+        static public void lzz(CLongitudinalDlg* dlg)
         {
             int perfilActivo;
             byte item;
 
-            perfilActivo = Module1.SendMessageW(dlg.progreso.m_hWnd, 4875, 0, 0);
-            item = dlg.mostrar[perfilActivo * 5 + 4];
+            perfilActivo = Module1.SendMessageW(dlg->progreso.m_hWnd, 4875, 0, 0);
+            item = dlg->mostrar[perfilActivo * 5 + 4];
             if (item == 0)
             {
-                dlg.mostrar[perfilActivo * 5 + 4] = 1;
+                dlg->mostrar[perfilActivo * 5 + 4] = 1;
             }
             else
             {
-                dlg.mostrar[perfilActivo * 5 + 4] = 0;
+                dlg->mostrar[perfilActivo * 5 + 4] = 0;
             }
-            InvalidateRect(dlg.oC.m_hWnd, 0, 0);
+            InvalidateRect(dlg->oC.m_hWnd, 0, 0);
         }
         #endregion
         #region cL13
-        static public void maa(CLongitudinalDlg dlg)
+        static public void maa(CLongitudinalDlg* dlg)
         {
-            InvalidateRect(dlg.oC.m_hWnd, 0, 0);
+            InvalidateRect(dlg->oC.m_hWnd, 0, 0);
         }
         #endregion
         #region cL14
@@ -866,18 +867,18 @@ namespace Ixrotra
         /// Inserts a blank row above the current grid row and the matching node in the active
         /// profile list. This only runs on data sheets 0 to 4; sheets 5 and up are read only.
         /// </summary>
-        static public void mae(CLongitudinalDlg dlg)
+        static public void mae(CLongitudinalDlg* dlg)
         {
             int rows;
-            _PERFILES pPer;
-            Ixrotra.TableLongitudinal tb = null;
+            _PERFILES* pPer;
+            Transversales.TableLongitudinal tb = null;
 
-            if (dlg.clickBoton5 < 5) //Si estoy en la hoja de datos....
+            if (dlg->clickBoton5 < 5) //Si estoy en la hoja de datos....
             {
-                tb = (Ixrotra.TableLongitudinal)dlg.bEditor.pControlSite.Control;
+                tb = (Transversales.TableLongitudinal)dlg->bEditor.pControlSite->Control;
                 if (tb.dataGridView1.RowCount != 0)
                 {
-                    tb = (Ixrotra.TableLongitudinal)dlg.bEditor.pControlSite.Control;
+                    tb = (Transversales.TableLongitudinal)dlg->bEditor.pControlSite->Control;
                     rows = tb.dataGridView1.CurrentCell.RowIndex;
                 }
                 else
@@ -886,10 +887,10 @@ namespace Ixrotra
                 }
 
                 int columna;
-                tb = (Ixrotra.TableLongitudinal)dlg.bEditor.pControlSite.Control;
+                tb = (Transversales.TableLongitudinal)dlg->bEditor.pControlSite->Control;
                 if (tb.dataGridView1.RowCount != 0)
                 {
-                    tb = (Ixrotra.TableLongitudinal)dlg.bEditor.pControlSite.Control;
+                    tb = (Transversales.TableLongitudinal)dlg->bEditor.pControlSite->Control;
                     columna = tb.dataGridView1.CurrentCell.ColumnIndex;
                 }
                 else
@@ -900,39 +901,39 @@ namespace Ixrotra
                 // agregandoFila stays at 1 during the insertion and is cleared on every exit,
                 // including the early return when obo fails, so handlers that check it can ignore
                 // the grid events the insert raises.
-                dlg.agregandoFila = (byte)1;
+                dlg->agregandoFila = (byte)1;
 
-                tb = (Ixrotra.TableLongitudinal)dlg.bEditor.pControlSite.Control;
+                tb = (Transversales.TableLongitudinal)dlg->bEditor.pControlSite->Control;
                 // The grid row is inserted before the node is created, so the grid index rows and
                 // the list position passed to obo both refer to the new row.
                 tb.dataGridView1.Rows.Insert(rows, (int)1);
 
-                dlg.cargarPerfilAEditor = 1;
-                dlg.Actualizar = 1;
+                dlg->cargarPerfilAEditor = 1;
+                dlg->Actualizar = 1;
 
-                lze(dlg, (short)rows, (short)rows, dlg.clickBoton5);
-                pPer = obo(dlg.pLongitudinal, dlg.clickBoton5, rows, dlg.casoPerfilSelec);
+                lze(dlg, (short)rows, (short)rows, dlg->clickBoton5);
+                pPer = obo(&dlg->pLongitudinal, dlg->clickBoton5, rows, dlg->casoPerfilSelec);
 
                 if (pPer == null)
                 {
-                    dlg.agregandoFila = (byte)0;
+                    dlg->agregandoFila = (byte)0;
                     return;
                 }
 
                 // The new node and its neighbours p[4] and p[3] are recomputed, and then written
                 // to grid rows rows-1, rows and rows+1 in that order. When inserting at row 0,
                 // rows-1 is -1 and lzf receives that value.
-                obn(dlg.pLongitudinal, pPer, dlg.casoPerfilSelec);
-                obn(dlg.pLongitudinal, (_PERFILES)pPer.p[4], dlg.casoPerfilSelec);
-                obn(dlg.pLongitudinal, (_PERFILES)pPer.p[3], dlg.casoPerfilSelec);
+                obn(&dlg->pLongitudinal, pPer, dlg->casoPerfilSelec);
+                obn(&dlg->pLongitudinal, (_PERFILES*)pPer->p[4], dlg->casoPerfilSelec);
+                obn(&dlg->pLongitudinal, (_PERFILES*)pPer->p[3], dlg->casoPerfilSelec);
 
-                lzf(dlg, (_PERFILES)pPer.p[4], (short)(rows - 1));
+                lzf(dlg, (_PERFILES*)pPer->p[4], (short)(rows - 1));
                 lzf(dlg, pPer, (short)rows);
-                lzf(dlg, (_PERFILES)pPer.p[3], (short)(rows + 1));
+                lzf(dlg, (_PERFILES*)pPer->p[3], (short)(rows + 1));
 
-                if (dlg.hagoScrollEnX != 0)
+                if (dlg->hagoScrollEnX != 0)
                 {
-                    if (dlg.pLongitudinal.registroPerfiles[dlg.clickBoton5].cantidad > 100)
+                    if (dlg->pLongitudinal.registroPerfiles[dlg->clickBoton5].cantidad > 100)
                     {
                         maq(dlg, 0, 0);
                     }
@@ -942,18 +943,18 @@ namespace Ixrotra
                     }
                 }
 
-                Ixrotra.TableLongitudinal tb2 = null;
-                tb2 = (Ixrotra.TableLongitudinal)dlg.bEditor.pControlSite.Control;
-                tb = (Ixrotra.TableLongitudinal)dlg.bEditor.pControlSite.Control;
+                Transversales.TableLongitudinal tb2 = null;
+                tb2 = (Transversales.TableLongitudinal)dlg->bEditor.pControlSite->Control;
+                tb = (Transversales.TableLongitudinal)dlg->bEditor.pControlSite->Control;
 
                 // The cursor goes back to the same row and column, which now hold the new blank
                 // row.
                 tb.dataGridView1.CurrentCell = tb2.dataGridView1.Rows[rows].Cells[columna]; //Esto es para que seleccione automaticamente una celda
 
-                dlg.indexM = rows;
-                InvalidateRect(dlg.oC.m_hWnd, 0, 0);
+                dlg->indexM = rows;
+                InvalidateRect(dlg->oC.m_hWnd, 0, 0);
                 mac(dlg);
-                dlg.agregandoFila = (byte)0;
+                dlg->agregandoFila = (byte)0;
             }
         }
         #endregion
@@ -962,44 +963,44 @@ namespace Ixrotra
         /// Appends a row at the end of the active data sheet. Only the new node and its predecessor
         /// p[4] are refreshed because there is no following node.
         /// </summary>
-        static public void maf(CLongitudinalDlg dlg)
+        static public void maf(CLongitudinalDlg* dlg)
         {
             int row;
-            _PERFILES pPer;
-            Ixrotra.TableLongitudinal tb = null;
+            _PERFILES* pPer;
+            Transversales.TableLongitudinal tb = null;
 
-            if (dlg.clickBoton5 < 5) //Si estoy en la hoja de datos....
+            if (dlg->clickBoton5 < 5) //Si estoy en la hoja de datos....
             {
-                dlg.agregandoFila = (byte)1;
+                dlg->agregandoFila = (byte)1;
 
-                tb = (Ixrotra.TableLongitudinal)dlg.bEditor.pControlSite.Control;
+                tb = (Transversales.TableLongitudinal)dlg->bEditor.pControlSite->Control;
                 // Rows.Add returns the index of the new row; for example, with 7 rows it returns
                 // 7, and that index is also the list position passed to obo.
                 row = tb.dataGridView1.Rows.Add();
 
-                dlg.cargarPerfilAEditor = 1;
-                dlg.Actualizar = 1;
+                dlg->cargarPerfilAEditor = 1;
+                dlg->Actualizar = 1;
 
-                lze(dlg, (short)row, (short)row, dlg.clickBoton5);
-                pPer = obo(dlg.pLongitudinal, dlg.clickBoton5, row, dlg.casoPerfilSelec);
+                lze(dlg, (short)row, (short)row, dlg->clickBoton5);
+                pPer = obo(&dlg->pLongitudinal, dlg->clickBoton5, row, dlg->casoPerfilSelec);
 
                 if (pPer == null)
                 {
-                    dlg.agregandoFila = (byte)0;
+                    dlg->agregandoFila = (byte)0;
                     return;
                 }
 
-                obn(dlg.pLongitudinal, pPer, dlg.casoPerfilSelec);
-                obn(dlg.pLongitudinal, (_PERFILES)pPer.p[4], dlg.casoPerfilSelec);
+                obn(&dlg->pLongitudinal, pPer, dlg->casoPerfilSelec);
+                obn(&dlg->pLongitudinal, (_PERFILES*)pPer->p[4], dlg->casoPerfilSelec);
 
                 // For the first row in an empty grid row is 0, so the predecessor is written with
                 // index -1.
-                lzf(dlg, (_PERFILES)pPer.p[4], (short)(row - 1));
+                lzf(dlg, (_PERFILES*)pPer->p[4], (short)(row - 1));
                 lzf(dlg, pPer, (short)row);
 
-                if (dlg.hagoScrollEnX != 0)
+                if (dlg->hagoScrollEnX != 0)
                 {
-                    if (dlg.pLongitudinal.registroPerfiles[dlg.clickBoton5].cantidad > 100)
+                    if (dlg->pLongitudinal.registroPerfiles[dlg->clickBoton5].cantidad > 100)
                     {
                         maq(dlg, 0, 0);
                     }
@@ -1009,15 +1010,15 @@ namespace Ixrotra
                     }
                 }
 
-                Ixrotra.TableLongitudinal tb2 = null;
-                tb2 = (Ixrotra.TableLongitudinal)dlg.bEditor.pControlSite.Control;
-                tb = (Ixrotra.TableLongitudinal)dlg.bEditor.pControlSite.Control;
+                Transversales.TableLongitudinal tb2 = null;
+                tb2 = (Transversales.TableLongitudinal)dlg->bEditor.pControlSite->Control;
+                tb = (Transversales.TableLongitudinal)dlg->bEditor.pControlSite->Control;
 
                 tb.dataGridView1.CurrentCell = tb2.dataGridView1.Rows[row].Cells[0]; //Esto es para que seleccione automaticamente una celda
-                dlg.indexM = row;
-                InvalidateRect(dlg.oC.m_hWnd, 0, 0);
+                dlg->indexM = row;
+                InvalidateRect(dlg->oC.m_hWnd, 0, 0);
                 mac(dlg);
-                dlg.agregandoFila = (byte)0;
+                dlg->agregandoFila = (byte)0;
             }
         }
         #endregion
@@ -1026,14 +1027,14 @@ namespace Ixrotra
         /// Deletes the selected grid rows from the active profile list and then rebuilds the grid.
         /// The current row is remembered first so a nearby row can be selected again afterwards.
         /// </summary>
-        static public void mag(CLongitudinalDlg dlg)
+        static public void mag(CLongitudinalDlg* dlg)
         {
-            _PERFILES pPer;
+            _PERFILES* pPer;
             int selectedRowCount;
             int singleSel;
-            Ixrotra.TableLongitudinal tb = null;
+            Transversales.TableLongitudinal tb = null;
 
-            tb = (Ixrotra.TableLongitudinal)dlg.bEditor.pControlSite.Control;
+            tb = (Transversales.TableLongitudinal)dlg->bEditor.pControlSite->Control;
             if (tb.dataGridView1.CurrentCell == null)
             {
                 // With no current cell there is nothing to reselect, which is marked by -1.
@@ -1041,74 +1042,74 @@ namespace Ixrotra
             }
             else
             {
-                Ixrotra.TableLongitudinal tb2 = null;
-                tb2 = (Ixrotra.TableLongitudinal)dlg.bEditor.pControlSite.Control;
+                Transversales.TableLongitudinal tb2 = null;
+                tb2 = (Transversales.TableLongitudinal)dlg->bEditor.pControlSite->Control;
                 singleSel = tb2.dataGridView1.CurrentCell.RowIndex;
             }
-            tb = (Ixrotra.TableLongitudinal)dlg.bEditor.pControlSite.Control;
+            tb = (Transversales.TableLongitudinal)dlg->bEditor.pControlSite->Control;
             selectedRowCount = tb.dataGridView1.Rows.GetRowCount(System.Windows.Forms.DataGridViewElementStates.Selected);
             if (selectedRowCount != 0)
             {
                 // Number the nodes of the active profile list 1, 2, 3… along p[3] so that a
                 // selected grid row index plus one identifies its node; grid row 0 matches i == 1.
-                pPer = dlg.pLongitudinal.registroPerfiles[dlg.clickBoton5].primero;
+                pPer = dlg->pLongitudinal.registroPerfiles[dlg->clickBoton5].primero;
                 int dn;
                 for (dn = (int)1; pPer != null; dn++)
                 {
-                    pPer.i = dn;
-                    pPer = (_PERFILES)pPer.p[3];
+                    pPer->i = dn;
+                    pPer = (_PERFILES*)pPer->p[3];
                 }
 
                 for (dn = (int)0; dn < selectedRowCount; dn++)
                 {
-                    Ixrotra.TableLongitudinal tb2 = null;
-                    tb2 = (Ixrotra.TableLongitudinal)dlg.bEditor.pControlSite.Control;
+                    Transversales.TableLongitudinal tb2 = null;
+                    tb2 = (Transversales.TableLongitudinal)dlg->bEditor.pControlSite->Control;
 
                     // SelectedRows gives grid indices, which are zero-based, while the node
                     // numbering starts at 1; grid row 4 therefore looks for the node with i == 5.
                     int Linea = tb2.dataGridView1.SelectedRows[dn].Index + 1;
-                    pPer = dlg.pLongitudinal.registroPerfiles[dlg.clickBoton5].primero;
+                    pPer = dlg->pLongitudinal.registroPerfiles[dlg->clickBoton5].primero;
 
-                    while (pPer != null && pPer.i != Linea) pPer = (_PERFILES)pPer.p[3];
+                    while (pPer != null && pPer->i != Linea) pPer = (_PERFILES*)pPer->p[3];
 
                     // If no node carries that number, the grid and the list are out of step and
                     // the method returns at once, skipping renumbering, redraw and reselection;
                     // nodes already removed stay removed.
                     if (pPer == null) return;
 
-                    oax(dlg.pLongitudinal, ref dlg.pLongitudinal.registroPerfiles[dlg.clickBoton5].primero, pPer);
+                    oax(&dlg->pLongitudinal, &dlg->pLongitudinal.registroPerfiles[dlg->clickBoton5].primero, pPer);
 
                     // The profile count is kept equal to the number of linked nodes by hand; later
                     // code compares it with 100 to pick the scroll mode and uses it to clamp the
                     // selection.
-                    dlg.pLongitudinal.registroPerfiles[dlg.clickBoton5].cantidad--;
+                    dlg->pLongitudinal.registroPerfiles[dlg->clickBoton5].cantidad--;
                 }
 
                 // Renumber after the removals so i is contiguous again from 1; the loop above
                 // deliberately searched by the old numbers, which stay valid while nodes are
                 // unlinked.
-                pPer = dlg.pLongitudinal.registroPerfiles[dlg.clickBoton5].primero;
+                pPer = dlg->pLongitudinal.registroPerfiles[dlg->clickBoton5].primero;
                 for (dn = (int)1; pPer != null; dn++)
                 {
-                    pPer.i = dn;
-                    pPer = (_PERFILES)pPer.p[3];
+                    pPer->i = dn;
+                    pPer = (_PERFILES*)pPer->p[3];
                 }
 
                 // Every remaining node is passed through obm and obn because removing one node can
                 // change the values derived from its neighbours.
-                pPer = dlg.pLongitudinal.registroPerfiles[dlg.clickBoton5].primero;
+                pPer = dlg->pLongitudinal.registroPerfiles[dlg->clickBoton5].primero;
                 while (pPer != null)
                 {
-                    obm(dlg.pLongitudinal, pPer, 0);
-                    obn(dlg.pLongitudinal, pPer, dlg.casoPerfilSelec);
-                    pPer = (_PERFILES)pPer.p[3];
+                    obm(&dlg->pLongitudinal, pPer, 0);
+                    obn(&dlg->pLongitudinal, pPer, dlg->casoPerfilSelec);
+                    pPer = (_PERFILES*)pPer->p[3];
                 }
 
                 // Scrolling is only adjusted when horizontal scroll is enabled; profiles with more
                 // than 100 entries use maq, shorter ones use map.
-                if (dlg.hagoScrollEnX != 0)
+                if (dlg->hagoScrollEnX != 0)
                 {
-                    if (dlg.pLongitudinal.registroPerfiles[dlg.clickBoton5].cantidad > 100)
+                    if (dlg->pLongitudinal.registroPerfiles[dlg->clickBoton5].cantidad > 100)
                     {
                         maq(dlg, 0, 0);
                     }
@@ -1122,32 +1123,31 @@ namespace Ixrotra
                 // one, so the grid count afterwards follows cantidad.
                 lzh(dlg);
 
-                if (singleSel >= dlg.pLongitudinal.registroPerfiles[dlg.clickBoton5].cantidad)
+                if (singleSel >= dlg->pLongitudinal.registroPerfiles[dlg->clickBoton5].cantidad)
                 {
-                    singleSel = dlg.pLongitudinal.registroPerfiles[dlg.clickBoton5].cantidad - 1;
+                    singleSel = dlg->pLongitudinal.registroPerfiles[dlg->clickBoton5].cantidad - 1;
                 }
 
                 if (singleSel != -1)
                 {
-                    Ixrotra.TableLongitudinal tb2 = null;
-                    tb = (Ixrotra.TableLongitudinal)dlg.bEditor.pControlSite.Control;
-                    tb2 = (Ixrotra.TableLongitudinal)dlg.bEditor.pControlSite.Control;
+                    Transversales.TableLongitudinal tb2 = null;
+                    tb = (Transversales.TableLongitudinal)dlg->bEditor.pControlSite->Control;
+                    tb2 = (Transversales.TableLongitudinal)dlg->bEditor.pControlSite->Control;
 
                     // Clamp after the deletions: if the current row was past the new end, select
                     // the last remaining row; when every row was deleted cantidad is 0, singleSel
                     // becomes -1 and the else branch resets indexM to 0.
                     tb2.dataGridView1.CurrentCell = tb.dataGridView1.Rows[singleSel].Cells[0];
-                    dlg.indexM = singleSel;
+                    dlg->indexM = singleSel;
                 }
                 else
                 {
-                    dlg.indexM = 0;
+                    dlg->indexM = 0;
                 }
 
-                InvalidateRect(dlg.oC.m_hWnd, 0, 0);
+                InvalidateRect(dlg->oC.m_hWnd, 0, 0);
                 mac(dlg);
             }
         }
         #endregion
     }
-}

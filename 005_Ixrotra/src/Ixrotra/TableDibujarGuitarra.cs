@@ -26,8 +26,7 @@ namespace Ixrotra
         /// </summary>
         private const int DesplazamientoHwnd = 32;
 
-        [DllImport("user32.dll")]
-        private static extern IntPtr SendMessageW(IntPtr hWnd, uint Msg, UIntPtr wParam, IntPtr lParam);
+        private static IntPtr SendMessageW(IntPtr hWnd, uint Msg, UIntPtr wParam, IntPtr lParam) => (IntPtr)Module1.SendMessageW((int)hWnd, Msg, (uint)wParam, (int)lParam);
 
         /// <summary>
         /// Code of the key KeyDown last handled, or -1. While it is not -1, KeyPress swallows the

@@ -38,8 +38,7 @@ private const int TBK_END = 27;
 private const int TBK_HOME = 28;
 private const int TBK_CTRLEND = 29;
 
-[DllImport("user32.dll")]
-private static extern int SendMessageW(IntPtr hWnd, uint Msg, uint wParam, int lParam);
+private static int SendMessageW(IntPtr hWnd, uint Msg, uint wParam, int lParam) => Module1.SendMessageW((int)hWnd, Msg, wParam, lParam);
 
 public TablePKs() {
     this.InitializeComponent();

@@ -4,8 +4,8 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ConstrainedExecution;
 using System.Runtime.InteropServices;
 using System.Threading;
+using CrtImplementationDetails;
 
-namespace CrtImplementationDetails {
     // Module entry point
     internal unsafe partial class Module1
     {
@@ -201,30 +201,30 @@ namespace CrtImplementationDetails {
             // The handle starts with a null target. Callers assign the message later and must
             // destroy the root to free the handle.
             IntPtr handle = (IntPtr)GCHandle.Alloc(null);
-            *(IntPtr*)root = handle;
+            *(int*)root = (int)handle;
             return root;
         }
 
         [DebuggerStepThrough]
         internal static void GCRootDestroy(GCRootString* root)
         {
-            GCHandle handle = (GCHandle)(*(IntPtr*)root);
+            GCHandle handle = (GCHandle)(IntPtr)(*(int*)root);
             // The slot is zeroed after freeing so the released handle value is not kept.
             handle.Free();
-            *(IntPtr*)root = IntPtr.Zero;
+            *(int*)root = 0;
         }
 
         [DebuggerStepThrough]
         internal static GCRootString* GCRootAssign(GCRootString* root, string text)
         {
-            GCHandle handle = (GCHandle)(*(IntPtr*)root);
+            GCHandle handle = (GCHandle)(IntPtr)(*(int*)root);
             handle.Target = text;
             return root;
         }
 
         internal static string GCRootGetTarget(GCRootString* root)
         {
-            GCHandle handle = (GCHandle)(*(IntPtr*)root);
+            GCHandle handle = (GCHandle)(IntPtr)(*(int*)root);
             return (string)handle.Target;
         }
 
@@ -385,7 +385,7 @@ namespace CrtImplementationDetails {
 
         internal static void ButtonSetCheck(CButton* button, int nCheck)
         {
-            SendMessageW(*(HWND__**)((byte*)button + 32), 241u, (uint)nCheck, 0);
+            SendMessageW((HWND__*)*(int*)((byte*)button + 32), 241u, (uint)nCheck, 0);
         }
 
         internal static AcDbObjectId* ConstructObjectId(AcDbObjectId* objectId)
@@ -444,22 +444,22 @@ namespace CrtImplementationDetails {
 
         internal static int ComboBoxGetCount(CComboBox* comboBox)
         {
-            return SendMessageW(*(HWND__**)((byte*)comboBox + 32), 327u, 0u, 0);
+            return SendMessageW((HWND__*)*(int*)((byte*)comboBox + 32), 327u, 0u, 0);
         }
 
         internal static int ComboBoxSetCurSel(CComboBox* comboBox, int nSelect)
         {
-            return SendMessageW(*(HWND__**)((byte*)comboBox + 32), 334u, (uint)nSelect, 0);
+            return SendMessageW((HWND__*)*(int*)((byte*)comboBox + 32), 334u, (uint)nSelect, 0);
         }
 
         internal static int ComboBoxAddString(CComboBox* comboBox, char* lpszString)
         {
-            return SendMessageW(*(HWND__**)((byte*)comboBox + 32), 323u, 0u, (int)lpszString);
+            return SendMessageW((HWND__*)*(int*)((byte*)comboBox + 32), 323u, 0u, (int)lpszString);
         }
 
         internal static void ComboBoxResetContent(CComboBox* comboBox)
         {
-            SendMessageW(*(HWND__**)((byte*)comboBox + 32), 331u, 0u, 0);
+            SendMessageW((HWND__*)*(int*)((byte*)comboBox + 32), 331u, 0u, 0);
         }
 
         internal static void DestroyCambiarDatosVerticeDlg(CCambiarDatosVerticeDlg* dialog)
@@ -505,7 +505,7 @@ namespace CrtImplementationDetails {
         {
             DialogOnInitDialog((CDialog*)dialog);
             // The text at 116 must be a valid narrow string when the dialog starts.
-            CWndSetWindowText(CWndGetDlgItem((CWnd*)dialog, 14025), chartowide(*(sbyte**)((byte*)dialog + 116)));
+            CWndSetWindowText(CWndGetDlgItem((CWnd*)dialog, 14025), chartowide((sbyte*)*(int*)((byte*)dialog + 116)));
             return 1;
         }
 
@@ -557,7 +557,7 @@ namespace CrtImplementationDetails {
 
         internal static void InvalidateWindow(CWnd* window, int bErase)
         {
-            InvalidateRect(*(HWND__**)((byte*)window + 32), null, bErase);
+            InvalidateRect((HWND__*)*(int*)((byte*)window + 32), null, bErase);
         }
 
         internal static void ConiguracionLineasDinamicasDlgDoDataExchange(CConiguracionLineasDinamicasDlg* dialog, CDataExchange* pDX)
@@ -587,12 +587,12 @@ namespace CrtImplementationDetails {
 
         internal static int ListBoxSetCurSel(CListBox* listBox, int nSelect)
         {
-            return SendMessageW(*(HWND__**)((byte*)listBox + 32), 390u, (uint)nSelect, 0);
+            return SendMessageW((HWND__*)*(int*)((byte*)listBox + 32), 390u, (uint)nSelect, 0);
         }
 
         internal static int ListBoxAddString(CListBox* listBox, char* lpszItem)
         {
-            return SendMessageW(*(HWND__**)((byte*)listBox + 32), 384u, 0u, (int)lpszItem);
+            return SendMessageW((HWND__*)*(int*)((byte*)listBox + 32), 384u, 0u, (int)lpszItem);
         }
 
         internal static CObject* CreateDibujarGeneral()
@@ -823,7 +823,7 @@ namespace CrtImplementationDetails {
 
         internal static void ListBoxResetContent(CListBox* listBox)
         {
-            SendMessageW(*(HWND__**)((byte*)listBox + 32), 388u, 0u, 0);
+            SendMessageW((HWND__*)*(int*)((byte*)listBox + 32), 388u, 0u, 0);
         }
 
         internal static CObject* CreateDibujarVolumen()
@@ -933,8 +933,8 @@ namespace CrtImplementationDetails {
         internal static void DcFillRect(CDC* dc, tagRECT* lpRect, CBrush* pBrush)
         {
             // A null brush passes a null handle to FillRect instead of failing here.
-            void* brushHandle = pBrush == null ? null : *(void**)((byte*)pBrush + 4);
-            FillRect(*(HDC__**)((byte*)dc + 4), lpRect, (HBRUSH__*)brushHandle);
+            void* brushHandle = pBrush == null ? null : (void*)*(int*)((byte*)pBrush + 4);
+            FillRect((HDC__*)*(int*)((byte*)dc + 4), lpRect, (HBRUSH__*)brushHandle);
         }
 
         internal static AFX_MSGMAP* GraficoGetMessageMap(CGrafico* grafico)
@@ -992,7 +992,7 @@ namespace CrtImplementationDetails {
         internal static short ImportarDibujoDlgRemoveDuplicatePoints(CImportarDibujoDlg* dialog, _PERF* first)
         {
             _PERF* previous = first;
-            _PERF* current = *(_PERF**)((byte*)first + 60);
+            _PERF* current = (_PERF*)*(int*)((byte*)first + 60);
             // The first pass drops a node when both fields at 32 and 48 lie within 1e-6 of the
             // last kept node. Because the removed node never becomes "previous", a run of any
             // length collapses to its first node.
@@ -1001,17 +1001,17 @@ namespace CrtImplementationDetails {
                     && Math.Abs(*(double*)((byte*)current + 48) - *(double*)((byte*)previous + 48)) < 1e-06) {
                     _PERF* duplicate = current;
                     // Advance before freeing, so that no field is read from the freed node.
-                    current = *(_PERF**)((byte*)current + 60);
+                    current = (_PERF*)*(int*)((byte*)current + 60);
                     // When the removed node was the tail, no successor exists to relink backwards.
                     // The kept node's next link becomes null and ends the chain.
                     if (current != null) {
-                        *(_PERF**)((byte*)current + 64) = previous;
+                        *(int*)((byte*)current + 64) = (int)previous;
                     }
-                    *(_PERF**)((byte*)previous + 60) = current;
+                    *(int*)((byte*)previous + 60) = (int)current;
                     free(duplicate);
                 } else {
                     previous = current;
-                    current = *(_PERF**)((byte*)current + 60);
+                    current = (_PERF*)*(int*)((byte*)current + 60);
                 }
             }
 
@@ -1019,7 +1019,7 @@ namespace CrtImplementationDetails {
             // 48. It shifts the later one by 0.001 so that no two neighbours keep the same value
             // there.
             previous = first;
-            current = *(_PERF**)((byte*)first + 60);
+            current = (_PERF*)*(int*)((byte*)first + 60);
             while (current != null) {
                 // The comparison uses the already shifted value of the previous node. For values
                 // 5, 5, 5 the result is 5, 5.001, 5: the third differs from the second by 0.001,
@@ -1028,7 +1028,7 @@ namespace CrtImplementationDetails {
                     *(double*)((byte*)current + 32) = *(double*)((byte*)current + 32) + 0.001;
                 }
                 previous = current;
-                current = *(_PERF**)((byte*)current + 60);
+                current = (_PERF*)*(int*)((byte*)current + 60);
             }
             // The same code is returned whether or not anything was removed or shifted.
             return 5100;
@@ -1042,4 +1042,3 @@ namespace CrtImplementationDetails {
             DDV_MaxChars(pDX, text, 255);
         }
     }
-}

@@ -1,9 +1,8 @@
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Microsoft.VisualC.MFC;
+using Transversales;
 
-namespace Transversales
-{
     internal partial class Module1
     {
         private const uint TcmGetCurSel = 0x130B;
@@ -75,7 +74,7 @@ namespace Transversales
 
         private static unsafe void* ReadPtr(void* p, int offset)
         {
-            return *(void**)At(p, offset);
+            return (void*)*(int*)At(p, offset);
         }
 
         private static unsafe int ReadInt(void* p, int offset)
@@ -445,7 +444,7 @@ namespace Transversales
                         lastConfig = CopyConfig(trans, workConfigs, lastConfig, config);
                     }
                 }
-                if (*workConfigs == null && currentRow != -1)
+                if (*(int*)workConfigs == 0 && currentRow != -1)
                 {
                     void* head = ReadPtr(b, ConfigList);
                     if (head != null)
@@ -475,7 +474,7 @@ namespace Transversales
                 // The outer loop runs over the working configs, not the source sections, so each
                 // copied station keeps only the sections for the chosen configs, ordered as those
                 // configs are.
-                for (_CONFIGTRANS* config = *workConfigs; config != null; config = (_CONFIGTRANS*)ReadPtr(config, ConfigNext))
+                for (_CONFIGTRANS* config = (_CONFIGTRANS*)*(int*)workConfigs; config != null; config = (_CONFIGTRANS*)ReadPtr(config, ConfigNext))
                 {
                     _TRANS* source = (_TRANS*)ReadPtr(pk, PkTransList);
                     int configId = ReadInt(config, 0);
@@ -838,4 +837,3 @@ namespace Transversales
             WriteByte(b, ModifiedFlag, 1);
         }
     }
-}

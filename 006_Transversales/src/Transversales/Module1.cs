@@ -1,7 +1,5 @@
 using System;
 
-namespace Transversales
-{
     internal partial class Module1
     {
         /// <summary>
@@ -712,7 +710,7 @@ namespace Transversales
         /// </summary>
         internal static unsafe void ffe(CVolumenEstadisticasDlg *_This)
         {
-            _SERIES *Current = *(_SERIES **)((nint)_This + 392);
+            _SERIES *Current = (_SERIES*)*(int*)((nint)_This + 392);
             if (Current != null)
             {
                 _SERIES *Next;
@@ -720,7 +718,7 @@ namespace Transversales
                 {
                     // The next link at offset 8 is read before the node is released, because the
                     // node cannot be read after delete.
-                    Next = *(_SERIES **)((nint)Current + 8);
+                    Next = (_SERIES*)*(int*)((nint)Current + 8);
                     fsp((CGraphSeries *)Current);
                     delete((void *)Current);
                     Current = Next;
@@ -728,7 +726,7 @@ namespace Transversales
                 while (Next != null);
             }
 
-            *(_SERIES **)((nint)_This + 392) = null;
+            *(int*)((nint)_This + 392) = 0;
             // The head was cleared above, so nothing reached after this call finds a pointer to
             // freed nodes.
             hdl((CDialog *)_This);
@@ -973,4 +971,3 @@ namespace Transversales
             hhb((CGdiObject *)((nint)parameters_This + 140), (void *)CreatePen(0, 1, buttonLightColor));
         }
     }
-}

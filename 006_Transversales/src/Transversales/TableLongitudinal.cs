@@ -9,6 +9,9 @@ namespace Transversales
 	{
 		public unsafe CWnd* Papa;
 
+		// Column being edited, -1 when none (read by 005's handlers, as on its TablePKs).
+		public int editando = -1;
+
 		private Container components;
 
 		public DataGridView dataGridView1;

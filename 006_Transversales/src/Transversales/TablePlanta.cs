@@ -35,8 +35,7 @@ namespace Transversales
 
         private System.ComponentModel.Container components;
 
-        [DllImport("user32.dll")]
-        private static extern IntPtr SendMessageW(IntPtr hWnd, uint msg, UIntPtr wParam, IntPtr lParam);
+        private static IntPtr SendMessageW(IntPtr hWnd, uint msg, UIntPtr wParam, IntPtr lParam) => (IntPtr)Win32.SendMessageW((int)hWnd, msg, (uint)wParam, lParam);
 
         public unsafe TablePlanta()
         {

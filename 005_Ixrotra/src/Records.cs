@@ -1,0 +1,141 @@
+// Native records of 005_Ixrotra that the code reads by offset (x86 layouts): the types its files name.
+// Sizes where the code allocates the record or walks an array of it; fields only where the code reads them by name.
+using System.Runtime.InteropServices;
+
+[StructLayout(LayoutKind.Sequential)] public struct CAadirPREALDlg { }
+[StructLayout(LayoutKind.Sequential)] public struct CAcercaDeInsteLUX1 { }
+[StructLayout(LayoutKind.Sequential)] public struct CAlineaciones { }
+[StructLayout(LayoutKind.Sequential)] public struct CBorrarArea { }
+[StructLayout(LayoutKind.Sequential)] public struct CBorrarAreaDlg { }
+[StructLayout(LayoutKind.Sequential)] public struct CCalcularPuntosAPartirDeCodigosDlg { }
+[StructLayout(LayoutKind.Sequential)] public struct CCalculoRadialesDlg { }
+[StructLayout(LayoutKind.Sequential)] public struct CClotoide { }
+[StructLayout(LayoutKind.Sequential, Size = 856)] public struct CCodigo { } // index 848, next 852
+[StructLayout(LayoutKind.Sequential)] public struct CCuadricula { }
+[StructLayout(LayoutKind.Sequential)] public struct CCuadriculaDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 32)] public unsafe struct CDefectoEditor // the point editor's saved layout (only TableEditor1 reads it, by these names)
+{
+    public fixed int columnanchos[6];
+    public int lineaanchura;
+    public int anchuracabecera;
+}
+[StructLayout(LayoutKind.Sequential)] public struct CDirIni { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] public struct CEditorCodigos { } // head 4
+[StructLayout(LayoutKind.Sequential)] public struct CEditorConfigurarOpcionesDlg { }
+[StructLayout(LayoutKind.Sequential)] public struct CEditorDibujarCodigos { }
+[StructLayout(LayoutKind.Sequential)] public struct CEntidadPunto { }
+[StructLayout(LayoutKind.Sequential)] public struct CFicheroIdioma { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public struct CGeoUTM { }
+[StructLayout(LayoutKind.Sequential)] public struct CGeometria { }
+[StructLayout(LayoutKind.Sequential)] public struct CGraph { }
+[StructLayout(LayoutKind.Sequential)] public struct CGraphDataColor { }
+[StructLayout(LayoutKind.Sequential)] public struct CGraphDataSet { }
+[StructLayout(LayoutKind.Sequential)] public struct CGraphLegend { }
+[StructLayout(LayoutKind.Sequential)] public struct CGraphLegendSet { }
+[StructLayout(LayoutKind.Sequential)] public struct CGraphPieLabel { }
+[StructLayout(LayoutKind.Sequential)] public struct CGraphSeries { }
+[StructLayout(LayoutKind.Sequential)] public struct CImportarFicheroGeograficasDlg { }
+[StructLayout(LayoutKind.Sequential)] public struct CImportarFicheroKMLGoogleDlg { }
+[StructLayout(LayoutKind.Sequential)] public struct CImportarFicheroRejillaDlg { }
+[StructLayout(LayoutKind.Sequential)] public struct CInsertarAcuerdos { }
+[StructLayout(LayoutKind.Sequential)] public struct CInsertarPuntoPinchado { }
+[StructLayout(LayoutKind.Sequential)] public struct CInsterAlineacionesDlg { }
+[StructLayout(LayoutKind.Sequential)] public struct CInternet { }
+[StructLayout(LayoutKind.Sequential)] public struct CJuntar { }
+[StructLayout(LayoutKind.Sequential)] public struct CLeerLineaFichero { }
+[StructLayout(LayoutKind.Sequential)] public struct CLibCuadroColor { }
+[StructLayout(LayoutKind.Sequential)] public struct CLibMensajes { }
+[StructLayout(LayoutKind.Sequential)] public struct CLibSeleccionarColorDlg { }
+[StructLayout(LayoutKind.Sequential)] public struct CLibTrans { }
+[StructLayout(LayoutKind.Sequential)] public struct CLineas { }
+[StructLayout(LayoutKind.Sequential)] public struct CLineasTaludes { }
+[StructLayout(LayoutKind.Sequential)] public struct CLineasTaludesDlg { }
+[StructLayout(LayoutKind.Sequential)] public struct CLongitudinal { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public struct CMDT { } // max x y z 16/24/32, min x y z 40/48/56
+[StructLayout(LayoutKind.Sequential, Size = 656)] public struct CMDTVar { } // bounds 16..56, lists 64..84, configuration 88, 648
+[StructLayout(LayoutKind.Sequential)] public struct CPMath { }
+[StructLayout(LayoutKind.Sequential)] public struct CPerfill { }
+[StructLayout(LayoutKind.Sequential)] public struct CPonerElevacion { }
+[StructLayout(LayoutKind.Sequential)] public struct CPonerElevacionDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 12)] public struct CPosicion { }
+[StructLayout(LayoutKind.Sequential)] public struct CPreviewDWG { }
+[StructLayout(LayoutKind.Sequential)] public struct CProyectarPolilineaDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 272)] public struct CPunto { }
+[StructLayout(LayoutKind.Sequential)] public struct CPuntoExplode { }
+[StructLayout(LayoutKind.Explicit, Size = 8)] public unsafe struct CPuntoProp    // head 4
+{
+    [FieldOffset(4)] int head;
+    public _PUNTOPROP* primera { get => (_PUNTOPROP*)head; set => head = (int)value; }
+}
+[StructLayout(LayoutKind.Sequential)] public struct CSCom { }
+[StructLayout(LayoutKind.Sequential)] public struct CSepararPuntosIgualesDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 1104)] public struct CTerrenoInterseccion { }
+[StructLayout(LayoutKind.Sequential)] public struct CTexto { }
+[StructLayout(LayoutKind.Sequential)] public struct CUnirDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 1104)] public struct CVarTerrenoInterseccion { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] public struct CVolumen { } // head 4
+[StructLayout(LayoutKind.Sequential, Size = 112)] public struct Planta { }
+[StructLayout(LayoutKind.Sequential)] public struct _ALINEACION { }
+[StructLayout(LayoutKind.Sequential, Size = 1304)] public struct _ASOCIADOS { }
+[StructLayout(LayoutKind.Sequential, Size = 56)] public struct _BLOQUE { }
+[StructLayout(LayoutKind.Sequential)] public struct _CADENAERRORES { }
+[StructLayout(LayoutKind.Sequential, Size = 272)] public struct _CONTORNOS { } // points 260, next 264, prev 268
+[StructLayout(LayoutKind.Sequential, Size = 24)] public struct _CURVASNIVEL { } // points 12, next 16
+[StructLayout(LayoutKind.Sequential)] public struct _DEFECTOCOPIARPPUNTO { }
+[StructLayout(LayoutKind.Sequential)] public struct _DEFECTOPROPIEDADESPORCAPAS { }
+[StructLayout(LayoutKind.Sequential)] public struct _DGENERAL { }
+[StructLayout(LayoutKind.Sequential)] public struct _DRECT { }
+[StructLayout(LayoutKind.Sequential)] public struct _EJEV6 { }
+[StructLayout(LayoutKind.Sequential)] public struct _GUITARRA { }
+[StructLayout(LayoutKind.Sequential, Size = 24)] public struct _HAZ { } // next 16
+[StructLayout(LayoutKind.Sequential, Size = 8)] public struct _HAZPUNTOS { } // _HAZ list 0, next 4
+[StructLayout(LayoutKind.Sequential, Size = 32)] public struct _LINEAS { } // next 24
+[StructLayout(LayoutKind.Sequential, Size = 272)] public struct _LINEASROTURA { } // _LINEAS list 260, next 264
+[StructLayout(LayoutKind.Sequential)] public struct _LINEASS { }
+[StructLayout(LayoutKind.Sequential, Size = 536)] public struct _MDTCONFIGURACION { }
+[StructLayout(LayoutKind.Sequential, Size = 24)] public struct _MOVIDO { } // next 16
+[StructLayout(LayoutKind.Sequential)] public struct _ORDEN { }
+[StructLayout(LayoutKind.Sequential, Size = 72)] public struct _PERFILES { }
+[StructLayout(LayoutKind.Sequential, Size = 40)] public struct _PERFILL { }
+[StructLayout(LayoutKind.Sequential, Size = 32)] public struct _PKSTR { } // next 28
+[StructLayout(LayoutKind.Sequential, Size = 16)] public struct _PREAL { } // next 8
+[StructLayout(LayoutKind.Sequential, Size = 8)] public struct _PTRPERFILL { } // point list 0, next 4
+[StructLayout(LayoutKind.Explicit, Size = 304)] public unsafe struct _PUNTOPROP   // x y z 0/8/16, CPunto 24 (number 72, station 87, code 192), next 296, prev 300
+{
+    [FieldOffset(32)] public bool estabonito;
+    [FieldOffset(296)] int next;
+    [FieldOffset(300)] int prev;
+    public _PUNTOPROP* segunda { get => (_PUNTOPROP*)next; set => next = (int)value; }
+    public _PUNTOPROP* primera { get => (_PUNTOPROP*)prev; set => prev = (int)value; }
+}
+[StructLayout(LayoutKind.Sequential, Size = 40)] public struct _PUNTOS { } // x y z 0/8/16, flag 28, next 32, prev 36
+[StructLayout(LayoutKind.Sequential)] public struct _PUNTOSREPLANTEO { }
+[StructLayout(LayoutKind.Sequential, Size = 40)] public struct _RPKS { } // pk 0, flag 8, 9, 16, 24, prev 32, next 36
+[StructLayout(LayoutKind.Sequential, Size = 64)] public struct _STPTALUDGRID { } // buffer 0, 4, doubles 8..48, next 56, prev 60
+[StructLayout(LayoutKind.Sequential)] public struct _TEXTO { }
+[StructLayout(LayoutKind.Sequential)] public struct _TODO { }
+[StructLayout(LayoutKind.Sequential, Size = 56)] public struct _TRANSPORTE { } // lists 40 / 44, next 48
+[StructLayout(LayoutKind.Sequential, Size = 24)] public struct _TRANSV { }
+[StructLayout(LayoutKind.Sequential, Size = 32)] public struct _TRIANGULOS { } // next 28
+[StructLayout(LayoutKind.Sequential, Size = 40)] public struct _VOLUMEN { }
+[StructLayout(LayoutKind.Sequential)] public struct _ppoligon { }
+[StructLayout(LayoutKind.Sequential)] public struct libreria { }
+
+namespace d
+{
+    /// <summary>A 24-byte vertex record (x at 0, y at 8) that the polygon functions walk by stride.</summary>
+    [StructLayout(LayoutKind.Sequential, Size = 24)] public struct eg { }
+    /// <summary>A 16-byte polygon vertex (x at 0, y at 8).</summary>
+    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct xf { }
+}
+
+// AcArray instances the code grows by hand: data 0, physical length 4, logical length 8, grow length 12.
+[StructLayout(LayoutKind.Sequential, Size = 16)] public struct bq { }
+[StructLayout(LayoutKind.Sequential, Size = 16)] public struct xo { }
+[StructLayout(LayoutKind.Sequential, Size = 16)] public struct eb { }
+[StructLayout(LayoutKind.Sequential, Size = 16)] public struct qj { }
+
+// Namespaces the grids' files name in their using lines.
+namespace poli { }
+namespace xml { }
+namespace mp_struct { }

@@ -1,0 +1,127 @@
+// Native records of 006_Transversales used by its dialog half (x86 layouts; sizes only: the code reads every field
+// by byte offset). Dialogs derive from CDialog (116 bytes), property pages from CPropertyPage (136 bytes).
+using System.Runtime.InteropServices;
+
+[StructLayout(LayoutKind.Sequential, Size = 124320)] internal struct CTransversalesDlg { } // controls 116-2776, trees 1568/1688/1808, CTrans 33312, lists 33320-33332, flags 35952-35954, CMDTVar 123664
+[StructLayout(LayoutKind.Sequential, Size = 116)] internal struct CAbrirVolumenesDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 116)] internal struct CAcercaDe { }
+[StructLayout(LayoutKind.Sequential, Size = 116)] internal struct CAcercaDeCalriVia { }
+[StructLayout(LayoutKind.Sequential, Size = 116)] internal struct CAcercaDeTopoWin { }
+[StructLayout(LayoutKind.Sequential, Size = 128)] internal struct CCambiarDatosVerticeDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 120)] internal struct CCapasLineasDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 144)] internal struct CCoeficientesDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 144)] internal struct CConfigurarBloqueCodigos { }
+[StructLayout(LayoutKind.Sequential, Size = 232)] internal struct CConiguracionLineasDinamicasDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 136)] internal struct CDibujarLimitesDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 224)] internal struct CDibujarLineasDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 160)] internal struct CEtiquetar { }
+[StructLayout(LayoutKind.Sequential, Size = 116)] internal struct CExportarDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 116)] internal struct CGrabarVolumenesDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 136)] internal struct CImportarDibujoDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 140)] internal struct CImportarDlg { }                  // text 116, FILE 136
+[StructLayout(LayoutKind.Sequential, Size = 128)] internal struct CImprimirExportarDlg { }          // 116, 120, flag 124
+[StructLayout(LayoutKind.Sequential, Size = 472)] internal struct CImprimirTransporteTierrasDlg { } // page 468
+[StructLayout(LayoutKind.Sequential, Size = 128)] internal struct CIncrementoCotaDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 140)] internal struct CIncrementoPK { }
+[StructLayout(LayoutKind.Sequential, Size = 200)] internal struct CInsertarPKsInterpoladosDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 116)] internal struct CInsertarVerticePKsMarcadosDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 200)] internal struct CInterseccionDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 116)] internal struct CPasarTaludesLimites { }
+[StructLayout(LayoutKind.Sequential, Size = 152)] internal struct CPegarPKDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 144)] internal struct CPegarVerticesDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 312)] internal struct CPegarVerticesPKsDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 424)] internal struct CPreferenciasDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 136)] internal struct CPreguntarOrigenDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 124)] internal struct CProcesoInterseccion { }
+[StructLayout(LayoutKind.Sequential, Size = 128)] internal struct CProlongarDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 208)] internal struct CProyectarTransversalesDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 200)] internal struct CQuePerfil { }
+[StructLayout(LayoutKind.Sequential, Size = 128)] internal struct CRecortarDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 200)] internal struct CSeleccionaCodigoDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 200)] internal struct CSeleccionarBloque { }
+[StructLayout(LayoutKind.Sequential, Size = 376)] internal struct CSeleccionarCapa { }
+[StructLayout(LayoutKind.Sequential, Size = 116)] internal struct CSeleccionarCapaComboDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 200)] internal struct CSeleccionarCapaTransversales { }
+[StructLayout(LayoutKind.Sequential, Size = 120)] internal struct CSeleccionarColor { }
+[StructLayout(LayoutKind.Sequential, Size = 576)] internal struct CSeleccionarColorDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 156)] internal struct CSeleccionarEstilo { }
+[StructLayout(LayoutKind.Sequential, Size = 116)] internal struct CSeleccionarLimitesDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 116)] internal struct CSeleccionarListaPKs { }
+[StructLayout(LayoutKind.Sequential, Size = 116)] internal struct CSeleccionarOperacionDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 200)] internal struct CTRNImportarPolilineas3D { }
+[StructLayout(LayoutKind.Sequential, Size = 116)] internal struct CTamanoTransversales { }
+[StructLayout(LayoutKind.Sequential, Size = 284)] internal struct CTipoBloquesDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 312)] internal struct CTipoTaludesDlg { }                // grid 208 (site 288), CTrans 292, copy 304, flag 308
+[StructLayout(LayoutKind.Sequential, Size = 144)] internal struct CValorIncrementoDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 228)] internal struct CVerVolumenDlg { }                // page 224
+[StructLayout(LayoutKind.Sequential, Size = 396)] internal struct CVolumenEstadisticasDlg { }       // series 392
+// property pages and sheets
+[StructLayout(LayoutKind.Sequential, Size = 136)] internal struct CVolumenConfigurar { }
+[StructLayout(LayoutKind.Sequential, Size = 140)] internal struct CVolumenConfigurar1 { }
+[StructLayout(LayoutKind.Sequential, Size = 216)] internal struct CVolumenConfigurar2 { }
+[StructLayout(LayoutKind.Sequential, Size = 144)] internal struct CVolumenConfigurar3 { }
+[StructLayout(LayoutKind.Sequential, Size = 2084)] internal struct CVolumenConfigurar4 { }
+[StructLayout(LayoutKind.Sequential, Size = 2084)] internal struct CVolumenConfigurar5 { }
+[StructLayout(LayoutKind.Sequential, Size = 224)] internal struct CVolumenConfigurar6 { }
+[StructLayout(LayoutKind.Sequential, Size = 136)] internal struct CVolumenConfigurarTransporte { }
+[StructLayout(LayoutKind.Sequential, Size = 240)] internal struct CVolumenConfigurarTransporte1 { }
+[StructLayout(LayoutKind.Sequential, Size = 216)] internal struct CVolumenConfigurarTransporte2 { }
+[StructLayout(LayoutKind.Sequential, Size = 140)] internal struct CVolumenConfigurarTransporte3 { }
+[StructLayout(LayoutKind.Sequential, Size = 1376)] internal struct CVolumenConfigurarTransporte4 { }
+[StructLayout(LayoutKind.Sequential, Size = 224)] internal struct CVolumenConfigurarTransporte5 { }
+[StructLayout(LayoutKind.Sequential, Size = 228)] internal struct CDibujarGeneral { }
+[StructLayout(LayoutKind.Sequential, Size = 144)] internal struct CDibujarGrid { }
+[StructLayout(LayoutKind.Sequential, Size = 152)] internal struct CDibujarGuitarra { }
+[StructLayout(LayoutKind.Sequential, Size = 144)] internal struct CDibujarHoja { }
+[StructLayout(LayoutKind.Sequential, Size = 152)] internal struct CDibujarTransversal1 { }
+[StructLayout(LayoutKind.Sequential, Size = 232)] internal struct CDibujarVolumen { }
+[StructLayout(LayoutKind.Sequential, Size = 1232)] internal struct CDibujarTransversales { }        // pages 176, 404, 552, 704, 848, 1000
+// windows drawn by the part
+[StructLayout(LayoutKind.Sequential, Size = 184)] internal struct CGrafico { }
+[StructLayout(LayoutKind.Sequential, Size = 184)] internal struct CGraficoLimites { }
+[StructLayout(LayoutKind.Sequential, Size = 184)] internal struct CGraficoLongitudinal { }
+[StructLayout(LayoutKind.Sequential, Size = 184)] internal struct CGraficoMDT { }
+[StructLayout(LayoutKind.Sequential, Size = 160)] internal struct CGraficoPlanta { }
+[StructLayout(LayoutKind.Sequential, Size = 184)] internal struct CGraficoSeccionTipo { }
+[StructLayout(LayoutKind.Sequential, Size = 264)] internal struct CGraph { }                          // type 92, series 88, colours 108, ticks 148-160, quadrant 224
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CGraphDataColor { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CGraphDataSet { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CGraphLegend { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CGraphLegendSet { }
+[StructLayout(LayoutKind.Sequential, Size = 32)] internal struct CGraphPieLabel { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CGraphSeries { }                      // label 0, CObList* 4
+[StructLayout(LayoutKind.Sequential, Size = 188)] internal struct CMacSliderCtrl { }                  // pens 84-140, colours 156-184
+[StructLayout(LayoutKind.Sequential, Size = 120)] internal struct CTreeOptionsCtrl { }
+[StructLayout(LayoutKind.Sequential, Size = 88)] internal struct CTreeOptionsCombo { }
+[StructLayout(LayoutKind.Sequential, Size = 88)] internal struct CTreeOptionsEdit { }
+[StructLayout(LayoutKind.Sequential, Size = 84)] internal struct CViewPro { }
+[StructLayout(LayoutKind.Sequential, Size = 84)] internal struct CCuadroColor { }
+[StructLayout(LayoutKind.Sequential, Size = 84)] internal struct CCuadroColorRGB { }
+[StructLayout(LayoutKind.Sequential, Size = 84)] internal struct CTamScrollBar { }
+// other classes and records
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CLeerLineaFichero { }                 // FILE 4
+[StructLayout(LayoutKind.Sequential, Size = 88)] internal struct CMD5Checksum { }
+[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct CRecuadro { }
+[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct CVarGrafico { }
+[StructLayout(LayoutKind.Sequential, Size = 1520)] internal struct CSeccionTipo { }                  // intervals 1156, tramos 1496, peraltes 1516
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CDefectoPlanta { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct _EXEPLANTA { }
+[StructLayout(LayoutKind.Sequential, Size = 32)] internal struct _PGRAFICO { }                        // flag 0, rect 4-16, window 20, next 24, prev 28
+[StructLayout(LayoutKind.Sequential, Size = 72)] internal struct _RECUADRO { }                        // next 64
+[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _SERIES { }                          // next 8
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _TRAMOS { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _INTERVALO { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _PERALTES { }
+// CWinFormsControl<T> of each grid (a CWnd: site at 80)
+[StructLayout(LayoutKind.Sequential, Size = 84)] internal struct gt { }                              // TableTaludes
+namespace Microsoft.VisualC.MFC
+{
+    [StructLayout(LayoutKind.Sequential, Size = 84)] internal struct jo { }                          // TableTransversales
+    [StructLayout(LayoutKind.Sequential, Size = 84)] internal struct jp { }                          // TablePlanta
+    [StructLayout(LayoutKind.Sequential, Size = 84)] internal struct jq { }                          // TableLongitudinal
+    [StructLayout(LayoutKind.Sequential, Size = 84)] internal struct jr { }                          // TableCodigos
+    [StructLayout(LayoutKind.Sequential, Size = 84)] internal struct js { }                          // TablePKsTransv
+    [StructLayout(LayoutKind.Sequential, Size = 84)] internal struct jt { }                          // TableLimites
+    [StructLayout(LayoutKind.Sequential, Size = 84)] internal struct ju { }                          // TableConfig
+    [StructLayout(LayoutKind.Sequential, Size = 84)] internal struct jv { }                          // TablePKs
+}

@@ -1,0 +1,25 @@
+// Stand-in for MFC's exceptions (AfxThrow*): each throws an MfcException naming its kind.
+using System;
+
+public class MfcException : Exception
+{
+    public readonly string Kind;
+    public readonly int Code;
+    public MfcException(string kind, int code = 0) : base("MFC " + kind + " exception" + (code != 0 ? " 0x" + code.ToString("X8") : "")) { Kind = kind; Code = code; }
+}
+
+public static partial class Mfc
+{
+    public static void AfxThrowMemoryException() => throw new MfcException("Memory");
+    public static void AfxThrowNotSupportedException() => throw new MfcException("NotSupported");
+    public static void AfxThrowInvalidArgException() => throw new MfcException("InvalidArg");
+    public static void AfxThrowUserException() => throw new MfcException("User");
+    public static void AfxThrowResourceException() => throw new MfcException("Resource");
+    public static void AfxThrowOleException(int sc) => throw new MfcException("Ole", sc);
+    public static void AfxThrowFileException(int cause, int lOsError) => throw new MfcException("File", cause);
+    public static void AfxThrowArchiveException(int cause) => throw new MfcException("Archive", cause);
+}
+
+/// <summary>AFX_EXCEPTION_LINK (x86: the TRY frame's link, 16 bytes); AfxTryCleanup has no frame to pop here.</summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 16)]
+public struct AFX_EXCEPTION_LINK { }
