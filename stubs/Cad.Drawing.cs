@@ -17,6 +17,8 @@ public static partial class Cad
         /// <summary>Layer names in the order they were made; "0" always exists.</summary>
         public static readonly List<string> Layers = new List<string> { "0" };
         public static readonly List<CadPolyline> Polylines = new List<CadPolyline>();
+        /// <summary>The current layer (the CAD program's CLAYER): new layers made by the user become current.</summary>
+        public static string CurrentLayer = "0";
 
         /// <summary>Adds the layer unless a layer of that name (any case) exists; returns the name kept.</summary>
         public static string AddLayer(string name)
@@ -40,6 +42,7 @@ public static partial class Cad
             Polylines.Clear();
             Layers.Clear();
             Layers.Add("0");
+            CurrentLayer = "0";
         }
     }
 }

@@ -646,9 +646,9 @@ internal unsafe partial class Module1
 
     internal static unsafe void cbt(bi* self)
     {
-        if (*(void**)self != null)
+        if ((void*)*(int*)self != null)
         {
-            cpl(*(void**)self);
+            cpl((void*)*(int*)self);
         }
     }
 
@@ -719,23 +719,23 @@ internal unsafe partial class Module1
         {
             firstRotura = null;
             lastRotura = firstRotura;
-            node = *line;
+            node = (_PUNTOS*)*(int*)line;
             while (node != null)
             {
                 if (*(byte*)((nint)node + 28) == 0)
                 {
-                    node = *(_PUNTOS**)((nint)node + 32);
+                    node = (_PUNTOS*)*(int*)((nint)node + 32);
                 }
                 else
                 {
-                    previous = *(_PUNTOS**)((nint)node + 36);
-                    next = *(_PUNTOS**)((nint)node + 32);
-                    *(_PUNTOS**)((nint)node + 32) = null;
-                    *(_PUNTOS**)((nint)node + 36) = null;
+                    previous = (_PUNTOS*)*(int*)((nint)node + 36);
+                    next = (_PUNTOS*)*(int*)((nint)node + 32);
+                    *(int*)((nint)node + 32) = 0;
+                    *(int*)((nint)node + 36) = 0;
                     if (lastRotura != null)
                     {
-                        *(_PUNTOS**)((nint)lastRotura + 32) = node;
-                        *(_PUNTOS**)((nint)node + 36) = lastRotura;
+                        *(int*)((nint)lastRotura + 32) = (int)node;
+                        *(int*)((nint)node + 36) = (int)lastRotura;
                     }
                     else
                     {
@@ -751,41 +751,41 @@ internal unsafe partial class Module1
                     {
                         if (next == null)
                         {
-                            *line = null;
+                            *(int*)line = 0;
                         }
                         else
                         {
-                            *(_PUNTOS**)((nint)next + 36) = previous;
-                            *line = next;
+                            *(int*)((nint)next + 36) = (int)previous;
+                            *(int*)line = (int)next;
                         }
                     }
                     else
                     {
-                        *(_PUNTOS**)((nint)previous + 32) = next;
+                        *(int*)((nint)previous + 32) = (int)next;
                         if (next != null)
                         {
-                            *(_PUNTOS**)((nint)next + 36) = previous;
+                            *(int*)((nint)next + 36) = (int)previous;
                         }
                     }
                 }
             }
         }
 
-        if (*line != null)
+        if ((_PUNTOS*)*(int*)line != null)
         {
             // If this is the model's main point list, the counters and extents are cleared along
             // with it.
-            if (*line == *(_PUNTOS**)((nint)self + 64))
+            if ((_PUNTOS*)*(int*)line == (_PUNTOS*)*(int*)((nint)self + 64))
             {
                 cch(self);
             }
         }
 
-        node = *line;
+        node = (_PUNTOS*)*(int*)line;
         while (node != null)
         {
             // The next pointer is read before free, because the node cannot be touched afterwards.
-            previous = *(_PUNTOS**)((nint)node + 32);
+            previous = (_PUNTOS*)*(int*)((nint)node + 32);
             free((void*)node);
             node = previous;
         }
@@ -800,7 +800,7 @@ internal unsafe partial class Module1
             remaining = firstRotura;
         }
 
-        *line = remaining;
+        *(int*)line = (int)remaining;
         bool ok = true;
         return ok;
     }
@@ -808,16 +808,16 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool ccj(CMDTVar* self, _LINEAS** line)
     {
-        _LINEAS* node = *line;
+        _LINEAS* node = (_LINEAS*)*(int*)line;
         bool ok;
         while (node != null)
         {
-            _LINEAS* next = *(_LINEAS**)((nint)node + 24);
+            _LINEAS* next = (_LINEAS*)*(int*)((nint)node + 24);
             free((void*)node);
             node = next;
         }
 
-        *line = null;
+        *(int*)line = 0;
         ok = true;
         return ok;
     }
@@ -825,16 +825,16 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool ccj(CMDTVar* self, _TRIANGULOS** line)
     {
-        _TRIANGULOS* node = *line;
+        _TRIANGULOS* node = (_TRIANGULOS*)*(int*)line;
         bool ok;
         while (node != null)
         {
-            _TRIANGULOS* next = *(_TRIANGULOS**)((nint)node + 28);
+            _TRIANGULOS* next = (_TRIANGULOS*)*(int*)((nint)node + 28);
             free((void*)node);
             node = next;
         }
 
-        *line = null;
+        *(int*)line = 0;
         ok = true;
         return ok;
     }
@@ -842,16 +842,16 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool ccj(CMDTVar* self, _HAZ** line)
     {
-        _HAZ* node = *line;
+        _HAZ* node = (_HAZ*)*(int*)line;
         bool ok;
         while (node != null)
         {
-            _HAZ* next = *(_HAZ**)((nint)node + 16);
+            _HAZ* next = (_HAZ*)*(int*)((nint)node + 16);
             free((void*)node);
             node = next;
         }
 
-        *line = null;
+        *(int*)line = 0;
         ok = true;
         return ok;
     }
@@ -859,11 +859,11 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool ccj(CMDTVar* self, _HAZPUNTOS** line)
     {
-        _HAZPUNTOS* node = *line;
+        _HAZPUNTOS* node = (_HAZPUNTOS*)*(int*)line;
         bool ok;
         while (node != null)
         {
-            _HAZPUNTOS* next = *(_HAZPUNTOS**)((nint)node + 4);
+            _HAZPUNTOS* next = (_HAZPUNTOS*)*(int*)((nint)node + 4);
             // Each bundle node begins with its own _HAZ list pointer at offset 0, so that list is
             // freed before the node itself.
             ccj(self, (_HAZ**)node);
@@ -871,7 +871,7 @@ internal unsafe partial class Module1
             node = next;
         }
 
-        *line = null;
+        *(int*)line = 0;
         ok = true;
         return ok;
     }
@@ -879,11 +879,11 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool ccj(CMDTVar* self, _LINEASROTURA** line)
     {
-        _LINEASROTURA* node = *line;
+        _LINEASROTURA* node = (_LINEASROTURA*)*(int*)line;
         bool ok;
         while (node != null)
         {
-            _LINEASROTURA* next = *(_LINEASROTURA**)((nint)node + 264);
+            _LINEASROTURA* next = (_LINEASROTURA*)*(int*)((nint)node + 264);
             // A break line owns the segment list at offset 260. It is freed before the node that
             // holds the pointer.
             ccj(self, (_LINEAS**)((nint)node + 260));
@@ -891,7 +891,7 @@ internal unsafe partial class Module1
             node = next;
         }
 
-        *line = null;
+        *(int*)line = 0;
         ok = true;
         return ok;
     }
@@ -899,11 +899,11 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool ccj(CMDTVar* self, _CONTORNOS** line)
     {
-        _CONTORNOS* node = *line;
+        _CONTORNOS* node = (_CONTORNOS*)*(int*)line;
         bool ok;
         while (node != null)
         {
-            _CONTORNOS* next = *(_CONTORNOS**)((nint)node + 264);
+            _CONTORNOS* next = (_CONTORNOS*)*(int*)((nint)node + 264);
             // Contour and level-curve point lists are freed whole, with true, so no flagged points
             // are kept back.
             ccj(self, (_PUNTOS**)((nint)node + 260), true);
@@ -911,7 +911,7 @@ internal unsafe partial class Module1
             node = next;
         }
 
-        *line = null;
+        *(int*)line = 0;
         ok = true;
         return ok;
     }
@@ -919,17 +919,17 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool ccj(CMDTVar* self, _CURVASNIVEL** line)
     {
-        _CURVASNIVEL* node = *line;
+        _CURVASNIVEL* node = (_CURVASNIVEL*)*(int*)line;
         bool ok;
         while (node != null)
         {
-            _CURVASNIVEL* next = *(_CURVASNIVEL**)((nint)node + 16);
+            _CURVASNIVEL* next = (_CURVASNIVEL*)*(int*)((nint)node + 16);
             ccj(self, (_PUNTOS**)((nint)node + 12), true);
             free((void*)node);
             node = next;
         }
 
-        *line = null;
+        *(int*)line = 0;
         ok = true;
         return ok;
     }
@@ -939,7 +939,7 @@ internal unsafe partial class Module1
         int count = 0;
         while (node != null)
         {
-            node = *(_PUNTOS**)((nint)node + 32);
+            node = (_PUNTOS*)*(int*)((nint)node + 32);
             count = count + 1;
         }
 
@@ -957,9 +957,9 @@ internal unsafe partial class Module1
         else
         {
             node = first;
-            while (*(_PUNTOS**)((nint)node + 32) != null)
+            while ((_PUNTOS*)*(int*)((nint)node + 32) != null)
             {
-                node = *(_PUNTOS**)((nint)node + 32);
+                node = (_PUNTOS*)*(int*)((nint)node + 32);
             }
 
             last = node;
@@ -978,9 +978,9 @@ internal unsafe partial class Module1
         else
         {
             node = first;
-            while (*(_CURVASNIVEL**)((nint)node + 16) != null)
+            while ((_CURVASNIVEL*)*(int*)((nint)node + 16) != null)
             {
-                node = *(_CURVASNIVEL**)((nint)node + 16);
+                node = (_CURVASNIVEL*)*(int*)((nint)node + 16);
             }
 
             last = node;
@@ -994,15 +994,15 @@ internal unsafe partial class Module1
     {
         // Reverses the doubly linked list in place by swapping each node's next and previous
         // links. The old tail becomes the new head.
-        _PUNTOS* node = ccn(self, *list);
-        *list = node;
+        _PUNTOS* node = ccn(self, (_PUNTOS*)*(int*)list);
+        *(int*)list = (int)node;
         _PUNTOS* current;
         while (node != null)
         {
             current = node;
-            node = *(_PUNTOS**)((nint)node + 36);
-            *(_PUNTOS**)((nint)current + 36) = *(_PUNTOS**)((nint)current + 32);
-            *(_PUNTOS**)((nint)current + 32) = node;
+            node = (_PUNTOS*)*(int*)((nint)node + 36);
+            *(int*)((nint)current + 36) = (int)((_PUNTOS*)*(int*)((nint)current + 32));
+            *(int*)((nint)current + 32) = (int)node;
         }
 
         bool ok = true;
@@ -1016,28 +1016,28 @@ internal unsafe partial class Module1
     internal static unsafe _PUNTOS* ccp(CMDTVar* self, _PUNTOS** list, _PUNTOS* point)
     {
         _PUNTOS* next, previous, result;
-        if (*list == null || point == null)
+        if ((_PUNTOS*)*(int*)list == null || point == null)
         {
             result = null;
         }
         else
         {
-            previous = *(_PUNTOS**)((nint)point + 36);
-            next = *(_PUNTOS**)((nint)point + 32);
+            previous = (_PUNTOS*)*(int*)((nint)point + 36);
+            next = (_PUNTOS*)*(int*)((nint)point + 32);
             if (previous == null)
             {
-                *list = next;
+                *(int*)list = (int)next;
                 if (next != null)
                 {
-                    *(_PUNTOS**)((nint)next + 36) = null;
+                    *(int*)((nint)next + 36) = 0;
                 }
             }
             else
             {
-                *(_PUNTOS**)((nint)previous + 32) = next;
+                *(int*)((nint)previous + 32) = (int)next;
                 if (next != null)
                 {
-                    *(_PUNTOS**)((nint)next + 36) = previous;
+                    *(int*)((nint)next + 36) = (int)previous;
                 }
             }
 
@@ -1050,9 +1050,9 @@ internal unsafe partial class Module1
 
     internal static unsafe void ccy(dd* self)
     {
-        if (*(void**)self != null)
+        if ((void*)*(int*)self != null)
         {
-            cpl(*(void**)self);
+            cpl((void*)*(int*)self);
         }
     }
 
@@ -1123,16 +1123,16 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool cdx(CParcelario* self, _VERTICESPARCELA** list)
     {
-        _VERTICESPARCELA* node = *list;
+        _VERTICESPARCELA* node = (_VERTICESPARCELA*)*(int*)list;
         bool ok;
         while (node != null)
         {
-            _VERTICESPARCELA* next = *(_VERTICESPARCELA**)((nint)node + 4);
+            _VERTICESPARCELA* next = (_VERTICESPARCELA*)*(int*)((nint)node + 4);
             free((void*)node);
             node = next;
         }
 
-        *list = null;
+        *(int*)list = 0;
         ok = true;
         return ok;
     }

@@ -72,7 +72,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool FreeTextList(CTexto* e, _TEXTO** inicio)
     {
-        _TEXTO* ptr = *inicio;
+        _TEXTO* ptr = (_TEXTO*)*(int*)inicio;
         while (ptr != null)
         {
             // The next pointer is read before the node is released.
@@ -82,7 +82,7 @@ internal partial class Module1
             Module1.delete((void*)ptr);
             ptr = ptr2;
         }
-        *inicio = null;
+        *(int*)inicio = 0;
         
         // Always true; an empty list just leaves *inicio null.
         return true;
@@ -109,14 +109,14 @@ internal partial class Module1
 
     internal static unsafe short FreeLineList(CLineas* e, _LINEASS** o)
     {
-        _LINEASS* ptr = *o;
+        _LINEASS* ptr = (_LINEASS*)*(int*)o;
         while (ptr != null)
         {
             _LINEASS* ptr2 = ptr->sgte;
             free((void*)ptr);
             ptr = ptr2;
         }
-        *o = null;
+        *(int*)o = 0;
         // The same value is returned whatever the list holds.
         return 5100;
     }

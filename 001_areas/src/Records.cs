@@ -209,14 +209,14 @@ internal struct COpcionesProgramaDlg
     [FieldOffset(120)] public int m_NumDec2;
 }
 
-/// <summary>Reference calculation: the layer combo and the option chosen by the radio groups; bxh stores them.</summary>
+/// <summary>Reference calculation: the layer combo and the options of the radio groups; bxh stores them.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 212)]
 internal struct CPant_CalculoRef_ParcelasDlg
 {
     [FieldOffset(116)] public CComboBox m_EditInfra;
     [FieldOffset(200)] public int icapa;
     [FieldOffset(204)] public int tipoCalculo;
-    [FieldOffset(208)] public int renumerar;
+    [FieldOffset(208)] public int tipoNumeracion;
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 284)]
@@ -234,13 +234,7 @@ internal struct CSeleccionarCapa
     [FieldOffset(284)] public CComboBox m_ctlAttributeCombo;
 }
 
-/// <summary>Sum of parcels: bzo stores the check of the "all parcels" option.</summary>
-[StructLayout(LayoutKind.Explicit, Size = 124)]
-internal struct CSumarParcelasDlg
-{
-    [FieldOffset(116)] public int todas;
-    [FieldOffset(120)] public int dibujar;
-}
+[StructLayout(LayoutKind.Explicit, Size = 116)] internal struct CSumarParcelasDlg { }
 
 // ---- settings ----
 [StructLayout(LayoutKind.Sequential)]

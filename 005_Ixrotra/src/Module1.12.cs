@@ -34,11 +34,11 @@ internal partial class Module1
 
             // Vertices are read as X at byte 0 and Y at byte 8 of each record; records are stride
             // bytes apart and the last vertex wraps to the first.
-            double dy = *(double*)((int)next + 8) - *(double*)((int)current + 8);
+            double dy = *(double*)((byte*)next + 8) - *(double*)((byte*)current + 8);
             double dx = *(double*)current - *(double*)next;
             // The edge line is dy*x + dx*y + offset = 0, so for an X the crossing Y is (-dy*x -
             // offset)/dx.
-            double offset = -*(double*)current * dy + *(double*)((int)current + 8) * (*(double*)next - *(double*)current);
+            double offset = -*(double*)current * dy + *(double*)((byte*)current + 8) * (*(double*)next - *(double*)current);
             // A vertical edge (equal X at both ends) has no single crossing Y; yCross is then 0,
             // which only counts when the tested point lies at Y 0 or above.
             if (dx != 0d)
@@ -52,22 +52,22 @@ internal partial class Module1
 
             // Counts edges whose X span holds the point and whose crossing is at or above it. Both
             // orderings are tested so edges run in either direction.
-            if (*point >= *(double*)current && *point <= *(double*)next && yCross >= *(double*)((int)point + 8) || *point >= *(double*)next && *point <= *(double*)current && yCross >= *(double*)((int)point + 8))
+            if (*point >= *(double*)current && *point <= *(double*)next && yCross >= *(double*)((byte*)point + 8) || *point >= *(double*)next && *point <= *(double*)current && yCross >= *(double*)((byte*)point + 8))
             {
                 above = (short)(above + 1);
                 // The ray met the edge exactly at one of its vertices. That vertex is shared by
                 // two edges and is counted twice, so the hits are tallied here to take off half
                 // later.
-                if (*point == *(double*)current && yCross == *(double*)((int)current + 8) || *point == *(double*)next && yCross == *(double*)((int)next + 8))
+                if (*point == *(double*)current && yCross == *(double*)((byte*)current + 8) || *point == *(double*)next && yCross == *(double*)((byte*)next + 8))
                 {
                     aboveVertices = (short)(aboveVertices + 1);
                 }
             }
             // The same test downward. A crossing level with the point counts both above and below.
-            if (*point >= *(double*)current && *point <= *(double*)next && yCross <= *(double*)((int)point + 8) || *point >= *(double*)next && *point <= *(double*)current && yCross <= *(double*)((int)point + 8))
+            if (*point >= *(double*)current && *point <= *(double*)next && yCross <= *(double*)((byte*)point + 8) || *point >= *(double*)next && *point <= *(double*)current && yCross <= *(double*)((byte*)point + 8))
             {
                 below = (short)(below + 1);
-                if (*point == *(double*)current && yCross == *(double*)((int)current + 8) || *point == *(double*)next && yCross == *(double*)((int)next + 8))
+                if (*point == *(double*)current && yCross == *(double*)((byte*)current + 8) || *point == *(double*)next && yCross == *(double*)((byte*)next + 8))
                 {
                     belowVertices = (short)(belowVertices + 1);
                 }
@@ -130,7 +130,7 @@ internal partial class Module1
                 double currentX = *(double*)((IntPtr)vertices + index * 24);
                 if (index == count)
                 {
-                    nextY = *(double*)((int)vertices + 8);
+                    nextY = *(double*)((byte*)vertices + 8);
                 }
                 else
                 {
@@ -162,7 +162,7 @@ internal partial class Module1
     unsafe internal static bool nud(CGeometria* geometria, double* pt1, double* pt2, double* pt3)
     {
         bool result = false;
-        double dy2 = 0d, dx2 = 0d, dy1 = *(double*)((IntPtr)pt2 + 8) - *(double*)((int)pt1 + 8), dx1 = *pt2 - *pt1;
+        double dy2 = 0d, dx2 = 0d, dy1 = *(double*)((IntPtr)pt2 + 8) - *(double*)((byte*)pt1 + 8), dx1 = *pt2 - *pt1;
         dy2 = *(double*)((IntPtr)pt3 + 8) - *(double*)((IntPtr)pt2 + 8);
         dx2 = *pt3 - *pt2;
         // Here the right angle sits at pt2, so nue takes the circumcentre as the midpoint of the

@@ -166,7 +166,7 @@ internal unsafe partial class Module1
                         if (remaining < 0)
                             break;
                         *((int*)cursor) = 0;
-                        cursor = (void*)((int)cursor+4);
+                        cursor = (void*)((byte*)cursor+4);
                     }
                     items = buffer;
                 }
@@ -235,7 +235,7 @@ internal unsafe partial class Module1
                             break;
                         *((double*)cursor) = 0;
                         *((double*)cursor+1) = 0;
-                        cursor = (void*)((int)cursor+16);
+                        cursor = (void*)((byte*)cursor+16);
                     }
                     items = buffer;
                 }
@@ -349,7 +349,7 @@ internal unsafe partial class Module1
                         *((double*)cursor) = 0;
                         *((double*)cursor+1) = 0;
                         *((double*)cursor+2) = 0;
-                        cursor = (void*)((int)cursor+24);
+                        cursor = (void*)((byte*)cursor+24);
                     }
                     items = buffer;
                 }
@@ -515,7 +515,7 @@ internal unsafe partial class Module1
         while (node != null)
         {
             _PUNTOPROP* next = (_PUNTOPROP*)*((int*)node+74);
-            Module1.oan((CPunto*)((int)node+24));
+            Module1.oan((CPunto*)((byte*)node+24));
             Module1.delete(node);
             node = next;
         }
@@ -529,7 +529,7 @@ internal unsafe partial class Module1
         while (node != null)
         {
             _PUNTOPROP* next = (_PUNTOPROP*)*((int*)node+74);
-            Module1.oan((CPunto*)((int)node+24));
+            Module1.oan((CPunto*)((byte*)node+24));
             Module1.delete(node);
             node = next;
         }

@@ -530,13 +530,13 @@ partial class Module1
 
     internal unsafe static void odj(CMDTVar *a)
     {
-        odk(a, (_LINEAS **)((int)a + 68));
-        odk(a, (_TRIANGULOS **)((int)a + 72));
-        odk(a, (_PUNTOS **)((int)a + 64), true);
-        odk(a, (_HAZPUNTOS **)((int)a + 648));
-        odk(a, (_LINEASROTURA **)((int)a + 76));
-        odk(a, (_CONTORNOS **)((int)a + 80));
-        odk(a, (_CURVASNIVEL **)((int)a + 84));
+        odk(a, (_LINEAS **)((byte*)a + 68));
+        odk(a, (_TRIANGULOS **)((byte*)a + 72));
+        odk(a, (_PUNTOS **)((byte*)a + 64), true);
+        odk(a, (_HAZPUNTOS **)((byte*)a + 648));
+        odk(a, (_LINEASROTURA **)((byte*)a + 76));
+        odk(a, (_CONTORNOS **)((byte*)a + 80));
+        odk(a, (_CURVASNIVEL **)((byte*)a + 84));
         *((int *)a + 3) = 0;
         *((double *)a + 4) = 0;
         *((double *)a + 3) = 0;
@@ -544,7 +544,7 @@ partial class Module1
         *((double *)a + 7) = 0;
         *((double *)a + 6) = 0;
         *((double *)a + 5) = 0;
-        ode((_MDTCONFIGURACION *)((int)a + 88));
+        ode((_MDTCONFIGURACION *)((byte*)a + 88));
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -677,7 +677,7 @@ partial class Module1
         _LINEASROTURA *l = (_LINEASROTURA *)*((int *)line);
         while ((int)l != 0) {
             _LINEASROTURA *copy = (_LINEASROTURA *)*((int *)l + 66);
-            odk(a, (_LINEAS **)((int)l + 260));
+            odk(a, (_LINEAS **)((byte*)l + 260));
             free((void*)l);
             l = copy;
         }
@@ -691,7 +691,7 @@ partial class Module1
         _CONTORNOS *l = (_CONTORNOS *)*((int *)line);
         while ((int)l != 0) {
             _CONTORNOS *copy = (_CONTORNOS *)*((int *)l + 66);
-            odk(a, (_PUNTOS **)((int)l + 260), true);
+            odk(a, (_PUNTOS **)((byte*)l + 260), true);
             free((void*)l);
             l = copy;
         }
@@ -705,7 +705,7 @@ partial class Module1
         _CURVASNIVEL *l = (_CURVASNIVEL *)*((int *)line);
         while ((int)l != 0) {
             _CURVASNIVEL *copy = (_CURVASNIVEL *)*((int *)l + 4);
-            odk(a, (_PUNTOS **)((int)l + 12), true);
+            odk(a, (_PUNTOS **)((byte*)l + 12), true);
             free((void*)l);
             l = copy;
         }

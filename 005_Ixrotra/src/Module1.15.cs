@@ -10,24 +10,24 @@ internal partial class Module1 {
     internal static unsafe bool oif(CVolumen* self, _MOVIDO** buffer) {
         _MOVIDO* moviment;
         _MOVIDO* sseg;
-        moviment = *buffer;
+        moviment = ((_MOVIDO*)*(int*)buffer);
         while (moviment != null) {
             // Read the next pointer before freeing, because the node's memory is invalid after
             // free.
-            sseg = *(_MOVIDO**)((nint)moviment + 16);
+            sseg = ((_MOVIDO*)*(int*)((nint)moviment + 16));
             free((void*)moviment);
             moviment = sseg;
         }
-        *buffer = null;
+        *(int*)buffer = 0;
         return true;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool oif(CVolumen* self, _TRANSPORTE** buffer) {
         _TRANSPORTE* moviment;
         _TRANSPORTE* sseg;
-        moviment = *buffer;
+        moviment = ((_TRANSPORTE*)*(int*)buffer);
         while (moviment != null) {
-            sseg = *(_TRANSPORTE**)((nint)moviment + 48);
+            sseg = ((_TRANSPORTE*)*(int*)((nint)moviment + 48));
             // The sublist heads are passed by address so the inner call also nulls them inside the
             // node before it is freed.
             oif(self, (_MOVIDO**)((nint)moviment + 40));
@@ -35,7 +35,7 @@ internal partial class Module1 {
             free((void*)moviment);
             moviment = sseg;
         }
-        *buffer = null;
+        *(int*)buffer = 0;
         return true;
     }
     internal static unsafe void oix(AcRxEventReactor* self) {
@@ -111,9 +111,9 @@ internal partial class Module1 {
         CCodigo* moviment;
         int i;
         i = 0;
-        moviment = *(CCodigo**)((nint)self + 4);
+        moviment = ((CCodigo*)*(int*)((nint)self + 4));
         while (moviment != null) {
-            moviment = *(CCodigo**)((nint)moviment + 852);
+            moviment = ((CCodigo*)*(int*)((nint)moviment + 852));
             i = i + 1;
         }
         return i;
@@ -126,9 +126,9 @@ internal partial class Module1 {
         if (*(int*)((nint)self + 4) == 0) {
             return null;
         }
-        moviment = *(CCodigo**)((nint)self + 4);
+        moviment = ((CCodigo*)*(int*)((nint)self + 4));
         while (*(int*)((nint)moviment + 852) != 0) {
-            moviment = *(CCodigo**)((nint)moviment + 852);
+            moviment = ((CCodigo*)*(int*)((nint)moviment + 852));
         }
         return moviment;
     }
@@ -141,12 +141,12 @@ internal partial class Module1 {
         CCodigo* moviment;
         int n;
         n = -1;
-        moviment = *(CCodigo**)((nint)self + 4);
+        moviment = ((CCodigo*)*(int*)((nint)self + 4));
         while (moviment != null) {
             if (*(int*)((nint)moviment + 848) > n) {
                 n = *(int*)((nint)moviment + 848);
             }
-            moviment = *(CCodigo**)((nint)moviment + 852);
+            moviment = ((CCodigo*)*(int*)((nint)moviment + 852));
         }
         return n + 1;
     }
@@ -353,13 +353,13 @@ internal partial class Module1 {
         _ORDEN* actual;
         _ORDEN* siguiente;
         short resultado;
-        actual = *lista;
+        actual = ((_ORDEN*)*(int*)lista);
         while (actual != null) {
-            siguiente = *(_ORDEN**)((nint)actual + 8);
+            siguiente = ((_ORDEN*)*(int*)((nint)actual + 8));
             free((void*)actual);
             actual = siguiente;
         }
-        *lista = null;
+        *(int*)lista = 0;
         resultado = 5100;
         return resultado;
     }
@@ -371,9 +371,9 @@ internal partial class Module1 {
         _DCOD* actual;
         _DCOD* siguiente;
         short resultado;
-        actual = *(_DCOD**)((nint)self + 4);
+        actual = ((_DCOD*)*(int*)((nint)self + 4));
         while (actual != null) {
-            siguiente = *(_DCOD**)((nint)actual + 40);
+            siguiente = ((_DCOD*)*(int*)((nint)actual + 40));
             omw(self, (_ORDEN**)((nint)actual + 36));
             free((void*)actual);
             actual = siguiente;
@@ -439,13 +439,13 @@ internal partial class Module1 {
     internal static unsafe bool oox(CTexto* self, _TEXTO** inicio) {
         _TEXTO* moviment;
         _TEXTO* sseg;
-        moviment = *inicio;
+        moviment = ((_TEXTO*)*(int*)inicio);
         while (moviment != null) {
-            sseg = *(_TEXTO**)((nint)moviment + 588);
+            sseg = ((_TEXTO*)*(int*)((nint)moviment + 588));
             delete((void*)moviment);
             moviment = sseg;
         }
-        *inicio = null;
+        *(int*)inicio = 0;
         return true;
     }
     /// <summary>
@@ -458,7 +458,7 @@ internal partial class Module1 {
         }
         moviment = inicio;
         while (*(int*)((nint)moviment + 588) != 0) {
-            moviment = *(_TEXTO**)((nint)moviment + 588);
+            moviment = ((_TEXTO*)*(int*)((nint)moviment + 588));
         }
         return moviment;
     }
@@ -499,9 +499,9 @@ internal partial class Module1 {
     internal static unsafe bool oqe(CFicheroIdioma* self) {
         _CADENA* cadenal;
         _CADENA* sigcadenal;
-        cadenal = *(_CADENA**)((nint)self + 8);
+        cadenal = ((_CADENA*)*(int*)((nint)self + 8));
         while (cadenal != null) {
-            sigcadenal = *(_CADENA**)((nint)cadenal + 8);
+            sigcadenal = ((_CADENA*)*(int*)((nint)cadenal + 8));
             delete((void*)cadenal);
             cadenal = sigcadenal;
         }
@@ -634,13 +634,13 @@ internal partial class Module1 {
         _ALINEACION* actual;
         _ALINEACION* siguiente;
         bool resultado;
-        actual = *lista;
+        actual = ((_ALINEACION*)*(int*)lista);
         while (actual != null) {
-            siguiente = *(_ALINEACION**)((nint)actual + 144);
+            siguiente = ((_ALINEACION*)*(int*)((nint)actual + 144));
             free((void*)actual);
             actual = siguiente;
         }
-        *lista = null;
+        *(int*)lista = 0;
         resultado = true;
         return resultado;
     }
@@ -649,13 +649,13 @@ internal partial class Module1 {
         _EJEV6* actual;
         _EJEV6* siguiente;
         bool resultado;
-        actual = *lista;
+        actual = ((_EJEV6*)*(int*)lista);
         while (actual != null) {
-            siguiente = *(_EJEV6**)((nint)actual + 176);
+            siguiente = ((_EJEV6*)*(int*)((nint)actual + 176));
             free((void*)actual);
             actual = siguiente;
         }
-        *lista = null;
+        *(int*)lista = 0;
         resultado = true;
         return resultado;
     }
@@ -664,13 +664,13 @@ internal partial class Module1 {
         _CADENAERRORES* actual;
         _CADENAERRORES* siguiente;
         bool resultado;
-        actual = *lista;
+        actual = ((_CADENAERRORES*)*(int*)lista);
         while (actual != null) {
-            siguiente = *(_CADENAERRORES**)((nint)actual + 112);
+            siguiente = ((_CADENAERRORES*)*(int*)((nint)actual + 112));
             free((void*)actual);
             actual = siguiente;
         }
-        *lista = null;
+        *(int*)lista = 0;
         resultado = true;
         return resultado;
     }
@@ -679,13 +679,13 @@ internal partial class Module1 {
         _PUNTOSREPLANTEO* actual;
         _PUNTOSREPLANTEO* siguiente;
         bool resultado;
-        actual = *lista;
+        actual = ((_PUNTOSREPLANTEO*)*(int*)lista);
         while (actual != null) {
-            siguiente = *(_PUNTOSREPLANTEO**)((nint)actual + 108);
+            siguiente = ((_PUNTOSREPLANTEO*)*(int*)((nint)actual + 108));
             free((void*)actual);
             actual = siguiente;
         }
-        *lista = null;
+        *(int*)lista = 0;
         resultado = true;
         return resultado;
     }

@@ -4,7 +4,7 @@
 // acrxEntryPoint(kUnloadAppMsg = 2, appId) on each part, last loaded first. Its own drawing commands fill the drawing
 // that the plug-ins read (stubs/Cad.Drawing.cs):
 //   PLINE layer x1,y1 x2,y2 ...   a closed polyline on the layer (made if missing), through the vertices given
-//   LAYER [name]                  makes the layer; without a name, lists the layers
+//   LAYER [name]                  makes the layer (if missing) the current one; without a name, lists the layers
 // Any other command is looked up in the command registry (stubs/Cad.Commands.cs) that the parts fill on load.
 using System;
 using System.Collections.Concurrent;
@@ -97,7 +97,7 @@ public static unsafe class Host
         }
         else if (name == "LAYER")
         {
-            if (words.Length > 1) Cad.Drawing.AddLayer(words[1]);
+            if (words.Length > 1) Cad.Drawing.CurrentLayer = Cad.Drawing.AddLayer(words[1]);
             else output.WriteLine("Layers: " + string.Join(" ", Cad.Drawing.Layers));
         }
         else

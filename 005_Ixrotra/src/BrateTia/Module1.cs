@@ -80,7 +80,7 @@ using System.Runtime.InteropServices;
             // The profile chain at +1112 is copied first, through nwh with zero offset, before the
             // scalar fields. The copy at +1116 is interleaved with the other fields and has no
             // matching write in oeh or oel.
-            nwh((CPerfill*)((byte*)target + 1908), (_PERFILL**)((byte*)target + 1112), *(_PERFILL**)((byte*)source + 1112), 0.0);
+            nwh((CPerfill*)((byte*)target + 1908), (_PERFILL**)((byte*)target + 1112), ((_PERFILL*)*(int*)((byte*)source + 1112)), 0.0);
             *((byte*)target + 8) = *((byte*)source + 8);
             *(int*)((byte*)target + 12) = *(int*)((byte*)source + 12);
             sbyte* dst;
@@ -190,17 +190,17 @@ using System.Runtime.InteropServices;
         internal static unsafe bool ofu(CJuntar* joiner)
         {
             // Contours are walked through the next link at +264. The list head is at joiner+8.
-            _CONTORNOS* contour = *(_CONTORNOS**)((byte*)joiner + 8);
+            _CONTORNOS* contour = ((_CONTORNOS*)*(int*)((byte*)joiner + 8));
             while (contour != null)
             {
                 if (*((byte*)contour + 257) != 0)
                 {
-                    contour = *(_CONTORNOS**)((byte*)contour + 264);
+                    contour = ((_CONTORNOS*)*(int*)((byte*)contour + 264));
                 }
                 else
                 {
-                    _PUNTOS* first = *(_PUNTOS**)((byte*)contour + 260);
-                    _PUNTOS* last = odp((CMDTVar*)((byte*)joiner + 16), *(_PUNTOS**)((byte*)contour + 260));
+                    _PUNTOS* first = ((_PUNTOS*)*(int*)((byte*)contour + 260));
+                    _PUNTOS* last = odp((CMDTVar*)((byte*)joiner + 16), ((_PUNTOS*)*(int*)((byte*)contour + 260)));
                     // Trailing points that repeat the first point within 0.001 in both coordinates
                     // are dropped one at a time. The contour is flagged at +257 as processed, so a
                     // later pass skips it.
@@ -211,9 +211,9 @@ using System.Runtime.InteropServices;
                     {
                         *((sbyte*)contour + 257) = 1;
                         _PUNTOS* removed = last;
-                        last = *(_PUNTOS**)((byte*)last + 36);
+                        last = ((_PUNTOS*)*(int*)((byte*)last + 36));
                         free(removed);
-                        *(_PUNTOS**)((byte*)last + 32) = null;
+                        *(int*)((byte*)last + 32) = 0;
                         if (first == last)
                         {
                             break;
@@ -221,7 +221,7 @@ using System.Runtime.InteropServices;
                     }
                     if (first != last)
                     {
-                        contour = *(_CONTORNOS**)((byte*)contour + 264);
+                        contour = ((_CONTORNOS*)*(int*)((byte*)contour + 264));
                     }
                     else
                     {
@@ -318,27 +318,27 @@ using System.Runtime.InteropServices;
         /// </summary>
         internal static unsafe int ogx(CLibTrans* library, _TODO* todo, int index, double station)
         {
-            _TRANSV* section = *(_TRANSV**)((byte*)todo + index * 4);
+            _TRANSV* section = ((_TRANSV*)*(int*)((byte*)todo + index * 4));
             while (section != null && *(double*)section != station)
             {
-                section = *(_TRANSV**)((byte*)section + 12);
+                section = ((_TRANSV*)*(int*)((byte*)section + 12));
             }
-            int count = nwf((CPerfill*)((byte*)library + 16), *(_PERFILL**)((byte*)section + 8));
+            int count = nwf((CPerfill*)((byte*)library + 16), ((_PERFILL*)*(int*)((byte*)section + 8)));
             return count;
         }
 
         internal static unsafe short ogy(CLibTrans* library, _TRANSV** list)
         {
-            _TRANSV* section = *list;
+            _TRANSV* section = ((_TRANSV*)*(int*)list);
             // The next link is read before the node is freed.
             while (section != null)
             {
-                _TRANSV* next = *(_TRANSV**)((byte*)section + 12);
+                _TRANSV* next = ((_TRANSV*)*(int*)((byte*)section + 12));
                 nwe((CPerfill*)((byte*)library + 16), (_PERFILL**)((byte*)section + 8));
                 free(section);
                 section = next;
             }
-            *list = null;
+            *(int*)list = 0;
             // The list is walked through the next link at +12 and back link at +16. Every node and
             // its profile chain is released, and the head is then cleared so the caller is not
             // left holding freed memory.
@@ -347,18 +347,18 @@ using System.Runtime.InteropServices;
 
         internal static unsafe short ogz(CLibTrans* library, _TRANSV** list)
         {
-            if (*list == null)
+            if (((_TRANSV*)*(int*)list) == null)
             {
                 return -5001;
             }
             // This is an insertion sort on the station stored at offset 0 of each node. The strict
             // less-than keeps nodes with equal stations in their original order. An empty list
             // returns -5001 and is left untouched.
-            _TRANSV* current = *(_TRANSV**)((byte*)(*list) + 12);
+            _TRANSV* current = ((_TRANSV*)*(int*)((byte*)(((_TRANSV*)*(int*)list)) + 12));
             while (current != null)
             {
-                _TRANSV* following = *(_TRANSV**)((byte*)current + 12);
-                _TRANSV* position = *list;
+                _TRANSV* following = ((_TRANSV*)*(int*)((byte*)current + 12));
+                _TRANSV* position = ((_TRANSV*)*(int*)list);
                 // Only the already sorted prefix, up to the following node, is searched for the
                 // first node with a greater station.
                 while (position != following)
@@ -367,30 +367,30 @@ using System.Runtime.InteropServices;
                     {
                         break;
                     }
-                    position = *(_TRANSV**)((byte*)position + 12);
+                    position = ((_TRANSV*)*(int*)((byte*)position + 12));
                 }
                 if (position != following)
                 {
-                    _TRANSV* previous = *(_TRANSV**)((byte*)current + 16);
-                    _TRANSV* next = *(_TRANSV**)((byte*)current + 12);
-                    *(_TRANSV**)((byte*)previous + 12) = next;
+                    _TRANSV* previous = ((_TRANSV*)*(int*)((byte*)current + 16));
+                    _TRANSV* next = ((_TRANSV*)*(int*)((byte*)current + 12));
+                    *(int*)((byte*)previous + 12) = (int)next;
                     if (next != null)
                     {
-                        *(_TRANSV**)((byte*)next + 16) = previous;
+                        *(int*)((byte*)next + 16) = (int)previous;
                     }
-                    previous = *(_TRANSV**)((byte*)position + 16);
-                    *(_TRANSV**)((byte*)current + 12) = position;
-                    *(_TRANSV**)((byte*)current + 16) = previous;
-                    *(_TRANSV**)((byte*)position + 16) = current;
+                    previous = ((_TRANSV*)*(int*)((byte*)position + 16));
+                    *(int*)((byte*)current + 12) = (int)position;
+                    *(int*)((byte*)current + 16) = (int)previous;
+                    *(int*)((byte*)position + 16) = (int)current;
                     // When the insertion point is the head, the list pointer itself must be
                     // updated. Otherwise the previous node's next link is updated.
-                    if (position == *list)
+                    if (position == ((_TRANSV*)*(int*)list))
                     {
-                        *list = current;
+                        *(int*)list = (int)current;
                     }
                     else
                     {
-                        *(_TRANSV**)((byte*)previous + 12) = current;
+                        *(int*)((byte*)previous + 12) = (int)current;
                     }
                 }
                 current = following;
@@ -402,19 +402,19 @@ using System.Runtime.InteropServices;
         {
             for (short index = 0; index < 5; index++)
             {
-                _TRANSV* found = *(_TRANSV**)((byte*)todo + index * 4);
+                _TRANSV* found = ((_TRANSV*)*(int*)((byte*)todo + index * 4));
                 while (found != null && *(double*)found != sourceStation)
                 {
-                    found = *(_TRANSV**)((byte*)found + 12);
+                    found = ((_TRANSV*)*(int*)((byte*)found + 12));
                 }
                 if (found == null)
                 {
                     continue;
                 }
                 _TRANSV* tail = found;
-                while (*(_TRANSV**)((byte*)tail + 12) != null)
+                while (((_TRANSV*)*(int*)((byte*)tail + 12)) != null)
                 {
-                    tail = *(_TRANSV**)((byte*)tail + 12);
+                    tail = ((_TRANSV*)*(int*)((byte*)tail + 12));
                 }
                 _TRANSV* section = (_TRANSV*)malloc(24u);
                 if (section == null)
@@ -424,21 +424,21 @@ using System.Runtime.InteropServices;
                     return -5001;
                 }
                 *(double*)section = newStation;
-                *(_PERFILL**)((byte*)section + 8) = null;
-                *(_TRANSV**)((byte*)section + 12) = null;
-                *(_TRANSV**)((byte*)section + 16) = tail;
-                *(_TRANSV**)((byte*)tail + 12) = section;
-                nwh((CPerfill*)((byte*)library + 16), (_PERFILL**)((byte*)section + 8), *(_PERFILL**)((byte*)found + 8), 0.0);
+                *(int*)((byte*)section + 8) = 0;
+                *(int*)((byte*)section + 12) = 0;
+                *(int*)((byte*)section + 16) = (int)tail;
+                *(int*)((byte*)tail + 12) = (int)section;
+                nwh((CPerfill*)((byte*)library + 16), (_PERFILL**)((byte*)section + 8), ((_PERFILL*)*(int*)((byte*)found + 8)), 0.0);
             }
             return 5100;
         }
 
         internal static unsafe short ohe(CLibTrans* library, _TODO* todo, sbyte targetIndex, sbyte sourceIndex, double offset, double station)
         {
-            _TRANSV* source = *(_TRANSV**)((byte*)todo + sourceIndex * 4);
+            _TRANSV* source = ((_TRANSV*)*(int*)((byte*)todo + sourceIndex * 4));
             while (source != null && *(double*)source != station)
             {
-                source = *(_TRANSV**)((byte*)source + 12);
+                source = ((_TRANSV*)*(int*)((byte*)source + 12));
             }
             if (source == null)
             {
@@ -448,29 +448,29 @@ using System.Runtime.InteropServices;
             // offset is added to the value at +16 of every point. No copy is made.
             if (targetIndex == sourceIndex)
             {
-                _PERFILL* point = *(_PERFILL**)((byte*)source + 8);
+                _PERFILL* point = ((_PERFILL*)*(int*)((byte*)source + 8));
                 while (point != null)
                 {
                     *(double*)((byte*)point + 16) += offset;
-                    point = *(_PERFILL**)((byte*)point + 36);
+                    point = ((_PERFILL*)*(int*)((byte*)point + 36));
                 }
                 return 5100;
             }
             _TRANSV** head = (_TRANSV**)((byte*)todo + targetIndex * 4);
-            _TRANSV* target = *head;
+            _TRANSV* target = ((_TRANSV*)*(int*)head);
             while (target != null && *(double*)target != station)
             {
-                target = *(_TRANSV**)((byte*)target + 12);
+                target = ((_TRANSV*)*(int*)((byte*)target + 12));
             }
             // An existing target at the same station has its profile freed and replaced with an
             // offset copy of the source profile.
             if (target != null)
             {
                 nwe((CPerfill*)((byte*)library + 16), (_PERFILL**)((byte*)target + 8));
-                nwh((CPerfill*)((byte*)library + 16), (_PERFILL**)((byte*)target + 8), *(_PERFILL**)((byte*)source + 8), offset);
+                nwh((CPerfill*)((byte*)library + 16), (_PERFILL**)((byte*)target + 8), ((_PERFILL*)*(int*)((byte*)source + 8)), offset);
                 return 5100;
             }
-            target = *head;
+            target = ((_TRANSV*)*(int*)head);
             if (target == null)
             {
                 target = (_TRANSV*)malloc(24u);
@@ -479,10 +479,10 @@ using System.Runtime.InteropServices;
                     return -5001;
                 }
                 *(double*)target = station;
-                *(_TRANSV**)((byte*)target + 16) = null;
-                *(_TRANSV**)((byte*)target + 12) = null;
-                *head = target;
-                nwh((CPerfill*)((byte*)library + 16), (_PERFILL**)((byte*)target + 8), *(_PERFILL**)((byte*)source + 8), offset);
+                *(int*)((byte*)target + 16) = 0;
+                *(int*)((byte*)target + 12) = 0;
+                *(int*)head = (int)target;
+                nwh((CPerfill*)((byte*)library + 16), (_PERFILL**)((byte*)target + 8), ((_PERFILL*)*(int*)((byte*)source + 8)), offset);
                 return 5100;
             }
             // Otherwise a new node is inserted before the first node whose station is not smaller,
@@ -490,7 +490,7 @@ using System.Runtime.InteropServices;
             // tail.
             while (target != null && *(double*)target < station)
             {
-                target = *(_TRANSV**)((byte*)target + 12);
+                target = ((_TRANSV*)*(int*)((byte*)target + 12));
             }
             _TRANSV* section = (_TRANSV*)malloc(24u);
             if (section == null)
@@ -498,32 +498,32 @@ using System.Runtime.InteropServices;
                 return -5001;
             }
             *(double*)section = station;
-            *(_TRANSV**)((byte*)section + 16) = null;
-            *(_TRANSV**)((byte*)section + 12) = null;
-            nwh((CPerfill*)((byte*)library + 16), (_PERFILL**)((byte*)section + 8), *(_PERFILL**)((byte*)source + 8), offset);
+            *(int*)((byte*)section + 16) = 0;
+            *(int*)((byte*)section + 12) = 0;
+            nwh((CPerfill*)((byte*)library + 16), (_PERFILL**)((byte*)section + 8), ((_PERFILL*)*(int*)((byte*)source + 8)), offset);
             if (target == null)
             {
-                target = *head;
-                while (*(_TRANSV**)((byte*)target + 12) != null)
+                target = ((_TRANSV*)*(int*)head);
+                while (((_TRANSV*)*(int*)((byte*)target + 12)) != null)
                 {
-                    target = *(_TRANSV**)((byte*)target + 12);
+                    target = ((_TRANSV*)*(int*)((byte*)target + 12));
                 }
-                *(_TRANSV**)((byte*)section + 16) = target;
-                *(_TRANSV**)((byte*)target + 12) = section;
+                *(int*)((byte*)section + 16) = (int)target;
+                *(int*)((byte*)target + 12) = (int)section;
             }
-            else if (*(_TRANSV**)((byte*)target + 16) == null)
+            else if (((_TRANSV*)*(int*)((byte*)target + 16)) == null)
             {
-                *head = section;
-                *(_TRANSV**)((byte*)section + 12) = target;
-                *(_TRANSV**)((byte*)target + 16) = section;
+                *(int*)head = (int)section;
+                *(int*)((byte*)section + 12) = (int)target;
+                *(int*)((byte*)target + 16) = (int)section;
             }
             else
             {
-                _TRANSV* previous = *(_TRANSV**)((byte*)target + 16);
-                *(_TRANSV**)((byte*)previous + 12) = section;
-                *(_TRANSV**)((byte*)section + 16) = previous;
-                *(_TRANSV**)((byte*)section + 12) = target;
-                *(_TRANSV**)((byte*)target + 16) = section;
+                _TRANSV* previous = ((_TRANSV*)*(int*)((byte*)target + 16));
+                *(int*)((byte*)previous + 12) = (int)section;
+                *(int*)((byte*)section + 16) = (int)previous;
+                *(int*)((byte*)section + 12) = (int)target;
+                *(int*)((byte*)target + 16) = (int)section;
             }
             return 5100;
         }
@@ -537,18 +537,18 @@ using System.Runtime.InteropServices;
             *(double*)((byte*)bounds + 24) = 1E+07;
             for (int index = 0; index < 5; index++)
             {
-                _TRANSV* section = *(_TRANSV**)((byte*)todo + index * 4);
+                _TRANSV* section = ((_TRANSV*)*(int*)((byte*)todo + index * 4));
                 // Stations are matched with exact equality here, unlike the 0.001 tolerance used
                 // in ohj.
                 while (section != null && *(double*)section != station)
                 {
-                    section = *(_TRANSV**)((byte*)section + 12);
+                    section = ((_TRANSV*)*(int*)((byte*)section + 12));
                 }
                 if (section == null)
                 {
                     continue;
                 }
-                _PERFILL* point = *(_PERFILL**)((byte*)section + 8);
+                _PERFILL* point = ((_PERFILL*)*(int*)((byte*)section + 8));
                 while (point != null)
                 {
                     found = true;
@@ -568,7 +568,7 @@ using System.Runtime.InteropServices;
                     {
                         *(double*)((byte*)bounds + 8) = *(double*)((byte*)point + 16);
                     }
-                    point = *(_PERFILL**)((byte*)point + 36);
+                    point = ((_PERFILL*)*(int*)((byte*)point + 36));
                 }
             }
             return found;
@@ -576,66 +576,66 @@ using System.Runtime.InteropServices;
 
         internal static unsafe bool ohj(CLibTrans* library, _TODO* todo, sbyte index, _TRANSV* section)
         {
-            *(_TRANSV**)((byte*)section + 16) = null;
-            *(_TRANSV**)((byte*)section + 12) = null;
+            *(int*)((byte*)section + 16) = 0;
+            *(int*)((byte*)section + 12) = 0;
             // Inserts the section into list index in ascending station order. A station within
             // 0.001 of an existing node takes that node's place, and the existing node is freed.
             _TRANSV** head = (_TRANSV**)((byte*)todo + index * 4);
-            _TRANSV* current = *head;
+            _TRANSV* current = ((_TRANSV*)*(int*)head);
             while (current != null && *(double*)current < *(double*)section)
             {
-                current = *(_TRANSV**)((byte*)current + 12);
+                current = ((_TRANSV*)*(int*)((byte*)current + 12));
             }
             _TRANSV* neighbour;
             if (current == null)
             {
-                if (*head != null)
+                if (((_TRANSV*)*(int*)head) != null)
                 {
-                    current = *head;
-                    while (*(_TRANSV**)((byte*)current + 12) != null)
+                    current = ((_TRANSV*)*(int*)head);
+                    while (((_TRANSV*)*(int*)((byte*)current + 12)) != null)
                     {
-                        current = *(_TRANSV**)((byte*)current + 12);
+                        current = ((_TRANSV*)*(int*)((byte*)current + 12));
                     }
-                    *(_TRANSV**)((byte*)current + 12) = section;
-                    *(_TRANSV**)((byte*)section + 16) = current;
+                    *(int*)((byte*)current + 12) = (int)section;
+                    *(int*)((byte*)section + 16) = (int)current;
                 }
                 else
                 {
-                    *head = section;
+                    *(int*)head = (int)section;
                 }
             }
             else if (*(double*)current - 0.001 < *(double*)section && *(double*)current + 0.001 > *(double*)section)
             {
-                *(_TRANSV**)((byte*)section + 16) = *(_TRANSV**)((byte*)current + 16);
-                *(_TRANSV**)((byte*)section + 12) = *(_TRANSV**)((byte*)current + 12);
-                if (*(_TRANSV**)((byte*)current + 16) != null)
+                *(int*)((byte*)section + 16) = (int)(*(_TRANSV**)((byte*)current + 16));
+                *(int*)((byte*)section + 12) = (int)(*(_TRANSV**)((byte*)current + 12));
+                if (((_TRANSV*)*(int*)((byte*)current + 16)) != null)
                 {
-                    neighbour = *(_TRANSV**)((byte*)current + 16);
-                    *(_TRANSV**)((byte*)neighbour + 12) = section;
+                    neighbour = ((_TRANSV*)*(int*)((byte*)current + 16));
+                    *(int*)((byte*)neighbour + 12) = (int)section;
                 }
-                if (*(_TRANSV**)((byte*)current + 12) != null)
+                if (((_TRANSV*)*(int*)((byte*)current + 12)) != null)
                 {
-                    neighbour = *(_TRANSV**)((byte*)current + 12);
-                    *(_TRANSV**)((byte*)neighbour + 16) = section;
+                    neighbour = ((_TRANSV*)*(int*)((byte*)current + 12));
+                    *(int*)((byte*)neighbour + 16) = (int)section;
                 }
                 free(current);
             }
             else
             {
-                *(_TRANSV**)((byte*)section + 12) = current;
-                *(_TRANSV**)((byte*)section + 16) = *(_TRANSV**)((byte*)current + 16);
+                *(int*)((byte*)section + 12) = (int)current;
+                *(int*)((byte*)section + 16) = (int)(*(_TRANSV**)((byte*)current + 16));
                 // Inserting before the head must also move the head pointer, because the head has
                 // no previous node to relink.
-                if (current != *head)
+                if (current != ((_TRANSV*)*(int*)head))
                 {
-                    neighbour = *(_TRANSV**)((byte*)current + 16);
-                    *(_TRANSV**)((byte*)current + 16) = section;
-                    *(_TRANSV**)((byte*)neighbour + 12) = section;
+                    neighbour = ((_TRANSV*)*(int*)((byte*)current + 16));
+                    *(int*)((byte*)current + 16) = (int)section;
+                    *(int*)((byte*)neighbour + 12) = (int)section;
                 }
                 else
                 {
-                    *(_TRANSV**)((byte*)current + 16) = section;
-                    *head = section;
+                    *(int*)((byte*)current + 16) = (int)section;
+                    *(int*)head = (int)section;
                 }
             }
             return true;
@@ -676,14 +676,14 @@ using System.Runtime.InteropServices;
         /// </summary>
         internal static unsafe bool oia(CVolumen* volume)
         {
-            _VOLUMEN* entry = *(_VOLUMEN**)((byte*)volume + 4);
+            _VOLUMEN* entry = ((_VOLUMEN*)*(int*)((byte*)volume + 4));
             while (entry != null)
             {
-                _VOLUMEN* next = *(_VOLUMEN**)((byte*)entry + 28);
+                _VOLUMEN* next = ((_VOLUMEN*)*(int*)((byte*)entry + 28));
                 free(entry);
                 entry = next;
             }
-            *(_VOLUMEN**)((byte*)volume + 4) = null;
+            *(int*)((byte*)volume + 4) = 0;
             return true;
         }
 
@@ -699,18 +699,18 @@ using System.Runtime.InteropServices;
             *(double*)((byte*)entry + 16) = st;
             *(double*)((byte*)entry + 8) = sd;
             *(sbyte*)((byte*)entry + 24) = error;
-            *(_VOLUMEN**)((byte*)entry + 32) = null;
-            *(_VOLUMEN**)((byte*)entry + 28) = null;
+            *(int*)((byte*)entry + 32) = 0;
+            *(int*)((byte*)entry + 28) = 0;
             // The new entry is linked after previous. When the list is not empty, previous must be
             // its last entry, or the nodes after previous are cut off from the next chain.
-            if (*(_VOLUMEN**)((byte*)volume + 4) != null)
+            if (((_VOLUMEN*)*(int*)((byte*)volume + 4)) != null)
             {
-                *(_VOLUMEN**)((byte*)previous + 28) = entry;
-                *(_VOLUMEN**)((byte*)entry + 32) = previous;
+                *(int*)((byte*)previous + 28) = (int)entry;
+                *(int*)((byte*)entry + 32) = (int)previous;
             }
             else
             {
-                *(_VOLUMEN**)((byte*)volume + 4) = entry;
+                *(int*)((byte*)volume + 4) = (int)entry;
             }
             return entry;
         }
@@ -728,25 +728,25 @@ using System.Runtime.InteropServices;
             *sumSt = 0.0;
             *sumSd = 0.0;
             // An empty list returns true with all four outputs left at zero.
-            if (*(_VOLUMEN**)((byte*)volume + 4) == null)
+            if (((_VOLUMEN*)*(int*)((byte*)volume + 4)) == null)
             {
                 return true;
             }
-            _VOLUMEN* current = *(_VOLUMEN**)((byte*)volume + 4);
+            _VOLUMEN* current = ((_VOLUMEN*)*(int*)((byte*)volume + 4));
             while (current != null)
             {
                 *sumSd = *sumSd + *(double*)((byte*)current + 8);
                 *sumSt = *sumSt + *(double*)((byte*)current + 16);
-                current = *(_VOLUMEN**)((byte*)current + 28);
+                current = ((_VOLUMEN*)*(int*)((byte*)current + 28));
             }
-            current = *(_VOLUMEN**)((byte*)volume + 4);
-            _VOLUMEN* next = *(_VOLUMEN**)((byte*)current + 28);
+            current = ((_VOLUMEN*)*(int*)((byte*)volume + 4));
+            _VOLUMEN* next = ((_VOLUMEN*)*(int*)((byte*)current + 28));
             while (next != null)
             {
                 *volumeSd = *volumeSd + (*(double*)((byte*)current + 8) + *(double*)((byte*)next + 8)) / 2.0 * (*(double*)next - *(double*)current);
                 *volumeSt = *volumeSt + (*(double*)((byte*)current + 16) + *(double*)((byte*)next + 16)) / 2.0 * (*(double*)next - *(double*)current);
                 current = next;
-                next = *(_VOLUMEN**)((byte*)next + 28);
+                next = ((_VOLUMEN*)*(int*)((byte*)next + 28));
             }
             return true;
         }

@@ -287,15 +287,15 @@ using System;
 		}
 
 		internal static unsafe bool nto(CGeometria* geometry, _PREAL** list) {
-			_PREAL* node = *list;
+			_PREAL* node = ((_PREAL*)*(int*)list);
 			while (node != null) {
 				// The next pointer sits at offset 8 and the previous pointer at offset 12, four
 				// bytes apart. This layout holds only for 4-byte pointers, in a 32-bit process.
-				_PREAL* next = *(_PREAL**)((byte*)node + 8);
+				_PREAL* next = ((_PREAL*)*(int*)((byte*)node + 8));
 				free((void*)node);
 				node = next;
 			}
-			*list = null;
+			*(int*)list = 0;
 			// This always returns true, and the caller's head is left null even for an empty list.
 			return true;
 		}
@@ -306,21 +306,21 @@ using System;
 			_PREAL* result;
 			// The result is null for an empty list or a null node. The node is not checked for
 			// membership in this list.
-			if (*list == null || node == null) {
+			if (((_PREAL*)*(int*)list) == null || node == null) {
 				result = null;
 			} else {
-				previous = *(_PREAL**)((byte*)node + 12);
-				next = *(_PREAL**)((byte*)node + 8);
+				previous = ((_PREAL*)*(int*)((byte*)node + 12));
+				next = ((_PREAL*)*(int*)((byte*)node + 8));
 				// Removing the head moves the caller's head pointer to the next node.
 				if (previous == null) {
-					*list = next;
+					*(int*)list = (int)next;
 					if (next != null) {
-						*(_PREAL**)((byte*)next + 12) = null;
+						*(int*)((byte*)next + 12) = 0;
 					}
 				} else {
-					*(_PREAL**)((byte*)previous + 8) = next;
+					*(int*)((byte*)previous + 8) = (int)next;
 					if (next != null) {
-						*(_PREAL**)((byte*)next + 12) = previous;
+						*(int*)((byte*)next + 12) = (int)previous;
 					}
 				}
 				free((void*)node);
@@ -337,8 +337,8 @@ using System;
 				last = null;
 			} else {
 				last = list;
-				while (*(_PREAL**)((byte*)last + 8) != null) {
-					last = *(_PREAL**)((byte*)last + 8);
+				while (((_PREAL*)*(int*)((byte*)last + 8)) != null) {
+					last = ((_PREAL*)*(int*)((byte*)last + 8));
 				}
 			}
 			return last;
@@ -587,15 +587,15 @@ using System;
 		}
 
 		internal static unsafe bool ntv(CGeometria* geometry, _RPKS** list) {
-			_RPKS* node = *list;
+			_RPKS* node = ((_RPKS*)*(int*)list);
 			while (node != null) {
 				// In _RPKS records, the previous pointer is at offset 32 and the next pointer at
 				// offset 36.
-				_RPKS* next = *(_RPKS**)((byte*)node + 36);
+				_RPKS* next = ((_RPKS*)*(int*)((byte*)node + 36));
 				free((void*)node);
 				node = next;
 			}
-			*list = null;
+			*(int*)list = 0;
 			return true;
 		}
 
@@ -603,20 +603,20 @@ using System;
 			_RPKS* next;
 			_RPKS* previous;
 			_RPKS* result;
-			if (*list == null || node == null) {
+			if (((_RPKS*)*(int*)list) == null || node == null) {
 				result = null;
 			} else {
-				previous = *(_RPKS**)((byte*)node + 32);
-				next = *(_RPKS**)((byte*)node + 36);
+				previous = ((_RPKS*)*(int*)((byte*)node + 32));
+				next = ((_RPKS*)*(int*)((byte*)node + 36));
 				if (previous == null) {
-					*list = next;
+					*(int*)list = (int)next;
 					if (next != null) {
-						*(_RPKS**)((byte*)next + 32) = null;
+						*(int*)((byte*)next + 32) = 0;
 					}
 				} else {
-					*(_RPKS**)((byte*)previous + 36) = next;
+					*(int*)((byte*)previous + 36) = (int)next;
 					if (next != null) {
-						*(_RPKS**)((byte*)next + 32) = previous;
+						*(int*)((byte*)next + 32) = (int)previous;
 					}
 				}
 				free((void*)node);
@@ -631,7 +631,7 @@ using System;
 		internal static unsafe int ntz(CGeometria* geometry, _RPKS* node) {
 			int count = 0;
 			while (node != null) {
-				node = *(_RPKS**)((byte*)node + 36);
+				node = ((_RPKS*)*(int*)((byte*)node + 36));
 				count = count + 1;
 			}
 			return count;
