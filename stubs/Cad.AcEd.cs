@@ -13,4 +13,13 @@ public static unsafe partial class Cad
 
     /// <summary>acedSSFree(ads_name): releases a selection set. The stand-in keeps no selection sets, so there is nothing to release.</summary>
     public static int acedSSFree(int* ss) => RTNORM;
+    public const int RTCAN = -5002;
+
+    /// <summary>acedSSGet: the user's selection. The stand-in program has no drawing window to pick in, so a pick is cancelled.</summary>
+    public static int acedSSGet(char* mode, void* pt1, void* pt2, void* filter, int* ss) { ss[0] = 0; ss[1] = 0; return RTCAN; }
+    /// <summary>acedSSLength: the number of entities in a selection set (none are kept here).</summary>
+    public static int acedSSLength(int* ss, int* len) { *len = 0; return RTNORM; }
+    /// <summary>acedGetPoint / acedGetCorner: a point picked by the user; cancelled, as acedSSGet.</summary>
+    public static int acedGetPoint(double* basePt, char* prompt, double* result) => RTCAN;
+    public static int acedGetCorner(double* basePt, char* prompt, double* result) => RTCAN;
 }

@@ -73,12 +73,13 @@ public static unsafe class CppCli
     public static void* EncodePointer(void* p) => p;
     public static void* DecodePointer(void* p) => p;
 
-    /// <summary>Runs an exit list (begin..end, last registered first) and frees it (what _app_exit_callback does).</summary>
-    public static void RunExitList(delegate*<void>* begin, delegate*<void>* end)
+    /// <summary>Runs an exit list (begin..end, last registered first) and frees it (what _app_exit_callback does). Untyped
+    /// slots: Mono aborts on any signature holding delegate*&lt;void&gt;*.</summary>
+    public static void RunExitList(void* begin, void* end)
     {
         if (begin == null) return;
-        for (delegate*<void>* p = end - 1; p >= begin; p--)
-            if (*p != null) (*p)();
+        for (void** p = (void**)end - 1; p >= (void**)begin; p--)
+            if (*p != null) ((delegate*<void>)*p)();
         Marshal.FreeHGlobal((IntPtr)begin);
     }
 }

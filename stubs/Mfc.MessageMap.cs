@@ -62,8 +62,14 @@ public static unsafe partial class Mfc
     public const uint Sig_vw = 5;
     /// <summary>void f(T* this, uint wParam, int lParam)</summary>
     public const uint Sig_vwl = 6;
+    /// <summary>void f(T* this, CMenu* pPopupMenu, uint nIndex, int bSysMenu) (ON_WM_INITMENUPOPUP)</summary>
+    public const uint Sig_vMenuwb = 7;
+    /// <summary>void f(T* this, uint nSBCode, uint nPos, CScrollBar* pScrollBar) (ON_WM_HSCROLL / ON_WM_VSCROLL)</summary>
+    public const uint Sig_vwwScroll = 20;
+    /// <summary>int f(T* this, uint nFlags, short zDelta, CPoint pt) (ON_WM_MOUSEWHEEL)</summary>
+    public const uint Sig_bwsp = 21;
 
-    public const int TVN_SELCHANGED = -451, NM_CLICK = -2, NM_DBLCLK = -3, TCN_SELCHANGE = -551, LVN_ITEMCHANGED = -101;
+    public const int TVN_SELCHANGED = -451, TVN_SELCHANGING = -450, NM_CLICK = -2, NM_DBLCLK = -3, TCN_SELCHANGE = -551, LVN_ITEMCHANGED = -101;
     public const uint CBN_SELCHANGE = 1, EN_CHANGE = 0x300, EN_KILLFOCUS = 0x200, LBN_SELCHANGE = 1, BN_CLICKED = 0;
 
     static readonly List<IntPtr> functions = new List<IntPtr> { IntPtr.Zero };
@@ -215,6 +221,22 @@ public static unsafe partial class Mfc
                     int r = *pResult;
                     Crt.free(pResult);
                     return r;
+                }
+            case Sig_vMenuwb:
+                {
+                    CMenu* menu = (CMenu*)Crt.malloc((uint)sizeof(CMenu));
+                    menu->vfptr = 0; menu->m_hMenu = (int)wParam;
+                    ((delegate*<void*, CMenu*, uint, int, void>)f)(wnd, menu, (uint)((long)lParam & 0xFFFF), (int)((long)lParam >> 16));
+                    Crt.free(menu);
+                    return 0;
+                }
+            case Sig_vwwScroll:
+                ((delegate*<void*, uint, uint, CScrollBar*, void>)f)(wnd, wParam & 0xFFFF, wParam >> 16, (CScrollBar*)FromHandle((HWND__*)(long)lParam));
+                return 0;
+            case Sig_bwsp:
+                {
+                    int l = (int)(long)lParam;
+                    return ((delegate*<void*, uint, short, CPoint, int>)f)(wnd, wParam & 0xFFFF, (short)(wParam >> 16), new CPoint { x = (short)(l & 0xFFFF), y = (short)(l >> 16) });
                 }
             case Sig_vwWb:
                 ((delegate*<void*, uint, CWnd*, int, void>)f)(wnd, wParam & 0xFFFF, FromHandle((HWND__*)(long)lParam), (int)(wParam >> 16));

@@ -13,7 +13,7 @@ public sealed class MenuItem { public uint Id; public uint Flags; public uint Ch
 
 public static unsafe partial class Win32
 {
-    public const uint MF_ENABLED = 0, MF_GRAYED = 1, MF_DISABLED = 2, MF_BYPOSITION = 0x400;
+    public const uint MF_ENABLED = 0, MF_GRAYED = 1, MF_DISABLED = 2, MF_BYPOSITION = 0x400, WM_INITMENUPOPUP = 0x0117;
     static readonly List<List<MenuItem>> menus = new List<List<MenuItem>> { null };
 
     public static HMENU__* CreatePopupMenu() { lock (menus) { menus.Add(new List<MenuItem>()); return (HMENU__*)(menus.Count - 1); } }

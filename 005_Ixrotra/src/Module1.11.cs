@@ -28,7 +28,7 @@ internal partial class Module1
 		{
 			radioId = 9027;
 		}
-		SendMessageW(*((int*)oul((CWnd*)self, radioId) + 8), 241u, 1u, 0);
+		SendMessageW(*((int*)oul((CWnd*)self, (uint)radioId) + 8), 241u, 1u, 0);
 		// The flag was just cleared above, so every control below ends up enabled.
 		if (*((byte*)self + 2476) != 0)
 		{
@@ -589,13 +589,13 @@ internal partial class Module1
 	
 	internal static unsafe void nox(CCalculoRadialesDlg* self)
 	{
-		nto((CGeometria*)((byte*)self + 872), *((int*)self + 29) + 26936);
+		nto((CGeometria*)((byte*)self + 872), (_PREAL**)(*((int*)self + 29) + 26936));
 		nor(self);
 	}
 	
 	internal static unsafe void noz(CCalculoRadialesDlg* self)
 	{
-		nto((CGeometria*)((byte*)self + 872), *((int*)self + 29) + 26940);
+		nto((CGeometria*)((byte*)self + 872), (_PREAL**)(*((int*)self + 29) + 26940));
 		nos(self);
 	}
 	

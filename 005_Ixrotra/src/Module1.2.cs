@@ -392,7 +392,7 @@ internal partial class Module1
             case 0:
                 // For kind 0 the raw return value is compared with 5100. Any other value gives
                 // false.
-                num = (int)obe(*(int*)((byte*)a + 12), *(int*)((byte*)a + 8));
+                num = (int)obe((CLongitudinal*)*(int*)((byte*)a + 12), (sbyte*)*(int*)((byte*)a + 8));
                 break;
 
             case 1:
@@ -466,7 +466,7 @@ internal partial class Module1
         switch (*(int*)((byte*)a + 16))
         {
             case 0:
-                num = (int)obf(*(int*)((byte*)a + 12), *(int*)((byte*)a + 8));
+                num = (int)obf((CLongitudinal*)*(int*)((byte*)a + 12), (sbyte*)*(int*)((byte*)a + 8));
                 break;
 
             case 1:
@@ -711,7 +711,7 @@ internal partial class Module1
     }
     /// <summary>
     /// Uses the same stable insertion sort as izb, keyed by the double at offset 0, with links at
-    /// 48 and 52. It returns false whether or not the list was empty.
+    /// 48 and 52. It returns false for an empty list and true once sorted (as izb and jbo do).
     /// </summary>
     internal static unsafe bool izo(CSeccionTipo* a, _INTERVALO** Primero)
     {
@@ -760,13 +760,13 @@ internal partial class Module1
                 }
                 ptr = ptr6;
             }
-            result = false;
+            result = true;
         }
         return result;
     }
     /// <summary>
     /// Uses the same stable insertion sort, keyed by the double at offset 0, with next at 24 and
-    /// prev at 28. It also returns false in both cases.
+    /// prev at 28. It also returns false for an empty list and true once sorted.
     /// </summary>
     internal static unsafe bool izp(CSeccionTipo* a, _PERALTES** Primero)
     {
@@ -815,7 +815,7 @@ internal partial class Module1
                 }
                 ptr = ptr6;
             }
-            result = false;
+            result = true;
         }
         return result;
     }

@@ -447,7 +447,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void kjp(CInterseccion2* dialog) {
-        ntv((CGeometria*)((nint)dialog + 40256), *(int*)((nint)dialog + 168) + 19832);
+        ntv((CGeometria*)((nint)dialog + 40256), (_RPKS**)(*(int*)((nint)dialog + 168) + 19832));
         kjn(dialog);
     }
 

@@ -102,6 +102,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 84)] internal struct CToolBarColor { }
 [StructLayout(LayoutKind.Sequential, Size = 84)] internal struct CTree { }
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CTriang { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CUsos { } // the line normaliser of the cross-section import (nxp), at CImportarTransversales + 492
 [StructLayout(LayoutKind.Sequential, Size = 128)] internal struct CValorIncremento { }
 [StructLayout(LayoutKind.Sequential, Size = 200)] internal struct CValoresClotoide { }
 [StructLayout(LayoutKind.Sequential, Size = 200)] internal struct CVerErroresSeccionTipo { }

@@ -83,7 +83,7 @@ internal unsafe struct CEditorDlg
 
 // One profile list of CLongitudinal (8 bytes at 48 + 8n): the count, then the head.
 [StructLayout(LayoutKind.Explicit, Size = 8)]
-internal unsafe struct _REGISTROPERFIL
+public unsafe struct _REGISTROPERFIL
 {
     [FieldOffset(0)] public int cantidad;
     [FieldOffset(4)] public _PERFILES* primero;

@@ -11,7 +11,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential)] public struct CCalculoRadialesDlg { }
 [StructLayout(LayoutKind.Sequential)] public struct CClotoide { }
 [StructLayout(LayoutKind.Sequential, Size = 856)] public struct CCodigo { } // index 848, next 852
-[StructLayout(LayoutKind.Sequential)] public struct CCuadricula { }
+[StructLayout(LayoutKind.Sequential, Size = 872)] public struct CCuadricula { } // selection set 816, window corners 824 / 848
 [StructLayout(LayoutKind.Sequential)] public struct CCuadriculaDlg { }
 [StructLayout(LayoutKind.Sequential, Size = 32)] public unsafe struct CDefectoEditor // the point editor's saved layout (only TableEditor1 reads it, by these names)
 {
@@ -50,7 +50,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential)] public struct CLineas { }
 [StructLayout(LayoutKind.Sequential)] public struct CLineasTaludes { }
 [StructLayout(LayoutKind.Sequential)] public struct CLineasTaludesDlg { }
-[StructLayout(LayoutKind.Sequential)] public struct CLongitudinal { }
+[StructLayout(LayoutKind.Sequential)] public unsafe struct CLongitudinal { public _REGISTROPERFIL* registroPerfiles { get { fixed (CLongitudinal* s = &this) return (_REGISTROPERFIL*)((byte*)s + 48); } } } // 5 profiles: count 48+8n, head 52+8n
 [StructLayout(LayoutKind.Sequential, Size = 64)] public struct CMDT { } // max x y z 16/24/32, min x y z 40/48/56
 [StructLayout(LayoutKind.Sequential, Size = 656)] public struct CMDTVar { } // bounds 16..56, lists 64..84, configuration 88, 648
 [StructLayout(LayoutKind.Sequential)] public struct CPMath { }
@@ -64,6 +64,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential)] public struct CPuntoExplode { }
 [StructLayout(LayoutKind.Explicit, Size = 8)] public unsafe struct CPuntoProp    // head 4
 {
+    [FieldOffset(0)] public int iPtoSel;
     [FieldOffset(4)] int head;
     public _PUNTOPROP* primera { get => (_PUNTOPROP*)head; set => head = (int)value; }
 }
@@ -79,6 +80,8 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 1304)] public struct _ASOCIADOS { }
 [StructLayout(LayoutKind.Sequential, Size = 56)] public struct _BLOQUE { }
 [StructLayout(LayoutKind.Sequential)] public struct _CADENAERRORES { }
+[StructLayout(LayoutKind.Sequential)] public struct _CADENA { } // next 8
+[StructLayout(LayoutKind.Sequential)] public struct _DCOD { } // _ORDEN list 36, next 40
 [StructLayout(LayoutKind.Sequential, Size = 272)] public struct _CONTORNOS { } // points 260, next 264, prev 268
 [StructLayout(LayoutKind.Sequential, Size = 24)] public struct _CURVASNIVEL { } // points 12, next 16
 [StructLayout(LayoutKind.Sequential)] public struct _DEFECTOCOPIARPPUNTO { }
@@ -95,7 +98,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 536)] public struct _MDTCONFIGURACION { }
 [StructLayout(LayoutKind.Sequential, Size = 24)] public struct _MOVIDO { } // next 16
 [StructLayout(LayoutKind.Sequential)] public struct _ORDEN { }
-[StructLayout(LayoutKind.Sequential, Size = 72)] public struct _PERFILES { }
+[StructLayout(LayoutKind.Sequential, Size = 72)] public unsafe struct _PERFILES { public int i; public int* p { get { fixed (_PERFILES* s = &this) return (int*)((byte*)s + 48); } } } // number 0, p[3] next 60, p[4] prev 64
 [StructLayout(LayoutKind.Sequential, Size = 40)] public struct _PERFILL { }
 [StructLayout(LayoutKind.Sequential, Size = 32)] public struct _PKSTR { } // next 28
 [StructLayout(LayoutKind.Sequential, Size = 16)] public struct _PREAL { } // next 8
@@ -103,6 +106,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Explicit, Size = 304)] public unsafe struct _PUNTOPROP   // x y z 0/8/16, CPunto 24 (number 72, station 87, code 192), next 296, prev 300
 {
     [FieldOffset(32)] public bool estabonito;
+    [FieldOffset(32)] public byte sel;
     [FieldOffset(296)] int next;
     [FieldOffset(300)] int prev;
     public _PUNTOPROP* segunda { get => (_PUNTOPROP*)next; set => next = (int)value; }

@@ -112,8 +112,9 @@ internal unsafe partial class Module1
     internal static int jy;
     /// <summary>The process exit list: size, begin, end</summary>
     internal static uint ju;
-    internal static delegate*<void>* jv, jw;
-    internal static delegate*<void>* __onexitbegin_app_domain, __onexitend_app_domain;
+    // void*: Mono aborts on any signature holding a pointer to a function pointer (delegate*<void>*).
+    internal static void* jv, jw;
+    internal static void* __onexitbegin_app_domain, __onexitend_app_domain;
     internal static uint __exit_list_size_app_domain;
 
     /// <summary>HasPerProcess: the module has per-process native initialisers (none here).</summary>

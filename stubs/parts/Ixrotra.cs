@@ -29,6 +29,11 @@ internal unsafe partial class Module1
     internal static void ouc(ATL.bo* text) => Mfc.CString_Destruct((CString*)text);
     /// <summary>CObList::AddTail (the list's address is kept in an int slot).</summary>
     internal static __POSITION* ppq(int list, CObject* obj) => Mfc.CObList_AddTail((CObList*)list, obj);
+    /// <summary>CStatic::GetThisClass (the base of the colour box CLibCuadroColor).</summary>
+    internal static CRuntimeClass* qae() => Mfc.RuntimeClass("CStatic", 84, Mfc.CWnd_GetThisClass());
+
+    // The product's translation library
+    internal static void LibTraducirVentana(CDialog* dialog) => Lib.LibTraducirVentana((CWnd*)dialog);
 
     // CAD API
     internal static void pjm(AcDbObject* obj) => AcDbObject.assertReadEnabled(obj);

@@ -606,8 +606,8 @@ using System.Runtime.InteropServices;
             }
             else if (*(double*)current - 0.001 < *(double*)section && *(double*)current + 0.001 > *(double*)section)
             {
-                *(int*)((byte*)section + 16) = (int)(*(_TRANSV**)((byte*)current + 16));
-                *(int*)((byte*)section + 12) = (int)(*(_TRANSV**)((byte*)current + 12));
+                *(int*)((byte*)section + 16) = (int)(((_TRANSV*)*(int*)((byte*)current + 16)));
+                *(int*)((byte*)section + 12) = (int)(((_TRANSV*)*(int*)((byte*)current + 12)));
                 if (((_TRANSV*)*(int*)((byte*)current + 16)) != null)
                 {
                     neighbour = ((_TRANSV*)*(int*)((byte*)current + 16));
@@ -623,7 +623,7 @@ using System.Runtime.InteropServices;
             else
             {
                 *(int*)((byte*)section + 12) = (int)current;
-                *(int*)((byte*)section + 16) = (int)(*(_TRANSV**)((byte*)current + 16));
+                *(int*)((byte*)section + 16) = (int)(((_TRANSV*)*(int*)((byte*)current + 16)));
                 // Inserting before the head must also move the head pointer, because the head has
                 // no previous node to relink.
                 if (current != ((_TRANSV*)*(int*)head))

@@ -395,7 +395,7 @@ namespace Ixrotra
                     e.Handled = true;
                 }
             }
-            else if (*this.Gtr != null && e.KeyCode == Keys.Insert && !e.Alt && !e.Control && !e.Shift)
+            else if (*(int*)this.Gtr != 0 && e.KeyCode == Keys.Insert && !e.Alt && !e.Control && !e.Shift)
             {
                 // The new blank row takes index fila, pushing the current row down; with no rows
                 // it becomes row 0.
@@ -404,7 +404,7 @@ namespace Ixrotra
                 this.dataGridView1.CurrentCell = this.dataGridView1.Rows[fila].Cells[0];
                 e.Handled = true;
             }
-            else if (*this.Gtr != null && e.KeyCode == Keys.Add && e.Control)
+            else if (*(int*)this.Gtr != 0 && e.KeyCode == Keys.Add && e.Control)
             {
                 this.teclaPulsada = 1;
                 // Rows.Add appends at the end and returns the new index, which becomes current.

@@ -1,0 +1,317 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Windows.Forms;
+
+// The part's start: its entry point (load: the module start-up, the settings and the commands; unload: the commands
+// removed), one command per top-level dialog, the dialogs' constructors, their missing OnInitDialog functions, and
+// the import of the drawing's closed polylines as parcels.
+internal unsafe partial class Module1
+{
+    const string GrupoComandos = "AREAS";
+
+    /// <summary>The parcel manager (modeless, made on load): its parcel set is the one the import fills.</summary>
+    internal static CGestorParcelas* gestorParcelas;
+    /// <summary>The settings of the division and of the import, made with their defaults on load.</summary>
+    internal static _DEFECTODIVISION* defectoDivision;
+    internal static _DEFECTOIMPORTAR* defectoImportar;
+
+    /// <summary>
+    /// The entry point the CAD program calls: kInitAppMsg on load (the module start-up once per domain, as the
+    /// module constructor did, then the settings and the commands), kUnloadAppMsg before unload.
+    /// </summary>
+    internal static AcRx.AppRetCode acrxEntryPoint(AcRx.AppMsgCode msg, void* appId)
+    {
+        switch (msg)
+        {
+            case AcRx.AppMsgCode.kInitAppMsg:
+                if (jc == 0)
+                {
+                    b.LanguageSupport languageSupport;
+                    ConstructLanguageSupport(&languageSupport);
+                    try { Initialize(&languageSupport); }
+                    finally { DestroyLanguageSupport(&languageSupport); }
+                }
+                defectoDivision = bpz((_DEFECTODIVISION*)malloc((uint)sizeof(_DEFECTODIVISION)));
+                defectoImportar = bqd((_DEFECTOIMPORTAR*)malloc((uint)sizeof(_DEFECTOIMPORTAR)));
+                gestorParcelas = NuevoGestor();
+                Registrar("GESTORPARCELAS", &ComandoGestorParcelas);
+                Registrar("DIVISIONPARCELAS", &ComandoDivisionParcelas);
+                Registrar("DIBUJAR", &ComandoDibujar);
+                Registrar("DIBUJARFICHAS", &ComandoDibujarFichas);
+                Registrar("CALCULOREF_PARCELAS", &ComandoCalculoRef);
+                Registrar("IMPORTARPOLILINEAS", &ComandoImportarPolilineas);
+                Registrar("SUMARPARCELAS", &ComandoSumarParcelas);
+                Registrar("DIBUJARPTOSCOTAS", &ComandoDibujarPtosCotas);
+                Registrar("EXPORTARCOORD", &ComandoExportarCoord);
+                Registrar("OPCIONESPROGRAMA", &ComandoOpcionesPrograma);
+                break;
+            case AcRx.AppMsgCode.kUnloadAppMsg:
+                Cad.acedRegCmds.removeGroup(GrupoComandos);
+                CerrarGestor();
+                BorrarLista(&gestorParcelas->dxfParcelario, (PARCELA**)&gestorParcelas->dxfParcelario.parcelas);
+                BorrarLista(&gestorParcelas->dxfParcelario, (_EDITOR**)&gestorParcelas->dxfParcelario.puntos);
+                cpd((CDialog*)gestorParcelas);
+                free(gestorParcelas);
+                free(defectoDivision);
+                free(defectoImportar);
+                gestorParcelas = null;
+                break;
+        }
+        return AcRx.AppRetCode.kRetOK;
+    }
+
+    static void Registrar(string nombre, delegate*<void> comando) =>
+        Cad.acedRegCmds.addCommand(GrupoComandos, nombre, nombre, AcEdCommandStack.ACRX_CMD_MODAL, comando);
+
+    // ---- constructors: CDialog's, then the class id (the vtable) of the dialog's type ----
+    static int claseGestor, claseDivision, claseDibujar, claseFichas, claseCalculoRef, claseImportar, claseSumar,
+        clasePtosCotas, claseExportar, claseOpciones;
+
+    static T* NuevoDialogo<T>(ref int clase, MfcClass virtuales) where T : unmanaged
+    {
+        T* d = (T*)malloc((uint)sizeof(T));
+        Mfc.CDialog_Construct((CDialog*)d, 0, null);
+        if (clase == 0) clase = Mfc.RegisterClass(virtuales);
+        *(int*)d = clase;
+        return d;
+    }
+
+    internal static CGestorParcelas* NuevoGestor() => NuevoDialogo<CGestorParcelas>(ref claseGestor, new MfcClass { Name = "CGestorParcelas",
+        DoDataExchange = (delegate*<CGestorParcelas*, CDataExchange*, void>)&DoDataExchangeGestor,
+        OnInitDialog = (delegate*<CGestorParcelas*, int>)&OnInitDialogGestor,
+        GetMessageMap = (delegate*<CGestorParcelas*, AFX_MSGMAP*>)&GetGestorMessageMap });
+    internal static CDivisionParcelas* NuevoDivision() => NuevoDialogo<CDivisionParcelas>(ref claseDivision, new MfcClass { Name = "CDivisionParcelas",
+        DoDataExchange = (delegate*<CDivisionParcelas*, CDataExchange*, void>)&btr,
+        OnInitDialog = (delegate*<CDivisionParcelas*, int>)&OnInitDialogDivision,
+        GetMessageMap = (delegate*<CDivisionParcelas*, AFX_MSGMAP*>)&bts });
+    internal static CDibujarDlg* NuevoDibujar() => NuevoDialogo<CDibujarDlg>(ref claseDibujar, new MfcClass { Name = "CDibujarDlg",
+        DoDataExchange = (delegate*<CDibujarDlg*, CDataExchange*, void>)&bqt,
+        OnInitDialog = (delegate*<CDibujarDlg*, int>)&OnInitDialogDibujar,
+        GetMessageMap = (delegate*<CDibujarDlg*, AFX_MSGMAP*>)&bqu });
+    internal static CDibujarFichasDlg* NuevoFichas() => NuevoDialogo<CDibujarFichasDlg>(ref claseFichas, new MfcClass { Name = "CDibujarFichasDlg",
+        DoDataExchange = (delegate*<CDibujarFichasDlg*, CDataExchange*, void>)&bri,
+        OnInitDialog = (delegate*<CDibujarFichasDlg*, int>)&OnInitDialogFichas,
+        GetMessageMap = (delegate*<CDibujarFichasDlg*, AFX_MSGMAP*>)&brj });
+    internal static CPant_CalculoRef_ParcelasDlg* NuevoCalculoRef() => NuevoDialogo<CPant_CalculoRef_ParcelasDlg>(ref claseCalculoRef, new MfcClass { Name = "CPant_CalculoRef_ParcelasDlg",
+        DoDataExchange = (delegate*<CPant_CalculoRef_ParcelasDlg*, CDataExchange*, void>)&bwt,
+        OnInitDialog = (delegate*<CPant_CalculoRef_ParcelasDlg*, int>)&OnInitDialogCalculoRef,
+        GetMessageMap = (delegate*<CPant_CalculoRef_ParcelasDlg*, AFX_MSGMAP*>)&bwu });
+    internal static CImportarPolilineasDlg* NuevoImportar() => NuevoDialogo<CImportarPolilineasDlg>(ref claseImportar, new MfcClass { Name = "CImportarPolilineasDlg",
+        DoDataExchange = (delegate*<CImportarPolilineasDlg*, CDataExchange*, void>)&bvv,
+        OnInitDialog = (delegate*<CImportarPolilineasDlg*, int>)&OnInitDialogImportar,
+        GetMessageMap = (delegate*<CImportarPolilineasDlg*, AFX_MSGMAP*>)&bvw });
+    internal static CSumarParcelasDlg* NuevoSumar() => NuevoDialogo<CSumarParcelasDlg>(ref claseSumar, new MfcClass { Name = "CSumarParcelasDlg",
+        DoDataExchange = (delegate*<CSumarParcelasDlg*, CDataExchange*, void>)&bzi,
+        GetMessageMap = (delegate*<CSumarParcelasDlg*, AFX_MSGMAP*>)&bzj });
+    internal static CDibujarPtosCotasDlg* NuevoPtosCotas() => NuevoDialogo<CDibujarPtosCotasDlg>(ref clasePtosCotas, new MfcClass { Name = "CDibujarPtosCotasDlg",
+        DoDataExchange = (delegate*<CDibujarPtosCotasDlg*, CDataExchange*, void>)&bsw,
+        OnInitDialog = (delegate*<CDibujarPtosCotasDlg*, int>)&OnInitDialogPtosCotas,
+        GetMessageMap = (delegate*<CDibujarPtosCotasDlg*, AFX_MSGMAP*>)&bsx });
+    internal static CExportarCoordDlg* NuevoExportar() => NuevoDialogo<CExportarCoordDlg>(ref claseExportar, new MfcClass { Name = "CExportarCoordDlg",
+        DoDataExchange = (delegate*<CExportarCoordDlg*, CDataExchange*, void>)&buy,
+        OnInitDialog = (delegate*<CExportarCoordDlg*, int>)&bvb,
+        GetMessageMap = (delegate*<CExportarCoordDlg*, AFX_MSGMAP*>)&buz });
+    internal static COpcionesProgramaDlg* NuevoOpciones() => NuevoDialogo<COpcionesProgramaDlg>(ref claseOpciones, new MfcClass { Name = "COpcionesProgramaDlg",
+        DoDataExchange = (delegate*<COpcionesProgramaDlg*, CDataExchange*, void>)&bwm,
+        GetMessageMap = (delegate*<COpcionesProgramaDlg*, AFX_MSGMAP*>)&bwn });
+
+    // ---- the commands: each opens its dialog (the manager modeless, the others modal) ----
+    /// <summary>The last modal dialog's exit code (what DoModal gave its command).</summary>
+    internal static int ultimoResultado;
+
+    static int Modal<T>(T* d) where T : unmanaged
+    {
+        ultimoResultado = Mfc.DoModal((CDialog*)d);
+        return ultimoResultado;
+    }
+    static void Borrar<T>(T* d) where T : unmanaged
+    {
+        cpd((CDialog*)d);
+        free(d);
+    }
+
+    static void ComandoGestorParcelas()
+    {
+        CerrarGestor();
+        Mfc.Create((CDialog*)gestorParcelas, 0u, null);
+    }
+
+    /// <summary>Destroys the manager's window, if it has one, with its Form.</summary>
+    static void CerrarGestor()
+    {
+        if (gestorParcelas->m_hWnd == null) return;
+        Form form = Win32.Get(gestorParcelas->m_hWnd).Form;
+        Mfc.DestroyWindow((CWnd*)gestorParcelas);
+        form?.Dispose();
+    }
+
+    static void ComandoDivisionParcelas() { CDivisionParcelas* d = NuevoDivision(); Modal(d); Borrar(d); }
+    static void ComandoDibujar() { CDibujarDlg* d = NuevoDibujar(); Modal(d); Borrar(d); }
+    static void ComandoDibujarFichas() { CDibujarFichasDlg* d = NuevoFichas(); Modal(d); Borrar(d); }
+    static void ComandoCalculoRef() { CPant_CalculoRef_ParcelasDlg* d = NuevoCalculoRef(); Modal(d); Borrar(d); }
+    static void ComandoSumarParcelas() { CSumarParcelasDlg* d = NuevoSumar(); Modal(d); Borrar(d); }
+    static void ComandoDibujarPtosCotas() { CDibujarPtosCotasDlg* d = NuevoPtosCotas(); Modal(d); Borrar(d); }
+    static void ComandoOpcionesPrograma() { COpcionesProgramaDlg* d = NuevoOpciones(); Modal(d); Borrar(d); }
+
+    static void ComandoExportarCoord()
+    {
+        CExportarCoordDlg* d = NuevoExportar();
+        d->pph_raiz = gestorParcelas->dxfParcelario.primeraParcela;
+        Modal(d);
+        Borrar(d);
+    }
+
+    /// <summary>On OK, the closed polylines of the chosen layer become parcels of the manager's set.</summary>
+    static void ComandoImportarPolilineas()
+    {
+        CImportarPolilineasDlg* d = NuevoImportar();
+        if (Modal(d) == IDOK && d->icapa >= 0 && d->icapa < Cad.Drawing.Layers.Count)
+        {
+            ImportarPolilineas(&gestorParcelas->dxfParcelario, Cad.Drawing.Layers[d->icapa], d->mVect);
+            if (gestorParcelas->m_hWnd != null) LlenarArbol(gestorParcelas);
+        }
+        Borrar(d);
+    }
+
+    // ---- OnInitDialog: the base call, each hosted grid's Papa, the lists the handlers read ----
+    /// <summary>The drawing's layers, the current one selected.</summary>
+    static void LlenarCapas(CComboBox* combo)
+    {
+        foreach (string capa in Cad.Drawing.Layers)
+            fixed (char* texto = capa) bqq(combo, texto);
+        bqp(combo, Cad.Drawing.Layers.IndexOf(Cad.Drawing.CurrentLayer));
+    }
+
+    /// <summary>The manager: the grids answer to it; the tree holds the root and a node per parcel; the root is selected.</summary>
+    internal static int OnInitDialogGestor(CGestorParcelas* __this)
+    {
+        cpa((CDialog*)__this);
+        GetTableGestor(&__this->tableGestorParcelas).Papa = (CWnd*)__this;
+        GetTablePuntos(&__this->tablePuntosMapaGestorParcelas).Papa = (CWnd*)__this;
+        __this->nodoGestorActivo = __this->ultimoNodoGestorActivo = 0;
+        __this->pParcelaSeleccionada = null;
+        LlenarArbol(__this);
+        return 1;
+    }
+
+    /// <summary>The tree: the root node, under it one node per parcel (its reference), kept in hItemArbol.</summary>
+    internal static void LlenarArbol(CGestorParcelas* g)
+    {
+        SendMessageW(g->m_arbol.m_hWnd, 0x1101 /* TVM_DELETEITEM */, 0, unchecked((int)0xFFFF0000) /* TVI_ROOT */);
+        g->ultimoNodoGestorActivo = g->nodoGestorActivo = 0;
+        g->pParcelaSeleccionada = null;
+        fixed (char* raiz = "Parcelas") g->arbol_ParcelasNodoPadre = Mfc.CTreeCtrl_InsertItem(&g->m_arbol, raiz, null, null);
+        for (PARCELA* p = g->dxfParcelario.primeraParcela; p != null; p = p->nextParcela)
+            p->hItemArbol = (int)Mfc.CTreeCtrl_InsertItem(&g->m_arbol, p->datosparcela.refcatParcela, g->arbol_ParcelasNodoPadre, null);
+        SendMessageW(g->m_arbol.m_hWnd, 0x110B /* TVM_SELECTITEM */, 9 /* TVGN_CARET */, (int)g->arbol_ParcelasNodoPadre);
+    }
+
+    internal static int OnInitDialogDivision(CDivisionParcelas* e)
+    {
+        cpa((CDialog*)e);
+        bur(&e->m_Table).Papa = (CWnd*)e;
+        LlenarCapas(&e->m_EditInfra);
+        return 1;
+    }
+    internal static int OnInitDialogDibujar(CDibujarDlg* e)
+    {
+        cpa((CDialog*)e);
+        LlenarCapas(&e->m_EditInfra);
+        LlenarCapas(&e->m_EditInfra2);
+        return 1;
+    }
+    internal static int OnInitDialogFichas(CDibujarFichasDlg* e)
+    {
+        cpa((CDialog*)e);
+        LlenarCapas(&e->m_EditInfra);
+        LlenarCapas(&e->m_EditInfra2);
+        return 1;
+    }
+    internal static int OnInitDialogCalculoRef(CPant_CalculoRef_ParcelasDlg* e)
+    {
+        cpa((CDialog*)e);
+        LlenarCapas(&e->m_EditInfra);
+        return 1;
+    }
+    internal static int OnInitDialogImportar(CImportarPolilineasDlg* e)
+    {
+        cpa((CDialog*)e);
+        LlenarCapas(&e->m_EditInfra);
+        return 1;
+    }
+    internal static int OnInitDialogPtosCotas(CDibujarPtosCotasDlg* e)
+    {
+        cpa((CDialog*)e);
+        LlenarCapas(&e->m_EditInfra);
+        return 1;
+    }
+
+    // ---- the import ----
+    /// <summary>
+    /// Reads the closed polylines of layer capa from the drawing into parcels at the end of the set: each polyline a
+    /// parcel (its reference the parcel's number, zero-filled), its vertices a ring of the set's points, each a new
+    /// point numbered after the highest number (zero-filled); with mVect set, a vertex lying on a point of the set
+    /// takes that point. A closing vertex that repeats the first is dropped. Returns the number of parcels made.
+    /// </summary>
+    internal static int ImportarPolilineas(CParcelario* parcelario, string capa, int mVect)
+    {
+        int importadas = 0;
+        foreach (CadPolyline polilinea in Cad.Drawing.Polylines)
+        {
+            if (!polilinea.Closed || !string.Equals(polilinea.Layer, capa, StringComparison.OrdinalIgnoreCase)) continue;
+            var vertices = new List<(double X, double Y)>(polilinea.Vertices);
+            if (vertices.Count > 1 && vertices[0] == vertices[vertices.Count - 1]) vertices.RemoveAt(vertices.Count - 1);
+            if (vertices.Count < 3) continue;
+            PARCELA* parcela = (PARCELA*)malloc((uint)sizeof(PARCELA));
+            Numerar(parcelario, parcela->datosparcela.refcatParcela, ContarElementos(parcelario, parcelario->primeraParcela) + 1);
+            _VERTICESPARCELA* ultimo = null;
+            foreach (var v in vertices)
+            {
+                _EDITOR* punto = mVect != 0 ? PuntoEn(parcelario, v.X, v.Y) : null;
+                if (punto == null) punto = PuntoImportado(parcelario, v.X, v.Y);
+                _VERTICESPARCELA* vertice = (_VERTICESPARCELA*)malloc((uint)sizeof(_VERTICESPARCELA));
+                vertice->pVertice = punto;
+                vertice->Anterior = ultimo;
+                if (ultimo == null) parcela->BucleParcela = vertice; else ultimo->Siguiente = vertice;
+                ultimo = vertice;
+            }
+            PARCELA* cola = UltimoElemento(parcelario, parcelario->primeraParcela);
+            if (cola == null) parcelario->primeraParcela = parcela; else cola->nextParcela = parcela;
+            importadas++;
+        }
+        return importadas;
+    }
+
+    /// <summary>The number n as 4-character text, zero-filled (RellenarConCeros).</summary>
+    static void Numerar(CParcelario* parcelario, char* texto, int n)
+    {
+        string s = n.ToString(CultureInfo.InvariantCulture).PadLeft(4);
+        for (int i = 0; i < s.Length; i++) texto[i] = s[i];
+        texto[s.Length] = '\0';
+        RellenarConCeros(parcelario, texto);
+    }
+
+    static _EDITOR* PuntoEn(CParcelario* parcelario, double x, double y)
+    {
+        for (_EDITOR* p = parcelario->primerPunto; p != null; p = p->pSiguiente)
+            if (p->x == x && p->y == y) return p;
+        return null;
+    }
+
+    /// <summary>A new point at the end of the set's point list, numbered MaximoNumero + 1.</summary>
+    static _EDITOR* PuntoImportado(CParcelario* parcelario, double x, double y)
+    {
+        _EDITOR* p = (_EDITOR*)malloc((uint)sizeof(_EDITOR));
+        p->x = x;
+        p->y = y;
+        char* numero = stackalloc char[32];
+        Numerar(parcelario, numero, MaximoNumero(parcelario) + 1);
+        for (int i = 0; i < 31 && (p->numero[i] = (sbyte)numero[i]) != 0; i++) { }
+        _EDITOR* ultimo = parcelario->primerPunto;
+        while (ultimo != null && ultimo->pSiguiente != null) ultimo = ultimo->pSiguiente;
+        if (ultimo == null) parcelario->primerPunto = p;
+        else { ultimo->pSiguiente = p; p->pAnterior = ultimo; }
+        return p;
+    }
+}
