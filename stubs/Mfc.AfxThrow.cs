@@ -1,6 +1,10 @@
 // Stand-in for MFC's exceptions (AfxThrow*): each throws an MfcException naming its kind.
 using System;
 
+/// <summary>CException, the native base of MFC's exception objects (x86: vtable 0, m_bAutoDelete 4).</summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 8)]
+public struct CException { [System.Runtime.InteropServices.FieldOffset(0)] public int vfptr; [System.Runtime.InteropServices.FieldOffset(4)] public int m_bAutoDelete; }
+
 public class MfcException : Exception
 {
     public readonly string Kind;

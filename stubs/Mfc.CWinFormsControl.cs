@@ -21,6 +21,8 @@ namespace Microsoft.VisualC.MFC
         [FieldOffset(4)] public int m_hWnd;
         [FieldOffset(8)] public int m_pDataEventsHelper;
         [FieldOffset(12)] public int m_nID;
+        /// <summary>The hosted control (CWinFormsControlSite::get_Control).</summary>
+        public Control Control => ((CWinFormsEventsHelper)GCHandle.FromIntPtr((IntPtr)m_pDataEventsHelper).Target).m_pControl;
     }
 
     /// <summary>CControlCreationInfoEx (x86): m_nHandleType 0, m_hHandle 4 (a GCHandle).</summary>

@@ -24,10 +24,13 @@ internal unsafe partial class Module1
     /// <summary>The lock's handle and reference count.</summary>
     internal static void* zm;
     internal static int zn;
-    /// <summary>The module's exit list (begin, end, size) and the application domain's.</summary>
-    internal static delegate*<void>* zk, zl;
+    /// <summary>
+    /// The module's exit list (begin, end, size) and the application domain's: arrays of delegate*&lt;void&gt;, kept as
+    /// void* (Mono does not load a field typed delegate*&lt;void&gt;*).
+    /// </summary>
+    internal static void* zk, zl;
     internal static uint zj;
-    internal static delegate*<void>* __onexitbegin_app_domain, __onexitend_app_domain;
+    internal static void* __onexitbegin_app_domain, __onexitend_app_domain;
     internal static uint __exit_list_size_app_domain;
 
     /// <summary>HasPerProcess / HasNative: this module has no per-process or native initializer tables.</summary>
@@ -690,6 +693,45 @@ internal unsafe partial class Module1
     /// <summary>jpz: frees CEditarTramos' working _GRID list (416, owner 420) as the dialog closes.</summary>
     internal static void jpz(CEditarTramos* dialog) => izj(*(int*)((byte*)dialog + 420), (_GRID**)((byte*)dialog + 416));
 
+    // ---- CTablaDePeraltes: its CTablaPeraltes list (at 464, head 468: radius 8, superelevation 16, next 24, prev 28)
+    //      and the grid (TableSeccionTipo4 at 116: Radio, Peralte) row for row ----
+    static global::Ixrotra.TableSeccionTipo4 TablaDePeraltesTable(CTablaDePeraltes* dialog)
+    {
+        CWinFormsControlSite* site = (CWinFormsControlSite*)*(int*)((byte*)dialog + 116 + 80);
+        return site == null ? null : (global::Ixrotra.TableSeccionTipo4)iun(site);
+    }
+    static double CellNumber(object value) =>
+        double.TryParse(Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double d) ? d : 0.0;
+
+    /// <summary>jta: shows the list in the grid, one row per node (radius, superelevation).</summary>
+    internal static void jta(CTablaDePeraltes* dialog)
+    {
+        var grid = TablaDePeraltesTable(dialog).dataGridView1;
+        grid.Rows.Clear();
+        for (CTPeraltes* p = (CTPeraltes*)*(int*)((byte*)dialog + 468); p != null; p = (CTPeraltes*)*(int*)((byte*)p + 24))
+            grid.Rows.Add((*(double*)((byte*)p + 8)).ToString(System.Globalization.CultureInfo.InvariantCulture),
+                (*(double*)((byte*)p + 16)).ToString(System.Globalization.CultureInfo.InvariantCulture));
+    }
+
+    /// <summary>jtb: makes the list again from the grid's rows, in row order (a row's node is at the row's position).</summary>
+    internal static void jtb(CTablaDePeraltes* dialog)
+    {
+        var grid = TablaDePeraltesTable(dialog).dataGridView1;
+        jbk((CTablaPeraltes*)((byte*)dialog + 464));
+        CTPeraltes* last = null;
+        foreach (System.Windows.Forms.DataGridViewRow row in grid.Rows)
+        {
+            var node = (CTPeraltes*)malloc((uint)sizeof(CTPeraltes));
+            Crt.memset(node, 0, (uint)sizeof(CTPeraltes));
+            *(double*)((byte*)node + 8) = CellNumber(row.Cells[0].Value);
+            *(double*)((byte*)node + 16) = CellNumber(row.Cells[1].Value);
+            *(int*)((byte*)node + 28) = (int)last;
+            if (last == null) *(int*)((byte*)dialog + 468) = (int)node;
+            else *(int*)((byte*)last + 24) = (int)node;
+            last = node;
+        }
+    }
+
     // ---- functions whose work lies in code that is not in these files: they do nothing; a file kind that is not
     //      read or written reports failure, a check or refresh that has nothing to do reports success ----
     /// <summary>CLON's file kinds 1..7 and CPla's kinds 1..5 (their file formats are not in the code).</summary>
@@ -717,8 +759,6 @@ internal unsafe partial class Module1
     internal static void jjw(CCalcularSTP* a) { }
     internal static void jqk(CEditarTramos* a) { }
     internal static void jqj(CEditarTramos* a) { }
-    internal static void jta(CTablaDePeraltes* a) { }
-    internal static void jtb(CTablaDePeraltes* a) { }
     internal static bool jte(CTablaDePeraltes* a, int b) => true;
     internal static void jyj(CDibLin1* a) { }
     internal static void jyy(CDibLin2* a) { }

@@ -15,7 +15,7 @@ internal partial class Module1 {
             if ((*(double*)((nint)point + 16) < *(double*)((nint)bounds + 24))) {
                 *(double*)((nint)bounds + 24) = *(double*)((nint)point + 16);
             }
-            point = *(_PERFILL**)((nint)point + 36);
+            point = (_PERFILL*)*(int*)((nint)point + 36);
         }
         result = true;
         return result;

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using Microsoft.VisualC.MFC;
 using Ixrotra;
+using Transversales;
 
 internal partial class Module1
 {
@@ -30,7 +31,7 @@ internal partial class Module1
 		};
 
 		Module1.oxb((CDialog*)a);
-		CWinFormsControlSite* ctl = *(CWinFormsControlSite**)((byte*)a + 140 + 80);
+		CWinFormsControlSite* ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 140 + 80);
 		TableTextosGuitarra tabla = null;
 		if (ctl != null)
 		{
@@ -40,7 +41,7 @@ internal partial class Module1
 		tabla.dataGridView1.RowCount = titulos.Length;
 		for (int fila = 0; fila < titulos.Length; fila++)
 		{
-			ctl = *(CWinFormsControlSite**)((byte*)a + 140 + 80);
+			ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 140 + 80);
 			tabla = null;
 			if (ctl != null)
 			{
@@ -68,7 +69,7 @@ internal partial class Module1
 
 	internal unsafe static void lho(CLonDibujarTextos* a, uint nState, CWnd* pWndOther, int bMinimized)
 	{
-		CWinFormsControlSite* ctl = *(CWinFormsControlSite**)((byte*)a + 140 + 80);
+		CWinFormsControlSite* ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 140 + 80);
 		TableTextosGuitarra tabla = null;
 		if (ctl != null)
 		{
@@ -76,7 +77,7 @@ internal partial class Module1
 		}
 		if (tabla.editando >= 0)
 		{
-			ctl = *(CWinFormsControlSite**)((byte*)a + 140 + 80);
+			ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 140 + 80);
 			TableTextosGuitarra tablaActual = null;
 			if (ctl != null)
 			{
@@ -84,26 +85,26 @@ internal partial class Module1
 			}
 			if (tablaActual.dataGridView1.CurrentCell != null)
 			{
-				ctl = *(CWinFormsControlSite**)((byte*)a + 140 + 80);
+				ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 140 + 80);
 				TableTextosGuitarra tablaModo = null;
 				if (ctl != null)
 				{
 					tablaModo = (TableTextosGuitarra)Module1.iun(ctl);
 				}
 				int columna = (tablaModo.editando == 0) ? 1 : 0;
-				ctl = *(CWinFormsControlSite**)((byte*)a + 140 + 80);
+				ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 140 + 80);
 				TableTextosGuitarra tablaFila = null;
 				if (ctl != null)
 				{
 					tablaFila = (TableTextosGuitarra)Module1.iun(ctl);
 				}
-				ctl = *(CWinFormsControlSite**)((byte*)a + 140 + 80);
+				ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 140 + 80);
 				TableTextosGuitarra tablaCeldas = null;
 				if (ctl != null)
 				{
 					tablaCeldas = (TableTextosGuitarra)Module1.iun(ctl);
 				}
-				ctl = *(CWinFormsControlSite**)((byte*)a + 140 + 80);
+				ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 140 + 80);
 				TableTextosGuitarra tablaDestino = null;
 				if (ctl != null)
 				{
@@ -127,7 +128,7 @@ internal partial class Module1
 
 	internal unsafe static TableTextosGuitarra lhs(ou* a)
 	{
-		CWinFormsControlSite* ctl = *(CWinFormsControlSite**)((byte*)a + 80);
+		CWinFormsControlSite* ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 80);
 		TableTextosGuitarra tabla = null;
 		if (ctl != null)
 		{
@@ -139,7 +140,7 @@ internal partial class Module1
 
 	internal unsafe static HWND__* lhu(ou* a)
 	{
-		CWinFormsControlSite* ctl = *(CWinFormsControlSite**)((byte*)a + 80);
+		CWinFormsControlSite* ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 80);
 		TableTextosGuitarra tabla = null;
 		if (ctl != null)
 		{
@@ -293,8 +294,8 @@ internal partial class Module1
 	internal unsafe static void llh(CCalculoPlanta* a)
 	{
 		// The grid gets one row for each value counted by nwy from the list head at +468.
-		int filas = Module1.nwy((libreria*)((byte*)a + 432), *(Planta**)((byte*)a + 468));
-		CWinFormsControlSite* ctl = *(CWinFormsControlSite**)((byte*)a + 128 + 80);
+		int filas = Module1.nwy((libreria*)((byte*)a + 432), (Planta*)*(int*)((byte*)a + 468));
+		CWinFormsControlSite* ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 128 + 80);
 		TablePlanta tabla = null;
 		if (ctl != null)
 		{
@@ -314,7 +315,7 @@ internal partial class Module1
 
 	internal unsafe static void lmf(CCalculoPlanta* a)
 	{
-		CWinFormsControlSite* ctl = *(CWinFormsControlSite**)((byte*)a + 128 + 80);
+		CWinFormsControlSite* ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 128 + 80);
 		TablePlanta tabla = null;
 		if (ctl != null)
 		{
@@ -323,27 +324,27 @@ internal partial class Module1
 		// The new row is appended at the end and becomes the current cell at column 0. Its radio
 		// and parametro cells are locked as read-only.
 		int fila = tabla.dataGridView1.Rows.Add();
-		ctl = *(CWinFormsControlSite**)((byte*)a + 128 + 80);
+		ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 128 + 80);
 		TablePlanta tablaCeldas = null;
 		if (ctl != null)
 		{
 			tablaCeldas = (TablePlanta)Module1.iun(ctl);
 		}
-		ctl = *(CWinFormsControlSite**)((byte*)a + 128 + 80);
+		ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 128 + 80);
 		TablePlanta tablaDestino = null;
 		if (ctl != null)
 		{
 			tablaDestino = (TablePlanta)Module1.iun(ctl);
 		}
 		tablaDestino.dataGridView1.CurrentCell = tablaCeldas.dataGridView1.Rows[fila].Cells[0];
-		ctl = *(CWinFormsControlSite**)((byte*)a + 128 + 80);
+		ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 128 + 80);
 		TablePlanta tablaRadio = null;
 		if (ctl != null)
 		{
 			tablaRadio = (TablePlanta)Module1.iun(ctl);
 		}
 		tablaRadio.dataGridView1.Rows[fila].Cells["cradio"].ReadOnly = true;
-		ctl = *(CWinFormsControlSite**)((byte*)a + 128 + 80);
+		ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 128 + 80);
 		TablePlanta tablaParametro = null;
 		if (ctl != null)
 		{
@@ -356,7 +357,7 @@ internal partial class Module1
 
 	internal unsafe static void lmg(CCalculoPlanta* a)
 	{
-		CWinFormsControlSite* ctl = *(CWinFormsControlSite**)((byte*)a + 128 + 80);
+		CWinFormsControlSite* ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 128 + 80);
 		TablePlanta tabla = null;
 		if (ctl != null)
 		{
@@ -371,7 +372,7 @@ internal partial class Module1
 		}
 		else
 		{
-			ctl = *(CWinFormsControlSite**)((byte*)a + 128 + 80);
+			ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 128 + 80);
 			TablePlanta tablaActual = null;
 			if (ctl != null)
 			{
@@ -380,34 +381,34 @@ internal partial class Module1
 			filaActual = tablaActual.dataGridView1.CurrentCell.RowIndex;
 		}
 		int fila = filaActual;
-		ctl = *(CWinFormsControlSite**)((byte*)a + 128 + 80);
+		ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 128 + 80);
 		TablePlanta tablaInsertar = null;
 		if (ctl != null)
 		{
 			tablaInsertar = (TablePlanta)Module1.iun(ctl);
 		}
 		tablaInsertar.dataGridView1.Rows.Insert(fila, 1);
-		ctl = *(CWinFormsControlSite**)((byte*)a + 128 + 80);
+		ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 128 + 80);
 		TablePlanta tablaCeldas = null;
 		if (ctl != null)
 		{
 			tablaCeldas = (TablePlanta)Module1.iun(ctl);
 		}
-		ctl = *(CWinFormsControlSite**)((byte*)a + 128 + 80);
+		ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 128 + 80);
 		TablePlanta tablaDestino = null;
 		if (ctl != null)
 		{
 			tablaDestino = (TablePlanta)Module1.iun(ctl);
 		}
 		tablaDestino.dataGridView1.CurrentCell = tablaCeldas.dataGridView1.Rows[fila].Cells[0];
-		ctl = *(CWinFormsControlSite**)((byte*)a + 128 + 80);
+		ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 128 + 80);
 		TablePlanta tablaRadio = null;
 		if (ctl != null)
 		{
 			tablaRadio = (TablePlanta)Module1.iun(ctl);
 		}
 		tablaRadio.dataGridView1.Rows[fila].Cells["cradio"].ReadOnly = true;
-		ctl = *(CWinFormsControlSite**)((byte*)a + 128 + 80);
+		ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 128 + 80);
 		TablePlanta tablaParametro = null;
 		if (ctl != null)
 		{
@@ -421,7 +422,7 @@ internal partial class Module1
 	internal unsafe static void lmh(CCalculoPlanta* a)
 	{
 		Planta* planta;
-		CWinFormsControlSite* ctl = *(CWinFormsControlSite**)((byte*)a + 128 + 80);
+		CWinFormsControlSite* ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 128 + 80);
 		TablePlanta tabla = null;
 		if (ctl != null)
 		{
@@ -447,7 +448,7 @@ internal partial class Module1
 		// to.
 		for (int i = 0; i < seleccionadas; i++)
 		{
-			ctl = *(CWinFormsControlSite**)((byte*)a + 128 + 80);
+			ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 128 + 80);
 			TablePlanta tablaSeleccion = null;
 			if (ctl != null)
 			{
@@ -455,12 +456,12 @@ internal partial class Module1
 			}
 			int index = tablaSeleccion.dataGridView1.SelectedRows[i].Index;
 			int posicion = 0;
-			planta = *(Planta**)((byte*)a + 468);
+			planta = (Planta*)*(int*)((byte*)a + 468);
 			// Walks the linked list through the next pointer at +104 until it reaches the row
 			// index. For example, index 2 takes two steps from the head.
 			while (planta != null && posicion < index)
 			{
-				planta = *(Planta**)((byte*)planta + 104);
+				planta = (Planta*)*(int*)((byte*)planta + 104);
 				posicion++;
 			}
 			// An index past the end of the list stops the whole method before any row is
@@ -473,13 +474,13 @@ internal partial class Module1
 		}
 		// A second pass clears the grid selection of every marked row. Grid rows and list nodes
 		// are matched by position, so this must happen before any node is removed.
-		planta = *(Planta**)((byte*)a + 468);
+		planta = (Planta*)*(int*)((byte*)a + 468);
 		int fila = 0;
 		while (planta != null)
 		{
 			if (*(sbyte*)((byte*)planta + 9) == 100)
 			{
-				ctl = *(CWinFormsControlSite**)((byte*)a + 128 + 80);
+				ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 128 + 80);
 				TablePlanta tablaFila = null;
 				if (ctl != null)
 				{
@@ -487,17 +488,17 @@ internal partial class Module1
 				}
 				tablaFila.dataGridView1.Rows[fila].Selected = false;
 			}
-			planta = *(Planta**)((byte*)planta + 104);
+			planta = (Planta*)*(int*)((byte*)planta + 104);
 			fila++;
 		}
 		// nxk removes the marked node and returns the node to continue from, so only unmarked
 		// nodes advance through +104.
-		planta = *(Planta**)((byte*)a + 468);
+		planta = (Planta*)*(int*)((byte*)a + 468);
 		while (planta != null)
 		{
 			if (*(sbyte*)((byte*)planta + 9) != 100)
 			{
-				planta = *(Planta**)((byte*)planta + 104);
+				planta = (Planta*)*(int*)((byte*)planta + 104);
 			}
 			else
 			{
@@ -522,7 +523,7 @@ internal partial class Module1
 
 	internal unsafe static void lmw(CCalculoPlanta* a)
 	{
-		CWinFormsControlSite* ctl = *(CWinFormsControlSite**)((byte*)a + 128 + 80);
+		CWinFormsControlSite* ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 128 + 80);
 		TablePlanta tabla = null;
 		if (ctl != null)
 		{
@@ -535,7 +536,7 @@ internal partial class Module1
 		}
 		else
 		{
-			ctl = *(CWinFormsControlSite**)((byte*)a + 128 + 80);
+			ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 128 + 80);
 			TablePlanta tablaActual = null;
 			if (ctl != null)
 			{
@@ -553,12 +554,12 @@ internal partial class Module1
 		*(sbyte*)((byte*)a + 340) = 0;
 		*(sbyte*)((byte*)a + 342) = 1;
 		// Repaints the window whose handle sits at +248 without erasing, so the new settings show.
-		Module1.InvalidateRect(*(HWND__**)((byte*)a + 216 + 32), null, 0);
+		Module1.InvalidateRect((HWND__*)*(int*)((byte*)a + 216 + 32), null, 0);
 	}
 
 	internal unsafe static void lmx(CCalculoPlanta* a)
 	{
-		CWinFormsControlSite* ctl = *(CWinFormsControlSite**)((byte*)a + 128 + 80);
+		CWinFormsControlSite* ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 128 + 80);
 		TablePlanta tabla = null;
 		if (ctl != null)
 		{
@@ -571,7 +572,7 @@ internal partial class Module1
 		}
 		else
 		{
-			ctl = *(CWinFormsControlSite**)((byte*)a + 128 + 80);
+			ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 128 + 80);
 			TablePlanta tablaActual = null;
 			if (ctl != null)
 			{
@@ -588,7 +589,7 @@ internal partial class Module1
 		*(int*)((byte*)a + 332) = *(int*)((byte*)a + 336);
 		*(sbyte*)((byte*)a + 340) = 1;
 		*(sbyte*)((byte*)a + 342) = 1;
-		Module1.InvalidateRect(*(HWND__**)((byte*)a + 216 + 32), null, 0);
+		Module1.InvalidateRect((HWND__*)*(int*)((byte*)a + 216 + 32), null, 0);
 	}
 
 	internal unsafe static void lmy(CCalculoPlanta* a, CMenu* pPopupMenu, uint nIndex, int bSysMenu)
@@ -608,7 +609,7 @@ internal partial class Module1
 				marca = 0;
 			}
 			uint nCheck = (uint)marca;
-			Module1.CheckMenuItem(*(HMENU__**)((byte*)pPopupMenu + 4), 9577U, nCheck);
+			Module1.CheckMenuItem((HMENU__*)*(int*)((byte*)pPopupMenu + 4), 9577U, nCheck);
 		}
 		if (nIndex == 3U)
 		{
@@ -621,7 +622,7 @@ internal partial class Module1
 			{
 				marca = 0;
 			}
-			Module1.CheckMenuItem(*(HMENU__**)((byte*)pPopupMenu + 4), 9958U, (uint)marca);
+			Module1.CheckMenuItem((HMENU__*)*(int*)((byte*)pPopupMenu + 4), 9958U, (uint)marca);
 		}
 	}
 
@@ -678,7 +679,7 @@ internal partial class Module1
 
 	internal unsafe static void lnt(CCalculoPlanta* a, uint nState, CWnd* pWndOther, int bMinimized)
 	{
-		CWinFormsControlSite* ctl = *(CWinFormsControlSite**)((byte*)a + 128 + 80);
+		CWinFormsControlSite* ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 128 + 80);
 		TablePlanta tabla = null;
 		if (ctl != null)
 		{
@@ -686,7 +687,7 @@ internal partial class Module1
 		}
 		if (tabla.editando >= 0)
 		{
-			ctl = *(CWinFormsControlSite**)((byte*)a + 128 + 80);
+			ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 128 + 80);
 			TablePlanta tablaActual = null;
 			if (ctl != null)
 			{
@@ -694,26 +695,26 @@ internal partial class Module1
 			}
 			if (tablaActual.dataGridView1.CurrentCell != null)
 			{
-				ctl = *(CWinFormsControlSite**)((byte*)a + 128 + 80);
+				ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 128 + 80);
 				TablePlanta tablaModo = null;
 				if (ctl != null)
 				{
 					tablaModo = (TablePlanta)Module1.iun(ctl);
 				}
 				int columna = (tablaModo.editando == 0) ? 1 : 0;
-				ctl = *(CWinFormsControlSite**)((byte*)a + 128 + 80);
+				ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 128 + 80);
 				TablePlanta tablaFila = null;
 				if (ctl != null)
 				{
 					tablaFila = (TablePlanta)Module1.iun(ctl);
 				}
-				ctl = *(CWinFormsControlSite**)((byte*)a + 128 + 80);
+				ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 128 + 80);
 				TablePlanta tablaCeldas = null;
 				if (ctl != null)
 				{
 					tablaCeldas = (TablePlanta)Module1.iun(ctl);
 				}
-				ctl = *(CWinFormsControlSite**)((byte*)a + 128 + 80);
+				ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 128 + 80);
 				TablePlanta tablaDestino = null;
 				if (ctl != null)
 				{
@@ -737,7 +738,7 @@ internal partial class Module1
 
 	internal unsafe static TablePlanta lnx(pj* a)
 	{
-		CWinFormsControlSite* ctl = *(CWinFormsControlSite**)((byte*)a + 80);
+		CWinFormsControlSite* ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 80);
 		TablePlanta tabla = null;
 		if (ctl != null)
 		{
@@ -749,7 +750,7 @@ internal partial class Module1
 
 	internal unsafe static HWND__* lnz(pj* a)
 	{
-		CWinFormsControlSite* ctl = *(CWinFormsControlSite**)((byte*)a + 80);
+		CWinFormsControlSite* ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 80);
 		TablePlanta tabla = null;
 		if (ctl != null)
 		{
@@ -815,7 +816,7 @@ internal partial class Module1
 			{
 				marca = 0;
 			}
-			Module1.CheckMenuItem(*(HMENU__**)((byte*)pPopupMenu + 4), 9967U, (uint)marca);
+			Module1.CheckMenuItem((HMENU__*)*(int*)((byte*)pPopupMenu + 4), 9967U, (uint)marca);
 		}
 	}
 
@@ -867,7 +868,7 @@ internal partial class Module1
 		int siguiente;
 		if (total != 0)
 		{
-			CWinFormsControlSite* ctl = *(CWinFormsControlSite**)((byte*)a + 220 + 80);
+			CWinFormsControlSite* ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 220 + 80);
 			TableEditor1 tablaEditor = null;
 			if (ctl != null)
 			{
@@ -921,7 +922,7 @@ internal partial class Module1
 		int[] controles = new int[] { 8703, 8717, 8689, 9186, 9044 };
 		// Message 327 is CB_GETCURSEL. It returns the zero-based selection, or -1 when nothing is
 		// selected, and the result is stored at +27880 for later use.
-		HWND__* combo = *(HWND__**)((byte*)Module1.oul((CWnd*)a, 9098) + 32);
+		HWND__* combo = (HWND__*)*(int*)((byte*)Module1.oul((CWnd*)a, 9098) + 32);
 		*(int*)((byte*)a + 27864 + 16) = Module1.SendMessageW(combo, 327U, 0U, 0);
 		foreach (int control in controles)
 		{
@@ -964,7 +965,7 @@ internal partial class Module1
 		CEdit* pWnd = (CEdit*)Module1.oul((CWnd*)a, 9042);
 		// 177 is EM_SETSEL with 0 and -1, which selects all the text. 183 is EM_SCROLLCARET, which
 		// scrolls the caret into view.
-		Module1.SendMessageW(*(HWND__**)((byte*)pWnd + 32), 177U, 0U, -1);
-		Module1.SendMessageW(*(HWND__**)((byte*)pWnd + 32), 183U, 0U, 0);
+		Module1.SendMessageW((HWND__*)*(int*)((byte*)pWnd + 32), 177U, 0U, -1);
+		Module1.SendMessageW((HWND__*)*(int*)((byte*)pWnd + 32), 183U, 0U, 0);
 	}
 }

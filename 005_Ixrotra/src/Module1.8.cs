@@ -30,10 +30,10 @@ Transversales.TableLongitudinal tablaOrigen = null;
 Transversales.TableLongitudinal tablaDestino = null;
 // Every access to the grid goes through this control site, which is re-read each time. A null site
 // leaves the table reference null.
-Microsoft.VisualC.MFC.CWinFormsControlSite* sitio = *(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)dlg + 1004 + 80);
+Microsoft.VisualC.MFC.CWinFormsControlSite* sitio = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)dlg + 1004 + 80);
 if (sitio != null)
 {
-tablaCelda = iun(sitio);
+tablaCelda = (Transversales.TableLongitudinal)iun(sitio);
 }
 int filaActual;
 if (tablaCelda.dataGridView1.CurrentCell == null)
@@ -42,22 +42,22 @@ filaActual = -1;
 }
 else
 {
-sitio = *(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)dlg + 1004 + 80);
+sitio = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)dlg + 1004 + 80);
 tablaFila = null;
 if (sitio != null)
 {
-tablaFila = iun(sitio);
+tablaFila = (Transversales.TableLongitudinal)iun(sitio);
 }
 filaActual = tablaFila.dataGridView1.CurrentCell.RowIndex;
 }
 // Remembers the focused row before any deletion, so the cursor can be put back near the same place
 // once the rows are gone.
 fila = filaActual;
-sitio = *(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)dlg + 1004 + 80);
+sitio = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)dlg + 1004 + 80);
 tablaSeleccion = null;
 if (sitio != null)
 {
-tablaSeleccion = iun(sitio);
+tablaSeleccion = (Transversales.TableLongitudinal)iun(sitio);
 }
 int seleccionadas = tablaSeleccion.dataGridView1.Rows.GetRowCount(System.Windows.Forms.DataGridViewElementStates.Selected);
 if (seleccionadas == 0)
@@ -71,34 +71,34 @@ else
 oaw((CLongitudinal*)((nint)dlg + 1360), (_PERFILES**)((nint)dlg + 18964));
 // Profile lists are stored as 8-byte entries starting at 1408: the point count, then the head
 // pointer. The index at 2848 picks the profile being shown.
-perfil = *(_PERFILES**)((nint)dlg + 1408 + *(int*)((nint)dlg + 2848) * 8 + 4);
+perfil = (_PERFILES*)*(int*)((nint)dlg + 1408 + *(int*)((nint)dlg + 2848) * 8 + 4);
 // Numbers the points 1..n in list order so that a grid row index plus one identifies its point in
 // the search below.
 numero = 1;
 while (perfil != null)
 {
 *(int*)perfil = numero;
-perfil = *(_PERFILES**)((nint)perfil + 60);
+perfil = (_PERFILES*)*(int*)((nint)perfil + 60);
 numero = numero + 1;
 }
 _PERFILES* anterior = null;
 *(int*)((nint)dlg + 18964) = 0;
 for (numero = 0; numero < seleccionadas; numero++)
 {
-sitio = *(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)dlg + 1004 + 80);
+sitio = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)dlg + 1004 + 80);
 tablaSeleccionada = null;
 if (sitio != null)
 {
-tablaSeleccionada = iun(sitio);
+tablaSeleccionada = (Transversales.TableLongitudinal)iun(sitio);
 }
 // Grid rows are zero-based and point numbers one-based. For example, row 4 is point 5.
 int numeroPerfil = tablaSeleccionada.dataGridView1.SelectedRows[numero].Index + 1;
-perfil = *(_PERFILES**)((nint)dlg + 1408 + *(int*)((nint)dlg + 2848) * 8 + 4);
+perfil = (_PERFILES*)*(int*)((nint)dlg + 1408 + *(int*)((nint)dlg + 2848) * 8 + 4);
 // Points keep the numbers given before the loop, even after earlier cuts, so later lookups still
 // find the right point.
 while (perfil != null && *(int*)perfil != numeroPerfil)
 {
-perfil = *(_PERFILES**)((nint)perfil + 60);
+perfil = (_PERFILES*)*(int*)((nint)perfil + 60);
 }
 if (perfil == null)
 {
@@ -120,24 +120,24 @@ oax((CLongitudinal*)((nint)dlg + 1360), (_PERFILES**)((nint)dlg + 1408 + *(int*)
 // After the loop, renumbers the profile so that the gaps left by removed points close up before
 // the grid is refreshed.
 oay((CLongitudinal*)((nint)dlg + 1360), (_PERFILES**)((nint)dlg + 18964), false);
-perfil = *(_PERFILES**)((nint)dlg + 1408 + *(int*)((nint)dlg + 2848) * 8 + 4);
+perfil = (_PERFILES*)*(int*)((nint)dlg + 1408 + *(int*)((nint)dlg + 2848) * 8 + 4);
 numero = 1;
 while (perfil != null)
 {
 *(int*)perfil = numero;
-perfil = *(_PERFILES**)((nint)perfil + 60);
+perfil = (_PERFILES*)*(int*)((nint)perfil + 60);
 numero = numero + 1;
 }
 // Renumbers the clipboard 1..n and recomputes each copied point against the current display mode
 // at 3032.
-perfil = *(_PERFILES**)((nint)dlg + 18964);
+perfil = (_PERFILES*)*(int*)((nint)dlg + 18964);
 numero = 1;
 while (perfil != null)
 {
 *(int*)perfil = numero;
 obm((CLongitudinal*)((nint)dlg + 1360), perfil, 0);
 obn((CLongitudinal*)((nint)dlg + 1360), perfil, *(int*)((nint)dlg + 3032));
-perfil = *(_PERFILES**)((nint)perfil + 60);
+perfil = (_PERFILES*)*(int*)((nint)perfil + 60);
 numero = numero + 1;
 }
 if (!borrar)
@@ -146,12 +146,12 @@ resultado = true;
 }
 else
 {
-perfil = *(_PERFILES**)((nint)dlg + 1408 + *(int*)((nint)dlg + 2848) * 8 + 4);
+perfil = (_PERFILES*)*(int*)((nint)dlg + 1408 + *(int*)((nint)dlg + 2848) * 8 + 4);
 while (perfil != null)
 {
 obm((CLongitudinal*)((nint)dlg + 1360), perfil, 0);
 obn((CLongitudinal*)((nint)dlg + 1360), perfil, *(int*)((nint)dlg + 3032));
-perfil = *(_PERFILES**)((nint)perfil + 60);
+perfil = (_PERFILES*)*(int*)((nint)perfil + 60);
 }
 // When the option at 18924 is on, profiles with more than 100 points go through maq and smaller
 // ones through map.
@@ -176,17 +176,17 @@ fila = *(int*)((nint)dlg + 1408 + *(int*)((nint)dlg + 2848) * 8) - 1;
 // With -1, no cell is focused and the stored row at 816 falls back to 0.
 if (fila != -1)
 {
-sitio = *(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)dlg + 1004 + 80);
+sitio = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)dlg + 1004 + 80);
 tablaOrigen = null;
 if (sitio != null)
 {
-tablaOrigen = iun(sitio);
+tablaOrigen = (Transversales.TableLongitudinal)iun(sitio);
 }
-sitio = *(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)dlg + 1004 + 80);
+sitio = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)dlg + 1004 + 80);
 tablaDestino = null;
 if (sitio != null)
 {
-tablaDestino = iun(sitio);
+tablaDestino = (Transversales.TableLongitudinal)iun(sitio);
 }
 tablaDestino.dataGridView1.CurrentCell = tablaOrigen.dataGridView1.Rows[fila].Cells[0];
 *(int*)((nint)dlg + 816) = fila;
@@ -195,7 +195,7 @@ else
 {
 *(int*)((nint)dlg + 816) = 0;
 }
-InvalidateRect(*(HWND__**)((nint)dlg + 704 + 32), null, 0);
+InvalidateRect((HWND__*)*(int*)((nint)dlg + 704 + 32), null, 0);
 mac(dlg);
 resultado = true;
 }
@@ -279,7 +279,7 @@ else
 marcaPrimera = 0;
 }
 uint marca = (uint)marcaPrimera;
-CheckMenuItem(*(HMENU__**)((nint)pPopupMenu + 4), 9795u, marca);
+CheckMenuItem((HMENU__*)*(int*)((nint)pPopupMenu + 4), 9795u, marca);
 int marcaSegunda;
 if (*(byte*)((nint)dlg + 18968) != 0)
 {
@@ -290,7 +290,7 @@ else
 marcaSegunda = 0;
 }
 marca = (uint)marcaSegunda;
-CheckMenuItem(*(HMENU__**)((nint)pPopupMenu + 4), 9841u, marca);
+CheckMenuItem((HMENU__*)*(int*)((nint)pPopupMenu + 4), 9841u, marca);
 }
 *(sbyte*)((nint)dlg + 889) = 1;
 }
@@ -308,17 +308,17 @@ Microsoft.VisualC.MFC.CWinFormsControlSite* sitioDestino;
 Microsoft.VisualC.MFC.CWinFormsControlSite* sitioOrigen;
 if (*(int*)((nint)dlg + 2848) == *(int*)((nint)dlg + 6788) || *(int*)((nint)dlg + 2848) == 5)
 {
-sitioOrigen = *(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)dlg + 1004 + 80);
+sitioOrigen = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)dlg + 1004 + 80);
 tablaOrigen = null;
 if (sitioOrigen != null)
 {
-tablaOrigen = iun(sitioOrigen);
+tablaOrigen = (Transversales.TableLongitudinal)iun(sitioOrigen);
 }
-sitioDestino = *(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)dlg + 1004 + 80);
+sitioDestino = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)dlg + 1004 + 80);
 tablaDestino = null;
 if (sitioDestino != null)
 {
-tablaDestino = iun(sitioDestino);
+tablaDestino = (Transversales.TableLongitudinal)iun(sitioDestino);
 }
 tablaDestino.dataGridView1.CurrentCell = tablaOrigen.dataGridView1.Rows[0].Cells[0];
 *(int*)((nint)dlg + 816) = 0;
@@ -347,7 +347,7 @@ internal static void mbo(CLongitudinalDlg* dlg)
 mbn(dlg, 1);
 *(sbyte*)((nint)dlg + 889) = 1;
 *(int*)((nint)dlg + 816) = 0;
-InvalidateRect(*(HWND__**)((nint)dlg + 704 + 32), null, 1);
+InvalidateRect((HWND__*)*(int*)((nint)dlg + 704 + 32), null, 1);
 }
 
 internal static void mbp(CLongitudinalDlg* dlg)
@@ -355,7 +355,7 @@ internal static void mbp(CLongitudinalDlg* dlg)
 mbn(dlg, 2);
 *(sbyte*)((nint)dlg + 889) = 1;
 *(int*)((nint)dlg + 816) = 0;
-InvalidateRect(*(HWND__**)((nint)dlg + 704 + 32), null, 1);
+InvalidateRect((HWND__*)*(int*)((nint)dlg + 704 + 32), null, 1);
 }
 
 internal static void mbq(CLongitudinalDlg* dlg)
@@ -363,7 +363,7 @@ internal static void mbq(CLongitudinalDlg* dlg)
 mbn(dlg, 3);
 *(sbyte*)((nint)dlg + 889) = 1;
 *(int*)((nint)dlg + 816) = 0;
-InvalidateRect(*(HWND__**)((nint)dlg + 704 + 32), null, 1);
+InvalidateRect((HWND__*)*(int*)((nint)dlg + 704 + 32), null, 1);
 }
 
 internal static void mbr(CLongitudinalDlg* dlg)
@@ -371,7 +371,7 @@ internal static void mbr(CLongitudinalDlg* dlg)
 mbn(dlg, 5);
 *(sbyte*)((nint)dlg + 889) = 1;
 *(int*)((nint)dlg + 816) = 0;
-InvalidateRect(*(HWND__**)((nint)dlg + 704 + 32), null, 1);
+InvalidateRect((HWND__*)*(int*)((nint)dlg + 704 + 32), null, 1);
 }
 
 internal static void mbs(CLongitudinalDlg* dlg)
@@ -379,7 +379,7 @@ internal static void mbs(CLongitudinalDlg* dlg)
 mbn(dlg, 7);
 *(sbyte*)((nint)dlg + 889) = 1;
 *(int*)((nint)dlg + 816) = 0;
-InvalidateRect(*(HWND__**)((nint)dlg + 704 + 32), null, 1);
+InvalidateRect((HWND__*)*(int*)((nint)dlg + 704 + 32), null, 1);
 }
 
 /// <summary>
@@ -390,7 +390,7 @@ internal static void mbu(CLongitudinalDlg* dlg)
 mbt(dlg, 1);
 *(sbyte*)((nint)dlg + 889) = 1;
 *(int*)((nint)dlg + 816) = 0;
-InvalidateRect(*(HWND__**)((nint)dlg + 704 + 32), null, 1);
+InvalidateRect((HWND__*)*(int*)((nint)dlg + 704 + 32), null, 1);
 }
 
 internal static void mbv(CLongitudinalDlg* dlg)
@@ -398,7 +398,7 @@ internal static void mbv(CLongitudinalDlg* dlg)
 mbt(dlg, 2);
 *(sbyte*)((nint)dlg + 889) = 1;
 *(int*)((nint)dlg + 816) = 0;
-InvalidateRect(*(HWND__**)((nint)dlg + 704 + 32), null, 1);
+InvalidateRect((HWND__*)*(int*)((nint)dlg + 704 + 32), null, 1);
 }
 
 internal static void mbw(CLongitudinalDlg* dlg)
@@ -406,7 +406,7 @@ internal static void mbw(CLongitudinalDlg* dlg)
 mbt(dlg, 3);
 *(sbyte*)((nint)dlg + 889) = 1;
 *(int*)((nint)dlg + 816) = 0;
-InvalidateRect(*(HWND__**)((nint)dlg + 704 + 32), null, 1);
+InvalidateRect((HWND__*)*(int*)((nint)dlg + 704 + 32), null, 1);
 }
 
 internal static void mbx(CLongitudinalDlg* dlg)
@@ -414,7 +414,7 @@ internal static void mbx(CLongitudinalDlg* dlg)
 mbt(dlg, 4);
 *(sbyte*)((nint)dlg + 889) = 1;
 *(int*)((nint)dlg + 816) = 0;
-InvalidateRect(*(HWND__**)((nint)dlg + 704 + 32), null, 1);
+InvalidateRect((HWND__*)*(int*)((nint)dlg + 704 + 32), null, 1);
 }
 
 internal static void mby(CLongitudinalDlg* dlg)
@@ -422,7 +422,7 @@ internal static void mby(CLongitudinalDlg* dlg)
 mbt(dlg, 5);
 *(sbyte*)((nint)dlg + 889) = 1;
 *(int*)((nint)dlg + 816) = 0;
-InvalidateRect(*(HWND__**)((nint)dlg + 704 + 32), null, 1);
+InvalidateRect((HWND__*)*(int*)((nint)dlg + 704 + 32), null, 1);
 }
 
 internal static void mbz(CLongitudinalDlg* dlg)
@@ -430,7 +430,7 @@ internal static void mbz(CLongitudinalDlg* dlg)
 mbt(dlg, 7);
 *(sbyte*)((nint)dlg + 889) = 1;
 *(int*)((nint)dlg + 816) = 0;
-InvalidateRect(*(HWND__**)((nint)dlg + 704 + 32), null, 1);
+InvalidateRect((HWND__*)*(int*)((nint)dlg + 704 + 32), null, 1);
 }
 
 /// <summary>
@@ -450,25 +450,25 @@ Microsoft.VisualC.MFC.CWinFormsControlSite* sitioOrigen;
 Microsoft.VisualC.MFC.CWinFormsControlSite* sitio;
 if (*(int*)((nint)dlg + 2848) < 6)
 {
-sitio = *(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)dlg + 1004 + 80);
+sitio = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)dlg + 1004 + 80);
 tabla = null;
 if (sitio != null)
 {
-tabla = iun(sitio);
+tabla = (Transversales.TableLongitudinal)iun(sitio);
 }
 if (tabla.dataGridView1.RowCount > 0)
 {
-sitioOrigen = *(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)dlg + 1004 + 80);
+sitioOrigen = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)dlg + 1004 + 80);
 tablaOrigen = null;
 if (sitioOrigen != null)
 {
-tablaOrigen = iun(sitioOrigen);
+tablaOrigen = (Transversales.TableLongitudinal)iun(sitioOrigen);
 }
-sitioDestino = *(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)dlg + 1004 + 80);
+sitioDestino = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)dlg + 1004 + 80);
 tablaDestino = null;
 if (sitioDestino != null)
 {
-tablaDestino = iun(sitioDestino);
+tablaDestino = (Transversales.TableLongitudinal)iun(sitioDestino);
 }
 tablaDestino.dataGridView1.CurrentCell = tablaOrigen.dataGridView1.Rows[0].Cells[0];
 }
@@ -476,7 +476,7 @@ lzh(dlg);
 }
 *(sbyte*)((nint)dlg + 889) = 1;
 *(int*)((nint)dlg + 816) = 0;
-InvalidateRect(*(HWND__**)((nint)dlg + 704 + 32), null, 1);
+InvalidateRect((HWND__*)*(int*)((nint)dlg + 704 + 32), null, 1);
 int resultado = 1;
 return resultado;
 }
@@ -484,7 +484,7 @@ return resultado;
 internal static void mcl(CLongitudinalDlg* dlg)
 {
 // Message 327 is CB_GETCURSEL, so this stores the selected combo index, which may be -1 (CB_ERR).
-HWND__* combo = *(HWND__**)((nint)oul((CWnd*)dlg, 9098) + 32);
+HWND__* combo = (HWND__*)*(int*)((nint)oul((CWnd*)dlg, 9098) + 32);
 *(int*)((nint)dlg + 18304) = SendMessageW(combo, 327u, 0u, 0);
 *(sbyte*)((nint)dlg + 18904) = 1;
 }
@@ -515,20 +515,20 @@ map(dlg, true);
 if (*(int*)((nint)dlg + 1408 + *(int*)((nint)dlg + 2848) * 8) == 0 || perfil == null)
 {
 *(int*)((nint)dlg + 816) = 0;
-InvalidateRect(*(HWND__**)((nint)dlg + 704 + 32), null, 0);
+InvalidateRect((HWND__*)*(int*)((nint)dlg + 704 + 32), null, 0);
 *(sbyte*)((nint)dlg + 18906) = 0;
 }
 else
 {
 obn((CLongitudinal*)((nint)dlg + 1360), perfil, *(int*)((nint)dlg + 3032));
-obn((CLongitudinal*)((nint)dlg + 1360), *(_PERFILES**)((nint)perfil + 64), *(int*)((nint)dlg + 3032));
-obn((CLongitudinal*)((nint)dlg + 1360), *(_PERFILES**)((nint)perfil + 60), *(int*)((nint)dlg + 3032));
+obn((CLongitudinal*)((nint)dlg + 1360), (_PERFILES*)*(int*)((nint)perfil + 64), *(int*)((nint)dlg + 3032));
+obn((CLongitudinal*)((nint)dlg + 1360), (_PERFILES*)*(int*)((nint)perfil + 60), *(int*)((nint)dlg + 3032));
 // Row values are cast to short. Row 0 passes -1 for its previous neighbour, which may be null.
-lzf(dlg, *(_PERFILES**)((nint)perfil + 64), (short)(row - 1));
+lzf(dlg, (_PERFILES*)*(int*)((nint)perfil + 64), (short)(row - 1));
 lzf(dlg, perfil, (short)row);
-lzf(dlg, *(_PERFILES**)((nint)perfil + 60), (short)(row + 1));
+lzf(dlg, (_PERFILES*)*(int*)((nint)perfil + 60), (short)(row + 1));
 *(int*)((nint)dlg + 816) = row;
-InvalidateRect(*(HWND__**)((nint)dlg + 704 + 32), null, 0);
+InvalidateRect((HWND__*)*(int*)((nint)dlg + 704 + 32), null, 0);
 mac(dlg);
 *(sbyte*)((nint)dlg + 18906) = 0;
 }
@@ -554,29 +554,29 @@ Microsoft.VisualC.MFC.CWinFormsControlSite* sitioCelda;
 int columna;
 Microsoft.VisualC.MFC.CWinFormsControlSite* sitioEdicion;
 Microsoft.VisualC.MFC.CWinFormsControlSite* sitioActual;
-Microsoft.VisualC.MFC.CWinFormsControlSite* sitio = *(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)dlg + 1004 + 80);
+Microsoft.VisualC.MFC.CWinFormsControlSite* sitio = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)dlg + 1004 + 80);
 tabla = null;
 if (sitio != null)
 {
-tabla = iun(sitio);
+tabla = (Transversales.TableLongitudinal)iun(sitio);
 }
 // On activation, if an edit is under way and the profile has points, moves the focus to the other
 // column of the same row: column 1 when editando is 0, otherwise column 0.
 if (tabla.editando >= 0 && *(int*)((nint)dlg + 1408 + *(int*)((nint)dlg + 2848) * 8 + 4) != 0)
 {
-sitioActual = *(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)dlg + 1004 + 80);
+sitioActual = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)dlg + 1004 + 80);
 tablaActual = null;
 if (sitioActual != null)
 {
-tablaActual = iun(sitioActual);
+tablaActual = (Transversales.TableLongitudinal)iun(sitioActual);
 }
 if (tablaActual.dataGridView1.CurrentCell != null)
 {
-sitioEdicion = *(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)dlg + 1004 + 80);
+sitioEdicion = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)dlg + 1004 + 80);
 tablaEdicion = null;
 if (sitioEdicion != null)
 {
-tablaEdicion = iun(sitioEdicion);
+tablaEdicion = (Transversales.TableLongitudinal)iun(sitioEdicion);
 }
 if (tablaEdicion.editando == 0)
 {
@@ -586,23 +586,23 @@ else
 {
 columna = 0;
 }
-sitioCelda = *(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)dlg + 1004 + 80);
+sitioCelda = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)dlg + 1004 + 80);
 tablaCelda = null;
 if (sitioCelda != null)
 {
-tablaCelda = iun(sitioCelda);
+tablaCelda = (Transversales.TableLongitudinal)iun(sitioCelda);
 }
-sitioFilas = *(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)dlg + 1004 + 80);
+sitioFilas = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)dlg + 1004 + 80);
 tablaFilas = null;
 if (sitioFilas != null)
 {
-tablaFilas = iun(sitioFilas);
+tablaFilas = (Transversales.TableLongitudinal)iun(sitioFilas);
 }
-sitioDestino = *(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)dlg + 1004 + 80);
+sitioDestino = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)dlg + 1004 + 80);
 tablaDestino = null;
 if (sitioDestino != null)
 {
-tablaDestino = iun(sitioDestino);
+tablaDestino = (Transversales.TableLongitudinal)iun(sitioDestino);
 }
 tablaDestino.dataGridView1.CurrentCell = tablaFilas.dataGridView1.Rows[tablaCelda.dataGridView1.CurrentCell.RowIndex].Cells[columna];
 }
@@ -615,7 +615,7 @@ internal static void mcq(CLongitudinalDlg* dlg)
 mbn(dlg, 6);
 *(sbyte*)((nint)dlg + 889) = 1;
 *(int*)((nint)dlg + 816) = 0;
-InvalidateRect(*(HWND__**)((nint)dlg + 704 + 32), null, 1);
+InvalidateRect((HWND__*)*(int*)((nint)dlg + 704 + 32), null, 1);
 }
 
 /// <summary>
@@ -635,12 +635,12 @@ for (int lista = 0; lista < 5; lista++)
 // Each live list is freed and rebuilt as a copy, so the history slot keeps its own nodes.
 oaw((CLongitudinal*)((nint)dlg + 1360), (_PERFILES**)((nint)dlg + 1408 + lista * 8 + 4));
 *(int*)((nint)dlg + 1408 + lista * 8) = *(int*)((nint)dlg + 1724 + *(int*)((nint)dlg + 1720) * 40 + lista * 8);
-perfil = *(_PERFILES**)((nint)dlg + 1724 + *(int*)((nint)dlg + 1720) * 40 + lista * 8 + 4);
+perfil = (_PERFILES*)*(int*)((nint)dlg + 1724 + *(int*)((nint)dlg + 1720) * 40 + lista * 8 + 4);
 _PERFILES* ultimo = null;
 for (int i = 0; i < *(int*)((nint)dlg + 1724 + *(int*)((nint)dlg + 1720) * 40 + lista * 8); i++)
 {
 ultimo = obg((CLongitudinal*)((nint)dlg + 1360), (_PERFILES**)((nint)dlg + 1408 + lista * 8 + 4), ultimo, *(double*)((nint)perfil + 8), *(double*)((nint)perfil + 16), *(int*)perfil, *(double*)((nint)perfil + 24), *(double*)((nint)perfil + 32), *(double*)((nint)perfil + 40), *(double*)((nint)perfil + 48), *(sbyte*)((nint)perfil + 56), *(sbyte*)((nint)perfil + 57));
-perfil = *(_PERFILES**)((nint)perfil + 60);
+perfil = (_PERFILES*)*(int*)((nint)perfil + 60);
 }
 }
 *(sbyte*)((nint)dlg + 1713) = 1;
@@ -649,7 +649,7 @@ lzh(dlg);
 *(sbyte*)((nint)dlg + 18904) = 1;
 *(int*)((nint)dlg + 816) = 0;
 *(sbyte*)((nint)dlg + 889) = 1;
-InvalidateRect(*(HWND__**)((nint)dlg + 704 + 32), null, 1);
+InvalidateRect((HWND__*)*(int*)((nint)dlg + 704 + 32), null, 1);
 }
 }
 
@@ -667,12 +667,12 @@ for (int lista = 0; lista < 5; lista++)
 {
 oaw((CLongitudinal*)((nint)dlg + 1360), (_PERFILES**)((nint)dlg + 1408 + lista * 8 + 4));
 *(int*)((nint)dlg + 1408 + lista * 8) = *(int*)((nint)dlg + 1724 + *(int*)((nint)dlg + 1720) * 40 + lista * 8);
-perfil = *(_PERFILES**)((nint)dlg + 1724 + *(int*)((nint)dlg + 1720) * 40 + lista * 8 + 4);
+perfil = (_PERFILES*)*(int*)((nint)dlg + 1724 + *(int*)((nint)dlg + 1720) * 40 + lista * 8 + 4);
 _PERFILES* ultimo = null;
 for (int i = 0; i < *(int*)((nint)dlg + 1724 + *(int*)((nint)dlg + 1720) * 40 + lista * 8); i++)
 {
 ultimo = obg((CLongitudinal*)((nint)dlg + 1360), (_PERFILES**)((nint)dlg + 1408 + lista * 8 + 4), ultimo, *(double*)((nint)perfil + 8), *(double*)((nint)perfil + 16), *(int*)perfil, *(double*)((nint)perfil + 24), *(double*)((nint)perfil + 32), *(double*)((nint)perfil + 40), *(double*)((nint)perfil + 48), *(sbyte*)((nint)perfil + 56), *(sbyte*)((nint)perfil + 57));
-perfil = *(_PERFILES**)((nint)perfil + 60);
+perfil = (_PERFILES*)*(int*)((nint)perfil + 60);
 }
 }
 *(sbyte*)((nint)dlg + 1713) = 1;
@@ -681,7 +681,7 @@ lzh(dlg);
 *(sbyte*)((nint)dlg + 18904) = 1;
 *(int*)((nint)dlg + 816) = 0;
 *(sbyte*)((nint)dlg + 889) = 1;
-InvalidateRect(*(HWND__**)((nint)dlg + 704 + 32), null, 1);
+InvalidateRect((HWND__*)*(int*)((nint)dlg + 704 + 32), null, 1);
 }
 }
 
@@ -707,12 +707,12 @@ for (int estado = 1; estado < 10; estado++)
 for (int lista = 0; lista < 5; lista++)
 {
 *(int*)((nint)dlg + 1724 + (estado - 1) * 40 + lista * 8) = *(int*)((nint)dlg + 1724 + estado * 40 + lista * 8);
-perfil = *(_PERFILES**)((nint)dlg + 1724 + estado * 40 + lista * 8 + 4);
+perfil = (_PERFILES*)*(int*)((nint)dlg + 1724 + estado * 40 + lista * 8 + 4);
 ultimo = null;
 for (int i = 0; i < *(int*)((nint)dlg + 1724 + estado * 40 + lista * 8); i++)
 {
 ultimo = obg((CLongitudinal*)((nint)dlg + 1360), (_PERFILES**)((nint)dlg + 1724 + (estado - 1) * 40 + lista * 8 + 4), ultimo, *(double*)((nint)perfil + 8), *(double*)((nint)perfil + 16), *(int*)perfil, *(double*)((nint)perfil + 24), *(double*)((nint)perfil + 32), *(double*)((nint)perfil + 40), *(double*)((nint)perfil + 48), *(sbyte*)((nint)perfil + 56), *(sbyte*)((nint)perfil + 57));
-perfil = *(_PERFILES**)((nint)perfil + 60);
+perfil = (_PERFILES*)*(int*)((nint)perfil + 60);
 }
 *(int*)((nint)dlg + 1724 + estado * 40 + lista * 8) = 0;
 oaw((CLongitudinal*)((nint)dlg + 1360), (_PERFILES**)((nint)dlg + 1724 + estado * 40 + lista * 8 + 4));
@@ -731,12 +731,12 @@ oaw((CLongitudinal*)((nint)dlg + 1360), (_PERFILES**)((nint)dlg + 1724 + *(int*)
 for (int lista = 0; lista < 5; lista++)
 {
 *(int*)((nint)dlg + 1724 + *(int*)((nint)dlg + 1720) * 40 + lista * 8) = *(int*)((nint)dlg + 1408 + lista * 8);
-perfil = *(_PERFILES**)((nint)dlg + 1408 + lista * 8 + 4);
+perfil = (_PERFILES*)*(int*)((nint)dlg + 1408 + lista * 8 + 4);
 ultimo = null;
 for (int i = 0; i < *(int*)((nint)dlg + 1408 + lista * 8); i++)
 {
 ultimo = obg((CLongitudinal*)((nint)dlg + 1360), (_PERFILES**)((nint)dlg + 1724 + *(int*)((nint)dlg + 1720) * 40 + lista * 8 + 4), ultimo, *(double*)((nint)perfil + 8), *(double*)((nint)perfil + 16), *(int*)perfil, *(double*)((nint)perfil + 24), *(double*)((nint)perfil + 32), *(double*)((nint)perfil + 40), *(double*)((nint)perfil + 48), *(sbyte*)((nint)perfil + 56), *(sbyte*)((nint)perfil + 57));
-perfil = *(_PERFILES**)((nint)perfil + 60);
+perfil = (_PERFILES*)*(int*)((nint)perfil + 60);
 }
 }
 }
@@ -765,7 +765,7 @@ oaw((CLongitudinal*)((nint)dlg + 1360), (_PERFILES**)((nint)dlg + 1724 + estado 
 /// </summary>
 internal static void mcz(CDataExchange* pDX, int nIDC, ry* control)
 {
-if (*(int*)((nint)control + 32) == 0 && pbm((CWnd*)control) == null && mdc(control, 0u, nIDC, *(CWnd**)((nint)pDX + 4)) == 0)
+if (*(int*)((nint)control + 32) == 0 && pbm((CWnd*)control) == null && mdc(control, 0u, nIDC, (CWnd*)*(int*)((nint)pDX + 4)) == 0)
 {
 AfxThrowNotSupportedException();
 }
@@ -774,11 +774,11 @@ AfxThrowNotSupportedException();
 internal static Transversales.TableLongitudinal mdb(ry* control)
 {
 Transversales.TableLongitudinal tabla = null;
-Microsoft.VisualC.MFC.CWinFormsControlSite* sitio = *(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)control + 80);
+Microsoft.VisualC.MFC.CWinFormsControlSite* sitio = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)control + 80);
 tabla = null;
 if (sitio != null)
 {
-tabla = iun(sitio);
+tabla = (Transversales.TableLongitudinal)iun(sitio);
 }
 Transversales.TableLongitudinal resultado = tabla;
 return resultado;
@@ -790,11 +790,11 @@ return resultado;
 internal static HWND__* mdd(ry* control)
 {
 Transversales.TableLongitudinal tabla = null;
-Microsoft.VisualC.MFC.CWinFormsControlSite* sitio = *(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)control + 80);
+Microsoft.VisualC.MFC.CWinFormsControlSite* sitio = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)control + 80);
 tabla = null;
 if (sitio != null)
 {
-tabla = iun(sitio);
+tabla = (Transversales.TableLongitudinal)iun(sitio);
 }
 HWND__* resultado = (HWND__*)tabla.Handle.ToPointer();
 return resultado;
@@ -908,7 +908,7 @@ internal static void mef(CTransversales* trans)
 /// </summary>
 internal static void meq(CTransversales* trans, tagNMHDR* pNMHDR, int* pResult)
 {
-int pestana = SendMessageW(*(HWND__**)((nint)trans + 360 + 32), 4875u, 0u, 0);
+int pestana = SendMessageW((HWND__*)*(int*)((nint)trans + 360 + 32), 4875u, 0u, 0);
 if (*(byte*)((nint)trans + 616) != 0 && pestana != 5)
 {
 mew(trans, pestana, true);
@@ -932,28 +932,28 @@ tablaDestino = null;
 Microsoft.VisualC.MFC.CWinFormsControlSite* sitioDestino;
 Microsoft.VisualC.MFC.CWinFormsControlSite* sitioOrigen;
 Microsoft.VisualC.MFC.CWinFormsControlSite* sitio;
-short pestana = (short)SendMessageW(*(HWND__**)((nint)trans + 360 + 32), 4875u, 0u, 0);
+short pestana = (short)SendMessageW((HWND__*)*(int*)((nint)trans + 360 + 32), 4875u, 0u, 0);
 if (pestana != 5)
 {
-sitio = *(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)trans + 444 + 80);
+sitio = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)trans + 444 + 80);
 tabla = null;
 if (sitio != null)
 {
-tabla = iun(sitio);
+tabla = (Ixrotra.TableTransversales)iun(sitio);
 }
 fila = tabla.dataGridView1.Rows.Add();
 mex(trans, (short)fila, (short)fila, pestana);
-sitioOrigen = *(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)trans + 444 + 80);
+sitioOrigen = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)trans + 444 + 80);
 tablaOrigen = null;
 if (sitioOrigen != null)
 {
-tablaOrigen = iun(sitioOrigen);
+tablaOrigen = (Ixrotra.TableTransversales)iun(sitioOrigen);
 }
-sitioDestino = *(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)trans + 444 + 80);
+sitioDestino = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)trans + 444 + 80);
 tablaDestino = null;
 if (sitioDestino != null)
 {
-tablaDestino = iun(sitioDestino);
+tablaDestino = (Ixrotra.TableTransversales)iun(sitioDestino);
 }
 tablaDestino.dataGridView1.CurrentCell = tablaOrigen.dataGridView1.Rows[fila].Cells[0];
 *(sbyte*)((nint)trans + 616) = 1;

@@ -1,8 +1,11 @@
+global using sr = Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TableTransversales>;
+global using su = Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TablePKs>;
 // Native records of 005_Ixrotra's dialog files Module1.6.cs to Module1.10.cs and Ixrotra/Module1.cs (x86 layouts, read
 // by offset): the types their code names. Sizes from the furthest offset the code reads; fields only where the code
 // reads them by name, at the offsets the pointer code uses.
 using System.Runtime.InteropServices;
 using Microsoft.VisualC.MFC;
+using Ixrotra;
 
 [StructLayout(LayoutKind.Sequential, Size = 980)] internal struct CAcotarManualmente { }
 [StructLayout(LayoutKind.Sequential, Size = 148)] internal struct CCalcularPKCota { }
@@ -163,3 +166,37 @@ namespace Microsoft.VisualC.MFC
     [StructLayout(LayoutKind.Explicit, Size = 84)] internal unsafe struct ry { [FieldOffset(32)] public int hWnd; [FieldOffset(80)] public int pCtrlSite; public HWND__* m_hWnd => (HWND__*)hWnd; public CWinFormsControlSite* pControlSite => (CWinFormsControlSite*)pCtrlSite; }
     [StructLayout(LayoutKind.Explicit, Size = 84)] internal unsafe struct rg { [FieldOffset(32)] public int hWnd; [FieldOffset(80)] public int pCtrlSite; public HWND__* m_hWnd => (HWND__*)hWnd; public CWinFormsControlSite* pControlSite => (CWinFormsControlSite*)pCtrlSite; }
 }
+
+namespace Microsoft.VisualC.MFC
+{
+    // CWinFormsControl<T>: a CWnd (m_hWnd 32, the control site 80) hosting a T (sr: TableTransversales, su: TablePKs).
+    [StructLayout(LayoutKind.Sequential, Size = 84)]
+    internal unsafe struct CWinFormsControl<T> where T : System.Windows.Forms.Control
+    {
+        fixed byte head[32];
+        public int m_hWnd;
+        fixed byte middle[44];
+        public int pCtrlSite;
+        public CWinFormsControlSite* m_pCtrlSite => (CWinFormsControlSite*)pCtrlSite;
+        public void* GetControlUnknown() => (void*)pCtrlSite;
+    }
+}
+
+// The cross-section editor (CTransversales): drawing 144, tab 360, the grids of the tab's points 444 and of the
+// chainages 528, changed flags 616 / 804.
+[StructLayout(LayoutKind.Explicit, Size = 808)]
+internal unsafe struct CTransversales
+{
+    [FieldOffset(32)] public int hWnd;
+    [FieldOffset(360)] public CTabCtrl pTab;
+    [FieldOffset(444)] public sr pTableEnteros;
+    [FieldOffset(528)] public su pTablePKs;
+    [FieldOffset(616)] public bool cambios;
+    [FieldOffset(804)] public bool combiado;
+}
+
+[StructLayout(LayoutKind.Explicit, Size = 128)]
+internal unsafe struct CEditorConfigurarDobleClickDlg { [FieldOffset(120)] public double mDistanciaMaximaDobleClick; }
+
+[StructLayout(LayoutKind.Explicit, Size = 144)]
+internal unsafe struct CEditorCodigosPosicionBloque { [FieldOffset(120)] public double mX; [FieldOffset(128)] public double mY; [FieldOffset(136)] public double mAngulo; }

@@ -18,7 +18,7 @@ internal unsafe partial class Module1
     internal static int CurrentDomainInitialized, CurrentDomainUninitialized, AllDomainsCount, LockRefCount;
     internal static Progress.State InitializedVtables, InitializedNative, InitializedPerAppDomain, InitializedPerProcess;
     internal static void* LockHandle;
-    internal static delegate*<void>* __onexitbegin_m, __onexitend_m, __onexitbegin_app_domain, __onexitend_app_domain;
+    internal static void* __onexitbegin_m, __onexitend_m, __onexitbegin_app_domain, __onexitend_app_domain; // void*: Mono aborts on a delegate*<void>* in any signature
     internal static uint __exit_list_size, __exit_list_size_app_domain;
     /// <summary>Whether the dialog keeps the focus while deactivated (fva answers it).</summary>
     internal static int ConservarFocus;
@@ -68,14 +68,14 @@ internal unsafe partial class Module1
 
     internal static void _app_exit_callback()
     {
-        delegate*<void>* begin = __onexitbegin_app_domain, end = __onexitend_app_domain;
+        void* begin = __onexitbegin_app_domain, end = __onexitend_app_domain;
         __onexitbegin_app_domain = __onexitend_app_domain = null;
         CppCli.RunExitList((delegate*<void>*)CppCli.DecodePointer(begin), (delegate*<void>*)CppCli.DecodePointer(end));
     }
 
     internal static void _exit_callback()
     {
-        delegate*<void>* begin = __onexitbegin_m, end = __onexitend_m;
+        void* begin = __onexitbegin_m, end = __onexitend_m;
         __onexitbegin_m = __onexitend_m = null;
         CppCli.RunExitList((delegate*<void>*)CppCli.DecodePointer(begin), (delegate*<void>*)CppCli.DecodePointer(end));
     }
@@ -87,15 +87,16 @@ internal unsafe partial class Module1
         {
             return -1;
         }
-        int count = (int)(__onexitend_m - __onexitbegin_m);
+        int count = (int)((void**)__onexitend_m - (void**)__onexitbegin_m);
         if (count >= __exit_list_size)
         {
             __exit_list_size *= 2;
             IntPtr table = System.Runtime.InteropServices.Marshal.ReAllocHGlobal((IntPtr)__onexitbegin_m, (IntPtr)(__exit_list_size * sizeof(IntPtr)));
             __onexitbegin_m = (delegate*<void>*)table;
-            __onexitend_m = __onexitbegin_m + count;
+            __onexitend_m = (void**)__onexitbegin_m + count;
         }
-        *__onexitend_m++ = function;
+        *(void**)__onexitend_m = function;
+        __onexitend_m = (void**)__onexitend_m + 1;
         return 0;
     }
 

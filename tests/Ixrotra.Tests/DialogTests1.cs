@@ -27,6 +27,17 @@ public unsafe class DialogTests1
     }
 
     [Fact]
+    public void ModuleStartUpInitializesTheDomain()
+    {
+        var languageSupport = (f.LanguageSupport*)Crt.malloc((uint)sizeof(f.LanguageSupport));
+        Module1.ikf(languageSupport);
+        Module1.ike(languageSupport);
+        Module1.ikg(languageSupport);
+        Assert.Equal(1, Module1.yr);
+        Assert.Equal(f.Progress.State.Finished, Module1.yk);
+    }
+
+    [Fact]
     public void IntervalsAreInsertedSortedAndFreed()
     {
         var st = (CSeccionTipo*)Zeroed(sizeof(CSeccionTipo));
