@@ -288,4 +288,67 @@ internal unsafe partial class Module1
     internal static short ofe(CCuadricula* grid) => (short)Cad.acedGetPoint(null, null, (double*)((byte*)grid + 824));
     /// <summary>Picks the opposite corner, from the first.</summary>
     internal static short ofg(CCuadricula* grid) => (short)Cad.acedGetCorner((double*)((byte*)grid + 824), null, (double*)((byte*)grid + 848));
+
+    /// <summary>
+    /// Appends a vertex holding the values given (number 0, chainage 8, elevation 16, grade 24, L 32, Kv 40, E 48,
+    /// overlap flags 56 / 57) after the vertex after (after the list's last one when after is null), and returns
+    /// it; null when it cannot be allocated. The profile's vertex count is the caller's.
+    /// </summary>
+    internal static _PERFILES* obg(CLongitudinal* profile, _PERFILES** first, _PERFILES* after, double chainage, double elevation,
+        int number, double grade, double length, double kv, double e, sbyte flagPrevious, sbyte flagNext)
+    {
+        _PERFILES* vertex = (_PERFILES*)malloc(72);
+        if (vertex == null)
+        {
+            return null;
+        }
+        *(int*)vertex = number;
+        *((double*)vertex + 1) = chainage;
+        *((double*)vertex + 2) = elevation;
+        *((double*)vertex + 3) = grade;
+        *((double*)vertex + 4) = length;
+        *((double*)vertex + 5) = kv;
+        *((double*)vertex + 6) = e;
+        *((sbyte*)vertex + 56) = flagPrevious;
+        *((sbyte*)vertex + 57) = flagNext;
+        if (after == null && *(int*)first != 0)
+        {
+            after = (_PERFILES*)*(int*)first;
+            while (*((int*)after + 15) != 0) after = (_PERFILES*)*((int*)after + 15);
+        }
+        if (after == null)
+        {
+            *((int*)vertex + 15) = 0;
+            *((int*)vertex + 16) = 0;
+            *(int*)first = (int)vertex;
+        }
+        else
+        {
+            *((int*)vertex + 15) = *((int*)after + 15);
+            if (*((int*)after + 15) != 0) *((int*)*((int*)after + 15) + 16) = (int)vertex;
+            *((int*)vertex + 16) = (int)after;
+            *((int*)after + 15) = (int)vertex;
+        }
+        return vertex;
+    }
+
+    /// <summary>
+    /// Normalises a line of the cross-section import file in place: blanks and tabs outside quotes are dropped, and
+    /// a line written with ';' between its fields (decimal commas) becomes the ',' separated, decimal point form that
+    /// the import reads.
+    /// </summary>
+    internal static void nxp(CUsos* usos, sbyte* line)
+    {
+        bool semicolons = Crt.strchr(line, ';') != null, quoted = false;
+        sbyte* to = line;
+        for (sbyte* from = line; *from != 0; from++)
+        {
+            sbyte c = *from;
+            if (c == '"') quoted = !quoted;
+            if (!quoted && (c == ' ' || c == '\t')) continue;
+            if (semicolons && !quoted) c = c == ',' ? (sbyte)'.' : c == ';' ? (sbyte)',' : c;
+            *to++ = c;
+        }
+        *to = 0;
+    }
 }

@@ -200,3 +200,9 @@ internal unsafe struct CEditorConfigurarDobleClickDlg { [FieldOffset(120)] publi
 
 [StructLayout(LayoutKind.Explicit, Size = 144)]
 internal unsafe struct CEditorCodigosPosicionBloque { [FieldOffset(120)] public double mX; [FieldOffset(128)] public double mY; [FieldOffset(136)] public double mAngulo; }
+
+namespace ATL
+{
+    /// <summary>CSimpleStringT&lt;wchar_t&gt;, the base of CString: one 4-byte pointer; the stand-ins take it as CString.</summary>
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct bp { }
+}

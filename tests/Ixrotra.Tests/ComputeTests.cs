@@ -164,8 +164,11 @@ public unsafe class ComputeTests
     }
 
     [Fact]
-    public void SurveyCodeParser()
+    public void SurveyCodeAndImportLineParsers()
     {
+        var line = Ansi(" -5,5 ; 10,25\t");                                  // a line with ';' fields and decimal commas
+        Module1.nxp(null, line);
+        Assert.Equal("-5.5,10.25", new string(line));
         double h, v, d;
         Module1.oni(null, Ansi("12.5+3*4"), &h, &v, &d);
         Assert.Equal((12.5, 3.0, 4.0), (h, v, d));
