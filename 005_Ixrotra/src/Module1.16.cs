@@ -26,7 +26,7 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// Sorts a profile's vertex list by chainage (offset 8), relinking next (60) and previous (64) and moving the
-    /// head. Vertices with equal chainage keep their order.
+    /// head. Vertices with equal chainage keep their order. (The flag is false at every call in the code.)
     /// </summary>
     internal static bool oay(CLongitudinal* profile, _PERFILES** first, bool flag)
     {

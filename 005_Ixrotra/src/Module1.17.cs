@@ -527,7 +527,7 @@ internal unsafe partial class Module1
     static int classCualCapa;
     internal static CCualCapa* NewCualCapa(CWnd* pParent) => NewDialog<CCualCapa>(ref classCualCapa, pParent, "CCualCapa", (delegate*<CCualCapa*, CDataExchange*, void>)&CualCapaDoDataExchange, (delegate*<CCualCapa*, AFX_MSGMAP*>)&CualCapaGetMessageMap);
     static int classDibLin1;
-    internal static CDibLin1* NewDibLin1(CWnd* pParent) => NewDialog<CDibLin1>(ref classDibLin1, pParent, "CDibLin1", (delegate*<CDibLin1*, CDataExchange*, void>)&DibLin1DoDataExchange, (delegate*<CDibLin1*, AFX_MSGMAP*>)&DibLin1GetMessageMap);
+    internal static CDibLin1* NewDibLin1(CWnd* pParent) => NewDialog<CDibLin1>(ref classDibLin1, pParent, "CDibLin1", (delegate*<CDibLin1*, CDataExchange*, void>)&DibLin1DoDataExchange, (delegate*<CDibLin1*, AFX_MSGMAP*>)&DibLin1GetMessageMap, onOK: (delegate*<CDibLin1*, void>)&DibLin1OnOK);
     static int classDibLin2;
     internal static CDibLin2* NewDibLin2(CWnd* pParent) => NewDialog<CDibLin2>(ref classDibLin2, pParent, "CDibLin2", (delegate*<CDibLin2*, CDataExchange*, void>)&DibLin2DoDataExchange, (delegate*<CDibLin2*, AFX_MSGMAP*>)&DibLin2GetMessageMap);
     static int classDibujarGeneral;

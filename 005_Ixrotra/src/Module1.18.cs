@@ -10,6 +10,11 @@ using Transversales;
 // file (obe / obf), and the dialogs' constructors and message maps.
 internal unsafe partial class Module1
 {
+    /// <summary>The language of the texts: 0 Spanish, otherwise English (menu items 10070 / 10071).</summary>
+    internal static int QueIdioma;
+    /// <summary>Whether the long names are shown (menu item 9577).</summary>
+    internal static bool VerNombreLargo;
+
     // ---------------------------------------------------------------- point editor (CEditorDlg)
 
     /// <summary>The node at a row of a point list (rows count from 0), or null past the end.</summary>
@@ -42,7 +47,7 @@ internal unsafe partial class Module1
     /// <summary>A new unlinked node: a copy of the coordinates and point of origen, or an empty one.</summary>
     static _PUNTOPROP* CopiaPunto(_PUNTOPROP* origen)
     {
-        _PUNTOPROP* nodo = (_PUNTOPROP*)calloc(1, 304);
+        _PUNTOPROP* nodo = (_PUNTOPROP*)Crt.calloc(1, 304);
         if (origen != null)
         {
             *((double*)nodo) = *((double*)origen);

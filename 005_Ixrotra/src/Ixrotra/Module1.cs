@@ -135,7 +135,7 @@ using Transversales;
             uint itemFoco;
             // Afterwards the focus is moved to control 10380 by sending WM_NEXTDLGCTL (40) with
             // lParam 1, which makes wParam be read as that control's handle.
-            itemFoco = (uint)dlg->GetDlgItem(10380).m_hWnd;
+            itemFoco = (uint)dlg->GetDlgItem(10380)->m_hWnd;
 
             Module1.SendMessageW(dlg->m_hWnd, 40, itemFoco, 1);
         }
@@ -402,7 +402,7 @@ using Transversales;
                     nFlags = 0;
                 }
 
-                CheckMenuItem(pPopupMenu.m_hMenu, 9680u, nFlags);
+                CheckMenuItem(pPopupMenu->m_hMenu, 9680u, nFlags);
 
                 if (dlg->verControlDeCalidad != 0)
                 {
@@ -413,7 +413,7 @@ using Transversales;
                     nFlags = 0;
                 }
 
-                CheckMenuItem(pPopupMenu.m_hMenu, 9682u, nFlags);
+                CheckMenuItem(pPopupMenu->m_hMenu, 9682u, nFlags);
 
                 if (dlg->verBloqueeDeSeguridad != 0)
                 {
@@ -424,7 +424,7 @@ using Transversales;
                     nFlags = 0;
                 }
 
-                CheckMenuItem(pPopupMenu.m_hMenu, 9920u, nFlags);
+                CheckMenuItem(pPopupMenu->m_hMenu, 9920u, nFlags);
             }
             if (nIndex == 4)
             {
@@ -438,7 +438,7 @@ using Transversales;
                     nFlags = 0;
                 }
 
-                CheckMenuItem(pPopupMenu.m_hMenu, 10070, nFlags);
+                CheckMenuItem(pPopupMenu->m_hMenu, 10070, nFlags);
 
                 if (QueIdioma != 0)
                 {
@@ -449,7 +449,7 @@ using Transversales;
                     nFlags = 0;
                 }
 
-                CheckMenuItem(pPopupMenu.m_hMenu, 10071, nFlags);
+                CheckMenuItem(pPopupMenu->m_hMenu, 10071, nFlags);
             }
         }
         #endregion
@@ -497,7 +497,7 @@ using Transversales;
             if (Module1.SendMessageW(dlg->cHlH.m_hWnd, 4362, 9, 0) != 0)
             {
                 int item = Module1.SendMessageW(dlg->cHlH.m_hWnd, 4362, 9, 0);
-                oyy(Module1.SendMessageW(dlg->cHlH.m_hWnd, 4417, 0, item));
+                oyy((HWND__*)Module1.SendMessageW(dlg->cHlH.m_hWnd, 4417, 0, item));
             }
         }
         #endregion
@@ -629,31 +629,31 @@ using Transversales;
                         case 0:
                             {
                                 item = dlg->mostrar[PerfilActivo * 5 + dn];
-                                Module1.SendMessageW(dlg->GetDlgItem(8874).m_hWnd, 241, (uint)item, 0);
+                                Module1.SendMessageW(dlg->GetDlgItem(8874)->m_hWnd, 241, (uint)item, 0);
                             }
                             break;
                         case 1:
                             {
                                 item = dlg->mostrar[PerfilActivo * 5 + dn];
-                                Module1.SendMessageW(dlg->GetDlgItem(8875).m_hWnd, 241, (uint)item, 0);
+                                Module1.SendMessageW(dlg->GetDlgItem(8875)->m_hWnd, 241, (uint)item, 0);
                             }
                             break;
                         case 2:
                             {
                                 item = dlg->mostrar[PerfilActivo * 5 + dn];
-                                Module1.SendMessageW(dlg->GetDlgItem(8876).m_hWnd, 241, (uint)item, 0);
+                                Module1.SendMessageW(dlg->GetDlgItem(8876)->m_hWnd, 241, (uint)item, 0);
                             }
                             break;
                         case 3:
                             {
                                 item = dlg->mostrar[PerfilActivo * 5 + dn];
-                                Module1.SendMessageW(dlg->GetDlgItem(8877).m_hWnd, 241, (uint)item, 0);
+                                Module1.SendMessageW(dlg->GetDlgItem(8877)->m_hWnd, 241, (uint)item, 0);
                             }
                             break;
                         case 4:
                             {
                                 item = dlg->mostrar[PerfilActivo * 5 + dn];
-                                Module1.SendMessageW(dlg->GetDlgItem(8878).m_hWnd, 241, (uint)item, 0);
+                                Module1.SendMessageW(dlg->GetDlgItem(8878)->m_hWnd, 241, (uint)item, 0);
                             }
                             break;
                     }
