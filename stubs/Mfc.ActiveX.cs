@@ -19,6 +19,12 @@ public static unsafe partial class Mfc
         }
     }
     public static void SetProperty(CWnd* wnd, uint dwDispID, uint vtProp, char* value) => SetProperty(wnd, dwDispID, vtProp, value == null ? null : new string(value));
+    /// <summary>CWnd::GetProperty(DISPID): the value last set, or null.</summary>
+    public static object GetProperty(CWnd* wnd, uint dwDispID)
+    {
+        lock (ActiveXProperties)
+            return ActiveXProperties.TryGetValue((int)wnd, out var props) && props.TryGetValue(dwDispID, out object v) ? v : null;
+    }
     /// <summary>CWnd::InvokeHelper: records the call.</summary>
     public static void InvokeHelper(CWnd* wnd, uint dwDispID, ushort wFlags, uint vtRet, void* pvRet, byte* pbParamInfo)
     {

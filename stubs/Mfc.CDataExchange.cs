@@ -12,6 +12,17 @@ public unsafe struct CDataExchange
     [FieldOffset(8)] public int m_idLastControl;
     [FieldOffset(12)] public int m_bEditLastControl;
     public CWnd* m_pDlgWnd { get => (CWnd*)pDlgWnd; set => pDlgWnd = (int)value; }
+
+    // The DDX_ / DDV_ functions for members held by value (the exchange passed by value).
+    public static void DDX_Text(CDataExchange pDX, int nIDC, ref double value) { fixed (double* v = &value) Mfc.DDX_Text(&pDX, nIDC, v); }
+    public static void DDX_Text(CDataExchange pDX, int nIDC, ref int value) { fixed (int* v = &value) Mfc.DDX_Text(&pDX, nIDC, v); }
+    public static void DDX_Text(CDataExchange pDX, int nIDC, ref uint value) { fixed (uint* v = &value) Mfc.DDX_Text(&pDX, nIDC, v); }
+    public static void DDX_Text(CDataExchange pDX, int nIDC, ref CString value) { fixed (CString* v = &value) Mfc.DDX_Text(&pDX, nIDC, v); }
+    public static void DDX_Check(CDataExchange pDX, int nIDC, ref int value) { fixed (int* v = &value) Mfc.DDX_Check(&pDX, nIDC, v); }
+    public static void DDX_CBIndex(CDataExchange pDX, int nIDC, ref int index) { fixed (int* v = &index) Mfc.DDX_CBIndex(&pDX, nIDC, v); }
+    public static void DDV_MinMaxDouble(CDataExchange pDX, ref double value, double minVal, double maxVal) => Mfc.DDV_MinMaxDouble(&pDX, value, minVal, maxVal);
+    public static void DDV_MinMaxInt(CDataExchange pDX, int value, int minVal, int maxVal) => Mfc.DDV_MinMaxInt(&pDX, value, minVal, maxVal);
+    public static void DDV_MaxChars(CDataExchange pDX, ref CString value, int nChars) { fixed (CString* v = &value) Mfc.DDV_MaxChars(&pDX, v, nChars); }
 }
 
 public static unsafe partial class Mfc

@@ -28,6 +28,8 @@ public static unsafe partial class Mfc
     public static void CPropertyPage_OnOK(CPropertyPage* page) => UpdateData((CWnd*)page, 1);
     /// <summary>CPropertyPage::OnSetActive: loads the page's data into its controls.</summary>
     public static int CPropertyPage_OnSetActive(CPropertyPage* page) => UpdateData((CWnd*)page, 0);
+    /// <summary>CPropertyPage::OnKillActive: saves and checks the page's data.</summary>
+    public static int CPropertyPage_OnKillActive(CPropertyPage* page) => UpdateData((CWnd*)page, 1);
     public static CRuntimeClass* CPropertyPage_GetThisClass() => RuntimeClass("CPropertyPage", 136, CDialog_GetThisClass());
     public static CRuntimeClass* CPropertySheet_GetThisClass() => RuntimeClass("CPropertySheet", 176, CWnd_GetThisClass());
 }

@@ -27,6 +27,13 @@ public unsafe struct CWnd
     [FieldOffset(80)] public int pCtrlSite;
     public HWND__* m_hWnd { get => (HWND__*)hWnd; set => hWnd = (int)value; }
     public CWinFormsControlSite* m_pCtrlSite { get => (CWinFormsControlSite*)pCtrlSite; set => pCtrlSite = (int)value; }
+    /// <summary>CWnd::SetFocus on the object itself.</summary>
+    public CWnd* SetFocus() { fixed (CWnd* p = &this) return Mfc.SetFocus(p); }
+    /// <summary>DDX_Control for a control member held by value (the exchange passed by value).</summary>
+    public static void DDX_Control<T>(CDataExchange pDX, int nIDC, ref T control) where T : unmanaged
+    {
+        fixed (T* p = &control) Mfc.DDX_Control(&pDX, nIDC, (CWnd*)p);
+    }
 }
 
 public static unsafe partial class Mfc

@@ -5,7 +5,9 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 [StructLayout(LayoutKind.Explicit, Size = 8)]
-public struct CMenu { [FieldOffset(0)] public int vfptr; [FieldOffset(4)] public int m_hMenu; }
+public unsafe struct CMenu { [FieldOffset(0)] public int vfptr; [FieldOffset(4)] public int m_hMenu;
+    /// <summary>CMenu::CheckMenuItem.</summary>
+    public uint CheckMenuItem(uint nIDCheckItem, uint nCheck) => Win32.CheckMenuItem((void*)m_hMenu, nIDCheckItem, nCheck); }
 
 public struct HMENU__ { public int unused; }
 

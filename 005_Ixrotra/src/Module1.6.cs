@@ -46,12 +46,12 @@ internal unsafe partial class Module1
     {
         kvl(pThis);
         kvk(pThis);
-        *(int*)((nint)pThis + 388) = oul((CWnd*)pThis, 9216);
+        *(int*)((nint)pThis + 388) = (int)oul((CWnd*)pThis, 9216);
         CDC* dc;
-        CWnd* wnd = *(int*)((nint)pThis + 388);
-        *(int*)((nint)pThis + 384) = pcr(GetDC(*(int*)((nint)wnd + 32)));
+        CWnd* wnd = (CWnd*)*(int*)((nint)pThis + 388);
+        *(int*)((nint)pThis + 384) = (int)pcr(GetDC(*(int*)((nint)wnd + 32)));
         nlh(*(int*)((nint)pThis + 376), *(int*)((nint)pThis + 384));
-        dc = *(int*)((nint)pThis + 384);
+        dc = (CDC*)*(int*)((nint)pThis + 384);
         // Every GetDC above is matched by this ReleaseDC, so each call of this method leaves no
         // device context held.
         ReleaseDC(*(int*)((nint)pThis + 32), *(int*)((nint)dc + 4));
@@ -63,13 +63,13 @@ internal unsafe partial class Module1
     internal static void kvn(CVolumenEstadisticasDlg* pThis)
     {
         _SERIES* series;
-        _SERIES* current = *(int*)((nint)pThis + 392);
+        _SERIES* current = (_SERIES*)*(int*)((nint)pThis + 392);
         while (current != null)
         {
             void* deleted;
             // The next link is read before the node is destroyed, because the node's memory is
             // freed below and cannot be read afterwards.
-            _SERIES* next = *(int*)((nint)current + 8);
+            _SERIES* next = (_SERIES*)*(int*)((nint)current + 8);
             series = current;
             if (series != null)
             {
@@ -127,7 +127,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void kwa(CCalcularPKCota* pThis)
     {
-        HWND__* hWnd = *(int*)((nint)oul((CWnd*)pThis, 9098) + 32);
+        HWND__* hWnd = (HWND__*)*(int*)((nint)oul((CWnd*)pThis, 9098) + 32);
         *(int*)((nint)pThis + 128) = SendMessageW(hWnd, 327, 0, 0);
         kvz(pThis);
     }
@@ -301,7 +301,7 @@ internal unsafe partial class Module1
         while (pGuitarra != null)
         {
             count = count + 1;
-            pGuitarra = *(int*)((nint)pGuitarra + 220);
+            pGuitarra = (_GUITARRA*)*(int*)((nint)pGuitarra + 220);
         }
         return count;
     }
@@ -452,7 +452,7 @@ internal unsafe partial class Module1
     internal static void lct(CLonDibujarGeneral* pThis)
     {
         ldc(pThis);
-        HWND__* hWnd = *(int*)((nint)pThis + 32);
+        HWND__* hWnd = (HWND__*)*(int*)((nint)pThis + 32);
         plp((CPropertySheet*)oyy(GetParent(hWnd)), 3025);
     }
     /// <summary>
@@ -686,13 +686,13 @@ internal unsafe partial class Module1
         {
             return;
         }
-        Microsoft.VisualC.MFC.CWinFormsControlSite* site = *(int*)((nint)pThis + 248 + 80);
-        tabla = site != null ? iun(site) : null;
+        Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)pThis + 248 + 80);
+        tabla = site != null ? (TableDibujarGuitarra)iun(site) : null;
         int fila = tabla.dataGridView1.Rows.Add();
-        site = *(int*)((nint)pThis + 248 + 80);
-        tablaFilas = site != null ? iun(site) : null;
-        site = *(int*)((nint)pThis + 248 + 80);
-        tabla = site != null ? iun(site) : null;
+        site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)pThis + 248 + 80);
+        tablaFilas = site != null ? (TableDibujarGuitarra)iun(site) : null;
+        site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)pThis + 248 + 80);
+        tabla = site != null ? (TableDibujarGuitarra)iun(site) : null;
         tabla.dataGridView1.CurrentCell = tablaFilas.dataGridView1.Rows[fila].Cells[0];
     }
     /// <summary>
@@ -707,8 +707,8 @@ internal unsafe partial class Module1
         {
             return;
         }
-        Microsoft.VisualC.MFC.CWinFormsControlSite* site = *(int*)((nint)pThis + 248 + 80);
-        TableDibujarGuitarra tablaActual = site != null ? iun(site) : null;
+        Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)pThis + 248 + 80);
+        TableDibujarGuitarra tablaActual = site != null ? (TableDibujarGuitarra)iun(site) : null;
         int fila;
         if (tablaActual.dataGridView1.CurrentCell == null)
         {
@@ -716,18 +716,18 @@ internal unsafe partial class Module1
         }
         else
         {
-            site = *(int*)((nint)pThis + 248 + 80);
-            fila = (site != null ? iun(site) : null).dataGridView1.CurrentCell.RowIndex;
+            site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)pThis + 248 + 80);
+            fila = (site != null ? (TableDibujarGuitarra)iun(site) : null).dataGridView1.CurrentCell.RowIndex;
         }
-        site = *(int*)((nint)pThis + 248 + 80);
-        TableDibujarGuitarra tablaInsertar = site != null ? iun(site) : null;
+        site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)pThis + 248 + 80);
+        TableDibujarGuitarra tablaInsertar = site != null ? (TableDibujarGuitarra)iun(site) : null;
         // After the insert, the index fila points at the new row, and the row that was current
         // moves down by one.
         tablaInsertar.dataGridView1.Rows.Insert(fila, 1);
-        site = *(int*)((nint)pThis + 248 + 80);
-        tablaFilas = site != null ? iun(site) : null;
-        site = *(int*)((nint)pThis + 248 + 80);
-        tabla = site != null ? iun(site) : null;
+        site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)pThis + 248 + 80);
+        tablaFilas = site != null ? (TableDibujarGuitarra)iun(site) : null;
+        site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)pThis + 248 + 80);
+        tabla = site != null ? (TableDibujarGuitarra)iun(site) : null;
         tabla.dataGridView1.CurrentCell = tablaFilas.dataGridView1.Rows[fila].Cells[0];
     }
     /// <summary>
@@ -741,8 +741,8 @@ internal unsafe partial class Module1
         {
             return;
         }
-        Microsoft.VisualC.MFC.CWinFormsControlSite* site = *(int*)((nint)pThis + 248 + 80);
-        tabla = site != null ? iun(site) : null;
+        Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)pThis + 248 + 80);
+        tabla = site != null ? (TableDibujarGuitarra)iun(site) : null;
         int seleccionadas = tabla.dataGridView1.Rows.GetRowCount(System.Windows.Forms.DataGridViewElementStates.Selected);
         if (seleccionadas == 0)
         {
@@ -753,8 +753,8 @@ internal unsafe partial class Module1
         // selection.
         for (int i = 0; i < seleccionadas; i++)
         {
-            site = *(int*)((nint)pThis + 248 + 80);
-            tabla = site != null ? iun(site) : null;
+            site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)pThis + 248 + 80);
+            tabla = site != null ? (TableDibujarGuitarra)iun(site) : null;
             tabla.dataGridView1.SelectedRows[i].Cells["cver"].Value = "True";
         }
     }
@@ -769,8 +769,8 @@ internal unsafe partial class Module1
         {
             return;
         }
-        Microsoft.VisualC.MFC.CWinFormsControlSite* site = *(int*)((nint)pThis + 248 + 80);
-        tabla = site != null ? iun(site) : null;
+        Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)pThis + 248 + 80);
+        tabla = site != null ? (TableDibujarGuitarra)iun(site) : null;
         int seleccionadas = tabla.dataGridView1.Rows.GetRowCount(System.Windows.Forms.DataGridViewElementStates.Selected);
         if (seleccionadas == 0)
         {
@@ -778,8 +778,8 @@ internal unsafe partial class Module1
         }
         for (int i = 0; i < seleccionadas; i++)
         {
-            site = *(int*)((nint)pThis + 248 + 80);
-            tabla = site != null ? iun(site) : null;
+            site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)pThis + 248 + 80);
+            tabla = site != null ? (TableDibujarGuitarra)iun(site) : null;
             tabla.dataGridView1.SelectedRows[i].Cells["cver"].Value = "False";
         }
     }
@@ -856,17 +856,17 @@ internal unsafe partial class Module1
     {
         TableDibujarGuitarra tabla = null;
         TableDibujarGuitarra tablaFilas = null;
-        Microsoft.VisualC.MFC.CWinFormsControlSite* site = *(int*)((nint)pThis + 248 + 80);
-        TableDibujarGuitarra tablaEstado = site != null ? iun(site) : null;
+        Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)pThis + 248 + 80);
+        TableDibujarGuitarra tablaEstado = site != null ? (TableDibujarGuitarra)iun(site) : null;
         if (tablaEstado.editando >= 0)
         {
-            site = *(int*)((nint)pThis + 248 + 80);
-            TableDibujarGuitarra tablaCelda = site != null ? iun(site) : null;
+            site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)pThis + 248 + 80);
+            TableDibujarGuitarra tablaCelda = site != null ? (TableDibujarGuitarra)iun(site) : null;
             // Without a current cell there is no row to keep, so the column move is skipped.
             if (tablaCelda.dataGridView1.CurrentCell != null)
             {
-                site = *(int*)((nint)pThis + 248 + 80);
-                TableDibujarGuitarra tablaEditando = site != null ? iun(site) : null;
+                site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)pThis + 248 + 80);
+                TableDibujarGuitarra tablaEditando = site != null ? (TableDibujarGuitarra)iun(site) : null;
                 int columna;
                 if (tablaEditando.editando == 0)
                 {
@@ -876,12 +876,12 @@ internal unsafe partial class Module1
                 {
                     columna = 0;
                 }
-                site = *(int*)((nint)pThis + 248 + 80);
-                TableDibujarGuitarra tablaFila = site != null ? iun(site) : null;
-                site = *(int*)((nint)pThis + 248 + 80);
-                tablaFilas = site != null ? iun(site) : null;
-                site = *(int*)((nint)pThis + 248 + 80);
-                tabla = site != null ? iun(site) : null;
+                site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)pThis + 248 + 80);
+                TableDibujarGuitarra tablaFila = site != null ? (TableDibujarGuitarra)iun(site) : null;
+                site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)pThis + 248 + 80);
+                tablaFilas = site != null ? (TableDibujarGuitarra)iun(site) : null;
+                site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)pThis + 248 + 80);
+                tabla = site != null ? (TableDibujarGuitarra)iun(site) : null;
                 tabla.dataGridView1.CurrentCell = tablaFilas.dataGridView1.Rows[tablaFila.dataGridView1.CurrentCell.RowIndex].Cells[columna];
             }
         }
@@ -906,8 +906,8 @@ internal unsafe partial class Module1
     internal static HWND__* lfc(Microsoft.VisualC.MFC.ol* pThis)
     {
         TableDibujarGuitarra tabla = null;
-        Microsoft.VisualC.MFC.CWinFormsControlSite* site = *(int*)((nint)pThis + 80);
-        tabla = site != null ? iun(site) : null;
+        Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)pThis + 80);
+        tabla = site != null ? (TableDibujarGuitarra)iun(site) : null;
         HWND__* hWnd = (HWND__*)tabla.Handle.ToPointer();
         return hWnd;
     }

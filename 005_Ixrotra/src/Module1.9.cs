@@ -1,7 +1,7 @@
 using Microsoft.VisualC.MFC;
 using Ixrotra;
 
-static partial class Module1 {
+static unsafe partial class Module1 {
 
 /// <summary>
 /// Inserts one blank row above the current row of the cross-section table and keeps the recordset
@@ -148,7 +148,7 @@ internal static TableTransversales GetControl(ref CWinFormsControl<TableTransver
 {
 	TableTransversales table = null;
 	if (control.m_pCtrlSite!=null)
-		table = (TableTransversales)control.m_pCtrlSite.get_Control();
+		table = (TableTransversales)control.m_pCtrlSite->Control;
 	return table;
 }
 
@@ -156,7 +156,7 @@ internal static TablePKs GetControl(ref CWinFormsControl<TablePKs> control)
 {
 	TablePKs table = null;
 	if (control.m_pCtrlSite!=null)
-		table = (TablePKs)control.m_pCtrlSite.get_Control();
+		table = (TablePKs)control.m_pCtrlSite->Control;
 	return table;
 }
 
@@ -168,7 +168,7 @@ internal static unsafe HWND__* GetControlHandle(ref CWinFormsControl<TableTransv
 {
 	TableTransversales table = null;
 	if (control.m_pCtrlSite!=null)
-		table = (TableTransversales)control.m_pCtrlSite.get_Control();
+		table = (TableTransversales)control.m_pCtrlSite->Control;
 	return (HWND__*)table.Handle.ToPointer();
 }
 
@@ -176,7 +176,7 @@ internal static unsafe HWND__* GetControlHandle(ref CWinFormsControl<TablePKs> c
 {
 	TablePKs table = null;
 	if (control.m_pCtrlSite!=null)
-		table = (TablePKs)control.m_pCtrlSite.get_Control();
+		table = (TablePKs)control.m_pCtrlSite->Control;
 	return (HWND__*)table.Handle.ToPointer();
 }
 
@@ -211,7 +211,7 @@ internal static unsafe HWND__* GetControlHandle(ref CWinFormsControl<TableVerVol
 {
 	TableVerVolumen table = null;
 	if (control.m_pCtrlSite!=null)
-		table = (TableVerVolumen)control.m_pCtrlSite.get_Control();
+		table = (TableVerVolumen)control.m_pCtrlSite->Control;
 	return (HWND__*)table.Handle.ToPointer();
 }
 
@@ -334,7 +334,7 @@ internal static TableCodigos GetControl(ref CWinFormsControl<TableCodigos> contr
 {
 	TableCodigos table = null;
 	if (control.m_pCtrlSite!=null)
-		table = (TableCodigos)control.m_pCtrlSite.get_Control();
+		table = (TableCodigos)control.m_pCtrlSite->Control;
 	return table;
 }
 
@@ -342,7 +342,7 @@ internal static unsafe HWND__* GetControlHandle(ref CWinFormsControl<TableCodigo
 {
 	TableCodigos table = null;
 	if (control.m_pCtrlSite!=null)
-		table = (TableCodigos)control.m_pCtrlSite.get_Control();
+		table = (TableCodigos)control.m_pCtrlSite->Control;
 	return (HWND__*)table.Handle.ToPointer();
 }
 

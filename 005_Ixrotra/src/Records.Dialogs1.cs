@@ -38,7 +38,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 128)] internal struct CEditarPK { }
 [StructLayout(LayoutKind.Sequential, Size = 200)] internal struct CEditarPeraltes { }
 [StructLayout(LayoutKind.Sequential, Size = 440)] internal struct CEditarTramos { }
-[StructLayout(LayoutKind.Sequential, Size = 116)] internal struct CEditorImprimirExportarDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 128)] internal struct CEditorImprimirExportarDlg { }
 [StructLayout(LayoutKind.Sequential, Size = 92)] internal struct CEnTabCtrl { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CEntidadLon { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CEntidadPla { }

@@ -89,7 +89,8 @@ internal unsafe struct CEditorDlg
 public unsafe struct _REGISTROPERFIL
 {
     [FieldOffset(0)] public int cantidad;
-    [FieldOffset(4)] public _PERFILES* primero;
+    [FieldOffset(4)] public int head;
+    public _PERFILES* primero { get => (_PERFILES*)head; set => head = (int)value; }
 }
 
 // The profile editor (CLongitudinalDlg): buttons 116..536, edit 620, drawing 704, row 816, flag 889, grid 1004,
@@ -193,6 +194,11 @@ internal unsafe struct CTransversales
     [FieldOffset(528)] public su pTablePKs;
     [FieldOffset(616)] public bool cambios;
     [FieldOffset(804)] public bool combiado;
+    /// <summary>Fills grid rows desde..hasta of tab pestana (mex).</summary>
+    public void AddRecordset(short desde, short hasta, int pestana) { fixed (CTransversales* p = &this) Module1.mex(p, desde, hasta, pestana); }
+    public void OnChar(uint nChar, uint nFlags) { fixed (CTransversales* p = &this) Module1.TransversalesOnChar(p, nChar, nFlags); }
+    public void OnCopyPaste(bool block) { fixed (CTransversales* p = &this) Module1.TransversalesOnCopyPaste(p, block); }
+    public int Default() { fixed (CTransversales* p = &this) return Mfc.Default((CWnd*)p); }
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 128)]
@@ -205,4 +211,136 @@ namespace ATL
 {
     /// <summary>CSimpleStringT&lt;wchar_t&gt;, the base of CString: one 4-byte pointer; the stand-ins take it as CString.</summary>
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct bp { }
+}
+
+// A field of the import / export layout (CEditorImportarExportarDlg's list at 1416): next at 160.
+[StructLayout(LayoutKind.Sequential, Size = 164)] internal struct _CAMPO { }
+
+// A series of the volume statistics chart (CVolumenEstadisticasDlg's list at 392): next at 8.
+[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _SERIES { }
+
+// CDialogEx, the base of the code-list dialogs: a CDialog whose OnOK / OnCancel the handlers call.
+[StructLayout(LayoutKind.Explicit, Size = 116)]
+internal unsafe struct CDialogEx
+{
+    [FieldOffset(32)] public int hWnd;
+    public void OnOK() { fixed (CDialogEx* p = &this) Mfc.VirtualOnOK((CDialog*)p); }
+    public void OnCancel() { fixed (CDialogEx* p = &this) Mfc.VirtualOnCancel((CDialog*)p); }
+}
+
+// The dialogs of Module1.9 that the code reads by named members (offsets after the base: CDialog 116, page 136).
+[StructLayout(LayoutKind.Explicit, Size = 204)]
+internal unsafe struct CVerVolumen
+{
+    [FieldOffset(116)] public CWinFormsControl<TableVerVolumen> plblobs;
+    /// <summary>Shows the volumes again in the way combo 9540 picks (Actualizar(modo, 0)).</summary>
+    public void Actualizar(int modo, int fila) { fixed (CVerVolumen* p = &this) Module1.VerVolumenActualizar(p, modo, fila); }
+}
+
+[StructLayout(LayoutKind.Explicit, Size = 288)]
+internal unsafe struct CCodigosDlg
+{
+    [FieldOffset(0)] public CDialogEx CDialogEx;
+    [FieldOffset(0)] public CWnd CWnd;
+    [FieldOffset(116)] public CComboBox pcbbloques;
+    [FieldOffset(200)] public CWinFormsControl<TableCodigos> pTable1;
+    [FieldOffset(284)] public int bloque;
+    public bool ElegirBloque(int modo) { fixed (CCodigosDlg* p = &this) return Module1.CodigosElegirBloque(p, modo); }
+    public void OnCbnSelchangeBloques() { fixed (CCodigosDlg* p = &this) Module1.CodigosSelchangeBloques(p); }
+    public int Default() { fixed (CCodigosDlg* p = &this) return Mfc.Default((CWnd*)p); }
+}
+
+[StructLayout(LayoutKind.Explicit, Size = 120)]
+internal unsafe struct CEditorCodigosImprimirDlg { [FieldOffset(0)] public CDialogEx CDialogEx; [FieldOffset(116)] public uint mNombreColumna; }
+
+[StructLayout(LayoutKind.Explicit, Size = 220)]
+internal unsafe struct CConfigurarFechaImpresion { [FieldOffset(136)] public CWnd pFechaPicker; }
+
+[StructLayout(LayoutKind.Explicit, Size = 208)]
+internal unsafe struct CDibujarConfigurarDlg { [FieldOffset(116)] public CWnd pEditColor; [FieldOffset(200)] public double mValor; }
+
+[StructLayout(LayoutKind.Explicit, Size = 132)]
+internal unsafe struct CEditorBuscarDlg
+{
+    [FieldOffset(116)] public int mMatchCase;
+    [FieldOffset(120)] public int mMatchCell;
+    [FieldOffset(124)] public int mOrigen;
+    [FieldOffset(128)] public CString mTextoABuscar;
+}
+
+[StructLayout(LayoutKind.Explicit, Size = 136)]
+internal unsafe struct CEditorBuscarReemplazar
+{
+    [FieldOffset(116)] public int mMatchCase;
+    [FieldOffset(120)] public int mMatchCell;
+    [FieldOffset(124)] public int mOrigen;
+    [FieldOffset(128)] public CString mTextoABuscar;
+    [FieldOffset(132)] public CString mTextoAReemplazar;
+}
+
+[StructLayout(LayoutKind.Explicit, Size = 208)]
+internal unsafe struct CEditorConfigurarCruces { [FieldOffset(116)] public CWnd pEditColor; [FieldOffset(200)] public double mValor; }
+
+[StructLayout(LayoutKind.Explicit, Size = 452)]
+internal unsafe struct CEditorConfigurarExplodeDlg
+{
+    [FieldOffset(116)] public CWnd pEditColorCapaExplode;
+    [FieldOffset(200)] public CWnd pEditColorContour;
+    [FieldOffset(284)] public CWnd pEditColorSegmentacion;
+    [FieldOffset(368)] public CWnd pEditColorAristas;
+}
+
+[StructLayout(LayoutKind.Explicit, Size = 216)]
+internal unsafe struct CEditorConfigurarDatosDlg
+{
+    [FieldOffset(136)] public CString capaExploteNombreCapa;
+    [FieldOffset(140)] public CString capaExploteContourNombreCapa;
+    [FieldOffset(144)] public CString capaCurvasNombreCapa;
+    [FieldOffset(148)] public CString capaPuntosNombreCapa;
+    [FieldOffset(152)] public CString capaTextosNombreCapa;
+    [FieldOffset(156)] public CString capaCruceAristasNombreCapa;
+    [FieldOffset(160)] public double sExploteMalla;
+    [FieldOffset(168)] public double sExploteAristas;
+    [FieldOffset(176)] public double sExploteSeg;
+    [FieldOffset(184)] public double sCurvas;
+    [FieldOffset(192)] public double sPuntos;
+    [FieldOffset(200)] public double sTextos;
+    [FieldOffset(208)] public uint textosColumnas;
+}
+
+[StructLayout(LayoutKind.Explicit, Size = 220)]
+internal unsafe struct CEditorConfigurarReplantear2
+{
+    [FieldOffset(136)] public CString capaExploteNombreCapa;
+    [FieldOffset(140)] public CString capaExploteContourNombreCapa;
+    [FieldOffset(144)] public CString capaCurvasNombreCapa;
+    [FieldOffset(148)] public CString capaPuntosNombreCapa;
+    [FieldOffset(152)] public CString capaTextosNombreCapa;
+    [FieldOffset(156)] public CString capaCruceAristasNombreCapa;
+    [FieldOffset(160)] public double sExploteMalla;
+    [FieldOffset(168)] public double sExploteAristas;
+    [FieldOffset(176)] public double sExploteSeg;
+    [FieldOffset(184)] public double sCurvas;
+    [FieldOffset(192)] public double sPuntos;
+    [FieldOffset(200)] public double sTextos;
+    [FieldOffset(208)] public uint textosColumnas;
+    [FieldOffset(212)] public uint replantearDecimales;
+}
+
+[StructLayout(LayoutKind.Explicit, Size = 208)]
+internal unsafe struct CEditorConfigurarPaginaDlg
+{
+    [FieldOffset(136)] public uint textosColumnas;
+    [FieldOffset(144)] public double sTextos;
+    [FieldOffset(152)] public double sPuntos;
+    [FieldOffset(160)] public double sCurvas;
+    [FieldOffset(168)] public double sExploteSeg;
+    [FieldOffset(176)] public int primeraPagina;
+    [FieldOffset(180)] public CString capaContourNombreCapa;
+    [FieldOffset(184)] public CString capaCurvasNombreCapa;
+    [FieldOffset(188)] public CString capaPuntosNombreCapa;
+    [FieldOffset(192)] public CString capaTextosNombreCapa;
+    [FieldOffset(196)] public CString capaCruceAristasNombreCapa;
+    [FieldOffset(200)] public CString capaMallaNombreCapa;
+    [FieldOffset(204)] public CString capaAristasNombreCapa;
 }

@@ -141,6 +141,26 @@ public unsafe class DialogTests1
     }
 
     [Fact]
+    public void PlanFileIsReadThroughCPla()
+    {
+        // CPla kind 0 (at 24): the file name at 8 into the Planta list at 12 (next 104), the count at 16, add flag 20.
+        string file = TempFile("1 0 1 0 0 0 10 0 0 20 0 0 5 6\n2 1 0 20 0 0 30 0 0 40 0 0 7 8\n");
+        try
+        {
+            var pla = (CPla*)Zeroed(sizeof(CPla));
+            *(int*)((byte*)pla + 8) = (int)Ansi(file);
+            Assert.True(Module1.iyk(pla));
+            Assert.Equal(2, At(pla, 16));
+            var second = (byte*)At((void*)At(pla, 12), 104);
+            Assert.Equal(2.0, *(double*)second);
+            Assert.Equal(8.0, *(double*)(second + 96));
+            *(int*)((byte*)pla + 24) = 4;
+            Assert.False(Module1.iyk(pla));
+        }
+        finally { File.Delete(file); }
+    }
+
+    [Fact]
     public void TableSeccionTipo3CommandReachesEditarPeraltes()
     {
         var d = Module1.NewEditarPeraltes(null);
@@ -157,5 +177,25 @@ public unsafe class DialogTests1
         try { Assert.Equal(1, Mfc.DoModal((CDialog*)d)); }
         finally { Mfc.ModalRunner = null; }
         Assert.Equal(2, rows);
+    }
+
+    [Fact]
+    public void ValoresClotoideMovesTheEditToTheOtherColumnOnActivate()
+    {
+        var d = Module1.NewValoresClotoide(null);
+        int column = -1;
+        Mfc.ModalRunner = p =>
+        {
+            var table = (Ixrotra.TableClotoide)Mfc.GetControl((CWnd*)((byte*)d + 116));
+            table.dataGridView1.Rows.Add(2);
+            table.dataGridView1.CurrentCell = table.dataGridView1.Rows[1].Cells[0];
+            table.editando = 0;
+            Win32.SendMessageW(At(d, 32), Win32.WM_ACTIVATE, 1, IntPtr.Zero);
+            column = table.dataGridView1.CurrentCell.ColumnIndex * 10 + table.dataGridView1.CurrentCell.RowIndex;
+            Win32.SendMessageW(At(d, 32), Win32.WM_COMMAND, 2, IntPtr.Zero);
+        };
+        try { Assert.Equal(2, Mfc.DoModal((CDialog*)d)); }
+        finally { Mfc.ModalRunner = null; }
+        Assert.Equal(11, column);
     }
 }

@@ -1077,7 +1077,7 @@ using Transversales;
                     // nodes already removed stay removed.
                     if (pPer == null) return;
 
-                    oax(&dlg->pLongitudinal, &dlg->pLongitudinal.registroPerfiles[dlg->clickBoton5].primero, pPer);
+                    oax(&dlg->pLongitudinal, (_PERFILES**)&dlg->pLongitudinal.registroPerfiles[dlg->clickBoton5].head, pPer);
 
                     // The profile count is kept equal to the number of linked nodes by hand; later
                     // code compares it with 100 to pick the scroll mode and uses it to clamp the

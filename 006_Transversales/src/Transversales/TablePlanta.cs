@@ -16,6 +16,8 @@ namespace Transversales
         /// Set by the hosting native code, not by this control. It stays null until then.
         /// </summary>
         public unsafe CWnd* Papa;
+        // Column being edited, -1 when none (read by 005's handlers, as on TableLongitudinal).
+        public int editando = -1;
         public System.Windows.Forms.DataGridView dataGridView1;
         private System.Windows.Forms.DataGridViewTextBoxColumn cpk;
         private System.Windows.Forms.DataGridViewComboBoxColumn ctipo;
