@@ -51,6 +51,7 @@ public static unsafe partial class Mfc
     static bool TextExchange(CDataExchange* pDX, int nIDC, ref string text)
     {
         Window w = Ctrl(pDX, nIDC, true);
+        Win32.SetKind(w, "edit");
         if (pDX->m_bSaveAndValidate != 0) { text = w.Text; return true; }
         w.Text = text;
         return false;
@@ -104,18 +105,21 @@ public static unsafe partial class Mfc
     public static void DDX_Check(CDataExchange* pDX, int nIDC, int* value)
     {
         Window w = Ctrl(pDX, nIDC, false);
+        Win32.SetKind(w, "check");
         if (pDX->m_bSaveAndValidate != 0) *value = w.Check; else w.Check = *value;
     }
     public static void DDX_CBIndex(CDataExchange* pDX, int nIDC, int* index)
     {
         Window w = Ctrl(pDX, nIDC, false);
+        Win32.SetKind(w, "combo");
         if (pDX->m_bSaveAndValidate != 0) *index = w.CurSel;
         else w.CurSel = *index >= 0 && *index < w.Items.Count ? *index : -1;
     }
-    public static void DDX_LBIndex(CDataExchange* pDX, int nIDC, int* index) => DDX_CBIndex(pDX, nIDC, index);
+    public static void DDX_LBIndex(CDataExchange* pDX, int nIDC, int* index) { Win32.SetKind(Ctrl(pDX, nIDC, false), "list"); DDX_CBIndex(pDX, nIDC, index); }
     public static void DDX_CBString(CDataExchange* pDX, int nIDC, CString* value)
     {
         Window w = Ctrl(pDX, nIDC, false);
+        Win32.SetKind(w, "combo");
         if (pDX->m_bSaveAndValidate != 0) value->Value = w.CurSel >= 0 ? w.Items[w.CurSel] : w.Text;
         else { w.Text = value->Value; w.CurSel = w.Items.IndexOf(w.Text); }
     }
@@ -132,6 +136,7 @@ public static unsafe partial class Mfc
             if (next == null) break;
             group.Add(next);
         }
+        foreach (Window g in group) Win32.SetKind(g, "radio");
         if (pDX->m_bSaveAndValidate != 0)
         {
             *value = -1;

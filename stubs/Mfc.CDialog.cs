@@ -124,7 +124,11 @@ public static unsafe partial class Mfc
         Attach((CWnd*)dlg, (HWND__*)w.Handle);
         MfcClass c = ClassOf(dlg);
         var form = new Form { Text = c?.Name ?? "Dialog", AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, StartPosition = FormStartPosition.CenterScreen };
-        var panel = new FlowLayoutPanel { Name = "hosted", FlowDirection = FlowDirection.TopDown, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Dock = DockStyle.Fill };
+        var body = new FlowLayoutPanel { FlowDirection = FlowDirection.LeftToRight, WrapContents = false, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Dock = DockStyle.Fill };
+        var natives = new Panel { Name = "controls", Size = new System.Drawing.Size(0, 0) };
+        var panel = new FlowLayoutPanel { Name = "hosted", FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
+        body.Controls.Add(natives);
+        body.Controls.Add(panel);
         var buttons = new FlowLayoutPanel { AutoSize = true, Dock = DockStyle.Bottom };
         int h = w.Handle;
         var ok = new Button { Text = "OK" };
@@ -133,8 +137,9 @@ public static unsafe partial class Mfc
         cancel.Click += (s, e) => Win32.SendMessageW(h, Win32.WM_COMMAND, 2, IntPtr.Zero);
         buttons.Controls.Add(ok);
         buttons.Controls.Add(cancel);
-        form.Controls.Add(panel);
+        form.Controls.Add(body);
         form.Controls.Add(buttons);
+        form.Tag = new DialogView { Handle = h, Natives = natives };
         form.FormClosing += (s, e) =>
         {
             Window me = Win32.Get(h);
@@ -158,7 +163,7 @@ public static unsafe partial class Mfc
         if (!w.Ended)
         {
             if (ModalRunner != null) ModalRunner((IntPtr)dlg);
-            else w.Form.ShowDialog();
+            else { RefreshDialogView(w, true); w.Form.ShowDialog(); }
         }
         int result = w.Ended ? w.ModalResult : 2;
         if (Win32.Get(h) != null) Win32.DestroyWindow(h);
@@ -172,7 +177,7 @@ public static unsafe partial class Mfc
         dlg->m_lpszTemplateName = (int)(long)lpszTemplateName;
         Window w = CreateDialogWindow(dlg, pParentWnd != null ? pParentWnd : dlg->m_pParentWnd);
         if (VirtualOnInitDialog(dlg) == 0 && w.Ended) return 0;
-        if (ShowModeless) w.Form.Show();
+        if (ShowModeless) { RefreshDialogView(w, true); w.Form.Show(); }
         return 1;
     }
     public static int Create(CDialog* dlg, uint nIDTemplate, CWnd* pParentWnd) => Create(dlg, (char*)(nIDTemplate & 0xFFFF), pParentWnd);
@@ -215,4 +220,232 @@ public static unsafe partial class Mfc
     public static void CDialog_OnOK(CDialog* dlg) { if (UpdateData((CWnd*)dlg, 1) != 0) EndDialog(dlg, 1); }
     /// <summary>CDialog::OnCancel: ends with IDCANCEL.</summary>
     public static void CDialog_OnCancel(CDialog* dlg) => EndDialog(dlg, 2);
+}
+
+/// <summary>
+/// What a dialog's Form shows of its native child controls (there are no templates): one plain WinForms control per
+/// child of the window table whose kind is known, and a push button per id the message map binds to BN_CLICKED, each
+/// labelled with its control id, in columns beside the hosted grids. A user's change sets the control's state and sends
+/// the dialog the notification the control would send; RefreshDialogView shows the state after each message.
+/// </summary>
+public sealed class DialogView
+{
+    public int Handle;
+    public Panel Natives;
+    public bool Updating;
+    /// <summary>By child handle (push buttons with no window: by -id): the cell, its kind and its control.</summary>
+    public readonly Dictionary<int, (Control Cell, string Kind, Control Control)> Cells = new Dictionary<int, (Control, string, Control)>();
+}
+
+public static unsafe partial class Mfc
+{
+    /// <summary>Brings the dialog's Form up to date with its controls' state (when shown, or with force).</summary>
+    public static void RefreshDialogView(Window dlg, bool force = false)
+    {
+        if (dlg?.Form == null || !(dlg.Form.Tag is DialogView v) || (!force && !dlg.Form.Visible) || v.Updating) return;
+        v.Updating = true;
+        try
+        {
+            var wanted = new SortedDictionary<int, (int Key, Window W, string Kind)>();
+            foreach (Window c in Win32.ChildrenOf(dlg))
+                if (c.Hosted == null && c.Kind != null) wanted[c.Id] = (c.Handle, c, c.Kind);
+            if (dlg.Object != 0)
+                for (AFX_MSGMAP* map = VirtualGetMessageMap((CWnd*)dlg.Object); map != null; map = (AFX_MSGMAP*)map->pBaseMap)
+                    for (AFX_MSGMAP_ENTRY* e = map->Entries; e != null && e->nSig != Sig_end; e++)
+                        if (e->nMessage == Win32.WM_COMMAND && e->nCode == BN_CLICKED && e->nLastID - e->nID < 64)
+                            for (uint id = e->nID; id <= e->nLastID; id++)
+                                if (id > 2 && !wanted.ContainsKey((int)id))
+                                {
+                                    Window c = Win32.ChildrenOf(dlg).Find(x => x.Id == (int)id);
+                                    wanted[(int)id] = (c?.Handle ?? -(int)id, c, "button");
+                                }
+            bool changed = false;
+            foreach (int key in new List<int>(v.Cells.Keys))
+            {
+                bool keep = false;
+                foreach (var x in wanted.Values) if (x.Key == key && x.Kind == v.Cells[key].Kind) keep = true;
+                if (!keep) { v.Natives.Controls.Remove(v.Cells[key].Cell); v.Cells[key].Cell.Dispose(); v.Cells.Remove(key); changed = true; }
+            }
+            int x0 = 0, y0 = 0, width = 0, height = 0;
+            foreach (var pair in wanted)
+            {
+                if (!v.Cells.TryGetValue(pair.Value.Key, out var cell))
+                {
+                    cell = MakeCell(v, dlg.Handle, pair.Key, pair.Value.Key, pair.Value.Kind);
+                    v.Cells[pair.Value.Key] = cell;
+                    v.Natives.Controls.Add(cell.Cell);
+                    changed = true;
+                }
+                if (pair.Value.W != null) Show(cell.Control, pair.Value.W);
+                if (y0 > 0 && y0 + cell.Cell.Height > 560) { x0 += 290; y0 = 0; }
+                cell.Cell.Location = new System.Drawing.Point(x0, y0);
+                y0 += cell.Cell.Height + 2;
+                width = Math.Max(width, x0 + cell.Cell.Width);
+                height = Math.Max(height, y0);
+            }
+            if (changed) v.Natives.Size = new System.Drawing.Size(width, height);
+        }
+        finally { v.Updating = false; }
+    }
+
+    /// <summary>A labelled cell for control id of kind; its user events set the control's state and notify the dialog.</summary>
+    static (Control, string, Control) MakeCell(DialogView v, int hDlg, int id, int key, string kind)
+    {
+        var cell = new Panel { Width = 288 };
+        var label = new Label { Text = id.ToString(), Location = new System.Drawing.Point(0, 4), Width = 44 };
+        Control ctl;
+        void After() { if (!v.Updating) RefreshDialogView(Win32.Get(hDlg)); }
+        switch (kind)
+        {
+            case "tree":
+                var tree = new TreeView { Height = 200, HideSelection = false };
+                tree.AfterSelect += (s, e) =>
+                {
+                    if (v.Updating || e.Node == null) return;
+                    Win32.SendMessageW(key, 0x110B, 9, (IntPtr)(int)e.Node.Tag); // TVM_SELECTITEM TVGN_CARET: state + TVN_SELCHANGED
+                    After();
+                };
+                ctl = tree;
+                break;
+            case "combo":
+            case "tab":
+                var combo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+                combo.SelectedIndexChanged += (s, e) =>
+                {
+                    Window w = Win32.Get(key);
+                    if (v.Updating || w == null) return;
+                    if (kind == "combo") { w.CurSel = combo.SelectedIndex; Win32.Notify(key, CBN_SELCHANGE); }
+                    else
+                    {
+                        w.TabSel = combo.SelectedIndex;
+                        var nm = (tagNMHDR*)Crt.malloc((uint)sizeof(tagNMHDR));
+                        nm->hwndFrom = key; nm->idFrom = w.Id; nm->code = TCN_SELCHANGE;
+                        Win32.SendMessageW(w.Parent, Win32.WM_NOTIFY, (uint)w.Id, (IntPtr)nm);
+                        Crt.free(nm);
+                    }
+                    After();
+                };
+                ctl = combo;
+                break;
+            case "list":
+                var list = new ListBox { Height = 100, IntegralHeight = false };
+                list.SelectedIndexChanged += (s, e) =>
+                {
+                    Window w = Win32.Get(key);
+                    if (v.Updating || w == null) return;
+                    w.CurSel = list.SelectedIndex;
+                    Win32.Notify(key, LBN_SELCHANGE);
+                    After();
+                };
+                ctl = list;
+                break;
+            case "check":
+            case "radio":
+                ButtonBase b = kind == "check" ? new CheckBox { AutoCheck = false } : (ButtonBase)new RadioButton { AutoCheck = false };
+                b.Click += (s, e) =>
+                {
+                    Window w = Win32.Get(key);
+                    if (w == null) return;
+                    if (kind == "check") w.Check = w.Check == 0 ? 1 : 0; // an automatic check box
+                    else // an automatic radio button: its group is the run of radio ids around it
+                    {
+                        Window d = Win32.Get(w.Parent);
+                        for (int step = -1; step <= 1; step += 2)
+                            for (int other = w.Id + step; ; other += step)
+                            {
+                                Window o = Win32.ChildrenOf(d).Find(x => x.Id == other);
+                                if (o == null || o.Kind != "radio") break;
+                                o.Check = 0;
+                            }
+                        w.Check = 1;
+                    }
+                    Win32.Notify(key, BN_CLICKED);
+                    After();
+                };
+                ctl = b;
+                break;
+            case "edit":
+                var edit = new TextBox();
+                edit.TextChanged += (s, e) =>
+                {
+                    Window w = Win32.Get(key);
+                    if (v.Updating || w == null) return;
+                    w.Text = edit.Text;
+                    Win32.Notify(key, EN_CHANGE);
+                    After();
+                };
+                ctl = edit;
+                break;
+            default: // a push button
+                var push = new Button { Text = "Button" };
+                push.Click += (s, e) =>
+                {
+                    Win32.SendMessageW(hDlg, Win32.WM_COMMAND, BN_CLICKED << 16 | (uint)id, (IntPtr)Math.Max(key, 0));
+                    After();
+                };
+                ctl = push;
+                break;
+        }
+        ctl.Location = new System.Drawing.Point(46, 0);
+        ctl.Width = 240;
+        cell.Height = ctl.Height + 2;
+        cell.Controls.Add(label);
+        cell.Controls.Add(ctl);
+        return (cell, kind, ctl);
+    }
+
+    /// <summary>Shows a control's state in its WinForms control.</summary>
+    static void Show(Control ctl, Window w)
+    {
+        ctl.Enabled = w.Enabled;
+        ctl.Visible = w.Visible;
+        switch (ctl)
+        {
+            case TreeView tree:
+                var shown = new List<string>();
+                foreach (TreeNode n in AllNodes(tree.Nodes)) shown.Add((int)n.Tag + ":" + n.Text + ":" + n.Level);
+                var now = new List<string>();
+                void Walk(List<int> items, int level) { foreach (int i in items) { now.Add(i + ":" + w.Tree[i].Text + ":" + level); Walk(w.Tree[i].Children, level + 1); } }
+                Walk(w.TreeRoots, 0);
+                if (string.Join("\n", shown) != string.Join("\n", now))
+                {
+                    tree.BeginUpdate();
+                    tree.Nodes.Clear();
+                    void Add(TreeNodeCollection nodes, List<int> items) { foreach (int i in items) Add(nodes.Add(w.Tree[i].Text).Also(i).Nodes, w.Tree[i].Children); }
+                    Add(tree.Nodes, w.TreeRoots);
+                    tree.ExpandAll();
+                    tree.EndUpdate();
+                }
+                TreeNode sel = null;
+                foreach (TreeNode n in AllNodes(tree.Nodes)) if ((int)n.Tag == w.TreeSelected) sel = n;
+                if (tree.SelectedNode != sel) tree.SelectedNode = sel;
+                break;
+            case ComboBox combo:
+                List<string> items = w.Kind == "tab" ? w.Tabs : w.Items;
+                int cur = w.Kind == "tab" ? w.TabSel : w.CurSel;
+                if (!SameItems(combo.Items, items)) { combo.Items.Clear(); combo.Items.AddRange(items.ToArray()); }
+                if (combo.SelectedIndex != cur) combo.SelectedIndex = cur < items.Count ? cur : -1;
+                break;
+            case ListBox list:
+                if (!SameItems(list.Items, w.Items)) { list.Items.Clear(); list.Items.AddRange(w.Items.ToArray()); }
+                if (list.SelectedIndex != w.CurSel) list.SelectedIndex = w.CurSel < w.Items.Count ? w.CurSel : -1;
+                break;
+            case CheckBox check: check.Checked = w.Check != 0; if (w.Text.Length > 0) check.Text = w.Text; break;
+            case RadioButton radio: radio.Checked = w.Check != 0; if (w.Text.Length > 0) radio.Text = w.Text; break;
+            case TextBox edit: if (edit.Text != w.Text) edit.Text = w.Text; break;
+            case Button push: if (w.Text.Length > 0) push.Text = w.Text; break;
+        }
+    }
+
+    static TreeNode Also(this TreeNode n, int tag) { n.Tag = tag; return n; }
+    static IEnumerable<TreeNode> AllNodes(TreeNodeCollection nodes)
+    {
+        foreach (TreeNode n in nodes) { yield return n; foreach (TreeNode c in AllNodes(n.Nodes)) yield return c; }
+    }
+    static bool SameItems(System.Collections.IList shown, List<string> items)
+    {
+        if (shown.Count != items.Count) return false;
+        for (int i = 0; i < items.Count; i++) if ((string)shown[i] != items[i]) return false;
+        return true;
+    }
 }

@@ -46,6 +46,9 @@ public static unsafe partial class Mfc
     public static int CreateManagedControl(CWnd* ctl, Type type, uint dwStyle, int nID, CWnd* pParentWnd)
     {
         Control control = (Control)Activator.CreateInstance(type);
+        // A grid sized by AutoSize around a docked child lays out at 0x0 under Mono: keep it at its own size, at least 560x200.
+        control.AutoSize = false;
+        control.Size = new System.Drawing.Size(Math.Max(control.Width, 560), Math.Max(control.Height, 200));
         Window parent = Win32.Get(pParentWnd == null ? 0 : pParentWnd->hWnd);
         Window w = Win32.CreateWindow(parent == null ? 0 : parent.Handle, nID);
         w.Hosted = control;

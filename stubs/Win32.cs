@@ -49,6 +49,8 @@ public sealed class Window
     /// <summary>The native MFC object (CWnd*) attached to this window, 0 when none.</summary>
     public int Object;
     public bool IsDialog;
+    /// <summary>What the control is, as its messages show (tree, combo, list, check, radio, edit, tab); null: not known.</summary>
+    public string Kind;
     public bool Enabled = true, Visible = true;
     public int Check;
     public string Text = "";
@@ -76,6 +78,20 @@ public static unsafe partial class Win32
         TVN_SELCHANGEDW = unchecked((uint)-451);
 
     static readonly List<Window> windows = new List<Window> { null };
+    static int dispatchDepth;
+
+    /// <summary>Notes what a control is: a tree, combo, list, tab or radio outranks the edit / check its text or check suggested.</summary>
+    public static void SetKind(Window w, string kind)
+    {
+        if (kind != null && (w.Kind == null || w.Kind == "edit" || (w.Kind == "check" && kind == "radio"))) w.Kind = kind;
+    }
+    /// <summary>The children of a window that are still in the table.</summary>
+    public static List<Window> ChildrenOf(Window w)
+    {
+        var list = new List<Window>();
+        foreach (int c in w.Children) if (Get(c) != null) list.Add(Get(c));
+        return list;
+    }
     static int treeItemCounter = 0x100;
 
     /// <summary>The window of a handle, or null.</summary>
@@ -187,7 +203,13 @@ public static unsafe partial class Win32
         Window w = Get(hWnd);
         if (w == null) return 0;
         if (w.IsDialog && w.Object != 0)
-            return Mfc.WindowProc((CWnd*)w.Object, Msg, wParam, lParam);
+        {
+            dispatchDepth++;
+            try { return Mfc.WindowProc((CWnd*)w.Object, Msg, wParam, lParam); }
+            finally { if (--dispatchDepth == 0) Mfc.RefreshDialogView(w); }
+        }
+        SetKind(w, Msg >= 0x1100 && Msg < 0x1200 ? "tree" : Msg >= 0x1300 && Msg < 0x1400 ? "tab" : Msg >= 0x0140 && Msg < 0x0170 ? "combo"
+            : Msg >= 0x0180 && Msg < 0x01B0 ? "list" : Msg == BM_GETCHECK || Msg == BM_SETCHECK ? "check" : Msg == WM_SETTEXT ? "edit" : null);
         int l = (int)(long)lParam;
         switch (Msg)
         {

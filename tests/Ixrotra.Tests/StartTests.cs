@@ -45,4 +45,77 @@ public unsafe class StartTests
         Assert.Equal(2, Module1.ultimoResultado);
         Assert.Null(Cad.acedRegCmds.lookupCmd(command));
     }
+
+    [Fact]
+    public void EditorGridMenuReachesLsoThroughPapaAndAddsAPoint()
+    {
+        int papa = 0, puntos = -1, filas = -1;
+        Host_("EDITOR\n", d =>
+        {
+            var dlg = (CEditorDlg*)d;
+            Ixrotra.TableEditor1 tabla = Module1.ltd(&dlg->editor);
+            papa = tabla.Papa == (CWnd*)d ? 1 : 0;
+            var anadir = (System.Windows.Forms.ToolStripMenuItem)typeof(Ixrotra.TableEditor1).GetField("a\u00f1adirFilatCtrlToolStripMenuItem",
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(tabla);
+            anadir.PerformClick(); // 2050, code 1 to its Papa: loz
+            puntos = Module1.nzx(&dlg->PuntosProp);
+            filas = tabla.dataGridView3.RowCount;
+            Click(d, 2);
+        });
+        Assert.Equal((1, 1, 1), (papa, puntos, filas));
+        Assert.Equal(2, Module1.ultimoResultado);
+    }
+
+    [Fact]
+    public void TransversalesTabChangeClearsTheChangedMark()
+    {
+        int papa = 0, antes = -1, despues = -1;
+        Host_("TRANSVERSALES\n", d =>
+        {
+            var dlg = (CTransversales*)d;
+            papa = ((Ixrotra.TablePKs)Mfc.GetControl((CWnd*)&dlg->pTablePKs)).Papa == (CWnd*)d ? 1 : 0;
+            dlg->cambios = true;
+            antes = dlg->cambios ? 1 : 0;
+            tagNMHDR nm = new tagNMHDR { hwndFrom = dlg->pTab.hWnd, idFrom = 8372, code = Mfc.TCN_SELCHANGE };
+            Win32.SendMessageW(Dlg(d), Win32.WM_NOTIFY, 8372, (IntPtr)(&nm)); // meq
+            despues = dlg->cambios ? 1 : 0;
+            Click(d, 1);
+        });
+        Assert.Equal((1, 1, 0), (papa, antes, despues));
+        Assert.Equal(1, Module1.ultimoResultado);
+    }
+
+    [Fact]
+    public void MainWindowAutoSavesOncePerActivation()
+    {
+        var entrando = new List<int>();
+        Host_("INI\n", d =>
+        {
+            var dlg = (CIniDlg*)d;
+            dlg->guardarAutomaticamente = 1;
+            foreach (uint estado in new uint[] { 1, 2, 0 })
+            {
+                Win32.SendMessageW(Dlg(d), Win32.WM_ACTIVATE, estado, IntPtr.Zero); // lun
+                entrando.Add(dlg->entrando);
+            }
+            Click(d, 1);
+        });
+        Assert.Equal(new[] { 1, 1, 0 }, entrando);
+        Assert.Equal(1, Module1.ultimoResultado);
+    }
+
+    [Fact]
+    public void PlanGridAnswersToTheDialogAndOkTakesItsData()
+    {
+        int papa = 0, filas = -1;
+        Host_("CALCULOPLANTA\n", d =>
+        {
+            var tabla = Module1.lnx((pj*)((byte*)d + 128));
+            papa = tabla.Papa == (CWnd*)d ? 1 : 0;
+            filas = tabla.dataGridView1.RowCount; // llh: a row per element of the (empty) plan list
+            Click(d, 1);
+        });
+        Assert.Equal((1, 0), (papa, filas));
+        Assert.Equal(1, Module1.ultimoResultado);
+    }
 }
