@@ -19,7 +19,8 @@
 // The stand-ins call them through Mfc.VirtualDoDataExchange / VirtualOnInitDialog / VirtualOnOK / VirtualOnCancel /
 // VirtualGetMessageMap. (Message maps: see Mfc.MessageMap.cs.)
 //
-// A dialog's window is an entry of the window table (Win32.cs) with a WinForms Form holding its hosted controls.
+// A dialog's window is an entry of the window table (Win32.cs) with a WinForms Form holding its hosted controls and a
+// plain WinForms control for each of its child controls (DialogView, at the end of this file).
 // DoModal runs OnInitDialog, then lets the user work in the Form (ShowDialog) until EndDialog; when Mfc.ModalRunner is
 // set (tests, scripted runs), DoModal calls it instead of showing the Form: it drives the dialog through
 // SendMessageW and ends it with EndDialog (or a WM_COMMAND IDOK / IDCANCEL).
@@ -55,6 +56,8 @@ public sealed unsafe class MfcClass
     public void* OnCancel;
     /// <summary>AFX_MSGMAP* (T* this)</summary>
     public void* GetMessageMap;
+    /// <summary>int (T* this): a property page's OnSetActive / OnKillActive (null: CPropertyPage's; Mfc.CPropertySheet.cs)</summary>
+    public void* OnSetActive, OnKillActive;
 }
 
 public static unsafe partial class Mfc
@@ -124,12 +127,26 @@ public static unsafe partial class Mfc
         Attach((CWnd*)dlg, (HWND__*)w.Handle);
         MfcClass c = ClassOf(dlg);
         var form = new Form { Text = c?.Name ?? "Dialog", AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, StartPosition = FormStartPosition.CenterScreen };
-        var body = new FlowLayoutPanel { FlowDirection = FlowDirection.LeftToRight, WrapContents = false, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Dock = DockStyle.Fill };
+        var body = new FlowLayoutPanel { FlowDirection = FlowDirection.LeftToRight, WrapContents = false, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
         var natives = new Panel { Name = "controls", Size = new System.Drawing.Size(0, 0) };
+        // A control the code only reads at the end (no template tells it exists): its id, then tick it or press it.
+        var other = new FlowLayoutPanel { AutoSize = true, WrapContents = false };
+        var otherId = new NumericUpDown { Maximum = 65535, Width = 70 };
+        var tick = new Button { Text = "Tick id" };
+        tick.Click += (s, e) =>
+        {
+            int hc = (int)Win32.GetDlgItem((HWND__*)w.Handle, (int)otherId.Value);
+            Win32.SendMessageW(hc, Win32.BM_SETCHECK, Win32.SendMessageW(hc, Win32.BM_GETCHECK, 0, IntPtr.Zero) == 0 ? 1u : 0u, IntPtr.Zero);
+            Win32.Notify(hc, BN_CLICKED);
+            RefreshDialogView(w);
+        };
+        var press = new Button { Text = "Press id" };
+        press.Click += (s, e) => { Win32.SendMessageW(w.Handle, Win32.WM_COMMAND, (uint)otherId.Value, IntPtr.Zero); RefreshDialogView(w); };
+        other.Controls.AddRange(new Control[] { new Label { Text = "Other control id:", AutoSize = true }, otherId, tick, press });
         var panel = new FlowLayoutPanel { Name = "hosted", FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
         body.Controls.Add(natives);
         body.Controls.Add(panel);
-        var buttons = new FlowLayoutPanel { AutoSize = true, Dock = DockStyle.Bottom };
+        var buttons = new FlowLayoutPanel { AutoSize = true, WrapContents = false };
         int h = w.Handle;
         var ok = new Button { Text = "OK" };
         ok.Click += (s, e) => Win32.SendMessageW(h, Win32.WM_COMMAND, 1, IntPtr.Zero);
@@ -137,8 +154,9 @@ public static unsafe partial class Mfc
         cancel.Click += (s, e) => Win32.SendMessageW(h, Win32.WM_COMMAND, 2, IntPtr.Zero);
         buttons.Controls.Add(ok);
         buttons.Controls.Add(cancel);
-        form.Controls.Add(body);
-        form.Controls.Add(buttons);
+        var root = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
+        root.Controls.AddRange(new Control[] { body, other, buttons });
+        form.Controls.Add(root);
         form.Tag = new DialogView { Handle = h, Natives = natives };
         form.FormClosing += (s, e) =>
         {
@@ -159,15 +177,17 @@ public static unsafe partial class Mfc
     {
         Window w = CreateDialogWindow(dlg, dlg->m_pParentWnd);
         int h = w.Handle;
+        bool shown = false;
         VirtualOnInitDialog(dlg);
         if (!w.Ended)
         {
             if (ModalRunner != null) ModalRunner((IntPtr)dlg);
-            else { RefreshDialogView(w, true); w.Form.ShowDialog(); }
+            else { RefreshDialogView(w, true); FitToScreen(w.Form); shown = true; w.Form.ShowDialog(); }
         }
         int result = w.Ended ? w.ModalResult : 2;
         if (Win32.Get(h) != null) Win32.DestroyWindow(h);
         w.Form.Dispose();
+        if (shown) Application.DoEvents(); // the closed window goes from the screen now, not at the next message loop
         return result;
     }
 
@@ -177,7 +197,7 @@ public static unsafe partial class Mfc
         dlg->m_lpszTemplateName = (int)(long)lpszTemplateName;
         Window w = CreateDialogWindow(dlg, pParentWnd != null ? pParentWnd : dlg->m_pParentWnd);
         if (VirtualOnInitDialog(dlg) == 0 && w.Ended) return 0;
-        if (ShowModeless) { RefreshDialogView(w, true); w.Form.Show(); }
+        if (ShowModeless) { RefreshDialogView(w, true); FitToScreen(w.Form); w.Form.Show(); }
         return 1;
     }
     public static int Create(CDialog* dlg, uint nIDTemplate, CWnd* pParentWnd) => Create(dlg, (char*)(nIDTemplate & 0xFFFF), pParentWnd);
@@ -277,15 +297,28 @@ public static unsafe partial class Mfc
                     changed = true;
                 }
                 if (pair.Value.W != null) Show(cell.Control, pair.Value.W);
+                bool visible = pair.Value.W?.Visible ?? true;
+                cell.Cell.Visible = visible; // a hidden control leaves no gap
+                if (!visible) continue;
                 if (y0 > 0 && y0 + cell.Cell.Height > 560) { x0 += 290; y0 = 0; }
                 cell.Cell.Location = new System.Drawing.Point(x0, y0);
                 y0 += cell.Cell.Height + 2;
                 width = Math.Max(width, x0 + cell.Cell.Width);
                 height = Math.Max(height, y0);
             }
-            if (changed) v.Natives.Size = new System.Drawing.Size(width, height);
+            if (changed || v.Natives.Size != new System.Drawing.Size(width, height)) v.Natives.Size = new System.Drawing.Size(width, height);
         }
         finally { v.Updating = false; }
+    }
+
+    /// <summary>A Form larger than the screen keeps the screen's size and scrolls.</summary>
+    static void FitToScreen(Form f)
+    {
+        System.Drawing.Size area = Screen.PrimaryScreen.WorkingArea.Size, pref = f.PreferredSize;
+        if (pref.Width <= area.Width && pref.Height <= area.Height) return;
+        f.AutoSize = false;
+        f.AutoScroll = true;
+        f.Size = new System.Drawing.Size(Math.Min(pref.Width + 24, area.Width), Math.Min(pref.Height + 24, area.Height));
     }
 
     /// <summary>A labelled cell for control id of kind; its user events set the control's state and notify the dialog.</summary>

@@ -1,7 +1,7 @@
 // Stand-in for the Win32 user interface API (user32/comctl32): a window table where an HWND is a small int, and
 // SendMessageW, which hands a message to the owning dialog's MFC message map (Mfc.OnWndMsg) or to a child control's
 // state (button check, combo/list items and selection, tree items and selection, tab selection, edit text).
-// Nothing is drawn; hosted WinForms controls live in the dialog's Form (see Mfc.CDialog.cs).
+// Nothing is drawn here; the dialog's Form shows its hosted WinForms controls and its child controls (Mfc.CDialog.cs).
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

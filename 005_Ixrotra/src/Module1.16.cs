@@ -249,11 +249,14 @@ internal unsafe partial class Module1
     static AFX_MSGMAP* WindowMap(ref AFX_MSGMAP* map) => map != null ? map : (map = Mfc.BuildMap(Mfc.CWndMessageMap()));
     internal static AFX_MSGMAP* nhv() => DialogMap(ref mapCalcularPuntos);
     internal static AFX_MSGMAP* nic() => DialogMap(ref mapCuadricula);
-    internal static AFX_MSGMAP* nim() => DialogMap(ref mapLineasTaludes);
+    // nir and nku end in CDialog::OnCancel (oxd): they are their dialogs' OnCancel, the handler of IDCANCEL (2).
+    internal static AFX_MSGMAP* nim() => mapLineasTaludes != null ? mapLineasTaludes : (mapLineasTaludes =
+        Mfc.BuildMap(Mfc.CDialogMessageMap(), Mfc.OnCommand(2, (delegate*<CLineasTaludesDlg*, void>)&nir)));
     internal static AFX_MSGMAP* nja() => DialogMap(ref mapPonerElevacion);
     internal static AFX_MSGMAP* nji() => mapProyectarPolilinea != null ? mapProyectarPolilinea : (mapProyectarPolilinea =
         Mfc.BuildMap(Mfc.CDialogMessageMap(), Mfc.OnControl(1 /* CBN_SELCHANGE */, 9099, (delegate*<CProyectarPolilineaDlg*, void>)&njm)));
-    internal static AFX_MSGMAP* nkq() => DialogMap(ref mapUnir);
+    internal static AFX_MSGMAP* nkq() => mapUnir != null ? mapUnir : (mapUnir =
+        Mfc.BuildMap(Mfc.CDialogMessageMap(), Mfc.OnCommand(2, (delegate*<CUnirDlg*, void>)&nku)));
     internal static AFX_MSGMAP* nlb() => WindowMap(ref mapGraph);
     internal static AFX_MSGMAP* nnp() => DialogMap(ref mapAadirPREAL);
     internal static AFX_MSGMAP* noa() => DialogMap(ref mapAcercaDe);

@@ -714,14 +714,16 @@ internal unsafe partial class Module1
     internal static AFX_MSGMAP* nfd() => Mapa(ref mapSustituir);
     internal static AFX_MSGMAP* nfk() => Mapa(ref mapTodos);
     internal static AFX_MSGMAP* nge() => Mapa(ref mapAcotar);
-    /// <summary>CBorrarAreaDlg: the mode radios 9023..9025, the side radios 9026 / 9027, and 9136.</summary>
+    /// <summary>CBorrarAreaDlg: the mode radios 9023..9025, the side radios 9026 / 9027, and the pair 9136 / 9137 (nhp clears
+    /// the flag at 2476 that nho sets, and unchecks 9136 as nho unchecks 9137).</summary>
     internal static AFX_MSGMAP* nhb() => Mapa(ref mapBorrarArea,
         Mfc.OnCommand(9023, (delegate*<CBorrarAreaDlg*, void>)&nhf),
         Mfc.OnCommand(9024, (delegate*<CBorrarAreaDlg*, void>)&nhg),
         Mfc.OnCommand(9025, (delegate*<CBorrarAreaDlg*, void>)&nhh),
         Mfc.OnCommand(9026, (delegate*<CBorrarAreaDlg*, void>)&nhd),
         Mfc.OnCommand(9027, (delegate*<CBorrarAreaDlg*, void>)&nhe),
-        Mfc.OnCommand(9136, (delegate*<CBorrarAreaDlg*, void>)&nho));
+        Mfc.OnCommand(9136, (delegate*<CBorrarAreaDlg*, void>)&nho),
+        Mfc.OnCommand(9137, (delegate*<CBorrarAreaDlg*, void>)&nhp));
 
     // ---------------------------------------------------------------- profile drawing pages, volume chart (Module1.6)
 

@@ -5,8 +5,8 @@ using Microsoft.VisualC.MFC;
 // commands removed), the constructors and OnInitDialog functions its top-level dialogs lack, and the commands. No code
 // of the part constructs a dialog or calls DoModal; the property pages are opened by their sheets (AddPage), so every
 // other dialog is top-level: its command is its class name without the leading C and a trailing Dlg, in capitals
-// (CIniDlg: INI). The sheets (CControlPref, CBuscarIntersecciones, CDibujarTransversales, ...) get no command: the
-// stand-in's DoModal does not run a sheet's pages.
+// (CIniDlg: INI). The sheets (CControlPref, CBuscarIntersecciones, CDibujarTransversales, ...) are top-level too:
+// their constructors and commands are in Module1.20.cs.
 internal unsafe partial class Module1
 {
     const string GrupoComandos = "IXROTRA";
@@ -57,6 +57,7 @@ internal unsafe partial class Module1
         Registrar(typeof(CAsociarSeccionTipo), &ComandoAsociarSeccionTipo);
         Registrar(typeof(CBorrarAreaDlg), &ComandoBorrarArea);
         Registrar(typeof(CBuscarCampoDlg), &ComandoBuscarCampo);
+        Registrar(typeof(CBuscarIntersecciones), &ComandoBuscarIntersecciones);
         Registrar(typeof(CCalcularPKCota), &ComandoCalcularPKCota);
         Registrar(typeof(CCalcularPuntosAPartirDeCodigosDlg), &ComandoCalcularPuntosAPartirDeCodigos);
         Registrar(typeof(CCalcularSTP), &ComandoCalcularSTP);
@@ -66,12 +67,15 @@ internal unsafe partial class Module1
         Registrar(typeof(CCalculoVolumen), &ComandoCalculoVolumen);
         Registrar(typeof(CCapaTransversales), &ComandoCapaTransversales);
         Registrar(typeof(CConfigurarEdicionDinamica), &ComandoConfigurarEdicionDinamica);
+        Registrar(typeof(CConfigurarDibujarLongitudinales), &ComandoConfigurarDibujarLongitudinales);
         Registrar(typeof(CConfigurarGrafico), &ComandoConfigurarGrafico);
         Registrar(typeof(CConfigurarVolumen), &ComandoConfigurarVolumen);
+        Registrar(typeof(CControlPref), &ComandoControlPref);
         Registrar(typeof(CCopiarCapa), &ComandoCopiarCapa);
         Registrar(typeof(CCrearDirectorio), &ComandoCrearDirectorio);
         Registrar(typeof(CCuadriculaDlg), &ComandoCuadricula);
         Registrar(typeof(CCualCapa), &ComandoCualCapa);
+        Registrar(typeof(CDibujarTransversales), &ComandoDibujarTransversales);
         Registrar(typeof(CEdicionDinamica), &ComandoEdicionDinamica);
         Registrar(typeof(CEditarPK), &ComandoEditarPK);
         Registrar(typeof(CEditarPeraltes), &ComandoEditarPeraltes);
@@ -168,6 +172,7 @@ internal unsafe partial class Module1
         Registrar(typeof(CValoresClotoide), &ComandoValoresClotoide);
         Registrar(typeof(CVerErroresSeccionTipo), &ComandoVerErroresSeccionTipo);
         Registrar(typeof(CVolCapas), &ComandoVolCapas);
+        Registrar(typeof(CVolumenConfigurarTransporte), &ComandoVolumenConfigurarTransporte);
         Registrar(typeof(CVolumenEstadisticasDlg), &ComandoVolumenEstadisticas);
     }
 

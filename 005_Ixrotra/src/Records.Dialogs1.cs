@@ -10,7 +10,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 520)] internal struct CBloqueTransversal { }
 [StructLayout(LayoutKind.Sequential, Size = 124)] internal struct CBlqTrn { }
 [StructLayout(LayoutKind.Sequential, Size = 120)] internal struct CBuscarCampoDlg { }
-[StructLayout(LayoutKind.Sequential, Size = 41016)] internal struct CBuscarIntersecciones { }
+[StructLayout(LayoutKind.Sequential, Size = 41192)] internal struct CBuscarIntersecciones { } // pages 176, 608, 40880 (CInterseccion3, 308)
 [StructLayout(LayoutKind.Sequential, Size = 200)] internal struct CCalcularSTP { }
 [StructLayout(LayoutKind.Sequential, Size = 3884)] internal struct CCalculoSeccionTipoDlg { } // CSeccionTipo 200, tree item handles 2828+4n, mode 2924, clipboard 3400, tree CWnd 3800 (m_hWnd 3832)
 [StructLayout(LayoutKind.Sequential, Size = 284)] internal struct CCalculoVolumen { }
@@ -31,7 +31,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 136)] internal struct CDibujarHoja { }
 [StructLayout(LayoutKind.Sequential, Size = 136)] internal struct CDibujarPerfiles { }
 [StructLayout(LayoutKind.Sequential, Size = 136)] internal struct CDibujarTransversal1 { }
-[StructLayout(LayoutKind.Sequential, Size = 1228)] internal struct CDibujarTransversales { }
+[StructLayout(LayoutKind.Sequential, Size = 1312)] internal struct CDibujarTransversales { } // pages 176-1088 (CDibujarVolumen, 224)
 [StructLayout(LayoutKind.Sequential, Size = 224)] internal struct CDibujarVolumen { }
 [StructLayout(LayoutKind.Sequential, Size = 116)] internal struct CEdicionDinamica { }
 [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct CEdicionPortapapeles { } // kind 4, _INTERVALO list 8, _TRAMOS list 12, empty flag 16, owner 20
@@ -108,7 +108,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 200)] internal struct CVerErroresSeccionTipo { }
 [StructLayout(LayoutKind.Sequential, Size = 84)] internal struct CViewPro { }
 [StructLayout(LayoutKind.Sequential, Size = 116)] internal struct CVolCapas { }
-[StructLayout(LayoutKind.Sequential, Size = 172)] internal struct CVolumenConfigurarTransporte { }
+[StructLayout(LayoutKind.Sequential, Size = 2344)] internal struct CVolumenConfigurarTransporte { } // pages 176-2120 (Module1.20.cs)
 [StructLayout(LayoutKind.Sequential, Size = 232)] internal struct CVolumenConfigurarTransporte1 { }
 [StructLayout(LayoutKind.Sequential, Size = 208)] internal struct CVolumenConfigurarTransporte2 { }
 [StructLayout(LayoutKind.Sequential, Size = 136)] internal struct CVolumenConfigurarTransporte3 { }

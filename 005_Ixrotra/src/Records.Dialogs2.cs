@@ -10,7 +10,7 @@ using Ixrotra;
 [StructLayout(LayoutKind.Sequential, Size = 980)] internal struct CAcotarManualmente { }
 [StructLayout(LayoutKind.Sequential, Size = 148)] internal struct CCalcularPKCota { }
 [StructLayout(LayoutKind.Sequential, Size = 484)] internal struct CCalculoPlanta { }
-[StructLayout(LayoutKind.Sequential, Size = 116)] internal struct CConfigurarDibujarLongitudinales { }
+[StructLayout(LayoutKind.Sequential, Size = 1392)] internal struct CConfigurarDibujarLongitudinales { } // pages 176-1168 (Module1.20.cs)
 [StructLayout(LayoutKind.Sequential, Size = 116)] internal struct CConfigurarEdicionDinamica { }
 [StructLayout(LayoutKind.Sequential, Size = 180)] internal struct CConfigurarGrafico { }
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CDefectoLongitudinal { }
@@ -48,7 +48,7 @@ using Ixrotra;
 [StructLayout(LayoutKind.Sequential, Size = 116)] internal struct CLonDibujarGeneral { }
 [StructLayout(LayoutKind.Sequential, Size = 340)] internal struct CLonDibujarGuitarra { }
 [StructLayout(LayoutKind.Sequential, Size = 172)] internal struct CLonDibujarPKsCotas { }
-[StructLayout(LayoutKind.Sequential, Size = 172)] internal struct CLonDibujarParabolas { }
+[StructLayout(LayoutKind.Sequential, Size = 176)] internal struct CLonDibujarParabolas { } // doubles 160, 168 (lfk)
 [StructLayout(LayoutKind.Sequential, Size = 224)] internal struct CLonDibujarTextos { }
 [StructLayout(LayoutKind.Sequential, Size = 284)] internal struct CLonEscalaVertical { }
 [StructLayout(LayoutKind.Sequential, Size = 116)] internal struct CLonImportarEjeTransversal { }

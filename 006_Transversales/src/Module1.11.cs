@@ -92,6 +92,9 @@ internal unsafe partial class Module1
         Dialogo(typeof(CValorIncrementoDlg), &Comando<CValorIncrementoDlg>, (delegate*<CValorIncrementoDlg*, CDataExchange*, void>)&eve, (delegate*<CValorIncrementoDlg*, AFX_MSGMAP*>)&evf, (delegate*<CValorIncrementoDlg*, int>)&evh);
         Dialogo(typeof(CVerVolumenDlg), &Comando<CVerVolumenDlg>, (delegate*<CVerVolumenDlg*, CDataExchange*, void>)&evl, (delegate*<CVerVolumenDlg*, AFX_MSGMAP*>)&evm);
         Dialogo(typeof(CVolumenEstadisticasDlg), &Comando<CVolumenEstadisticasDlg>, (delegate*<CVolumenEstadisticasDlg*, CDataExchange*, void>)&fex, (delegate*<CVolumenEstadisticasDlg*, AFX_MSGMAP*>)&fey);
+        Hoja(typeof(CDibujarTransversales), &ComandoDibujarTransversales);
+        Hoja(typeof(CVolumenConfigurar), &ComandoVolumenConfigurar);
+        Hoja(typeof(CVolumenConfigurarTransporte), &ComandoVolumenConfigurarTransporte);
     }
 
     /// <summary>The class id (vtable slot) of each dialog type, registered once per process.</summary>
