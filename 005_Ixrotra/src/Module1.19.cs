@@ -75,6 +75,7 @@ internal unsafe partial class Module1
         Registrar(typeof(CCrearDirectorio), &ComandoCrearDirectorio);
         Registrar(typeof(CCuadriculaDlg), &ComandoCuadricula);
         Registrar(typeof(CCualCapa), &ComandoCualCapa);
+        Registrar(typeof(CDibLin), &ComandoDibLin);
         Registrar(typeof(CDibujarTransversales), &ComandoDibujarTransversales);
         Registrar(typeof(CEdicionDinamica), &ComandoEdicionDinamica);
         Registrar(typeof(CEditarPK), &ComandoEditarPK);

@@ -711,7 +711,7 @@ internal partial class Module1
     }
     /// <summary>
     /// Uses the same stable insertion sort as izb, keyed by the double at offset 0, with links at
-    /// 48 and 52. It returns false for an empty list and true once sorted (as izb and jbo do).
+    /// 48 and 52. It returns false for an empty list and true once sorted.
     /// </summary>
     internal static unsafe bool izo(CSeccionTipo* a, _INTERVALO** Primero)
     {

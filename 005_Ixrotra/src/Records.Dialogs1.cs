@@ -21,7 +21,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 124)] internal struct CCrearDirectorio { }
 [StructLayout(LayoutKind.Sequential, Size = 84)] internal struct CCuadroColorRGB { }
 [StructLayout(LayoutKind.Sequential, Size = 116)] internal struct CCualCapa { }
-[StructLayout(LayoutKind.Sequential, Size = 172)] internal struct CDibLin { }
+[StructLayout(LayoutKind.Sequential, Size = 4600)] internal struct CDibLin { } // pages 172, 312 (Module1.21.cs)
 [StructLayout(LayoutKind.Sequential, Size = 136)] internal struct CDibLin1 { }
 [StructLayout(LayoutKind.Sequential, Size = 4284)] internal struct CDibLin2 { }
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CDibTrans { }

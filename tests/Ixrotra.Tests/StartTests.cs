@@ -118,4 +118,20 @@ public unsafe class StartTests
         Assert.Equal((1, 0), (papa, filas));
         Assert.Equal(1, Module1.ultimoResultado);
     }
+
+    [Fact]
+    public void DibLinSheetAddsItsTwoPagesTheSecondTakesItsControlAndOkEndsIt()
+    {
+        int paginas = -1, control = 0;
+        Host_("DIBLIN\n", d =>
+        {
+            var hoja = (CPropertySheet*)d;
+            Assert.Equal(new[] { (int)d + 172, (int)d + 312 }, Mfc.PagesOf(hoja)); // CDibLin1, CDibLin2 (Module1.21)
+            paginas = Mfc.CPropertySheet_SetActivePage(hoja, 1);
+            Win32.SendMessageW(hoja->hWnd, Win32.WM_COMMAND, 1, IntPtr.Zero);
+            control = ((CWnd*)((byte*)d + 312 + 136))->hWnd; // DibLin2DoDataExchange: DDX_Control 8466
+        });
+        Assert.Equal((1, 1), (paginas, control != 0 ? 1 : 0));
+        Assert.Equal(1, Module1.ultimoResultado);
+    }
 }
