@@ -97,7 +97,7 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// CConfigurarDibujarLongitudinales: CLonDibujarDiagramas 176, General 336 (its OnOK, OnSetActive, OnKillActive),
-    /// Guitarra 472 (its OnOK, OnKillActive), PKsCotas 816, Parabolas 992, Textos 1168 (its OnInitDialog, OnOK, OnSetActive).
+    /// Guitarra 472 (its OnOK, OnKillActive; OnInitDialog in Module1.22.cs), PKsCotas 816, Parabolas 992, Textos 1168 (its OnInitDialog, OnOK, OnSetActive).
     /// </summary>
     internal static CConfigurarDibujarLongitudinales* NuevoConfigurarDibujarLongitudinales(CWnd* pParent)
     {
@@ -106,7 +106,7 @@ internal unsafe partial class Module1
         Pagina(h, 336, ref claseLonGeneral, "CLonDibujarGeneral", (delegate*<CLonDibujarGeneral*, CDataExchange*, void>)&lcg, (delegate*<CLonDibujarGeneral*, AFX_MSGMAP*>)&lch,
             onSetActive: (delegate*<CLonDibujarGeneral*, int>)&ldb, onOK: (delegate*<CLonDibujarGeneral*, void>)&lcu, onKillActive: (delegate*<CLonDibujarGeneral*, int>)&lde);
         Pagina(h, 472, ref claseLonGuitarra, "CLonDibujarGuitarra", (delegate*<CLonDibujarGuitarra*, CDataExchange*, void>)&ldn, (delegate*<CLonDibujarGuitarra*, AFX_MSGMAP*>)&ldo,
-            onOK: (delegate*<CLonDibujarGuitarra*, void>)&led, onKillActive: (delegate*<CLonDibujarGuitarra*, int>)&len);
+            onOK: (delegate*<CLonDibujarGuitarra*, void>)&led, onKillActive: (delegate*<CLonDibujarGuitarra*, int>)&len, onInit: (delegate*<CLonDibujarGuitarra*, int>)&GuitarraOnInitDialog);
         Pagina(h, 816, ref claseLonPKsCotas, "CLonDibujarPKsCotas", (delegate*<CLonDibujarPKsCotas*, CDataExchange*, void>)&lgq, (delegate*<CLonDibujarPKsCotas*, AFX_MSGMAP*>)&lgr);
         Pagina(h, 992, ref claseLonParabolas, "CLonDibujarParabolas", (delegate*<CLonDibujarParabolas*, CDataExchange*, void>)&lfk, (delegate*<CLonDibujarParabolas*, AFX_MSGMAP*>)&lfl);
         Pagina(h, 1168, ref claseLonTextos, "CLonDibujarTextos", (delegate*<CLonDibujarTextos*, CDataExchange*, void>)&lhe, (delegate*<CLonDibujarTextos*, AFX_MSGMAP*>)&lhf,
