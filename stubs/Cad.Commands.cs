@@ -33,9 +33,6 @@ public sealed unsafe class AcEdCommandStack
         return true;
     }
 
-    public bool removeCmd(string cmdGroupName, string cmdGlobalName) =>
-        commands.RemoveAll(c => Same(c.Group, cmdGroupName) && Same(c.GlobalName, cmdGlobalName)) > 0;
-
     public bool removeGroup(string groupName) => commands.RemoveAll(c => Same(c.Group, groupName)) > 0;
 
     /// <summary>The command typed under its global or local name (any case), or null.</summary>

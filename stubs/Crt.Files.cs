@@ -1,5 +1,5 @@
-// Stand-in for the C runtime's low-level files (_open, _read, _write, _close, _lseek) and FILE streams (fopen,
-// fgetc, fgets, fputs, fread, fwrite, feof, ferror, fclose) over real files.
+// Stand-in for the C runtime's low-level files (_open, _read, _write, _close) and FILE streams (fopen, fgetc, feof,
+// ferror, fclose) over real files.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -40,7 +40,6 @@ public static unsafe partial class Crt
     }
 
     public static int _open(sbyte* filename, int oflag, int pmode) => Open(Path8(filename), oflag);
-    public static int _wopen(char* filename, int oflag, int pmode) => Open(new string(filename), oflag);
     public static int _read(int fd, void* buffer, uint count)
     {
         OpenFile f = Of(fd);
@@ -52,12 +51,6 @@ public static unsafe partial class Crt
         OpenFile f = Of(fd);
         if (f == null) return -1;
         try { var a = new byte[count]; Marshal.Copy((IntPtr)buffer, a, 0, (int)count); f.Stream.Write(a, 0, a.Length); return (int)count; } catch (Exception) { return -1; }
-    }
-    public static int _lseek(int fd, int offset, int origin)
-    {
-        OpenFile f = Of(fd);
-        if (f == null) return -1;
-        try { return (int)f.Stream.Seek(offset, (SeekOrigin)origin); } catch (Exception) { return -1; }
     }
     public static int _close(int fd)
     {
@@ -87,7 +80,6 @@ public static unsafe partial class Crt
         }
     }
     public static _iobuf* fopen(sbyte* filename, sbyte* mode) => Stream(Open(Path8(filename), ModeFlags(new string(mode))));
-    public static _iobuf* _wfopen(char* filename, char* mode) => Stream(Open(new string(filename), ModeFlags(new string(mode))));
     public static int fclose(_iobuf* stream)
     {
         if (stream == null) return -1;
@@ -108,59 +100,6 @@ public static unsafe partial class Crt
         }
         catch (Exception) { f.Error = true; return -1; }
     }
-    public static int fputc(int c, _iobuf* stream)
-    {
-        OpenFile f = Of(stream);
-        if (f == null) return -1;
-        try { f.Stream.WriteByte((byte)c); return c & 0xFF; } catch (Exception) { f.Error = true; return -1; }
-    }
-    public static sbyte* fgets(sbyte* buffer, int n, _iobuf* stream)
-    {
-        int i = 0;
-        while (i < n - 1)
-        {
-            int c = fgetc(stream);
-            if (c < 0) break;
-            buffer[i++] = (sbyte)c;
-            if (c == '\n') break;
-        }
-        if (i == 0) return null;
-        buffer[i] = 0;
-        return buffer;
-    }
-    public static int fputs(sbyte* s, _iobuf* stream)
-    {
-        for (; *s != 0; s++) if (fputc((byte)*s, stream) < 0) return -1;
-        return 0;
-    }
-    public static uint fread(void* buffer, uint size, uint count, _iobuf* stream)
-    {
-        OpenFile f = Of(stream);
-        if (f == null || size == 0) return 0;
-        int want = (int)(size * count), got = 0;
-        try
-        {
-            var a = new byte[want];
-            while (got < want) { int r = f.Stream.Read(a, got, want - got); if (r <= 0) { f.Eof = true; break; } got += r; }
-            Marshal.Copy(a, 0, (IntPtr)buffer, got);
-        }
-        catch (Exception) { f.Error = true; }
-        return (uint)got / size;
-    }
-    public static uint fwrite(void* buffer, uint size, uint count, _iobuf* stream)
-    {
-        OpenFile f = Of(stream);
-        if (f == null) return 0;
-        try { var a = new byte[size * count]; Marshal.Copy((IntPtr)buffer, a, 0, a.Length); f.Stream.Write(a, 0, a.Length); return count; } catch (Exception) { f.Error = true; return 0; }
-    }
     public static int feof(_iobuf* stream) => Of(stream)?.Eof == true ? 1 : 0;
     public static int ferror(_iobuf* stream) => Of(stream)?.Error == true ? 1 : 0;
-    public static int fseek(_iobuf* stream, int offset, int origin)
-    {
-        OpenFile f = Of(stream);
-        if (f == null) return -1;
-        f.Eof = false;
-        return _lseek(stream->id, offset, origin) < 0 ? -1 : 0;
-    }
-    public static int ftell(_iobuf* stream) => Of(stream) is OpenFile f ? (int)f.Stream.Position : -1;
 }

@@ -42,9 +42,6 @@ public static unsafe partial class Crt
         return n;
     }
 
-    /// <summary>Whether p lies in the low heap (so it fits a 4-byte slot).</summary>
-    public static bool InHeap(void* p) => heapStart != null && (byte*)p >= heapStart && (byte*)p < heapEnd;
-
     public static void* malloc(uint size)
     {
         lock (gate)

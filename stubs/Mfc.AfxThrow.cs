@@ -18,10 +18,7 @@ public static partial class Mfc
     public static void AfxThrowNotSupportedException() => throw new MfcException("NotSupported");
     public static void AfxThrowInvalidArgException() => throw new MfcException("InvalidArg");
     public static void AfxThrowUserException() => throw new MfcException("User");
-    public static void AfxThrowResourceException() => throw new MfcException("Resource");
     public static void AfxThrowOleException(int sc) => throw new MfcException("Ole", sc);
-    public static void AfxThrowFileException(int cause, int lOsError) => throw new MfcException("File", cause);
-    public static void AfxThrowArchiveException(int cause) => throw new MfcException("Archive", cause);
 }
 
 /// <summary>AFX_EXCEPTION_LINK (x86: the TRY frame's link, 16 bytes); AfxTryCleanup has no frame to pop here.</summary>

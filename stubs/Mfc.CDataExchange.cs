@@ -96,10 +96,7 @@ public static unsafe partial class Mfc
     public static void DDX_Text(CDataExchange* pDX, int nIDC, char* value, int nMax)
     {
         string s = new string(value);
-        if (!TextExchange(pDX, nIDC, ref s)) return;
-        int n = Math.Min(s.Length, nMax - 1);
-        for (int i = 0; i < n; i++) value[i] = s[i];
-        value[n] = '\0';
+        if (TextExchange(pDX, nIDC, ref s)) Win32.Copy(s, (IntPtr)value, nMax);
     }
 
     public static void DDX_Check(CDataExchange* pDX, int nIDC, int* value)
@@ -114,14 +111,6 @@ public static unsafe partial class Mfc
         Win32.SetKind(w, "combo");
         if (pDX->m_bSaveAndValidate != 0) *index = w.CurSel;
         else w.CurSel = *index >= 0 && *index < w.Items.Count ? *index : -1;
-    }
-    public static void DDX_LBIndex(CDataExchange* pDX, int nIDC, int* index) { Win32.SetKind(Ctrl(pDX, nIDC, false), "list"); DDX_CBIndex(pDX, nIDC, index); }
-    public static void DDX_CBString(CDataExchange* pDX, int nIDC, CString* value)
-    {
-        Window w = Ctrl(pDX, nIDC, false);
-        Win32.SetKind(w, "combo");
-        if (pDX->m_bSaveAndValidate != 0) value->Value = w.CurSel >= 0 ? w.Items[w.CurSel] : w.Text;
-        else { w.Text = value->Value; w.CurSel = w.Items.IndexOf(w.Text); }
     }
     /// <summary>DDX_Radio: the group is the run of controls nIDC, nIDC+1, ... that exist; value is the checked one's index.</summary>
     public static void DDX_Radio(CDataExchange* pDX, int nIDC, int* value)
@@ -147,11 +136,6 @@ public static unsafe partial class Mfc
     }
 
     public static void DDV_MinMaxInt(CDataExchange* pDX, int value, int minVal, int maxVal)
-    {
-        if (pDX->m_bSaveAndValidate != 0 && (value < minVal || value > maxVal))
-            Fail(pDX, string.Format(CultureInfo.InvariantCulture, "Enter an integer between {0} and {1}.", minVal, maxVal));
-    }
-    public static void DDV_MinMaxUInt(CDataExchange* pDX, uint value, uint minVal, uint maxVal)
     {
         if (pDX->m_bSaveAndValidate != 0 && (value < minVal || value > maxVal))
             Fail(pDX, string.Format(CultureInfo.InvariantCulture, "Enter an integer between {0} and {1}.", minVal, maxVal));

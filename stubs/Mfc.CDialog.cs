@@ -186,7 +186,6 @@ public static unsafe partial class Mfc
         }
         int result = w.Ended ? w.ModalResult : 2;
         if (Win32.Get(h) != null) Win32.DestroyWindow(h);
-        w.Form.Dispose();
         if (shown) Application.DoEvents(); // the closed window goes from the screen now, not at the next message loop
         return result;
     }
@@ -267,7 +266,8 @@ public static unsafe partial class Mfc
         try
         {
             var wanted = new SortedDictionary<int, (int Key, Window W, string Kind)>();
-            foreach (Window c in Win32.ChildrenOf(dlg))
+            List<Window> children = Win32.ChildrenOf(dlg);
+            foreach (Window c in children)
                 if (c.Hosted == null && c.Kind != null) wanted[c.Id] = (c.Handle, c, c.Kind);
             if (dlg.Object != 0)
                 for (AFX_MSGMAP* map = VirtualGetMessageMap((CWnd*)dlg.Object); map != null; map = (AFX_MSGMAP*)map->pBaseMap)
@@ -276,7 +276,7 @@ public static unsafe partial class Mfc
                             for (uint id = e->nID; id <= e->nLastID; id++)
                                 if (id > 2 && !wanted.ContainsKey((int)id))
                                 {
-                                    Window c = Win32.ChildrenOf(dlg).Find(x => x.Id == (int)id);
+                                    Window c = children.Find(x => x.Id == (int)id);
                                     wanted[(int)id] = (c?.Handle ?? -(int)id, c, "button");
                                 }
             bool changed = false;

@@ -65,11 +65,7 @@ public static unsafe partial class Mfc
     }
 
     /// <summary>CWinFormsControl&lt;T&gt;::GetControl: the hosted control of a control object, or null.</summary>
-    public static Control GetControl(CWnd* ctl)
-    {
-        if (ctl->pCtrlSite == 0) return null;
-        return ((CWinFormsEventsHelper)GCHandle.FromIntPtr((IntPtr)ctl->m_pCtrlSite->m_pDataEventsHelper).Target).m_pControl;
-    }
+    public static Control GetControl(CWnd* ctl) => ctl->pCtrlSite == 0 ? null : ctl->m_pCtrlSite->Control;
 
     /// <summary>DDX_ManagedControl: creates the hosted control on the first exchange.</summary>
     public static void DDX_ManagedControl(CDataExchange* pDX, int nIDC, CWnd* control, Type type)

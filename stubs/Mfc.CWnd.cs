@@ -71,15 +71,11 @@ public static unsafe partial class Mfc
     public static CWnd* GetParent(CWnd* wnd) => FromHandle(Win32.GetParent(wnd->m_hWnd));
     public static void SetWindowTextW(CWnd* wnd, char* text) => Win32.SetWindowTextW(wnd->m_hWnd, text);
     public static int GetWindowTextW(CWnd* wnd, char* buffer, int max) => Win32.GetWindowTextW(wnd->m_hWnd, buffer, max);
-    public static void SetDlgItemTextW(CWnd* wnd, int nID, char* text) => Win32.SetWindowTextW(Win32.GetDlgItem(wnd->m_hWnd, nID), text);
-    public static int GetDlgItemTextW(CWnd* wnd, int nID, char* buffer, int max) => Win32.GetWindowTextW(Win32.GetDlgItem(wnd->m_hWnd, nID), buffer, max);
     public static void CheckDlgButton(CWnd* wnd, int nID, uint check) => Win32.CheckDlgButton(wnd->m_hWnd, nID, check);
     public static uint IsDlgButtonChecked(CWnd* wnd, int nID) => Win32.IsDlgButtonChecked(wnd->m_hWnd, nID);
     public static int SendMessage(CWnd* wnd, uint msg, uint wParam, int lParam) => Win32.SendMessageW(wnd->m_hWnd, msg, wParam, lParam);
     public static int MessageBox(CWnd* wnd, char* text, char* caption, uint type) => Win32.MessageBoxW(wnd == null ? null : wnd->m_hWnd, text, caption, type);
-    public static int AfxMessageBox(char* text, uint type, uint nIDHelp) => Win32.MessageBoxW(null, text, null, type);
     public static void Invalidate(CWnd* wnd, int bErase) { }
-    public static void UpdateWindow(CWnd* wnd) { }
     public static void MoveWindow(CWnd* wnd, int x, int y, int cx, int cy, int repaint) { }
 
     /// <summary>CWnd::Default: the default window procedure; nothing to do here.</summary>

@@ -65,7 +65,7 @@ public static unsafe partial class Mfc
     public static char* CopyToHeap(char* text)
     {
         if (text == null) return null;
-        int n = 0; while (text[n] != '\0') n++;
+        int n = (int)Crt.wcslen(text);
         char* p = (char*)Crt.malloc((uint)(2 * (n + 1)));
         for (int i = 0; i <= n; i++) p[i] = text[i];
         return p;

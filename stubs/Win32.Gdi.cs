@@ -24,10 +24,8 @@ public static unsafe partial class Win32
     public static void* NewGdiHandle() => (void*)System.Threading.Interlocked.Increment(ref gdiHandles);
 
     public static HPEN__* CreatePen(int style, int width, uint color) => (HPEN__*)NewGdiHandle();
-    public static HBRUSH__* CreateSolidBrush(uint color) => (HBRUSH__*)NewGdiHandle();
     public static HFONT__* CreateFontW(int height, int width, int escapement, int orientation, int weight, uint italic, uint underline,
         uint strikeOut, uint charSet, uint outPrecision, uint clipPrecision, uint quality, uint pitchAndFamily, char* face) => (HFONT__*)NewGdiHandle();
-    public static int DeleteObject(void* obj) => obj == null ? 0 : 1;
     public static uint SetPixel(HDC__* hdc, int x, int y, uint color) => color;
     public static int FillRect(HDC__* hdc, tagRECT* rect, HBRUSH__* brush) => 1;
     public static int Polygon(HDC__* hdc, tagPOINT* points, int count) => 1;

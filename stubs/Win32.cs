@@ -120,6 +120,7 @@ public static unsafe partial class Win32
         }
         Get(w.Parent)?.Children.Remove(hWnd);
         windows[hWnd] = null;
+        if (w.IsDialog) w.Form?.Dispose(); // a dialog's Form goes with its window
         return 1;
     }
     public static int DestroyWindow(HWND__* hWnd) => DestroyWindow((int)hWnd);
@@ -133,7 +134,6 @@ public static unsafe partial class Win32
             if (windows[c] != null && windows[c].Id == nIDDlgItem) return (HWND__*)c;
         return (HWND__*)CreateWindow(d.Handle, nIDDlgItem).Handle;
     }
-    public static int GetDlgCtrlID(HWND__* hWnd) => Get(hWnd)?.Id ?? 0;
     public static HWND__* GetParent(HWND__* hWnd) => (HWND__*)(Get(hWnd)?.Parent ?? 0);
 
     public static int EnableWindow(HWND__* hWnd, int bEnable)
@@ -155,12 +155,10 @@ public static unsafe partial class Win32
         if (w.Hosted != null) w.Hosted.Visible = w.Visible;
         return was ? 1 : 0;
     }
-    public static int IsWindowVisible(HWND__* hWnd) => Get(hWnd)?.Visible == true ? 1 : 0;
     public static int IsWindow(HWND__* hWnd) => Get(hWnd) != null ? 1 : 0;
     public static HWND__* SetFocus(HWND__* hWnd) => hWnd;
     public static int SetWindowTextW(HWND__* hWnd, char* text) => (int)SendMessageW((int)hWnd, WM_SETTEXT, 0, (IntPtr)text);
     public static int GetWindowTextW(HWND__* hWnd, char* buffer, int max) => (int)SendMessageW((int)hWnd, WM_GETTEXT, (uint)max, (IntPtr)buffer);
-    public static int GetWindowTextLengthW(HWND__* hWnd) => (int)SendMessageW((int)hWnd, WM_GETTEXTLENGTH, 0, IntPtr.Zero);
     public static int CheckDlgButton(HWND__* hDlg, int id, uint check) => (int)SendMessageW((int)GetDlgItem(hDlg, id), BM_SETCHECK, check, IntPtr.Zero);
     public static uint IsDlgButtonChecked(HWND__* hDlg, int id) => (uint)SendMessageW((int)GetDlgItem(hDlg, id), BM_GETCHECK, 0, IntPtr.Zero);
     // Drawing: nothing is drawn.
@@ -169,7 +167,6 @@ public static unsafe partial class Win32
     public static int InvalidateRect(HWND__* hWnd, void* rect, int erase) => 1;
     /// <summary>GetSysColor: the default Windows colours (COLOR_WINDOWTEXT 8 black, COLOR_BTNFACE 15 light grey; others white).</summary>
     public static uint GetSysColor(int nIndex) => nIndex == 15 ? 0xF0F0F0u : nIndex == 8 ? 0u : 0xFFFFFFu;
-    public static int UpdateWindow(HWND__* hWnd) => 1;
 
     /// <summary>What the user answers to a message box; by default OK for MB_OK / MB_OKCANCEL, Yes for Yes/No types.</summary>
     public static Func<string, string, uint, int> MessageBoxAnswer = (text, caption, type) =>
@@ -185,7 +182,6 @@ public static unsafe partial class Win32
     public static int SendMessageW(HWND__* hWnd, uint Msg, uint wParam, int lParam) => SendMessageW((int)hWnd, Msg, wParam, (IntPtr)lParam);
     public static int SendMessageW(HWND__* hWnd, uint Msg, uint wParam, void* lParam) => SendMessageW((int)hWnd, Msg, wParam, (IntPtr)lParam);
     public static int SendMessageW(int hWnd, uint Msg, uint wParam, int lParam) => SendMessageW(hWnd, Msg, wParam, (IntPtr)lParam);
-    public static int PostMessageW(HWND__* hWnd, uint Msg, uint wParam, int lParam) { SendMessageW((int)hWnd, Msg, wParam, (IntPtr)lParam); return 1; }
 
     /// <summary>Sends WM_COMMAND (code, id) for control hCtl to its parent, as a click or a selection change does.</summary>
     public static int Notify(int hCtl, uint code)
@@ -376,11 +372,8 @@ public static unsafe partial class Win32
         return 1;
     }
 
-    /// <summary>Sets a tree item's text (what CTreeCtrl::SetItemText does), for callers holding a string.</summary>
-    public static TreeItem TreeItemOf(HWND__* hTree, int hItem) => Get(hTree) is Window w && w.Tree.TryGetValue(hItem, out TreeItem t) ? t : null;
-
     static string Str(IntPtr p) => p == IntPtr.Zero ? "" : new string((char*)p);
-    static int Copy(string s, IntPtr dst, int max)
+    internal static int Copy(string s, IntPtr dst, int max)
     {
         if (dst == IntPtr.Zero || max <= 0) return 0;
         int n = Math.Min(s.Length, max - 1);
