@@ -1001,7 +1001,7 @@ internal unsafe partial class Module1
         {
             current = node;
             node = (_PUNTOS*)*(int*)((nint)node + 36);
-            *(int*)((nint)current + 36) = (int)((_PUNTOS*)*(int*)((nint)current + 32));
+            *(int*)((nint)current + 36) = *(int*)((nint)current + 32);
             *(int*)((nint)current + 32) = (int)node;
         }
 

@@ -258,11 +258,7 @@ internal unsafe partial class Module1
         _EDITOR* primero = g->dxfParcelario.primerPunto;
         string numero = (MaximoNumero(&g->dxfParcelario) + 1).ToString(CultureInfo.InvariantCulture);
         CopiarTexto(p->numero, 31, numero.PadLeft(primero == null ? 0 : new string(primero->numero).Length, '0'));
-        _EDITOR* ultimo = primero;
-        while (ultimo != null && ultimo->pSiguiente != null) ultimo = ultimo->pSiguiente;
-        if (ultimo == null) g->dxfParcelario.primerPunto = p;
-        else { ultimo->pSiguiente = p; p->pAnterior = ultimo; }
-        return p;
+        return AlFinal(&g->dxfParcelario, p);
     }
 
     /// <summary>Links a new vertex for punto before the vertex antes (at the end when antes is null).</summary>

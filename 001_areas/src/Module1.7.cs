@@ -141,9 +141,7 @@ internal unsafe partial class Module1
     static void CerrarGestor()
     {
         if (gestorParcelas->m_hWnd == null) return;
-        Form form = Win32.Get(gestorParcelas->m_hWnd).Form;
         Mfc.DestroyWindow((CWnd*)gestorParcelas);
-        form?.Dispose();
     }
 
     static void ComandoDivisionParcelas() { CDivisionParcelas* d = NuevoDivision(); Modal(d); Borrar(d); }
@@ -307,7 +305,13 @@ internal unsafe partial class Module1
         p->y = y;
         char* numero = stackalloc char[32];
         Numerar(parcelario, numero, MaximoNumero(parcelario) + 1);
-        for (int i = 0; i < 31 && (p->numero[i] = (sbyte)numero[i]) != 0; i++) { }
+        CopiarTexto(p->numero, 31, new string(numero));
+        return AlFinal(parcelario, p);
+    }
+
+    /// <summary>Links the new point p at the end of the set's point list.</summary>
+    static _EDITOR* AlFinal(CParcelario* parcelario, _EDITOR* p)
+    {
         _EDITOR* ultimo = parcelario->primerPunto;
         while (ultimo != null && ultimo->pSiguiente != null) ultimo = ultimo->pSiguiente;
         if (ultimo == null) parcelario->primerPunto = p;

@@ -200,22 +200,12 @@ public unsafe class AreasTests
     [Fact]
     public void ManagerGridsReachTheirHandlersThroughTheMessageMap()
     {
-        CGestorParcelas* g = New<CGestorParcelas>();
-        Mfc.CDialog_Construct((CDialog*)g, 0, null);
-        *(int*)g = Mfc.RegisterClass(new MfcClass
-        {
-            Name = "CGestorParcelas",
-            DoDataExchange = (delegate*<CGestorParcelas*, CDataExchange*, void>)&Module1.DoDataExchangeGestor,
-            GetMessageMap = (delegate*<CGestorParcelas*, AFX_MSGMAP*>)&Module1.GetGestorMessageMap,
-        });
+        CGestorParcelas* g = Module1.NuevoGestor();
         PARCELA* parcela = Parcela(&g->dxfParcelario, 0, 0, 10, 0, 10, 10, 0, 10);
         Mfc.ShowModeless = false;
-        Assert.Equal(1, Mfc.Create((CDialog*)g, (char*)100, null));
+        Assert.Equal(1, Mfc.Create((CDialog*)g, (char*)100, null)); // OnInitDialogGestor: the grids' Papa, the tree
         TableGestor gestor = Module1.GetTableGestor(&g->tableGestorParcelas);
         var puntos = (TablePuntos)Mfc.GetControl((CWnd*)&g->tablePuntosMapaGestorParcelas);
-        gestor.Papa = puntos.Papa = (CWnd*)g;
-        g->arbol_ParcelasNodoPadre = Mfc.CTreeCtrl_InsertItem(&g->m_arbol, Mfc.CopyToHeap("Parcelas"), null, null);
-        parcela->hItemArbol = (int)Mfc.CTreeCtrl_InsertItem(&g->m_arbol, Mfc.CopyToHeap("1"), g->arbol_ParcelasNodoPadre, null);
         Win32.SendMessageW(g->m_arbol.m_hWnd, 0x110B, 9, parcela->hItemArbol); // TVM_SELECTITEM: the manager is told
         Assert.Equal(1, g->nodoGestorActivo);
         Assert.Equal(4, gestor.dataGridView1.RowCount);
