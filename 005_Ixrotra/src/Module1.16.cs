@@ -245,35 +245,34 @@ internal unsafe partial class Module1
         mapUnir, mapGraph, mapAadirPREAL, mapAcercaDe, mapCalculoRadiales, mapConfigurarOpciones, mapGeograficas,
         mapKMLGoogle, mapRejilla, mapInsertarAcuerdos, mapPuntoPinchado, mapInsterAlineaciones, mapSeleccionarColor,
         mapSepararPuntos, mapCuadroColor, mapPreviewDWG, mapInternet, mapMensajes;
-    static AFX_MSGMAP* DialogMap(ref AFX_MSGMAP* map) => map != null ? map : (map = Mfc.BuildMap(Mfc.CDialogMessageMap()));
     static AFX_MSGMAP* WindowMap(ref AFX_MSGMAP* map) => map != null ? map : (map = Mfc.BuildMap(Mfc.CWndMessageMap()));
-    internal static AFX_MSGMAP* nhv() => DialogMap(ref mapCalcularPuntos);
-    internal static AFX_MSGMAP* nic() => DialogMap(ref mapCuadricula);
+    internal static AFX_MSGMAP* nhv() => Mapa(ref mapCalcularPuntos);
+    internal static AFX_MSGMAP* nic() => Mapa(ref mapCuadricula);
     // nir and nku end in CDialog::OnCancel (oxd): they are their dialogs' OnCancel, the handler of IDCANCEL (2).
     internal static AFX_MSGMAP* nim() => mapLineasTaludes != null ? mapLineasTaludes : (mapLineasTaludes =
         Mfc.BuildMap(Mfc.CDialogMessageMap(), Mfc.OnCommand(2, (delegate*<CLineasTaludesDlg*, void>)&nir)));
-    internal static AFX_MSGMAP* nja() => DialogMap(ref mapPonerElevacion);
+    internal static AFX_MSGMAP* nja() => Mapa(ref mapPonerElevacion);
     internal static AFX_MSGMAP* nji() => mapProyectarPolilinea != null ? mapProyectarPolilinea : (mapProyectarPolilinea =
         Mfc.BuildMap(Mfc.CDialogMessageMap(), Mfc.OnControl(1 /* CBN_SELCHANGE */, 9099, (delegate*<CProyectarPolilineaDlg*, void>)&njm)));
     internal static AFX_MSGMAP* nkq() => mapUnir != null ? mapUnir : (mapUnir =
         Mfc.BuildMap(Mfc.CDialogMessageMap(), Mfc.OnCommand(2, (delegate*<CUnirDlg*, void>)&nku)));
     internal static AFX_MSGMAP* nlb() => WindowMap(ref mapGraph);
-    internal static AFX_MSGMAP* nnp() => DialogMap(ref mapAadirPREAL);
-    internal static AFX_MSGMAP* noa() => DialogMap(ref mapAcercaDe);
-    internal static AFX_MSGMAP* nol() => DialogMap(ref mapCalculoRadiales);
-    internal static AFX_MSGMAP* npj() => DialogMap(ref mapConfigurarOpciones);
-    internal static AFX_MSGMAP* npt() => DialogMap(ref mapGeograficas);
-    internal static AFX_MSGMAP* nqe() => DialogMap(ref mapKMLGoogle);
-    internal static AFX_MSGMAP* nqp() => DialogMap(ref mapRejilla);
-    internal static AFX_MSGMAP* nre() => DialogMap(ref mapInsertarAcuerdos);
-    internal static AFX_MSGMAP* nrr() => DialogMap(ref mapPuntoPinchado);
-    internal static AFX_MSGMAP* nsj() => DialogMap(ref mapInsterAlineaciones);
-    internal static AFX_MSGMAP* olm() => DialogMap(ref mapSeleccionarColor);
-    internal static AFX_MSGMAP* omn() => DialogMap(ref mapSepararPuntos);
+    internal static AFX_MSGMAP* nnp() => Mapa(ref mapAadirPREAL);
+    internal static AFX_MSGMAP* noa() => Mapa(ref mapAcercaDe);
+    internal static AFX_MSGMAP* nol() => Mapa(ref mapCalculoRadiales);
+    internal static AFX_MSGMAP* npj() => Mapa(ref mapConfigurarOpciones);
+    internal static AFX_MSGMAP* npt() => Mapa(ref mapGeograficas);
+    internal static AFX_MSGMAP* nqe() => Mapa(ref mapKMLGoogle);
+    internal static AFX_MSGMAP* nqp() => Mapa(ref mapRejilla);
+    internal static AFX_MSGMAP* nre() => Mapa(ref mapInsertarAcuerdos);
+    internal static AFX_MSGMAP* nrr() => Mapa(ref mapPuntoPinchado);
+    internal static AFX_MSGMAP* nsj() => Mapa(ref mapInsterAlineaciones);
+    internal static AFX_MSGMAP* olm() => Mapa(ref mapSeleccionarColor);
+    internal static AFX_MSGMAP* omn() => Mapa(ref mapSepararPuntos);
     internal static AFX_MSGMAP* onr() => WindowMap(ref mapCuadroColor);
     internal static AFX_MSGMAP* onx() => WindowMap(ref mapPreviewDWG);
     internal static AFX_MSGMAP* oot() => WindowMap(ref mapInternet);
-    internal static AFX_MSGMAP* opx() => DialogMap(ref mapMensajes);
+    internal static AFX_MSGMAP* opx() => Mapa(ref mapMensajes);
 
     // CCuadricula (drawing a coordinate grid, BrateTia ofd / ofh): the user's picks. The selection set is kept at 816
     // (ofd frees it after ofc); the two corners of the grid's window at 824 and 848 (x y z). Each step answers the

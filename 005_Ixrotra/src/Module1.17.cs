@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.InteropServices;
 using Microsoft.VisualC.MFC;
 
 /// <summary>
@@ -247,18 +246,8 @@ internal unsafe partial class Module1
             if (last == null) *(int*)head = (int)section;
             else *(int*)((byte*)last + 12) = (int)section;
         }
-        _PERFILL* point = (_PERFILL*)malloc((uint)sizeof(_PERFILL));
-        if (point == null) return -5001;
-        Crt.memset(point, 0, (uint)sizeof(_PERFILL));
-        *(double*)point = offset;
-        *(double*)((byte*)point + 16) = elevation;
-        *(double*)((byte*)point + 24) = station;
-        _PERFILL* tail = (_PERFILL*)*(int*)((byte*)section + 8);
-        while (tail != null && *(int*)((byte*)tail + 36) != 0) tail = (_PERFILL*)*(int*)((byte*)tail + 36);
-        *(int*)((byte*)point + 32) = (int)tail;
-        if (tail == null) *(int*)((byte*)section + 8) = (int)point;
-        else *(int*)((byte*)tail + 36) = (int)point;
-        return 5100;
+        double* point = stackalloc double[3] { offset, 0, elevation };
+        return nwm(null, (_PERFILL**)((byte*)section + 8), null, false, point, station) == null ? -5001 : 5100;
     }
 
     // ---- DDX of TableSeccionTipo1 (joa) ----

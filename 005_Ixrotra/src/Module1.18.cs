@@ -18,7 +18,7 @@ internal unsafe partial class Module1
     // ---------------------------------------------------------------- point editor (CEditorDlg)
 
     /// <summary>The node at a row of a point list (rows count from 0), or null past the end.</summary>
-    static _PUNTOPROP* PuntoEnFila(CPuntoProp* lista, int fila)
+    internal static _PUNTOPROP* PuntoEnFila(CPuntoProp* lista, int fila)
     {
         _PUNTOPROP* p = (_PUNTOPROP*)*((int*)lista + 1);
         for (int i = 0; p != null && i < fila; i++) p = (_PUNTOPROP*)*((int*)p + 74);
@@ -466,17 +466,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Frees a plan list (next at 104) and empties its head.</summary>
-    internal static void nxa(libreria* library, Planta** first)
-    {
-        Planta* p = (Planta*)*(int*)first;
-        while (p != null)
-        {
-            Planta* next = (Planta*)*(int*)((byte*)p + 104);
-            free(p);
-            p = next;
-        }
-        *(int*)first = 0;
-    }
+    internal static void nxa(libreria* library, Planta** first) => nwu(library, first);
 
     /// <summary>
     /// Reads the plan file named at nombre (an ANSI string) into the list at first: one element a line, its value at

@@ -315,8 +315,7 @@ internal unsafe partial class Module1
 
     /// <summary>CIniDlg: the main window (its tree, list, buttons and tab come from its DoDataExchange).</summary>
     internal static CIniDlg* NuevoIniDlg(CWnd* pParent) => NewDialog<CIniDlg>(ref claseIni, pParent, "CIniDlg",
-        (delegate*<CIniDlg*, CDataExchange*, void>)&lua, (delegate*<CIniDlg*, AFX_MSGMAP*>)&lub, onInit: (delegate*<CIniDlg*, int>)&IniOnInitDialog);
-    internal static int IniOnInitDialog(CIniDlg* dlg) => oxb((CDialog*)dlg);
+        (delegate*<CIniDlg*, CDataExchange*, void>)&lua, (delegate*<CIniDlg*, AFX_MSGMAP*>)&lub);
 
     /// <summary>CCalculoPlanta: the plan's alignment editor, its grid TablePlanta at 128.</summary>
     internal static CCalculoPlanta* NuevoCalculoPlanta(CWnd* pParent) => NewDialog<CCalculoPlanta>(ref clasePlanta, pParent, "CCalculoPlanta",

@@ -1,4 +1,3 @@
-using System;
 using Microsoft.VisualC.MFC;
 
 // The property sheets' constructors, which the code lacks: the sheet record (zeroed), CPropertySheet's constructor

@@ -22,15 +22,7 @@ namespace Ixrotra
             teclaPulsada = -1;
         }
 
-        unsafe _PUNTOPROP* PuntoDeFila(int fila)
-        {
-            if (pp == null || fila < 0)
-                return null;
-            _PUNTOPROP* p = pp->primera;
-            for (int i = 0; p != null && i != fila; i++)
-                p = p->segunda;
-            return p;
-        }
+        unsafe _PUNTOPROP* PuntoDeFila(int fila) => pp == null || fila < 0 ? null : Module1.PuntoEnFila(pp, fila);
 
         unsafe void OnCellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
         {

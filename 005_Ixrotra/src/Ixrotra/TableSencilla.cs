@@ -1,4 +1,3 @@
-using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -12,7 +11,6 @@ namespace Ixrotra
     public class TableSencilla : UserControl
     {
         public DataGridView dataGridView1;
-        private Container components;
 
         protected TableSencilla(bool soloLectura, params (string nombre, string cabecera, int ancho)[] columnas)
         {
@@ -48,15 +46,6 @@ namespace Ixrotra
             base.Size = new Size(433, 261);
             ((ISupportInitialize)(this.dataGridView1)).EndInit();
             base.ResumeLayout(false);
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && this.components != null)
-            {
-                this.components.Dispose();
-            }
-            base.Dispose(disposing);
         }
     }
 }
