@@ -288,14 +288,14 @@ internal unsafe partial class Module1
     // ---- constructors of the dynamically created pages and child controls ----
     static readonly Dictionary<string, int> classes = new Dictionary<string, int>();
 
-    /// <summary>The class id (vtable slot) of a type: its DoDataExchange and GetMessageMap, registered once.</summary>
-    static int ClassId(string name, void* doDataExchange, void* getMessageMap)
+    /// <summary>The class id (vtable slot) of a type: its DoDataExchange, GetMessageMap (and OnInitDialog), registered once.</summary>
+    static int ClassId(string name, void* doDataExchange, void* getMessageMap, void* onInitDialog = null)
     {
         lock (classes)
         {
             if (!classes.TryGetValue(name, out int id))
             {
-                classes[name] = id = Mfc.RegisterClass(new MfcClass { Name = name, DoDataExchange = doDataExchange, GetMessageMap = getMessageMap });
+                classes[name] = id = Mfc.RegisterClass(new MfcClass { Name = name, DoDataExchange = doDataExchange, GetMessageMap = getMessageMap, OnInitDialog = onInitDialog });
             }
             return id;
         }
@@ -550,12 +550,7 @@ internal unsafe partial class Module1
         while (i != null)
         {
             byte* next = (byte*)*(int*)(i + 60);
-            for (byte* g = (byte*)*(int*)(i + 56); g != null;)
-            {
-                byte* gnext = (byte*)*(int*)(g + 36);
-                free(g);
-                g = gnext;
-            }
+            FreeChain((int*)(i + 56), 36);
             free(i);
             i = next;
         }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using CrtImplementationDetails;
 using Microsoft.VisualC.MFC;
 using Transversales;
@@ -97,9 +96,6 @@ internal unsafe partial class Module1
         Hoja(typeof(CVolumenConfigurarTransporte), &ComandoVolumenConfigurarTransporte);
     }
 
-    /// <summary>The class id (vtable slot) of each dialog type, registered once per process.</summary>
-    static readonly Dictionary<Type, int> clasesDialogo = new Dictionary<Type, int>();
-
     /// <summary>The command of a dialog type: its class name without the leading C and a trailing Dlg, in capitals.</summary>
     internal static string NombreComando(Type dialogo)
     {
@@ -109,13 +105,7 @@ internal unsafe partial class Module1
 
     static void Dialogo(Type tipo, delegate*<void> comando, void* doDataExchange, void* getMessageMap, void* onInitDialog = null)
     {
-        lock (clasesDialogo)
-        {
-            if (!clasesDialogo.ContainsKey(tipo))
-            {
-                clasesDialogo[tipo] = Mfc.RegisterClass(new MfcClass { Name = tipo.Name, DoDataExchange = doDataExchange, GetMessageMap = getMessageMap, OnInitDialog = onInitDialog });
-            }
-        }
+        ClassId(tipo.Name, doDataExchange, getMessageMap, onInitDialog);
         string nombre = NombreComando(tipo);
         Cad.acedRegCmds.addCommand(GrupoComandos, nombre, nombre, AcEdCommandStack.ACRX_CMD_MODAL, comando);
     }
@@ -125,7 +115,7 @@ internal unsafe partial class Module1
     {
         T* d = (T*)malloc((uint)sizeof(T));
         Mfc.CDialog_Construct((CDialog*)d, 0, null);
-        *(int*)d = clasesDialogo[typeof(T)];
+        *(int*)d = classes[typeof(T).Name];
         return d;
     }
 

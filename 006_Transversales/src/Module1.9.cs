@@ -58,18 +58,13 @@ internal unsafe partial class Module1
         return nodo;
     }
 
-    static void Copiar(sbyte* destino, sbyte* origen)
-    {
-        while ((*destino++ = *origen++) != 0) { }
-    }
-
     // goe: a new configuration / PK / section / profile / slope-row node, filled from the arguments.
     internal static _CONFIGTRANS* goe(CTrans* t, _CONFIGTRANS** lista, _CONFIGTRANS* posicion, bool insertar, int id, int tipo, int v4, bool b8, bool b9, int v12, sbyte* nombre, sbyte* texto, bool activo, bool b536, int v1, int v2, int item)
     {
         byte* n = (byte*)@new(1064u);
         if (n == null) return null;
         *(int*)n = id; *(int*)(n + 532) = tipo; *(int*)(n + 4) = v4; *(bool*)(n + 8) = b8; *(bool*)(n + 9) = b9; *(int*)(n + 12) = v12;
-        Copiar((sbyte*)(n + 16), nombre); Copiar((sbyte*)(n + 272), texto);
+        Crt.strcpy((sbyte*)(n + 16), nombre); Crt.strcpy((sbyte*)(n + 272), texto);
         *(bool*)(n + 528) = activo; *(bool*)(n + 536) = b536; *(int*)(n + 1052) = item;
         return (_CONFIGTRANS*)Enlazar(n, (int*)lista, (byte*)posicion, insertar, 1056, 1060);
     }
@@ -78,7 +73,7 @@ internal unsafe partial class Module1
     {
         byte* n = (byte*)@new(288u);
         if (n == null) return null;
-        *(double*)n = pk; Copiar((sbyte*)(n + 9), nombre); *(int*)(n + 268) = v268; *(bool*)(n + 8) = marcado;
+        *(double*)n = pk; Crt.strcpy((sbyte*)(n + 9), nombre); *(int*)(n + 268) = v268; *(bool*)(n + 8) = marcado;
         *(int*)(n + 272) = secciones; *(int*)(n + 276) = item;
         return (_PKTRANS*)Enlazar(n, (int*)lista, (byte*)posicion, insertar, 280, 284);
     }

@@ -1,8 +1,3 @@
-using System;
-using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
-
 namespace Transversales
 {
     /// <summary>
@@ -18,8 +13,6 @@ namespace Transversales
         /// </summary>
         public unsafe CWnd* Papa;
         public System.Windows.Forms.DataGridView dataGridView1;
-
-        private System.ComponentModel.Container components;
 
         // The message number of the grid (2062 TableTransversales ... 2068 TableTaludes).
         private uint mensaje;
@@ -66,16 +59,6 @@ namespace Transversales
             this.Size = (new System.Drawing.Size(600, 226));
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.ResumeLayout(false);
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                if (components != null)
-                    components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private void dataGridView1_RowPostPaint(object sender, System.Windows.Forms.DataGridViewRowPostPaintEventArgs e)
