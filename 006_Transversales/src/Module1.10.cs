@@ -88,10 +88,11 @@ internal unsafe partial class Module1
             return -1;
         }
         int count = (int)((void**)__onexitend_m - (void**)__onexitbegin_m);
-        if (count >= __exit_list_size)
+        // The table has __exit_list_size 4-byte slots (128 bytes from _initatexit_m); an entry here takes a pointer's width.
+        if ((count + 1) * sizeof(IntPtr) > __exit_list_size * 4)
         {
             __exit_list_size *= 2;
-            IntPtr table = System.Runtime.InteropServices.Marshal.ReAllocHGlobal((IntPtr)__onexitbegin_m, (IntPtr)(__exit_list_size * sizeof(IntPtr)));
+            IntPtr table = System.Runtime.InteropServices.Marshal.ReAllocHGlobal((IntPtr)__onexitbegin_m, (IntPtr)(__exit_list_size * 4));
             __onexitbegin_m = (delegate*<void>*)table;
             __onexitend_m = (void**)__onexitbegin_m + count;
         }
