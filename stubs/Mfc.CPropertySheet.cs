@@ -76,6 +76,8 @@ public static unsafe partial class Mfc
         foreach (int p in PagesOf(sheet)) tabs.TabPages.Add(new TabPage(ClassOf((void*)p)?.Name ?? "Page") { AutoScroll = true });
         tabs.Selecting += (o, e) => { if (e.TabPageIndex >= 0) e.Cancel = CPropertySheet_SetActivePage((CPropertySheet*)s, e.TabPageIndex) == 0; };
         w.Hosted.Controls.Add(tabs);
+        // Mono's modal loop disables every Form made before it starts, the first page's too: shown, the sheet enables it.
+        w.Form.Shown += (o, e) => { foreach (TabPage t in tabs.TabPages) foreach (Control f in t.Controls) { f.Enabled = false; f.Enabled = true; } };
         CPropertySheet_SetActivePage(sheet, 0);
         return 1;
     }
