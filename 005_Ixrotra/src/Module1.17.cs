@@ -350,7 +350,8 @@ internal unsafe partial class Module1
             Mfc.OnCommand(1, (delegate*<CEditarTramos*, void>)&EditarTramosOnOK),
             Mfc.OnCommand(2, (delegate*<CEditarTramos*, void>)&EditarTramosOnCancel),
             Mfc.OnMessage(Win32.WM_CLOSE, (delegate*<CEditarTramos*, void>)&EditarTramosOnClose, Mfc.Sig_vv),
-            Mfc.OnWmActivate((delegate*<CEditarTramos*, uint, CWnd*, int, void>)&EditarTramosOnActivate)));
+            Mfc.OnWmActivate((delegate*<CEditarTramos*, uint, CWnd*, int, void>)&EditarTramosOnActivate),
+            Mfc.OnMessage(2055, (delegate*<CEditarTramos*, uint, int, int>)&EditarTramosOnTableCommand)));
     static AFX_MSGMAP* map_jre;
     internal static AFX_MSGMAP* jre() => map_jre != null ? map_jre : (map_jre = Mfc.BuildMap(Mfc.CWndMessageMap()));
     static AFX_MSGMAP* map_jrp;
@@ -538,9 +539,9 @@ internal unsafe partial class Module1
     static int classEditarPK;
     internal static CEditarPK* NewEditarPK(CWnd* pParent) => NewDialog<CEditarPK>(ref classEditarPK, pParent, "CEditarPK", (delegate*<CEditarPK*, CDataExchange*, void>)&key, (delegate*<CEditarPK*, AFX_MSGMAP*>)&kez);
     static int classEditarPeraltes;
-    internal static CEditarPeraltes* NewEditarPeraltes(CWnd* pParent) => NewDialog<CEditarPeraltes>(ref classEditarPeraltes, pParent, "CEditarPeraltes", (delegate*<CEditarPeraltes*, CDataExchange*, void>)&EditarPeraltesDoDataExchange, (delegate*<CEditarPeraltes*, AFX_MSGMAP*>)&EditarPeraltesGetMessageMap, onOK: (delegate*<CEditarPeraltes*, void>)&EditarPeraltesOnOK);
+    internal static CEditarPeraltes* NewEditarPeraltes(CWnd* pParent) => NewDialog<CEditarPeraltes>(ref classEditarPeraltes, pParent, "CEditarPeraltes", (delegate*<CEditarPeraltes*, CDataExchange*, void>)&EditarPeraltesDoDataExchange, (delegate*<CEditarPeraltes*, AFX_MSGMAP*>)&EditarPeraltesGetMessageMap, onInit: (delegate*<CEditarPeraltes*, int>)&EditarPeraltesOnInitDialog, onOK: (delegate*<CEditarPeraltes*, void>)&EditarPeraltesOnOK);
     static int classEditarTramos;
-    internal static CEditarTramos* NewEditarTramos(CWnd* pParent) => NewDialog<CEditarTramos>(ref classEditarTramos, pParent, "CEditarTramos", (delegate*<CEditarTramos*, CDataExchange*, void>)&EditarTramosDoDataExchange, (delegate*<CEditarTramos*, AFX_MSGMAP*>)&EditarTramosGetMessageMap, onOK: (delegate*<CEditarTramos*, void>)&EditarTramosOnOK, onCancel: (delegate*<CEditarTramos*, void>)&EditarTramosOnCancel);
+    internal static CEditarTramos* NewEditarTramos(CWnd* pParent) => NewDialog<CEditarTramos>(ref classEditarTramos, pParent, "CEditarTramos", (delegate*<CEditarTramos*, CDataExchange*, void>)&EditarTramosDoDataExchange, (delegate*<CEditarTramos*, AFX_MSGMAP*>)&EditarTramosGetMessageMap, onInit: (delegate*<CEditarTramos*, int>)&EditarTramosOnInitDialog, onOK: (delegate*<CEditarTramos*, void>)&EditarTramosOnOK, onCancel: (delegate*<CEditarTramos*, void>)&EditarTramosOnCancel);
     static int classEscalaVertical;
     internal static CEscalaVertical* NewEscalaVertical(CWnd* pParent) => NewDialog<CEscalaVertical>(ref classEscalaVertical, pParent, "CEscalaVertical", (delegate*<CEscalaVertical*, CDataExchange*, void>)&kff, (delegate*<CEscalaVertical*, AFX_MSGMAP*>)&kfg);
     static int classEtiquetar;
@@ -630,7 +631,7 @@ internal unsafe partial class Module1
     static int classTRNRecortar;
     internal static CTRNRecortar* NewTRNRecortar(CWnd* pParent) => NewDialog<CTRNRecortar>(ref classTRNRecortar, pParent, "CTRNRecortar", (delegate*<CTRNRecortar*, CDataExchange*, void>)&kpb, (delegate*<CTRNRecortar*, AFX_MSGMAP*>)&kpc);
     static int classTablaDePeraltes;
-    internal static CTablaDePeraltes* NewTablaDePeraltes(CWnd* pParent) => NewDialog<CTablaDePeraltes>(ref classTablaDePeraltes, pParent, "CTablaDePeraltes", (delegate*<CTablaDePeraltes*, CDataExchange*, void>)&TablaDePeraltesDoDataExchange, (delegate*<CTablaDePeraltes*, AFX_MSGMAP*>)&TablaDePeraltesGetMessageMap, onOK: (delegate*<CTablaDePeraltes*, void>)&TablaDePeraltesOnOK);
+    internal static CTablaDePeraltes* NewTablaDePeraltes(CWnd* pParent) => NewDialog<CTablaDePeraltes>(ref classTablaDePeraltes, pParent, "CTablaDePeraltes", (delegate*<CTablaDePeraltes*, CDataExchange*, void>)&TablaDePeraltesDoDataExchange, (delegate*<CTablaDePeraltes*, AFX_MSGMAP*>)&TablaDePeraltesGetMessageMap, onInit: (delegate*<CTablaDePeraltes*, int>)&TablaDePeraltesOnInitDialog, onOK: (delegate*<CTablaDePeraltes*, void>)&TablaDePeraltesOnOK);
     static int classTamTransversal;
     internal static CTamTransversal* NewTamTransversal(CWnd* pParent) => NewDialog<CTamTransversal>(ref classTamTransversal, pParent, "CTamTransversal", (delegate*<CTamTransversal*, CDataExchange*, void>)&kno, (delegate*<CTamTransversal*, AFX_MSGMAP*>)&knp);
     static int classTipoConfiguracion;
@@ -656,27 +657,53 @@ internal unsafe partial class Module1
         CWinFormsControlSite* site = (CWinFormsControlSite*)*(int*)((byte*)dialog + 116 + 80);
         return site == null ? null : (global::Ixrotra.TableSeccionTipo3)iun(site);
     }
-    /// <summary>jpb: adds a row at the end and makes it current (column 0).</summary>
-    internal static void jpb(CEditarPeraltes* dialog)
+    /// <summary>jpb / jpc / jpd: the row commands of a section grid (CEditarPeraltes' 2056, CEditarTramos' 2055).</summary>
+    internal static void jpb(CEditarPeraltes* dialog) => FilaAlFinal(EditarPeraltesTable(dialog).dataGridView1);
+    internal static void jpc(CEditarPeraltes* dialog) => FilaInsertada(EditarPeraltesTable(dialog).dataGridView1);
+    internal static void jpd(CEditarPeraltes* dialog) => FilasBorradas(EditarPeraltesTable(dialog).dataGridView1);
+    /// <summary>Adds a row at the end and makes it current (column 0).</summary>
+    static void FilaAlFinal(System.Windows.Forms.DataGridView grid) => grid.CurrentCell = grid.Rows[grid.Rows.Add()].Cells[0];
+    /// <summary>Inserts a row above the current one (at 0 without one) and makes it current.</summary>
+    static void FilaInsertada(System.Windows.Forms.DataGridView grid)
     {
-        var table = EditarPeraltesTable(dialog);
-        int index = table.dataGridView1.Rows.Add();
-        table.dataGridView1.CurrentCell = table.dataGridView1.Rows[index].Cells[0];
+        int rowIndex = grid.CurrentCell == null ? 0 : grid.CurrentCell.RowIndex;
+        grid.Rows.Insert(rowIndex, 1);
+        grid.CurrentCell = grid.Rows[rowIndex].Cells[0];
     }
-    /// <summary>jpc: inserts a row above the current one (at 0 without one) and makes it current.</summary>
-    internal static void jpc(CEditarPeraltes* dialog)
+    /// <summary>Deletes the selected rows.</summary>
+    static void FilasBorradas(System.Windows.Forms.DataGridView grid)
     {
-        var table = EditarPeraltesTable(dialog);
-        int rowIndex = table.dataGridView1.CurrentCell == null ? 0 : table.dataGridView1.CurrentCell.RowIndex;
-        table.dataGridView1.Rows.Insert(rowIndex, 1);
-        table.dataGridView1.CurrentCell = table.dataGridView1.Rows[rowIndex].Cells[0];
+        for (int i = grid.SelectedRows.Count - 1; i >= 0; i--)
+            grid.Rows.RemoveAt(grid.SelectedRows[i].Index);
     }
-    /// <summary>jpd: deletes the selected rows.</summary>
-    internal static void jpd(CEditarPeraltes* dialog)
+    /// <summary>CEditarTramos: its grid's (TableSeccionTipo2 at 116) row commands 1 delete, 2 insert, 3 add.</summary>
+    internal static int EditarTramosOnTableCommand(CEditarTramos* dialog, uint wParam, int lParam)
     {
-        var table = EditarPeraltesTable(dialog);
-        for (int i = table.dataGridView1.SelectedRows.Count - 1; i >= 0; i--)
-            table.dataGridView1.Rows.RemoveAt(table.dataGridView1.SelectedRows[i].Index);
+        var grid = GetTableSeccionTipo2((Microsoft.VisualC.MFC.jj*)((byte*)dialog + 116)).dataGridView1;
+        if (wParam == 1) FilasBorradas(grid);
+        else if (wParam == 2) FilaInsertada(grid);
+        else if (wParam == 3) FilaAlFinal(grid);
+        return 0;
+    }
+    /// <summary>OnInitDialog of the three section-grid dialogs: the grid answers to the dialog (Papa); CTablaDePeraltes' shows its list (jta).</summary>
+    internal static int EditarPeraltesOnInitDialog(CEditarPeraltes* dialog)
+    {
+        oxb((CDialog*)dialog);
+        EditarPeraltesTable(dialog).Papa = (CWnd*)dialog;
+        return 1;
+    }
+    internal static int EditarTramosOnInitDialog(CEditarTramos* dialog)
+    {
+        oxb((CDialog*)dialog);
+        GetTableSeccionTipo2((Microsoft.VisualC.MFC.jj*)((byte*)dialog + 116)).Papa = (CWnd*)dialog;
+        return 1;
+    }
+    internal static int TablaDePeraltesOnInitDialog(CTablaDePeraltes* dialog)
+    {
+        oxb((CDialog*)dialog);
+        TablaDePeraltesTable(dialog).Papa = (CWnd*)dialog;
+        jta(dialog);
+        return 1;
     }
 
     /// <summary>jpz: frees CEditarTramos' working _GRID list (416, owner 420) as the dialog closes.</summary>

@@ -167,8 +167,7 @@ public unsafe class DialogTests1
         int rows = -1;
         Mfc.ModalRunner = p =>
         {
-            var table = (Ixrotra.TableSeccionTipo3)Mfc.GetControl((CWnd*)((byte*)d + 116));
-            table.Papa = (CWnd*)d;
+            var table = (Ixrotra.TableSeccionTipo3)Mfc.GetControl((CWnd*)((byte*)d + 116)); // answers to d (OnInitDialog)
             table.ContextMenuStrip.Items[0].PerformClick(); // add row: 2056, code 3
             table.ContextMenuStrip.Items[0].PerformClick();
             rows = table.dataGridView1.Rows.Count;

@@ -1,0 +1,60 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+/// <summary>Ixrotra's jobs typed at the host: each dialog's own OnInitDialog, message map and handlers do the work.</summary>
+public unsafe class CommandJobTests
+{
+    /// <summary>Runs one command at the host; its modal dialog goes to runner; the dialog's end code is returned.</summary>
+    static int Run(string command, Action<IntPtr> runner)
+    {
+        Exception failure = null;
+        Mfc.ModalRunner = d => { try { runner(d); } catch (Exception e) { failure = e; Mfc.EndDialog((CDialog*)d, 2); } };
+        try { Host.Run(new[] { typeof(Module1).Assembly.Location }, new StringReader(command + "\n"), new StringWriter()); }
+        finally { Mfc.ModalRunner = null; }
+        if (failure != null) throw new Exception("inside the dialog", failure);
+        return Module1.ultimoResultado;
+    }
+    static void Command(IntPtr d, uint id) => Win32.SendMessageW(((CWnd*)d)->hWnd, Win32.WM_COMMAND, id, IntPtr.Zero);
+
+    [Fact]
+    public void TablaDePeraltesMenuAddsRowsAndDeletingRebuildsItsList()
+    {
+        int filas = -1, nodos = -1;
+        double radio = 0;
+        Assert.Equal(1, Run("TABLADEPERALTES", d =>
+        {
+            var tabla = (Ixrotra.TableSeccionTipo4)Mfc.GetControl((CWnd*)((byte*)d + 116));
+            tabla.ContextMenuStrip.Items[0].PerformClick(); // 2057 / 3 to the dialog (Papa): a row at the end
+            tabla.ContextMenuStrip.Items[0].PerformClick();
+            tabla.dataGridView1.Rows[1].Cells[0].Value = "250";
+            tabla.dataGridView1.ClearSelection();
+            tabla.dataGridView1.Rows[0].Selected = true;
+            tabla.ContextMenuStrip.Items[2].PerformClick(); // 2057 / 1: the list from the rows, less the selected one
+            filas = tabla.dataGridView1.Rows.Count;
+            nodos = Module1.jbl((CTablaPeraltes*)((byte*)d + 464));
+            radio = *(double*)(*(int*)((byte*)d + 468) + 8);
+            Command(d, 1);
+        }));
+        Assert.Equal((1, 1, 250.0), (filas, nodos, radio));
+    }
+
+    [Fact]
+    public void EditarTramosMenuAddsAndInsertsSegmentRows()
+    {
+        int filas = -1, actual = -1;
+        Run("EDITARTRAMOS", d =>
+        {
+            var tabla = (Ixrotra.TableSeccionTipo2)Mfc.GetControl((CWnd*)((byte*)d + 116));
+            tabla.ContextMenuStrip.Items[0].PerformClick(); // 2055 / 3: add
+            tabla.ContextMenuStrip.Items[0].PerformClick();
+            tabla.dataGridView1.CurrentCell = tabla.dataGridView1.Rows[1].Cells[0];
+            tabla.ContextMenuStrip.Items[1].PerformClick(); // 2055 / 2: insert above the current row
+            filas = tabla.dataGridView1.Rows.Count;
+            actual = tabla.dataGridView1.CurrentCell.RowIndex;
+            Command(d, 2);
+        });
+        Assert.Equal((3, 1), (filas, actual));
+    }
+}
