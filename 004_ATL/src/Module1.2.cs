@@ -139,26 +139,26 @@ unsafe partial class Module1
         bool mismoSigno;
 
         DistCentros = agl(gmt, CentroAnt, CentroAct);
-        // Returns false when the centres are too close for tangent lines to exist. The test adds
-        // the signed values, not their absolute values.
-        if (DistCentros <= Distancia + Desnivel) return false;
-
         angCentros = agj(gmt, CentroAnt, CentroAct);
         DistAbs = Math.Abs(Distancia);
         DesnAbs = Math.Abs(Desnivel);
         // Opposite signs select the crossing tangent pair; equal signs select the outer pair.
         mismoSigno = ((Distancia > 0 && Desnivel < 0) || (Distancia < 0 && Desnivel > 0));
+        // Returns false when the centres are too close for tangent lines to exist: one circle within
+        // the other (outer pair) or the circles meeting (crossing pair).
+        if (DistCentros <= (mismoSigno ? DistAbs + DesnAbs : Math.Abs(DistAbs - DesnAbs))) return false;
 
-        // Equal radii within 0.001: the tangent points lie at fixed offsets from the line of
-        // centres, so no iteration is needed.
+        // Equal radii within 0.001: the tangent points follow from the line of centres, so no
+        // iteration is needed.
         if (DistAbs - 0.001 < DesnAbs && DistAbs + 0.001 > DesnAbs)
         {
             if (mismoSigno)
             {
-                agk(gmt, P1, CentroAnt, DistAbs, angCentros - 50.0);
-                agk(gmt, P2, CentroAnt, DistAbs, angCentros + 50.0);
-                agk(gmt, Pto1, CentroAct, DesnAbs, angCentros + 50.0);
-                agk(gmt, Pto2, CentroAct, DesnAbs, angCentros - 50.0);
+                angTang = Math.Acos((DistAbs + DesnAbs) / DistCentros) * 200.0 / Math.PI;
+                agk(gmt, P1, CentroAnt, DistAbs, angCentros - angTang);
+                agk(gmt, P2, CentroAnt, DistAbs, angCentros + angTang);
+                agk(gmt, Pto1, CentroAct, DesnAbs, angCentros - angTang - 200.0);
+                agk(gmt, Pto2, CentroAct, DesnAbs, angCentros + angTang - 200.0);
             }
             else
             {
@@ -232,7 +232,7 @@ unsafe partial class Module1
                 agk(gmt, P1, CentroAnt, DistAbs, angTang);
                 agk(gmt, Pto1, CentroAct, DesnAbs, angTang);
 
-                angTang = angCentros + 100.0 + Math.Abs(angTang - (angCentros - 100.0));
+                angTang = angCentros - 100.0 + Math.Abs(angTang - (angCentros + 100.0));
                 if (angTang >= 400) angTang -= 400.0;
                 if (angTang < 0) angTang += 400.0;
 

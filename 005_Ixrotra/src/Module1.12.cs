@@ -531,8 +531,7 @@ internal partial class Module1
     }
     /// <summary>
     /// Tangent points between two circles. Signed radii that agree in sign give the outer tangents,
-    /// and opposite signs give the inner ones. Returns false when the centres are no farther apart
-    /// than radius1 + radius2.
+    /// and opposite signs give the inner ones. Returns false when no such tangents exist.
     /// </summary>
     unsafe internal static bool nuo(CGeometria* geometria, double* center1, double* center2, double radius1, double radius2, double* tangent1, double* tangent2, double* tangent3, double* tangent4)
     {
@@ -542,7 +541,8 @@ internal partial class Module1
         bool opposite = false, result = false;
         double azimuth4 = 0d, azimuth3 = 0d, azimuth2 = 0d, azimuth1 = 0d;
         double distance = ntf(geometria, center1, center2);
-        if (distance <= radius1 + radius2)
+        // No tangents when one circle lies within the other (outer) or the circles meet (inner).
+        if (distance <= (radius1 * radius2 < 0d ? Math.Abs(radius1) + Math.Abs(radius2) : Math.Abs(Math.Abs(radius1) - Math.Abs(radius2))))
         {
             result = false;
         }
@@ -558,13 +558,13 @@ internal partial class Module1
             }
 
             // For equal radii within 1 mm, the outer tangents touch at plus and minus 100 gon from
-            // the centre line. The inner branch uses a fixed 50 gon, which is exact only for one
-            // centre distance.
+            // the centre line, the inner ones at plus and minus acos((r1 + r2) / distance).
             if (absRadius1 - 0.001d < absRadius2 && absRadius1 + 0.001d > absRadius2)
             {
+                double angle = Math.Acos((absRadius1 + absRadius2) / distance) * 200d / Math.PI;
                 if (opposite == true)
                 {
-                    azimuth1 = direction - 50d;
+                    azimuth1 = direction - angle;
                 }
                 else
                 {
@@ -573,7 +573,7 @@ internal partial class Module1
                 nte(geometria, tangent1, center1, absRadius1, azimuth1);
                 if (opposite == true)
                 {
-                    azimuth2 = direction + 50d;
+                    azimuth2 = direction + angle;
                 }
                 else
                 {
@@ -582,7 +582,7 @@ internal partial class Module1
                 nte(geometria, tangent2, center1, absRadius1, azimuth2);
                 if (opposite == true)
                 {
-                    azimuth3 = direction + 50d;
+                    azimuth3 = direction - angle - 200d;
                 }
                 else
                 {
@@ -591,7 +591,7 @@ internal partial class Module1
                 nte(geometria, tangent3, center2, absRadius2, azimuth3);
                 if (opposite == true)
                 {
-                    azimuth4 = direction - 50d;
+                    azimuth4 = direction + angle - 200d;
                 }
                 else
                 {
@@ -687,7 +687,7 @@ internal partial class Module1
                     }
                     nte(geometria, tangent1, center1, absRadius1, azimuth);
                     nte(geometria, tangent3, center2, absRadius2, azimuth);
-                    azimuth = direction + 100d + Math.Abs(azimuth - (direction - 100d));
+                    azimuth = direction - 100d + Math.Abs(azimuth - (direction + 100d));
                     if (azimuth >= 400d)
                     {
                         azimuth = azimuth - 400d;

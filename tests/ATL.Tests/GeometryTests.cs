@@ -126,15 +126,23 @@ public unsafe class GeometryTests
         Assert.Equal(-5, end[1], 9);
     }
 
-    [Fact]
-    public void TangentPointsOfUnequalCirclesTouchBoth()
+    // Each line P-Q found touches both circles: P and Q on them, each centre at its radius from the line, on one side
+    // for the outer pair (radii of one sign), on both sides for the crossing pair; none where no such line exists.
+    [Theory]
+    [InlineData(4, 2, 20, 5, true)] [InlineData(2, 4, 20, 5, true)] [InlineData(4, -2, 20, 5, true)] [InlineData(2, -4, 20, 5, true)]
+    [InlineData(3, -3, 20, 0, true)] [InlineData(4, 2, 5, 0, true)] [InlineData(4, 2, 1, 0, false)] [InlineData(4, -2, 3, 0, false)]
+    public void TangentLinesTouchBothCircles(double r1, double r2, double x2, double y2, bool exist)
     {
-        double* p1 = P(0, 0), p2 = P(0, 0), q1 = P(0, 0), q2 = P(0, 0), c1 = P(0, 0), c2 = P(10, 0);
-        Assert.True(Module1.SolveIntersectionPoints(null, c1, c2, 3, 1, p1, p2, q1, q2));
-        Assert.Equal(3, Math.Abs(Module1.agm(null, p1, q1, 0, 0)), 3);
-        Assert.Equal(1, Math.Abs(Module1.agm(null, p1, q1, 10, 0)), 3);
-        Assert.Equal(3, Math.Abs(Module1.agm(null, p2, q2, 0, 0)), 3);
-        Assert.Equal(1, Math.Abs(Module1.agm(null, p2, q2, 10, 0)), 3);
+        double* c1 = P(0, 0), c2 = P(x2, y2), p1 = P(0, 0), p2 = P(0, 0), q1 = P(0, 0), q2 = P(0, 0);
+        Assert.Equal(exist, Module1.SolveIntersectionPoints(null, c1, c2, r1, r2, p1, p2, q1, q2));
+        if (exist) foreach (var (p, q) in new[] { ((IntPtr)p1, (IntPtr)q1), ((IntPtr)p2, (IntPtr)q2) })
+            {
+                double* a = (double*)p, b = (double*)q;
+                Assert.Equal(Math.Abs(r1), Module1.agl(null, a, c1), 3);
+                Assert.Equal(Math.Abs(r2), Module1.agl(null, b, c2), 3);
+                double s1 = Module1.agm(null, a, b, c1[0], c1[1]), s2 = Module1.agm(null, a, b, c2[0], c2[1]);
+                Assert.Equal((Math.Abs(r1), Math.Abs(r2), Math.Sign(r1 * r2)), (Math.Round(Math.Abs(s1), 3), Math.Round(Math.Abs(s2), 3), Math.Sign(s1 * s2)));
+            }
     }
 
     [Fact]

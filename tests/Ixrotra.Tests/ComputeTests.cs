@@ -57,15 +57,27 @@ public unsafe class ComputeTests
         double radius;
         Assert.Equal(5100, Module1.nuf(null, P(0, 10), P(10, 0), P(0, -10), q, &radius));
         Assert.Equal((0.0, 0.0, 10.0), (Math.Round(q[0], 9), Math.Round(q[1], 9), Math.Round(radius, 9)));
-        // nuo: outer tangents of two equal circles touch at y = +1 and -1 over both centres
-        double* t1 = P(0, 0), t2 = P(0, 0), t3 = P(0, 0), t4 = P(0, 0);
-        Assert.True(Module1.nuo(null, P(0, 0), P(10, 0), 1, 1, t1, t2, t3, t4));
-        var touch = new HashSet<(double, double)>();
-        foreach (var t in new[] { (IntPtr)t1, (IntPtr)t2, (IntPtr)t3, (IntPtr)t4 })
-            touch.Add((Math.Round(((double*)t)[0], 6) + 0, Math.Round(((double*)t)[1], 6) + 0));
-        Assert.True(touch.SetEquals(new[] { (0.0, -1.0), (0.0, 1.0), (10.0, -1.0), (10.0, 1.0) }));
         fixed (char* dms = "-10 30 0") Assert.Equal(-10.5, Module1.nuw(null, dms), 9);
         fixed (char* dms = "  12 30 36") Assert.Equal(12.51, Module1.nuw(null, dms), 9);
+    }
+
+    // nuo: each tangent line (t1-t3, t2-t4) touches both circles: its points on them, each centre at its radius from the
+    // line, on one side for the outer pair (radii of one sign), on both sides for the inner pair; none where none exists.
+    [Theory]
+    [InlineData(4, 2, 20, 5, true)] [InlineData(2, 4, 20, 5, true)] [InlineData(4, -2, 20, 5, true)] [InlineData(2, -4, 20, 5, true)]
+    [InlineData(1, 1, 10, 0, true)] [InlineData(3, -3, 20, 0, true)] [InlineData(4, 2, 5, 0, true)] [InlineData(4, 2, 1, 0, false)] [InlineData(4, -2, 3, 0, false)]
+    public void TangentLinesTouchBothCircles(double r1, double r2, double x2, double y2, bool exist)
+    {
+        double* c1 = P(0, 0), c2 = P(x2, y2), t1 = P(0, 0), t2 = P(0, 0), t3 = P(0, 0), t4 = P(0, 0);
+        Assert.Equal(exist, Module1.nuo(null, c1, c2, r1, r2, t1, t2, t3, t4));
+        if (exist) foreach (var (p, q) in new[] { ((IntPtr)t1, (IntPtr)t3), ((IntPtr)t2, (IntPtr)t4) })
+            {
+                double* a = (double*)p, b = (double*)q;
+                Assert.Equal(Math.Abs(r1), Module1.ntf(null, a, c1), 3);
+                Assert.Equal(Math.Abs(r2), Module1.ntf(null, b, c2), 3);
+                double s1 = Module1.nth(null, a, b, c1[0], c1[1]), s2 = Module1.nth(null, a, b, c2[0], c2[1]);
+                Assert.Equal((Math.Abs(r1), Math.Abs(r2), Math.Sign(r1 * r2)), (Math.Round(Math.Abs(s1), 3), Math.Round(Math.Abs(s2), 3), Math.Sign(s1 * s2)));
+            }
     }
 
     [Fact]
