@@ -272,13 +272,18 @@ public static unsafe partial class Mfc
             if (dlg.Object != 0)
                 for (AFX_MSGMAP* map = VirtualGetMessageMap((CWnd*)dlg.Object); map != null; map = (AFX_MSGMAP*)map->pBaseMap)
                     for (AFX_MSGMAP_ENTRY* e = map->Entries; e != null && e->nSig != Sig_end; e++)
-                        if (e->nMessage == Win32.WM_COMMAND && e->nCode == BN_CLICKED && e->nLastID - e->nID < 64)
+                    {
+                        string kind = KindOfNotification(e);
+                        if (kind != null && e->nLastID - e->nID < 64)
                             for (uint id = e->nID; id <= e->nLastID; id++)
                                 if (id > 2 && !wanted.ContainsKey((int)id))
                                 {
                                     Window c = children.Find(x => x.Id == (int)id);
-                                    wanted[(int)id] = (c?.Handle ?? -(int)id, c, "button");
+                                    if (kind != "button") // a control bound by its notification is made as the kind it shows
+                                        Win32.SetKind(c = c ?? Win32.Get(Win32.GetDlgItem((HWND__*)dlg.Handle, (int)id)), kind);
+                                    wanted[(int)id] = (c?.Handle ?? -(int)id, c, c?.Kind ?? kind);
                                 }
+                    }
             bool changed = false;
             foreach (int key in new List<int>(v.Cells.Keys))
             {
@@ -309,6 +314,16 @@ public static unsafe partial class Mfc
             if (changed || v.Natives.Size != new System.Drawing.Size(width, height)) v.Natives.Size = new System.Drawing.Size(width, height);
         }
         finally { v.Updating = false; }
+    }
+
+    /// <summary>The kind of control that a map entry's notification comes from (null: not a control's, or not told).</summary>
+    static string KindOfNotification(AFX_MSGMAP_ENTRY* e)
+    {
+        int code = (int)e->nCode;
+        if (e->nMessage == Win32.WM_COMMAND)
+            return code == BN_CLICKED ? "button" : code >= 0x100 ? "edit" : code <= 9 ? "combo" : null; // EN_, CBN_ (or LBN_ once known)
+        if (e->nMessage != Win32.WM_NOTIFY) return null;
+        return code <= -400 && code > -500 ? "tree" : code <= -550 && code > -581 ? "tab" : code <= -100 && code > -200 ? "list" : null;
     }
 
     /// <summary>A Form larger than the screen keeps the screen's size and scrolls.</summary>

@@ -205,7 +205,7 @@ public static unsafe partial class Win32
             finally { if (--dispatchDepth == 0) Mfc.RefreshDialogView(w); }
         }
         SetKind(w, Msg >= 0x1100 && Msg < 0x1200 ? "tree" : Msg >= 0x1300 && Msg < 0x1400 ? "tab" : Msg >= 0x0140 && Msg < 0x0170 ? "combo"
-            : Msg >= 0x0180 && Msg < 0x01B0 ? "list" : Msg == BM_GETCHECK || Msg == BM_SETCHECK ? "check" : Msg == WM_SETTEXT ? "edit" : null);
+            : Msg >= 0x0180 && Msg < 0x01B0 ? "list" : Msg == BM_GETCHECK || Msg == BM_SETCHECK ? "check" : Msg == WM_SETTEXT || Msg == WM_GETTEXT || (Msg >= 0x00B0 && Msg < 0x00E0) ? "edit" : null);
         int l = (int)(long)lParam;
         switch (Msg)
         {
