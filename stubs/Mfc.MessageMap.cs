@@ -64,6 +64,8 @@ public static unsafe partial class Mfc
     public const uint Sig_vwl = 6;
     /// <summary>void f(T* this, CMenu* pPopupMenu, uint nIndex, int bSysMenu) (ON_WM_INITMENUPOPUP)</summary>
     public const uint Sig_vMenuwb = 7;
+    /// <summary>void f(T* this, uint nFlags, CPoint point) (ON_WM_LBUTTONUP and the other mouse messages)</summary>
+    public const uint Sig_vwp = 8;
     /// <summary>void f(T* this, uint nSBCode, uint nPos, CScrollBar* pScrollBar) (ON_WM_HSCROLL / ON_WM_VSCROLL)</summary>
     public const uint Sig_vwwScroll = 20;
     /// <summary>int f(T* this, uint nFlags, short zDelta, CPoint pt) (ON_WM_MOUSEWHEEL)</summary>
@@ -238,6 +240,9 @@ public static unsafe partial class Mfc
                     int l = (int)(long)lParam;
                     return ((delegate*<void*, uint, short, CPoint, int>)f)(wnd, wParam & 0xFFFF, (short)(wParam >> 16), new CPoint { x = (short)(l & 0xFFFF), y = (short)(l >> 16) });
                 }
+            case Sig_vwp:
+                ((delegate*<void*, uint, CPoint, void>)f)(wnd, wParam, new CPoint { x = (short)((long)lParam & 0xFFFF), y = (short)((long)lParam >> 16) });
+                return 0;
             case Sig_vwWb:
                 ((delegate*<void*, uint, CWnd*, int, void>)f)(wnd, wParam & 0xFFFF, FromHandle((HWND__*)(long)lParam), (int)(wParam >> 16));
                 return 0;

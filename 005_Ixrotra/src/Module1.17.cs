@@ -504,7 +504,7 @@ internal unsafe partial class Module1
     static int classCalculoSeccionTipoDlg;
     internal static CCalculoSeccionTipoDlg* NewCalculoSeccionTipoDlg(CWnd* pParent) => NewDialog<CCalculoSeccionTipoDlg>(ref classCalculoSeccionTipoDlg, pParent, "CCalculoSeccionTipoDlg", (delegate*<CCalculoSeccionTipoDlg*, CDataExchange*, void>)&jkt, (delegate*<CCalculoSeccionTipoDlg*, AFX_MSGMAP*>)&jku);
     static int classCalculoVolumen;
-    internal static CCalculoVolumen* NewCalculoVolumen(CWnd* pParent) => NewDialog<CCalculoVolumen>(ref classCalculoVolumen, pParent, "CCalculoVolumen", (delegate*<CCalculoVolumen*, CDataExchange*, void>)&CalculoVolumenDoDataExchange, (delegate*<CCalculoVolumen*, AFX_MSGMAP*>)&CalculoVolumenGetMessageMap);
+    internal static CCalculoVolumen* NewCalculoVolumen(CWnd* pParent) => NewDialog<CCalculoVolumen>(ref classCalculoVolumen, pParent, "CCalculoVolumen", (delegate*<CCalculoVolumen*, CDataExchange*, void>)&CalculoVolumenDoDataExchange, (delegate*<CCalculoVolumen*, AFX_MSGMAP*>)&CalculoVolumenGetMessageMap, onInit: (delegate*<CCalculoVolumen*, int>)&CalculoVolumenOnInitDialog);
     static int classCapaTransversales;
     internal static CCapaTransversales* NewCapaTransversales(CWnd* pParent) => NewDialog<CCapaTransversales>(ref classCapaTransversales, pParent, "CCapaTransversales", (delegate*<CCapaTransversales*, CDataExchange*, void>)&CapaTransversalesDoDataExchange, (delegate*<CCapaTransversales*, AFX_MSGMAP*>)&CapaTransversalesGetMessageMap);
     static int classConfigurarVolumen;
@@ -548,7 +548,7 @@ internal unsafe partial class Module1
     static int classExportarTransversales;
     internal static CExportarTransversales* NewExportarTransversales(CWnd* pParent) => NewDialog<CExportarTransversales>(ref classExportarTransversales, pParent, "CExportarTransversales", (delegate*<CExportarTransversales*, CDataExchange*, void>)&kfv, (delegate*<CExportarTransversales*, AFX_MSGMAP*>)&kfw);
     static int classImportarTransversales;
-    internal static CImportarTransversales* NewImportarTransversales(CWnd* pParent) => NewDialog<CImportarTransversales>(ref classImportarTransversales, pParent, "CImportarTransversales", (delegate*<CImportarTransversales*, CDataExchange*, void>)&kgv, (delegate*<CImportarTransversales*, AFX_MSGMAP*>)&kgw, onCancel: (delegate*<CImportarTransversales*, void>)&khb);
+    internal static CImportarTransversales* NewImportarTransversales(CWnd* pParent) => NewDialog<CImportarTransversales>(ref classImportarTransversales, pParent, "CImportarTransversales", (delegate*<CImportarTransversales*, CDataExchange*, void>)&kgv, (delegate*<CImportarTransversales*, AFX_MSGMAP*>)&kgw, onInit: (delegate*<CImportarTransversales*, int>)&ImportarTransversalesOnInitDialog, onOK: (delegate*<CImportarTransversales*, void>)&ImportarTransversalesOnOK, onCancel: (delegate*<CImportarTransversales*, void>)&khb);
     static int classImprimir;
     internal static CImprimir* NewImprimir(CWnd* pParent) => NewDialog<CImprimir>(ref classImprimir, pParent, "CImprimir", (delegate*<CImprimir*, CDataExchange*, void>)&inu, (delegate*<CImprimir*, AFX_MSGMAP*>)&inv);
     static int classImprimirTransporteTierrasDlg;

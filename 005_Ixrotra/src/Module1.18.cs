@@ -647,9 +647,14 @@ internal unsafe partial class Module1
 
     static AFX_MSGMAP* mapTransversales;
 
-    /// <summary>CTransversales: the tab (8372), activation, the row commands.</summary>
+    /// <summary>CTransversales: the tab (8372), the chainage grid (2059), activation, the menu's check mark, the mouse, keeping the focus.</summary>
     internal static AFX_MSGMAP* mec() => mapTransversales != null ? mapTransversales : (mapTransversales = Mfc.BuildMap(Mfc.CDialogMessageMap(),
-        Mfc.OnNotify(Mfc.TCN_SELCHANGE, 8372, (delegate*<CTransversales*, tagNMHDR*, int*, void>)&meq)));
+        Mfc.OnNotify(Mfc.TCN_SELCHANGE, 8372, (delegate*<CTransversales*, tagNMHDR*, int*, void>)&meq),
+        Mfc.OnMessage(2059, (delegate*<CTransversales*, uint, int, int>)&TransversalesOnTablaPKs),
+        Mfc.OnWmActivate((delegate*<ref CTransversales, uint, ref CWnd, int, void>)&CTransversales_OnActivate),
+        Mfc.OnMessage(0x0117 /* WM_INITMENUPOPUP */, (delegate*<ref CTransversales, ref CMenu, uint, int, void>)&CTransversales_OnInitMenuPopup, Mfc.Sig_vMenuwb),
+        Mfc.OnMessage(0x0202 /* WM_LBUTTONUP */, (delegate*<ref CTransversales, uint, CPoint, void>)&CTransversales_OnLButtonUp, Mfc.Sig_vwp),
+        Mfc.OnMessage(0x7101 /* WM_ACAD_KEEPFOCUS */, (delegate*<CTransversales*, uint, int, int>)&med)));
 
     // ---------------------------------------------------------------- survey point dialogs (Module1.10)
 

@@ -334,11 +334,12 @@ internal unsafe partial class Module1
     internal static CTransversales* NuevoTransversales(CWnd* pParent) => NewDialog<CTransversales>(ref claseTransversales, pParent, "CTransversales",
         (delegate*<CTransversales*, CDataExchange*, void>)&mea, (delegate*<CTransversales*, AFX_MSGMAP*>)&meb, onInit: (delegate*<CTransversales*, int>)&TransversalesOnInitDialog);
 
-    /// <summary>CTransversales::OnInitDialog: the chainage grid (the one that sends to its Papa) answers to the dialog.</summary>
+    /// <summary>CTransversales::OnInitDialog: the chainage grid (the one that sends to its Papa) answers to the dialog and shows the session's sections.</summary>
     internal static int TransversalesOnInitDialog(CTransversales* dlg)
     {
         oxb((CDialog*)dlg);
         ((Ixrotra.TablePKs)Mfc.GetControl((CWnd*)&dlg->pTablePKs)).Papa = (CWnd*)dlg;
+        TransversalesMostrarSecciones(dlg);
         return 1;
     }
 

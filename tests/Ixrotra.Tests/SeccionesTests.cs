@@ -1,0 +1,66 @@
+using System;
+using System.IO;
+using Microsoft.VisualC.MFC;
+using Xunit;
+
+/// <summary>Cross sections through the commands: imported from a text file, shown by TRANSVERSALES, their volumes by CALCULOVOLUMEN.</summary>
+public unsafe class SeccionesTests
+{
+    /// <summary>Runs the host on IMPORTARTRANSVERSALES (the file typed into 8828, OK), then the command given, to show.</summary>
+    static void ImportarY(string comando, Action<IntPtr> mostrar)
+    {
+        string fichero = Path.GetTempFileName();
+        File.WriteAllText(fichero, "20,3\r\n-10,102\r\n0,100\r\n10,98\r\n\"EJE\",0\r\n-10,101\r\n0,100\r\n10,99\r\n*fin\r\n\"EJE\",40\r\n-10,100\r\n10,100\r\n");
+        Exception fallo = null;
+        Mfc.ModalRunner = d =>
+        {
+            int h = ((CWnd*)d)->hWnd;
+            try
+            {
+                if (Mfc.ClassOf((void*)d).Name == "CImportarTransversales")
+                    fixed (char* texto = fichero) Win32.SetWindowTextW(Win32.GetDlgItem((HWND__*)h, 8828), texto);
+                else mostrar(d);
+            }
+            catch (Exception e) { fallo = e; }
+            Win32.SendMessageW(h, Win32.WM_COMMAND, 1, IntPtr.Zero);
+        };
+        try { Host.Run(new[] { typeof(Module1).Assembly.Location }, new StringReader("IMPORTARTRANSVERSALES\n" + comando + "\n"), new StringWriter()); }
+        finally { Mfc.ModalRunner = null; File.Delete(fichero); }
+        if (fallo != null) throw new Exception("inside the dialog", fallo);
+    }
+
+    static string Filas(System.Windows.Forms.DataGridView grid)
+    {
+        string s = "";
+        foreach (System.Windows.Forms.DataGridViewRow fila in grid.Rows)
+            foreach (System.Windows.Forms.DataGridViewCell celda in fila.Cells) s += celda.Value + " ";
+        return s.Trim();
+    }
+
+    [Fact]
+    public void ImportedSectionsShowInTransversales()
+    {
+        string pks = null, puntos = null;
+        ImportarY("TRANSVERSALES", d =>
+        {
+            var dlg = (CTransversales*)d;
+            pks = Filas(((Ixrotra.TablePKs)Mfc.GetControl((CWnd*)&dlg->pTablePKs)).dataGridView1);
+            puntos = Filas(((Ixrotra.TableTransversales)Mfc.GetControl((CWnd*)&dlg->pTableEnteros)).dataGridView1);
+        });
+        Assert.Equal("0.000  20.000  40.000", pks);
+        Assert.Equal("-10.000 101.000 0.000 100.000 10.000 99.000", puntos);
+    }
+
+    [Fact]
+    public void VolumesOfImportedSectionsByAverageEndAreas()
+    {
+        string desmonte = null, terraplen = null;
+        ImportarY("CALCULOVOLUMEN", d =>
+        {
+            desmonte = Win32.Get(Win32.GetDlgItem((HWND__*)((CWnd*)d)->hWnd, 8619)).Text;
+            terraplen = Win32.Get(Win32.GetDlgItem((HWND__*)((CWnd*)d)->hWnd, 8613)).Text;
+        });
+        // areas against the axis level: 0: 5 / 5, 20: 10 / 10, 40: 0 / 0
+        Assert.Equal(("Desmonte 250.000", "Terraplén 250.000"), (desmonte, terraplen));
+    }
+}
