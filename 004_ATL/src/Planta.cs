@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// Size pins the record at 272 bytes although the five named fields fill only 24, so native code reading
+/// Size pins the record at 272 bytes although the five fields fill only 24, so native code reading
 /// past w still lands inside the struct.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 272)]
@@ -10,7 +10,7 @@ internal unsafe struct CPunto
 {
 	internal int x;
 	internal int y;
-	internal byte z;
+	internal int z;
 	internal int parOxyz;
 	internal double w;
 
@@ -55,7 +55,7 @@ internal unsafe struct CPosicion
 internal unsafe struct CPuntoExplode
 {
 	internal int n;
-	internal fixed sbyte arrP[256];
+	internal IntPtr arrP;
 
 	public static unsafe void Assign(CPuntoExplode* target, CPuntoExplode* source)
 	{

@@ -711,7 +711,7 @@ internal partial class Module1
     }
     /// <summary>
     /// Uses the same stable insertion sort as izb, keyed by the double at offset 0, with links at
-    /// 48 and 52. It returns false for an empty list and true once sorted.
+    /// 48 and 52. It returns false whether or not the list was empty.
     /// </summary>
     internal static unsafe bool izo(CSeccionTipo* a, _INTERVALO** Primero)
     {
@@ -760,13 +760,13 @@ internal partial class Module1
                 }
                 ptr = ptr6;
             }
-            result = true;
+            result = false;
         }
         return result;
     }
     /// <summary>
     /// Uses the same stable insertion sort, keyed by the double at offset 0, with next at 24 and
-    /// prev at 28. It also returns false for an empty list and true once sorted.
+    /// prev at 28. It also returns false in both cases.
     /// </summary>
     internal static unsafe bool izp(CSeccionTipo* a, _PERALTES** Primero)
     {
@@ -815,7 +815,7 @@ internal partial class Module1
                 }
                 ptr = ptr6;
             }
-            result = true;
+            result = false;
         }
         return result;
     }

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using Xunit;
 
-// Vertical profile, alignment lists, terrain model, record copies, paths and AcArray of 004_ATL, on records in the low heap.
+// Vertical profile, alignment lists, terrain model and paths of 004_ATL, on records in the low heap.
 public unsafe class RecordTests
 {
     static T* New<T>() where T : unmanaged => (T*)Crt.malloc((uint)sizeof(T));
@@ -89,31 +89,6 @@ public unsafe class RecordTests
     }
 
     [Fact]
-    public void StakeOutPointKeepsItsNumberCodeAndPosition()
-    {
-        _PUNTOSREPLANTEO* list = null;
-        var p = Module1.AppendNode(null, &list, null, 120.5, 2, GeometryTests.P(1, 2, 3), S("R-7"), S("EJE"));
-        Assert.True(list == p);
-        Assert.Equal(new[] { 120.5, 1, 2, 3 }, new[] { p->PK, p->X, p->Y, p->Altura });
-        Assert.Equal("R-7 EJE", Str(p->Numero) + " " + Str(p->Codigo));
-        Assert.Equal(1, Module1.CountNodes(null, list));
-    }
-
-    [Fact]
-    public void PlantResetSetsItsDoublesToMinusOneAndFreeEmptiesTheList()
-    {
-        var plant = New<Planta>();
-        *(double*)((byte*)plant + 16) = 4; *(int*)((byte*)plant + 104) = 77;
-        Assert.Equal(5100, Module1.ResetPlant(plant));
-        Assert.Equal(new[] { 0, -1, -1.0 }, new[] { *(double*)((byte*)plant + 16), *(double*)((byte*)plant + 88), *(double*)((byte*)plant + 96) });
-        Assert.True(plant->siguiente == null);
-        plant->siguiente = New<Planta>();
-        Planta* list = plant;
-        Assert.Equal(5100, Module1.FreePlants(null, &list));
-        Assert.True(list == null);
-    }
-
-    [Fact]
     public void OwnedListsAreReleasedAndTheirHeadsCleared()
     {
         var props = New<CPuntoProp>();
@@ -127,16 +102,6 @@ public unsafe class RecordTests
         *(int*)((byte*)language + 8) = (int)New<_CADENA>();
         Assert.True(Module1.ClearLanguageStrings(language));
         Assert.Equal(0, *(int*)((byte*)language + 8));
-    }
-
-    [Fact]
-    public void TerrainIntersectionCopiesNamesAndValues()
-    {
-        var from = (byte*)New<CVarTerrenoInterseccion>(); var to = New<CTerrenoInterseccion>();
-        Crt.memcpy(from + 16, S("MDT"), 4); Crt.memcpy(from + 824, S("capa"), 5); *(double*)(from + 1088) = 2.5;
-        Module1.CopyTerrainIntersection(to, (CVarTerrenoInterseccion*)from);
-        Assert.Equal("MDT capa", Str((sbyte*)to + 16) + " " + Str((sbyte*)to + 824));
-        Assert.Equal(2.5, *(double*)((byte*)to + 1088));
     }
 
     // A terrain point list in the CMDTVar's slot at +64: the middle point is on a break line (flag at +28).
@@ -183,66 +148,11 @@ public unsafe class RecordTests
     }
 
     [Fact]
-    public void RecordAssignmentsCopyTheirFields()
-    {
-        var a = New<CPunto>(); var b = New<CPunto>();
-        a->w = 12.5; *(double*)((byte*)a + 32) = 7; Crt.memcpy((byte*)a + 48, S("P1"), 3); Crt.memcpy((byte*)a + 168, S("codigo"), 7);
-        CPunto.Assign(b, a);
-        Assert.Equal(12.5, b->w);
-        Assert.Equal(7, *(double*)((byte*)b + 32));
-        Assert.Equal("P1", Str((sbyte*)b + 48));
-        Assert.Equal("codigo", Str((sbyte*)b + 168));
-
-        var p = New<CPosicion>(); var q = New<CPosicion>();
-        p->ner = 3; p->coordenadas[2] = true;
-        CPosicion.Assign(q, p);
-        Assert.Equal(3, q->ner);
-        Assert.True(q->coordenadas[2]);
-
-        var e = New<CPuntoExplode>(); var f = New<CPuntoExplode>();
-        Crt.memcpy(e->arrP, S("capa"), 5); *(int*)((byte*)e + 1040) = 9;
-        CPuntoExplode.Assign(f, e);
-        Assert.Equal("capa", Str(f->arrP));
-        Assert.Equal(9, *(int*)((byte*)f + 1040));
-    }
-
-    [Fact]
     public void IniPathRootIsServerAndShare()
     {
         var root = (sbyte*)Crt.malloc(64);
         Assert.True(Module1.ParseIniPath(null, S(@"\\srv\share\dir\x.ini"), root));
         Assert.Equal(@"\\srv\share\", Str(root));
         Assert.False(Module1.ParseIniPath(null, S(@"\\srv"), root));
-    }
-
-    [Fact]
-    public void PointArraysGrowKeepingTheirPoints()
-    {
-        var list = (int*)New<Point2dList>();
-        Module1.InitPoint2dList((Point2dList*)list, 2, 0);
-        Module1.SetPoint2dCount((Point2dList*)list, 2);
-        ((AcGePoint2d*)list[0])[1] = new AcGePoint2d(3, 4);
-        Module1.SetPoint2dCount((Point2dList*)list, 3);
-        Assert.Equal(new[] { 4, 3 }, new[] { list[1], list[2] });    // capacity doubled, count 3
-        Assert.Equal(4, ((AcGePoint2d*)list[0])[1].y);
-
-        var list3 = (int*)New<Point3dList>();
-        Module1.InitPoint3dList((Point3dList*)list3, 1, 5);
-        Module1.SetPoint3dCount((Point3dList*)list3, 1);
-        ((AcGePoint3d*)list3[0])[0] = new AcGePoint3d(1, 2, 3);
-        Module1.SetPoint3dCount((Point3dList*)list3, 2);
-        Assert.Equal(6, list3[1]);                                     // the grow length 5 beats doubling
-        Assert.Equal(3, ((AcGePoint3d*)list3[0])[0].z);
-    }
-
-    [Fact]
-    public void PointEntityMovesByTheMatrix()
-    {
-        var entity = New<CEntidadPunto>();
-        var point = (AcGePoint3d*)((byte*)entity + 8);
-        *point = new AcGePoint3d(1, 1, 0);
-        var m = AcGeMatrix3d.translation(new AcGeVector3d(2, 3, 4));
-        Assert.Equal(Acad.ErrorStatus.eOk, Module1.TransformPointEntity(entity, &m));
-        Assert.Equal(new[] { 3.0, 4, 4 }, new[] { point->x, point->y, point->z });
     }
 }

@@ -247,6 +247,10 @@ public unsafe class ComputeTests
         Assert.Equal((20.0, "22.5 22.5"), (D(copy), Walk((void*)I(copy, 8), 36, n => D((void*)n, 16).ToString())));
         Assert.Equal(5100, Module1.ohd(lib, todo, 10, 40));                 // a copy of chainage 10 at 40
         Assert.Equal(2, Module1.ogx(lib, todo, 0, 40));
+        var near = New<_TRANSV>(24);                                        // within 0.001 of the head: takes its place
+        *(double*)near = 9.9996;
+        Assert.True(Module1.ohj(lib, todo, 0, near));
+        Assert.Equal("9.9996 20 30 40", Walk((void*)I(todo, 0), 12, n => D((void*)n).ToString()));
         Assert.Equal(5100, Module1.ogy(lib, (_TRANSV**)todo));
         Assert.Equal(0, I(todo, 0));
         // volumes by average end areas
