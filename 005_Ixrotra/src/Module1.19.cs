@@ -66,6 +66,7 @@ internal unsafe partial class Module1
         Registrar(typeof(CCalculoSeccionTipoDlg), &ComandoCalculoSeccionTipo);
         Registrar(typeof(CCalculoVolumen), &ComandoCalculoVolumen);
         Registrar(typeof(CCapaTransversales), &ComandoCapaTransversales);
+        Registrar(typeof(CCodigosDlg), &ComandoCodigos);
         Registrar(typeof(CConfigurarEdicionDinamica), &ComandoConfigurarEdicionDinamica);
         Registrar(typeof(CConfigurarDibujarLongitudinales), &ComandoConfigurarDibujarLongitudinales);
         Registrar(typeof(CConfigurarGrafico), &ComandoConfigurarGrafico);
@@ -172,6 +173,7 @@ internal unsafe partial class Module1
         Registrar(typeof(CValorIncremento), &ComandoValorIncremento);
         Registrar(typeof(CValoresClotoide), &ComandoValoresClotoide);
         Registrar(typeof(CVerErroresSeccionTipo), &ComandoVerErroresSeccionTipo);
+        Registrar(typeof(CVerVolumen), &ComandoVerVolumen);
         Registrar(typeof(CVolCapas), &ComandoVolCapas);
         Registrar(typeof(CVolumenConfigurarTransporte), &ComandoVolumenConfigurarTransporte);
         Registrar(typeof(CVolumenEstadisticasDlg), &ComandoVolumenEstadisticas);
@@ -205,6 +207,7 @@ internal unsafe partial class Module1
     static void ComandoCalculoSeccionTipo() => Abrir(NewCalculoSeccionTipoDlg(null));
     static void ComandoCalculoVolumen() => Abrir(NewCalculoVolumen(null));
     static void ComandoCapaTransversales() => Abrir(NewCapaTransversales(null));
+    static void ComandoCodigos() => Abrir(NuevoCodigosDlg(null));
     static void ComandoConfigurarEdicionDinamica() => Abrir(NuevoConfigurarEdicionDinamica(null));
     static void ComandoConfigurarGrafico() => Abrir(NuevoConfigurarGrafico(null));
     static void ComandoConfigurarVolumen() => Abrir(NewConfigurarVolumen(null));
@@ -309,6 +312,7 @@ internal unsafe partial class Module1
     static void ComandoVerErroresSeccionTipo() => Abrir(NewVerErroresSeccionTipo(null));
     static void ComandoVolCapas() => Abrir(NewVolCapas(null));
     static void ComandoVolumenEstadisticas() => Abrir(NuevoVolumenEstadisticasDlg(null));
+    static void ComandoVerVolumen() => Abrir(NuevoVerVolumen(null));
 
     // ---- the main windows' constructors and OnInitDialog functions, which the code lacks ----
     static int claseIni, clasePlanta, claseTransversales;
@@ -457,6 +461,9 @@ internal unsafe partial class Module1
     internal static CTodosPropiedades* NuevoTodosPropiedades(CWnd* pParent) => NewDialog<CTodosPropiedades>(ref claseTodosPropiedades, pParent, "CTodosPropiedades", (delegate*<CTodosPropiedades*, CDataExchange*, void>)&nfi, (delegate*<CTodosPropiedades*, AFX_MSGMAP*>)&nfj);
     static int claseUnir;
     internal static CUnirDlg* NuevoUnirDlg(CWnd* pParent) => NewDialog<CUnirDlg>(ref claseUnir, pParent, "CUnirDlg", (delegate*<CUnirDlg*, CDataExchange*, void>)&nko, (delegate*<CUnirDlg*, AFX_MSGMAP*>)&nkp);
+    static int claseCodigos, claseVerVolumen;
+    internal static CCodigosDlg* NuevoCodigosDlg(CWnd* pParent) => NewDialog<CCodigosDlg>(ref claseCodigos, pParent, "CCodigosDlg", (delegate*<ref CCodigosDlg, ref CDataExchange, void>)&CCodigosDlg_DoDataExchange, (delegate*<ref CCodigosDlg, AFX_MSGMAP*>)&CCodigosDlg_GetMessageMap);
+    internal static CVerVolumen* NuevoVerVolumen(CWnd* pParent) => NewDialog<CVerVolumen>(ref claseVerVolumen, pParent, "CVerVolumen", (delegate*<ref CVerVolumen, ref CDataExchange, void>)&CVerVolumen_DoDataExchange, (delegate*<ref CVerVolumen, AFX_MSGMAP*>)&CVerVolumen_GetMessageMap);
     static int claseVolumenEstadisticas;
     internal static CVolumenEstadisticasDlg* NuevoVolumenEstadisticasDlg(CWnd* pParent) => NewDialog<CVolumenEstadisticasDlg>(ref claseVolumenEstadisticas, pParent, "CVolumenEstadisticasDlg", (delegate*<CVolumenEstadisticasDlg*, CDataExchange*, void>)&kvg, (delegate*<CVolumenEstadisticasDlg*, AFX_MSGMAP*>)&kvh);
 }

@@ -57,4 +57,23 @@ public unsafe class CommandJobTests
         });
         Assert.Equal((3, 1), (filas, actual));
     }
+
+    [Fact]
+    public void CodigosOkWantsABlockAndVerVolumenTakesItsModeFromTheCombo()
+    {
+        int abierto = 0, modo = -1;
+        Assert.Equal(2, Run("CODIGOS", d =>
+        {
+            Command(d, 1); // OK: ElegirBloque(3) with no block chosen in 9139 keeps the dialog
+            abierto = Win32.Get(((CWnd*)d)->hWnd).Ended ? 0 : 1;
+            Command(d, 2);
+        }));
+        Run("VERVOLUMEN", d =>
+        {
+            Command(d, (Mfc.CBN_SELCHANGE << 16) | 9540); // Actualizar(1, 0)
+            modo = *(int*)((byte*)d + 200);
+            Command(d, 2);
+        });
+        Assert.Equal((1, 1), (abierto, modo));
+    }
 }
