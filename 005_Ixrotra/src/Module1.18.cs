@@ -537,9 +537,11 @@ internal unsafe partial class Module1
         Mfc.OnWmActivate((delegate*<CLongitudinalDlg*, uint, CWnd*, int, void>)&mcp),
         Mfc.OnMessage(0x0117 /* WM_INITMENUPOPUP */, (delegate*<CLongitudinalDlg*, CMenu*, uint, int, void>)&maw, Mfc.Sig_vMenuwb)));
 
-    /// <summary>CIniDlg: the tree (8582), activation, menu.</summary>
+    /// <summary>CIniDlg: the tree (8582), the menu's toggles auto-save (9680) and quality control (9682), activation, menu.</summary>
     internal static AFX_MSGMAP* luc() => mapIni != null ? mapIni : (mapIni = Mfc.BuildMap(Mfc.CDialogMessageMap(),
         Mfc.OnNotify(Mfc.TVN_SELCHANGED, 8582, (delegate*<CIniDlg*, tagNMHDR*, int*, void>)&lvk),
+        Mfc.OnCommand(9680, (delegate*<CIniDlg*, void>)&luq),
+        Mfc.OnCommand(9682, (delegate*<CIniDlg*, void>)&luu),
         Mfc.OnWmActivate((delegate*<CIniDlg*, uint, CWnd*, int, void>)&lun),
         Mfc.OnMessage(0x0117 /* WM_INITMENUPOPUP */, (delegate*<CIniDlg*, CMenu*, uint, int, void>)&luo, Mfc.Sig_vMenuwb)));
 

@@ -92,7 +92,7 @@ public unsafe class StartTests
         Host_("INI\n", d =>
         {
             var dlg = (CIniDlg*)d;
-            dlg->guardarAutomaticamente = 1;
+            Click(d, 9680); // the menu's auto-save item (luq)
             foreach (uint estado in new uint[] { 1, 2, 0 })
             {
                 Win32.SendMessageW(Dlg(d), Win32.WM_ACTIVATE, estado, IntPtr.Zero); // lun
