@@ -279,8 +279,8 @@ public static unsafe partial class Mfc
                                 if (id > 2 && !wanted.ContainsKey((int)id))
                                 {
                                     Window c = children.Find(x => x.Id == (int)id);
-                                    if (kind != "button") // a control bound by its notification is made as the kind it shows
-                                        Win32.SetKind(c = c ?? Win32.Get(Win32.GetDlgItem((HWND__*)dlg.Handle, (int)id)), kind);
+                                    if (kind != "button") c = c ?? Win32.Get(Win32.GetDlgItem((HWND__*)dlg.Handle, (int)id));
+                                    if (kind != "button" && kind != "combo") Win32.SetKind(c, kind); // CBN_ / LBN_ codes are shared: a combo until LB_ messages tell
                                     wanted[(int)id] = (c?.Handle ?? -(int)id, c, c?.Kind ?? kind);
                                 }
                     }
@@ -350,7 +350,17 @@ public static unsafe partial class Mfc
                 tree.AfterSelect += (s, e) =>
                 {
                     if (v.Updating || e.Node == null) return;
-                    Win32.SendMessageW(key, 0x110B, 9, (IntPtr)(int)e.Node.Tag); // TVM_SELECTITEM TVGN_CARET: state + TVN_SELCHANGED
+                    Win32.SendMessageW(key, 0x110B, 9, (IntPtr)(int)e.Node.Tag); // TVM_SELECTITEM TVGN_CARET: TVN_SELCHANGING, state, TVN_SELCHANGED
+                    After(); // a refused change shows the old selection again
+                };
+                tree.NodeMouseClick += (s, e) =>
+                {
+                    Window w = Win32.Get(key);
+                    if (v.Updating || w == null) return;
+                    var nm = (tagNMHDR*)Crt.malloc((uint)sizeof(tagNMHDR));
+                    nm->hwndFrom = key; nm->idFrom = w.Id; nm->code = NM_CLICK;
+                    Win32.SendMessageW(w.Parent, Win32.WM_NOTIFY, (uint)w.Id, (IntPtr)nm);
+                    Crt.free(nm);
                     After();
                 };
                 ctl = tree;

@@ -219,6 +219,7 @@ public static unsafe partial class Mfc
             case Sig_vNMHDRpl:
                 {
                     int* pResult = (int*)Crt.malloc(4);
+                    *pResult = 0;
                     ((delegate*<void*, tagNMHDR*, int*, void>)f)(wnd, nm, pResult);
                     int r = *pResult;
                     Crt.free(pResult);

@@ -75,7 +75,7 @@ public static unsafe partial class Win32
     public const uint WM_SETTEXT = 0x000C, WM_GETTEXT = 0x000D, WM_GETTEXTLENGTH = 0x000E, WM_CLOSE = 0x0010,
         WM_ACTIVATE = 0x0006, WM_NOTIFY = 0x004E, WM_INITDIALOG = 0x0110, WM_COMMAND = 0x0111, WM_USER = 0x0400,
         BM_GETCHECK = 0x00F0, BM_SETCHECK = 0x00F1, BN_CLICKED = 0,
-        TVN_SELCHANGEDW = unchecked((uint)-451);
+        TVN_SELCHANGINGW = unchecked((uint)-450), TVN_SELCHANGEDW = unchecked((uint)-451);
 
     static readonly List<Window> windows = new List<Window> { null };
     static int dispatchDepth;
@@ -332,24 +332,34 @@ public static unsafe partial class Win32
         return 0;
     }
 
-    /// <summary>TVGN_CARET selects the item and notifies the parent with TVN_SELCHANGED (NMTREEVIEW, 104 bytes).</summary>
+    /// <summary>
+    /// TVGN_CARET: the parent is asked first with TVN_SELCHANGING (a non-zero answer keeps the old selection), then the
+    /// item is selected and the parent told with TVN_SELCHANGED (NMTREEVIEW, 104 bytes: action 12, itemOld 16, itemNew 56).
+    /// </summary>
     static int TreeSelect(Window w, int code, int h)
     {
         if (code != 9) return 1;
         if (h != 0 && !w.Tree.ContainsKey(h)) return 0;
         int old = w.TreeSelected;
+        if (old == h || w.Parent == 0) { w.TreeSelected = h; return 1; }
+        if (TreeNotify(w, TVN_SELCHANGINGW, old, h) != 0) return 0;
         w.TreeSelected = h;
-        if (old != h && w.Parent != 0)
-        {
-            byte* nm = (byte*)Crt.malloc(104);
-            *(int*)nm = w.Handle; *(int*)(nm + 4) = w.Id; *(int*)(nm + 8) = unchecked((int)TVN_SELCHANGEDW);
-            *(int*)(nm + 16 + 4) = old;      // itemOld.hItem
-            *(int*)(nm + 56 + 4) = h;        // itemNew.hItem
-            if (w.Tree.TryGetValue(h, out TreeItem t)) *(int*)(nm + 56 + 36) = t.Data;
-            SendMessageW(w.Parent, WM_NOTIFY, (uint)w.Id, (IntPtr)nm);
-            Crt.free(nm);
-        }
+        TreeNotify(w, TVN_SELCHANGEDW, old, h);
         return 1;
+    }
+
+    /// <summary>Sends the tree's parent WM_NOTIFY with an NMTREEVIEW (code, itemOld, itemNew); its answer.</summary>
+    public static int TreeNotify(Window w, uint code, int old, int h)
+    {
+        byte* nm = (byte*)Crt.malloc(104);
+        Crt.memset(nm, 0, 104);
+        *(int*)nm = w.Handle; *(int*)(nm + 4) = w.Id; *(int*)(nm + 8) = unchecked((int)code);
+        *(int*)(nm + 16 + 4) = old;      // itemOld.hItem
+        *(int*)(nm + 56 + 4) = h;        // itemNew.hItem
+        if (w.Tree.TryGetValue(old, out TreeItem o)) *(int*)(nm + 16 + 36) = o.Data;
+        if (w.Tree.TryGetValue(h, out TreeItem t)) *(int*)(nm + 56 + 36) = t.Data;
+        try { return SendMessageW(w.Parent, WM_NOTIFY, (uint)w.Id, (IntPtr)nm); }
+        finally { Crt.free(nm); }
     }
 
     static int TreeGetItem(Window w, byte* it)
