@@ -205,4 +205,36 @@ public unsafe class DialogTests
         Assert.Equal(1, Win32.SendMessageW(h, 2066, 9, 2));
         Assert.Equal(1, *((byte*)d + 35952));
     }
+
+    [Fact]
+    public void ChoosingAVolumeInItsTreeListsItsSubvolumes()
+    {
+        Module1.acrxEntryPoint(AcRx.AppMsgCode.kInitAppMsg, null);
+        var d = Module1.NuevoDialogo<CTransversalesDlg>();
+        _VOL* Volume(_VOL* prev, int subvolumes)
+        {
+            var v = Module1.InitVol((_VOL*)Crt.malloc(528));
+            for (int i = 0; i < subvolumes; i++)
+            {
+                var s = Module1.InitSubVol((_SUBVOL*)Crt.malloc(120));
+                Set(s, 112, At(v, 512));
+                Set(v, 512, (int)s);
+            }
+            Set(prev == null ? (void*)((byte*)d + 33328) : (byte*)prev + 520, 0, (int)v);
+            return v;
+        }
+        var second = Volume(Volume(null, 2), 1);
+        int listed = -1;
+        Mfc.ModalRunner = h =>
+        {
+            // the user's click on volume 2: TVN_SELCHANGING reaches the map's handler (fzo lists the subvolumes)
+            int tree = (int)Win32.GetDlgItem((HWND__*)((CWnd*)d)->hWnd, 15051);
+            Assert.Equal(1, Win32.SendMessageW(tree, 0x110B, 9, At(second, 516)));
+            listed = Win32.SendMessageW((int)Win32.GetDlgItem((HWND__*)((CWnd*)d)->hWnd, 15336), 0x018B, 0, 0);
+            Mfc.EndDialog((CDialog*)h, 2);
+        };
+        try { Mfc.DoModal((CDialog*)d); }
+        finally { Mfc.ModalRunner = null; Module1.acrxEntryPoint(AcRx.AppMsgCode.kUnloadAppMsg, null); }
+        Assert.Equal(1, listed);
+    }
 }
