@@ -7,16 +7,13 @@
 //     internal static AFX_MSGMAP* bjh() => mapGestor != null ? mapGestor : (mapGestor = Mfc.BuildMap(Mfc.CDialogMessageMap(),
 //         Mfc.OnNotify(Mfc.TVN_SELCHANGED, 10001, (delegate*<CGestorParcelas*, tagNMHDR*, int*, void>)&OnArbolSelChanged),
 //         Mfc.OnCommand(10006, (delegate*<CGestorParcelas*, void>)&Handler),
-//         Mfc.OnMessageCode(2034, 4, (delegate*<CGestorParcelas*, void>)&OnRowSelect)));
+//         Mfc.OnMessage(2034, (delegate*<CGestorParcelas*, uint, int, int>)&OnTableGestor)));
 // An entry's pfn (4-byte slot) holds an index into Mfc's function table (Mfc.Fn), where the C# function pointer of
 // the handler is kept; nSig tells the dispatch how to call it (the Sig_* constants below). The first argument of
 // every handler is the dialog (this).
 // Matching, as in MFC: WM_COMMAND entries match nCode = HIWORD(wParam) and nID <= LOWORD(wParam) <= nLastID;
 // WM_NOTIFY entries match the NMHDR's code and idFrom; other entries match nMessage. The first matching entry
-// answers, then the base map is searched. One addition for the parts' custom messages (nMessage >= WM_USER):
-// an entry with nID != 0 (OnMessageCode) matches only when nID <= wParam <= nLastID, and every such matching
-// entry is called in map order (the grids send one message with an action code in wParam, and a map binds
-// each action code to the handlers the code has for it).
+// answers (the map, then its base maps); a grid's custom message goes to the one handler that switches on its code.
 // If no entry answers, WM_COMMAND IDOK / IDCANCEL (and WM_CLOSE) call the dialog's virtual OnOK / OnCancel.
 using System;
 using System.Collections.Generic;
@@ -108,8 +105,6 @@ public static unsafe partial class Mfc
     public static AFX_MSGMAP_ENTRY OnNotify(int code, uint id, void* fn) => Entry(Win32.WM_NOTIFY, (uint)code, id, id, Sig_vNMHDRpl, fn);
     /// <summary>ON_MESSAGE: int f(T*, uint wParam, int lParam) (or another signature given in sig).</summary>
     public static AFX_MSGMAP_ENTRY OnMessage(uint msg, void* fn, uint sig = Sig_lwl) => Entry(msg, 0, 0, 0, sig, fn);
-    /// <summary>A custom message whose wParam carries an action code: void f(T*) for wParam in code..last.</summary>
-    public static AFX_MSGMAP_ENTRY OnMessageCode(uint msg, uint code, void* fn, uint last = 0) => Entry(msg, 0, code, last == 0 ? code : last, Sig_vv, fn);
     /// <summary>ON_WM_ACTIVATE: void f(T*, uint nState, CWnd* pWndOther, int bMinimized).</summary>
     public static AFX_MSGMAP_ENTRY OnWmActivate(void* fn) => Entry(Win32.WM_ACTIVATE, 0, 0, 0, Sig_vwWb, fn);
 
@@ -183,28 +178,15 @@ public static unsafe partial class Mfc
         tagNMHDR* nm = null;
         if (msg == Win32.WM_COMMAND) { id = wParam & 0xFFFF; code = wParam >> 16; }
         else if (msg == Win32.WM_NOTIFY) { nm = (tagNMHDR*)lParam; id = (uint)nm->idFrom; code = (uint)nm->code; }
-        bool handled = false;
         for (; map != null; map = (AFX_MSGMAP*)map->pBaseMap)
-        {
             for (AFX_MSGMAP_ENTRY* e = map->Entries; e != null && e->nSig != Sig_end; e++)
             {
                 if (e->nMessage != msg) continue;
-                bool multi = false;
-                if (msg == Win32.WM_COMMAND || msg == Win32.WM_NOTIFY)
-                {
-                    if (e->nCode != code || id < e->nID || id > e->nLastID) continue;
-                }
-                else if (e->nID != 0)
-                {
-                    if (msg < Win32.WM_USER || wParam < e->nID || wParam > e->nLastID) continue;
-                    multi = true;
-                }
+                if ((msg == Win32.WM_COMMAND || msg == Win32.WM_NOTIFY) && (e->nCode != code || id < e->nID || id > e->nLastID)) continue;
                 result = Call(wnd, e, msg, wParam, lParam, nm, id);
-                handled = true;
-                if (!multi) return true;
+                return true;
             }
-        }
-        return handled;
+        return false;
     }
 
     static int Call(CWnd* wnd, AFX_MSGMAP_ENTRY* e, uint msg, uint wParam, IntPtr lParam, tagNMHDR* nm, uint id)

@@ -52,18 +52,32 @@ internal unsafe partial class Module1
     /// </summary>
     internal static AFX_MSGMAP* bjh() => mapGestor != null ? mapGestor : (mapGestor = Mfc.BuildMap(Mfc.CDialogMessageMap(),
         Mfc.OnNotify(Mfc.TVN_SELCHANGED, 10001, (delegate*<CGestorParcelas*, tagNMHDR*, int*, void>)&OnArbolSelChanged),
-        Mfc.OnMessageCode(2034, 4, (delegate*<CGestorParcelas*, void>)&OnRowSelect),
-        Mfc.OnMessageCode(2034, 4, (delegate*<CGestorParcelas*, void>)&OnRowSelectWhenActive),
-        Mfc.OnMessageCode(2034, 13, (delegate*<CGestorParcelas*, void>)&OnRowCommand),
-        Mfc.OnMessageCode(2034, 13, (delegate*<CGestorParcelas*, void>)&OnRowCommandWhenActive),
-        Mfc.OnMessageCode(2034, 1, (delegate*<CGestorParcelas*, void>)&OnContextCommand, 3),
-        Mfc.OnMessageCode(2036, 1, (delegate*<CGestorParcelas*, void>)&OnGestorCommand),
+        Mfc.OnMessage(2034, (delegate*<CGestorParcelas*, uint, int, int>)&OnTableGestor),
+        Mfc.OnMessage(2036, (delegate*<CGestorParcelas*, uint, int, int>)&OnTablePuntos),
         Mfc.OnMessage(WM_ACAD_KEEPFOCUS, (delegate*<CGestorParcelas*, uint, int, int>)&IsFocusKept),
         Mfc.OnWmActivate((delegate*<CGestorParcelas*, uint, CWnd*, int, void>)&OnActivateGestor),
         Mfc.OnCommand(IDOK, (delegate*<CGestorParcelas*, void>)&EmptyHandler1),
         Mfc.OnCommand(IDCANCEL, (delegate*<CGestorParcelas*, void>)&EmptyHandler2),
         Mfc.OnCommand(ID_GESTOR_3, (delegate*<CGestorParcelas*, void>)&EmptyHandler3),
         Mfc.OnCommand(ID_GESTOR_4, (delegate*<CGestorParcelas*, void>)&EmptyHandler4)));
+
+    /// <summary>TableGestor's message 2034: its action code in wParam to the manager's handlers for it.</summary>
+    internal static int OnTableGestor(CGestorParcelas* self, uint codigo, int lParam)
+    {
+        switch (codigo)
+        {
+            case 1: case 2: case 3: OnContextCommand(self); break;
+            case 4: OnRowSelect(self); OnRowSelectWhenActive(self); break;
+            case 13: OnRowCommand(self); OnRowCommandWhenActive(self); break;
+        }
+        return 0;
+    }
+    /// <summary>TablePuntos' message 2036: code 1 (a double click) to OnGestorCommand.</summary>
+    internal static int OnTablePuntos(CGestorParcelas* self, uint codigo, int lParam)
+    {
+        if (codigo == 1) OnGestorCommand(self);
+        return 0;
+    }
 
     internal static AFX_MSGMAP* bnv() => mapAcercaDe != null ? mapAcercaDe : (mapAcercaDe = Mfc.BuildMap(Mfc.CDialogMessageMap()));
     internal static AFX_MSGMAP* boe() => mapCalrivia != null ? mapCalrivia : (mapCalrivia = Mfc.BuildMap(Mfc.CDialogMessageMap()));

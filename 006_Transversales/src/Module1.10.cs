@@ -578,8 +578,8 @@ internal unsafe partial class Module1
     // ---- page viewers (the CViewPro control at 116: page shown DISPID 101, page count DISPID 102) ----
     static int ViewerPages(CWnd* viewer)
     {
-        Dictionary<uint, object> props;
-        return Mfc.ActiveXProperties.TryGetValue((int)viewer, out props) && props.ContainsKey(102) ? Convert.ToInt32(props[102]) : 1;
+        object paginas = Mfc.GetProperty(viewer, 102);
+        return paginas != null ? Convert.ToInt32(paginas) : 1;
     }
     /// <summary>emq: the number of pages of the listing in the viewer.</summary>
     internal static int emq(CImprimirTransporteTierrasDlg* b) => ViewerPages((CWnd*)((byte*)b + 116));

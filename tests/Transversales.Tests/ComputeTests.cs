@@ -254,11 +254,11 @@ public unsafe class GridTests
 {
     static readonly List<uint> received = new List<uint>();
     static AFX_MSGMAP* map;
-    static void OnPlanta(void* dlg) => received.Add(2060);
-    static void OnLongitudinal(void* dlg) => received.Add(2061);
+    static int OnPlanta(void* dlg, uint code, int l) { if (code == 9) received.Add(2060); return 0; }
+    static int OnLongitudinal(void* dlg, uint code, int l) { if (code == 9) received.Add(2061); return 0; }
     static AFX_MSGMAP* Map(void* dlg) => map != null ? map : (map = Mfc.BuildMap(Mfc.CDialogMessageMap(),
-        Mfc.OnMessageCode(2060, 9, (delegate*<void*, void>)&OnPlanta),
-        Mfc.OnMessageCode(2061, 9, (delegate*<void*, void>)&OnLongitudinal)));
+        Mfc.OnMessage(2060, (delegate*<void*, uint, int, int>)&OnPlanta),
+        Mfc.OnMessage(2061, (delegate*<void*, uint, int, int>)&OnLongitudinal)));
 
     static CWnd* Dialog()
     {

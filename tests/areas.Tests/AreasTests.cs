@@ -196,7 +196,7 @@ public unsafe class AreasTests
     static void Raise(object control, string handler, EventArgs args) =>
         control.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { null, args });
 
-    /// <summary>The manager's grids send 2034 / 2036 to the manager; its map hands each code to its handler.</summary>
+    /// <summary>The manager's grids send 2034 / 2036 to the manager; its handler of each message switches on the code.</summary>
     [Fact]
     public void ManagerGridsReachTheirHandlersThroughTheMessageMap()
     {
@@ -234,6 +234,18 @@ public unsafe class AreasTests
         Assert.Equal(0, g->nodoGestorActivo);
         Assert.Equal(-5, parcela->BucleParcela->Siguiente->Siguiente->pVertice->y);
         Assert.Equal(5, grid.RowCount); // the root lists the points of the set
+        Win32.DestroyWindow(g->m_hWnd);
+    }
+
+    /// <summary>The first matching entry of the manager's map answers alone: its own (empty) OK handler keeps it open.</summary>
+    [Fact]
+    public void TheManagersOwnOkEntryAnswersItsOkAlone()
+    {
+        CGestorParcelas* g = Module1.NuevoGestor();
+        Mfc.ShowModeless = false;
+        Assert.Equal(1, Mfc.Create((CDialog*)g, (char*)100, null));
+        Win32.SendMessageW(g->m_hWnd, Win32.WM_COMMAND, 1, 0); // IDOK: EmptyHandler1, not CDialog's OnOK
+        Assert.False(Win32.Get(g->m_hWnd).Ended);
         Win32.DestroyWindow(g->m_hWnd);
     }
 
