@@ -179,8 +179,11 @@ internal unsafe partial class Module1
         return p;
     }
 
-    static object[] Fila(_EDITOR* p) => new object[] { new string(p->numero), p->x.ToString("F3", CultureInfo.InvariantCulture),
-        p->y.ToString("F3", CultureInfo.InvariantCulture), p->z.ToString("F3", CultureInfo.InvariantCulture), new string(p->codigo) };
+    /// <summary>The decimal counts chosen in OPCIONESPROGRAMA for the session: X and Y (m_NumDec), Z (m_NumDec2).</summary>
+    internal static int decimalesXY = 3, decimalesZ = 3;
+
+    static object[] Fila(_EDITOR* p) => new object[] { new string(p->numero), p->x.ToString("F" + decimalesXY, CultureInfo.InvariantCulture),
+        p->y.ToString("F" + decimalesXY, CultureInfo.InvariantCulture), p->z.ToString("F" + decimalesZ, CultureInfo.InvariantCulture), new string(p->codigo) };
 
     static void LlenarPuntos(DataGridView grid, _EDITOR* p)
     {
@@ -210,14 +213,24 @@ internal unsafe partial class Module1
     /// <summary>A row was selected: the row's point becomes the current row of TablePuntos.</summary>
     internal static void bky(CGestorParcelas* g, int fila)
     {
-        _EDITOR* punto = PuntoDeFila(g, fila);
         DataGridView puntos = GetTablePuntos(&g->tablePuntosMapaGestorParcelas).dataGridView1;
-        int i = 0;
-        for (_EDITOR* p = g->dxfParcelario.primerPunto; p != null && p != punto; p = p->pSiguiente) i++;
-        if (punto != null && i < puntos.RowCount) puntos.CurrentCell = puntos.Rows[i].Cells[0];
+        int i = FilaDePunto(g, PuntoDeFila(g, fila));
+        if (i >= 0 && i < puntos.RowCount) puntos.CurrentCell = puntos.Rows[i].Cells[0];
     }
 
-    /// <summary>A row was edited: its number, X, Y, Z and code go to its point (a cell that is no number keeps the old value).</summary>
+    /// <summary>The row of TablePuntos (the points of the set, in order) that shows punto, or -1.</summary>
+    static int FilaDePunto(CGestorParcelas* g, _EDITOR* punto)
+    {
+        int i = 0;
+        for (_EDITOR* p = g->dxfParcelario.primerPunto; p != null; p = p->pSiguiente, i++)
+            if (p == punto) return i;
+        return -1;
+    }
+
+    /// <summary>
+    /// A row was edited: its number, X, Y, Z and code go to its point (a cell that is no number keeps the old value),
+    /// and both grids show the point as it now is.
+    /// </summary>
     internal static void bkx(CGestorParcelas* g, int fila)
     {
         _EDITOR* p = PuntoDeFila(g, fila);
@@ -231,6 +244,9 @@ internal unsafe partial class Module1
         if (double.TryParse(Convert.ToString(c[3].Value), NumberStyles.Float, CultureInfo.InvariantCulture, out v)) p->z = v;
         CopiarTexto(p->codigo, 52, Convert.ToString(c[4].Value));
         grid.Rows[fila].SetValues(Fila(p));
+        DataGridView puntos = GetTablePuntos(&g->tablePuntosMapaGestorParcelas).dataGridView1;
+        int i = FilaDePunto(g, p);
+        if (i >= 0 && i < puntos.RowCount) puntos.Rows[i].SetValues(Fila(p));
     }
 
     static void CopiarTexto(sbyte* destino, int max, string texto)

@@ -150,7 +150,24 @@ internal unsafe partial class Module1
     static void ComandoCalculoRef() { CPant_CalculoRef_ParcelasDlg* d = NuevoCalculoRef(); Modal(d); Borrar(d); }
     static void ComandoSumarParcelas() { CSumarParcelasDlg* d = NuevoSumar(); Modal(d); Borrar(d); }
     static void ComandoDibujarPtosCotas() { CDibujarPtosCotasDlg* d = NuevoPtosCotas(); Modal(d); Borrar(d); }
-    static void ComandoOpcionesPrograma() { COpcionesProgramaDlg* d = NuevoOpciones(); Modal(d); Borrar(d); }
+
+    /// <summary>The dialog shows the decimal counts in use; on OK they are kept for the session and an open manager shows them.</summary>
+    static void ComandoOpcionesPrograma()
+    {
+        COpcionesProgramaDlg* d = NuevoOpciones();
+        d->m_NumDec = decimalesXY;
+        d->m_NumDec2 = decimalesZ;
+        if (Modal(d) == IDOK)
+        {
+            decimalesXY = d->m_NumDec;
+            decimalesZ = d->m_NumDec2;
+            if (gestorParcelas->m_hWnd != null)
+            {
+                if (gestorParcelas->nodoGestorActivo == 1) bli(gestorParcelas); else bmr(gestorParcelas, 0);
+            }
+        }
+        Borrar(d);
+    }
 
     static void ComandoExportarCoord()
     {

@@ -180,7 +180,8 @@ namespace areas
 
         private void dataGridView1_MouseLeave(object sender, EventArgs e)
         {
-            if (dataGridView1.CurrentCell != null)
+            // Mono raises MouseLeave when the cell's edit box appears under the pointer: act only once it has left the grid.
+            if (dataGridView1.CurrentCell != null && !dataGridView1.ClientRectangle.Contains(dataGridView1.PointToClient(Control.MousePosition)))
             {
                 int rowIndex = dataGridView1.CurrentCell.RowIndex;
                 // Copied before use because changing CurrentCell below ends the edit, and

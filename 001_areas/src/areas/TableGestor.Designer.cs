@@ -117,6 +117,7 @@ namespace areas
             this.dataGridView1.KeyDown += new global::System.Windows.Forms.KeyEventHandler(this.dataGridView1_KeyDown);
             this.dataGridView1.KeyPress += new global::System.Windows.Forms.KeyPressEventHandler(this.dataGridView1_KeyPress);
             this.dataGridView1.MouseLeave += new global::System.EventHandler(this.dataGridView1_MouseLeave);
+            this.dataGridView1.MouseClick += new global::System.Windows.Forms.MouseEventHandler(this.dataGridView1_MouseClick);
             dataGridViewCellStyle4.Alignment = global::System.Windows.Forms.DataGridViewContentAlignment.TopLeft;
             dataGridViewCellStyle4.BackColor = global::System.Drawing.Color.Silver;
             dataGridViewCellStyle4.Font = new global::System.Drawing.Font("Microsoft Sans Serif", 8.25f, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, 0);
@@ -306,7 +307,8 @@ namespace areas
 
         private void dataGridView1_MouseLeave(object sender, EventArgs e)
         {
-            if (this.dataGridView1.CurrentCell != null)
+            // Mono raises MouseLeave when the cell's edit box appears under the pointer: act only once it has left the grid.
+            if (this.dataGridView1.CurrentCell != null && !this.dataGridView1.ClientRectangle.Contains(this.dataGridView1.PointToClient(Control.MousePosition)))
             {
                 int b = this.dataGridView1.CurrentCell.RowIndex;
                 int b2 = this.editando;
@@ -335,11 +337,27 @@ namespace areas
 
         private unsafe void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
         {
+            this.celdaPulsada = true;
             if (e.ColumnIndex == -1)
             {
                 int b = e.RowIndex;
                 Module1.SendMessageW(this.Papa->m_hWnd, 2034U, 4U, b);
             }
+        }
+
+        /// <summary>
+        /// Windows makes a clicked row header's row current and raises CellClick before MouseClick; Mono does
+        /// neither, so a row-header click that brought no CellClick does both here.
+        /// </summary>
+        private void dataGridView1_MouseClick(object sender, MouseEventArgs e)
+        {
+            DataGridView.HitTestInfo hit = this.dataGridView1.HitTest(e.X, e.Y);
+            if (!this.celdaPulsada && hit.Type == DataGridViewHitTestType.RowHeader)
+            {
+                this.dataGridView1.CurrentCell = this.dataGridView1.Rows[hit.RowIndex].Cells[0];
+                this.dataGridView1_CellClick(sender, new DataGridViewCellEventArgs(-1, hit.RowIndex));
+            }
+            this.celdaPulsada = false;
         }
 
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -365,6 +383,8 @@ namespace areas
         public int teclaPulsada;
 
         public int editando;
+
+        private bool celdaPulsada;
 
         public unsafe CWnd* Papa;
 
