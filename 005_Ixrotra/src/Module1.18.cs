@@ -939,12 +939,12 @@ internal unsafe partial class Module1
         trans->combiado = true;
     }
 
-    /// <summary>CVerVolumen::Actualizar: the volumes grid is shown again (mode from combo 9540 kept at 200).</summary>
+    /// <summary>CVerVolumen::Actualizar: the volumes grid shows the session's volumes again (mode from combo 9540 kept at 200).</summary>
     internal static void VerVolumenActualizar(CVerVolumen* dlg, int modo, int fila)
     {
         *(int*)((byte*)dlg + 200) = modo;
         TableVerVolumen tabla = (TableVerVolumen)Mfc.GetControl((CWnd*)&dlg->plblobs);
-        tabla?.dataGridView1.Refresh();
+        if (tabla != null) VolumenesEnTabla(tabla.dataGridView1);
     }
 
     /// <summary>

@@ -464,7 +464,7 @@ internal unsafe partial class Module1
     internal static CUnirDlg* NuevoUnirDlg(CWnd* pParent) => NewDialog<CUnirDlg>(ref claseUnir, pParent, "CUnirDlg", (delegate*<CUnirDlg*, CDataExchange*, void>)&nko, (delegate*<CUnirDlg*, AFX_MSGMAP*>)&nkp);
     static int claseCodigos, claseVerVolumen;
     internal static CCodigosDlg* NuevoCodigosDlg(CWnd* pParent) => NewDialog<CCodigosDlg>(ref claseCodigos, pParent, "CCodigosDlg", (delegate*<ref CCodigosDlg, ref CDataExchange, void>)&CCodigosDlg_DoDataExchange, (delegate*<ref CCodigosDlg, AFX_MSGMAP*>)&CCodigosDlg_GetMessageMap);
-    internal static CVerVolumen* NuevoVerVolumen(CWnd* pParent) => NewDialog<CVerVolumen>(ref claseVerVolumen, pParent, "CVerVolumen", (delegate*<ref CVerVolumen, ref CDataExchange, void>)&CVerVolumen_DoDataExchange, (delegate*<ref CVerVolumen, AFX_MSGMAP*>)&CVerVolumen_GetMessageMap);
+    internal static CVerVolumen* NuevoVerVolumen(CWnd* pParent) => NewDialog<CVerVolumen>(ref claseVerVolumen, pParent, "CVerVolumen", (delegate*<ref CVerVolumen, ref CDataExchange, void>)&CVerVolumen_DoDataExchange, (delegate*<ref CVerVolumen, AFX_MSGMAP*>)&CVerVolumen_GetMessageMap, onInit: (delegate*<CVerVolumen*, int>)&VerVolumenOnInitDialog);
     static int claseVolumenEstadisticas;
     internal static CVolumenEstadisticasDlg* NuevoVolumenEstadisticasDlg(CWnd* pParent) => NewDialog<CVolumenEstadisticasDlg>(ref claseVolumenEstadisticas, pParent, "CVolumenEstadisticasDlg", (delegate*<CVolumenEstadisticasDlg*, CDataExchange*, void>)&kvg, (delegate*<CVolumenEstadisticasDlg*, AFX_MSGMAP*>)&kvh);
 }

@@ -6,7 +6,7 @@ using Microsoft.VisualC.MFC;
 
 // The cross sections the part reads in a session: the import's OK (CImportarTransversales: the file named in 8828, read
 // line by line with khe, each line through khg or khh), the list the part keeps of them, TRANSVERSALES' chainage grid
-// over that list, and the volumes by average end areas (oie) that the volume dialogs show of it.
+// over that list, and the volumes by average end areas (oie) that the volume dialogs (CALCULOVOLUMEN, VERVOLUMEN) show of it.
 internal unsafe partial class Module1
 {
     /// <summary>The cross sections read in this session (_TRANSV list: station 0, points 8, next 12, prev 16).</summary>
@@ -149,6 +149,35 @@ internal unsafe partial class Module1
                 ultimo = oib(volumen, ultimo, *(double*)seccion, st, sd, 0);
             }
         return volumen;
+    }
+
+    /// <summary>
+    /// The volume table: a row per section with points, in station order: its chainage and the cut and fill volumes
+    /// from the first section to it (oie over the entries up to it).
+    /// </summary>
+    internal static void VolumenesEnTabla(DataGridView tabla)
+    {
+        tabla.Rows.Clear();
+        CVolumen* volumen = VolumenSecciones();
+        double sumaSd, sumaSt, volumenSd, volumenSt;
+        for (byte* entrada = (byte*)*(int*)((byte*)volumen + 4); entrada != null; entrada = (byte*)*(int*)(entrada + 28))
+        {
+            int siguiente = *(int*)(entrada + 28);
+            *(int*)(entrada + 28) = 0;
+            oie(volumen, &sumaSd, &sumaSt, &volumenSd, &volumenSt);
+            *(int*)(entrada + 28) = siguiente;
+            tabla.Rows.Add(Numero(*(double*)entrada), Numero(volumenSd), Numero(volumenSt));
+        }
+        oia(volumen);
+        free(volumen);
+    }
+
+    /// <summary>CVerVolumen::OnInitDialog: the volume table shows the session's volumes (Actualizar).</summary>
+    internal static int VerVolumenOnInitDialog(CVerVolumen* dlg)
+    {
+        oxb((CDialog*)dlg);
+        dlg->Actualizar(0, 0);
+        return 1;
     }
 
     /// <summary>CCalculoVolumen::OnInitDialog: 8619 and 8613 show the cut and fill volumes oie computes from the session's sections.</summary>

@@ -3,7 +3,7 @@ using System.IO;
 using Microsoft.VisualC.MFC;
 using Xunit;
 
-/// <summary>Cross sections through the commands: imported from a text file, shown by TRANSVERSALES, their volumes by CALCULOVOLUMEN.</summary>
+/// <summary>Cross sections through the commands: imported from a text file, shown by TRANSVERSALES, their volumes by CALCULOVOLUMEN and VERVOLUMEN.</summary>
 public unsafe class SeccionesTests
 {
     /// <summary>Runs the host on IMPORTARTRANSVERSALES (the file typed into 8828, OK), then the command given, to show.</summary>
@@ -54,13 +54,19 @@ public unsafe class SeccionesTests
     [Fact]
     public void VolumesOfImportedSectionsByAverageEndAreas()
     {
-        string desmonte = null, terraplen = null;
-        ImportarY("CALCULOVOLUMEN", d =>
+        string desmonte = null, terraplen = null, tabla = null;
+        ImportarY("CALCULOVOLUMEN\nVERVOLUMEN", d =>
         {
-            desmonte = Win32.Get(Win32.GetDlgItem((HWND__*)((CWnd*)d)->hWnd, 8619)).Text;
-            terraplen = Win32.Get(Win32.GetDlgItem((HWND__*)((CWnd*)d)->hWnd, 8613)).Text;
+            if (Mfc.ClassOf((void*)d).Name == "CVerVolumen")
+                tabla = Filas(((Ixrotra.TableVerVolumen)Mfc.GetControl((CWnd*)&((CVerVolumen*)d)->plblobs)).dataGridView1);
+            else
+            {
+                desmonte = Win32.Get(Win32.GetDlgItem((HWND__*)((CWnd*)d)->hWnd, 8619)).Text;
+                terraplen = Win32.Get(Win32.GetDlgItem((HWND__*)((CWnd*)d)->hWnd, 8613)).Text;
+            }
         });
         // areas against the axis level: 0: 5 / 5, 20: 10 / 10, 40: 0 / 0
         Assert.Equal(("Desmonte 250.000", "Terraplén 250.000"), (desmonte, terraplen));
+        Assert.Equal("0.000 0.000 0.000 20.000 150.000 150.000 40.000 250.000 250.000", tabla);
     }
 }
