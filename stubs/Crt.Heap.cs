@@ -82,17 +82,6 @@ public static unsafe partial class Crt
 
     public static void* calloc(uint count, uint size) => malloc(count * size);
 
-    public static void* realloc(void* p, uint size)
-    {
-        if (p == null) return malloc(size);
-        long old = (16L << *(int*)((byte*)p - Header)) - Header;
-        if (size <= old) return p;
-        void* q = malloc(size);
-        Buffer.MemoryCopy(p, q, size, old);
-        free(p);
-        return q;
-    }
-
     // C++ operators: the same heap.
     public static void* @new(uint size) => malloc(size);
     public static void delete(void* p) => free(p);
@@ -100,7 +89,6 @@ public static unsafe partial class Crt
     public static void deleteArray(void* p) => free(p);
 
     public static void* memcpy(void* dst, void* src, uint count) { Buffer.MemoryCopy(src, dst, count, count); return dst; }
-    public static void* memmove(void* dst, void* src, uint count) { Buffer.MemoryCopy(src, dst, count, count); return dst; }
     public static void* memset(void* dst, int value, uint count) { Fill((byte*)dst, (byte)value, count); return dst; }
 
     static void Fill(byte* p, byte value, long count) { for (long i = 0; i < count; i++) p[i] = value; }

@@ -32,18 +32,7 @@ public static unsafe partial class Crt
     {
         for (; ; s++) { if (*s == c) return s; if (*s == '\0') return null; }
     }
-    public static char* wcsrchr(char* s, char c)
-    {
-        char* last = null;
-        for (; ; s++) { if (*s == c) last = s; if (*s == '\0') return last; }
-    }
-    public static int strcmp(sbyte* a, sbyte* b)
-    {
-        while (*a != 0 && *a == *b) { a++; b++; }
-        return (byte)*a - (byte)*b;
-    }
     public static sbyte* strcpy(sbyte* dst, sbyte* src) { sbyte* d = dst; while ((*d++ = *src++) != 0) { } return dst; }
-    public static char* wcscpy(char* dst, char* src) { char* d = dst; while ((*d++ = *src++) != '\0') { } return dst; }
 
     /// <summary>The leading number of a string, as the C runtime reads it (white space, sign, digits, ...; 0 if none).</summary>
     static string Leading(string s, bool real)
@@ -70,6 +59,5 @@ public static unsafe partial class Crt
 
     public static int atoi(sbyte* s) => s == null ? 0 : ToInt(new string(s));
     public static double atof(sbyte* s) => s == null ? 0 : ToDouble(new string(s));
-    public static int _wtoi(char* s) => s == null ? 0 : ToInt(new string(s));
     public static double _wtof(char* s) => s == null ? 0 : ToDouble(new string(s));
 }

@@ -1,13 +1,11 @@
 // Stand-in for ActiveX controls driven through CWnd::SetProperty / CWnd::InvokeHelper: nothing is drawn; each property
-// set and each method invoked is recorded per control object, so the code's settings can be read back.
+// set is recorded per control object, so the code's settings can be read back.
 using System.Collections.Generic;
 
 public static unsafe partial class Mfc
 {
     /// <summary>The properties set on each control object (by its address): DISPID to value.</summary>
     public static readonly Dictionary<int, Dictionary<uint, object>> ActiveXProperties = new Dictionary<int, Dictionary<uint, object>>();
-    /// <summary>The methods invoked on each control object: DISPIDs in call order.</summary>
-    public static readonly Dictionary<int, List<uint>> ActiveXCalls = new Dictionary<int, List<uint>>();
 
     /// <summary>CWnd::SetProperty(DISPID, VARTYPE, value): records the value (VT_BSTR values as strings).</summary>
     public static void SetProperty(CWnd* wnd, uint dwDispID, uint vtProp, object value)
@@ -25,13 +23,6 @@ public static unsafe partial class Mfc
         lock (ActiveXProperties)
             return ActiveXProperties.TryGetValue((int)wnd, out var props) && props.TryGetValue(dwDispID, out object v) ? v : null;
     }
-    /// <summary>CWnd::InvokeHelper: records the call.</summary>
-    public static void InvokeHelper(CWnd* wnd, uint dwDispID, ushort wFlags, uint vtRet, void* pvRet, byte* pbParamInfo)
-    {
-        lock (ActiveXCalls)
-        {
-            if (!ActiveXCalls.TryGetValue((int)wnd, out var calls)) ActiveXCalls[(int)wnd] = calls = new List<uint>();
-            calls.Add(dwDispID);
-        }
-    }
+    /// <summary>CWnd::InvokeHelper: the control does nothing.</summary>
+    public static void InvokeHelper(CWnd* wnd, uint dwDispID, ushort wFlags, uint vtRet, void* pvRet, byte* pbParamInfo) { }
 }

@@ -100,8 +100,6 @@ public static unsafe partial class Mfc
     public static AFX_MSGMAP_ENTRY OnCommand(uint id, void* fn) => Entry(Win32.WM_COMMAND, 0, id, id, Sig_vv, fn);
     /// <summary>ON_CONTROL (ON_CBN_SELCHANGE, ON_EN_CHANGE, ...): void f(T*).</summary>
     public static AFX_MSGMAP_ENTRY OnControl(uint code, uint id, void* fn) => Entry(Win32.WM_COMMAND, code, id, id, Sig_vv, fn);
-    /// <summary>ON_COMMAND_RANGE: void f(T*, uint id).</summary>
-    public static AFX_MSGMAP_ENTRY OnCommandRange(uint id, uint last, void* fn) => Entry(Win32.WM_COMMAND, 0, id, last, Sig_vw, fn);
     /// <summary>ON_NOTIFY: void f(T*, tagNMHDR*, int*).</summary>
     public static AFX_MSGMAP_ENTRY OnNotify(int code, uint id, void* fn) => Entry(Win32.WM_NOTIFY, (uint)code, id, id, Sig_vNMHDRpl, fn);
     /// <summary>ON_MESSAGE: int f(T*, uint wParam, int lParam) (or another signature given in sig).</summary>

@@ -335,20 +335,17 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Normalises a line of the cross-section import file in place: blanks and tabs outside quotes are dropped, and
-    /// a line written with ';' between its fields (decimal commas) becomes the ',' separated, decimal point form that
-    /// the import reads.
+    /// Normalises a line of the cross-section import file in place: blanks and tabs outside quotes are dropped.
     /// </summary>
     internal static void nxp(CUsos* usos, sbyte* line)
     {
-        bool semicolons = Crt.strchr(line, ';') != null, quoted = false;
+        bool quoted = false;
         sbyte* to = line;
         for (sbyte* from = line; *from != 0; from++)
         {
             sbyte c = *from;
             if (c == '"') quoted = !quoted;
             if (!quoted && (c == ' ' || c == '\t')) continue;
-            if (semicolons && !quoted) c = c == ',' ? (sbyte)'.' : c == ';' ? (sbyte)',' : c;
             *to++ = c;
         }
         *to = 0;

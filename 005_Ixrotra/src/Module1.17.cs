@@ -87,17 +87,7 @@ internal unsafe partial class Module1
 
     // ---- typical-section lists (CSeccionTipo) ----
     /// <summary>izj: frees a _GRID list (next at 36) and zeroes its head.</summary>
-    internal static void izj(int owner, _GRID** primero)
-    {
-        _GRID* ptr = (_GRID*)*(int*)primero;
-        while (ptr != null)
-        {
-            _GRID* next = (_GRID*)*(int*)((byte*)ptr + 36);
-            free(ptr);
-            ptr = next;
-        }
-        *(int*)primero = 0;
-    }
+    internal static void izj(int owner, _GRID** primero) => FreeChain((int*)primero, 36);
 
     /// <summary>izk: frees a _TRAMOS list (next at 60), each segment's _GRID list (at 56) with it, and zeroes its head.</summary>
     internal static void izk(CSeccionTipo* a, _TRAMOS** primero)
@@ -115,29 +105,20 @@ internal unsafe partial class Module1
     internal static void izk(int a, _TRAMOS** primero) => izk((CSeccionTipo*)a, primero);
 
     /// <summary>izl: frees a _PERALTES list (next at 24) and zeroes its head.</summary>
-    internal static void izl(CSeccionTipo* a, _PERALTES** primero)
-    {
-        _PERALTES* ptr = (_PERALTES*)*(int*)primero;
-        while (ptr != null)
-        {
-            _PERALTES* next = (_PERALTES*)*(int*)((byte*)ptr + 24);
-            free(ptr);
-            ptr = next;
-        }
-        *(int*)primero = 0;
-    }
+    internal static void izl(CSeccionTipo* a, _PERALTES** primero) => FreeChain((int*)primero, 24);
 
     /// <summary>izm: frees an _INTERVALO list (next at 48; its ten _TRAMOS slots are shared, not owned) and zeroes its head.</summary>
-    internal static void izm(CSeccionTipo* a, _INTERVALO** primero)
+    internal static void izm(CSeccionTipo* a, _INTERVALO** primero) => FreeChain((int*)primero, 48);
+
+    static void FreeChain(int* head, int next)
     {
-        _INTERVALO* ptr = (_INTERVALO*)*(int*)primero;
-        while (ptr != null)
+        for (byte* i = (byte*)*head; i != null;)
         {
-            _INTERVALO* next = (_INTERVALO*)*(int*)((byte*)ptr + 48);
-            free(ptr);
-            ptr = next;
+            byte* n = (byte*)*(int*)(i + next);
+            free(i);
+            i = n;
         }
-        *(int*)primero = 0;
+        *head = 0;
     }
     internal static void izm(int a, _INTERVALO** primero) => izm((CSeccionTipo*)a, primero);
 
@@ -516,24 +497,6 @@ internal unsafe partial class Module1
     internal static CCrearDirectorio* NewCrearDirectorio(CWnd* pParent) => NewDialog<CCrearDirectorio>(ref classCrearDirectorio, pParent, "CCrearDirectorio", (delegate*<CCrearDirectorio*, CDataExchange*, void>)&jgu, (delegate*<CCrearDirectorio*, AFX_MSGMAP*>)&jgv);
     static int classCualCapa;
     internal static CCualCapa* NewCualCapa(CWnd* pParent) => NewDialog<CCualCapa>(ref classCualCapa, pParent, "CCualCapa", (delegate*<CCualCapa*, CDataExchange*, void>)&CualCapaDoDataExchange, (delegate*<CCualCapa*, AFX_MSGMAP*>)&CualCapaGetMessageMap);
-    static int classDibLin1;
-    internal static CDibLin1* NewDibLin1(CWnd* pParent) => NewDialog<CDibLin1>(ref classDibLin1, pParent, "CDibLin1", (delegate*<CDibLin1*, CDataExchange*, void>)&DibLin1DoDataExchange, (delegate*<CDibLin1*, AFX_MSGMAP*>)&DibLin1GetMessageMap, onOK: (delegate*<CDibLin1*, void>)&DibLin1OnOK);
-    static int classDibLin2;
-    internal static CDibLin2* NewDibLin2(CWnd* pParent) => NewDialog<CDibLin2>(ref classDibLin2, pParent, "CDibLin2", (delegate*<CDibLin2*, CDataExchange*, void>)&DibLin2DoDataExchange, (delegate*<CDibLin2*, AFX_MSGMAP*>)&DibLin2GetMessageMap);
-    static int classDibujarGeneral;
-    internal static CDibujarGeneral* NewDibujarGeneral(CWnd* pParent) => NewDialog<CDibujarGeneral>(ref classDibujarGeneral, pParent, "CDibujarGeneral", (delegate*<CDibujarGeneral*, CDataExchange*, void>)&kag, (delegate*<CDibujarGeneral*, AFX_MSGMAP*>)&kah);
-    static int classDibujarGrid;
-    internal static CDibujarGrid* NewDibujarGrid(CWnd* pParent) => NewDialog<CDibujarGrid>(ref classDibujarGrid, pParent, "CDibujarGrid", (delegate*<CDibujarGrid*, CDataExchange*, void>)&kba, (delegate*<CDibujarGrid*, AFX_MSGMAP*>)&kbb);
-    static int classDibujarGuitarra;
-    internal static CDibujarGuitarra* NewDibujarGuitarra(CWnd* pParent) => NewDialog<CDibujarGuitarra>(ref classDibujarGuitarra, pParent, "CDibujarGuitarra", (delegate*<CDibujarGuitarra*, CDataExchange*, void>)&kbn, (delegate*<CDibujarGuitarra*, AFX_MSGMAP*>)&kbo);
-    static int classDibujarHoja;
-    internal static CDibujarHoja* NewDibujarHoja(CWnd* pParent) => NewDialog<CDibujarHoja>(ref classDibujarHoja, pParent, "CDibujarHoja", (delegate*<CDibujarHoja*, CDataExchange*, void>)&kcc, (delegate*<CDibujarHoja*, AFX_MSGMAP*>)&kcd);
-    static int classDibujarPerfiles;
-    internal static CDibujarPerfiles* NewDibujarPerfiles(CWnd* pParent) => NewDialog<CDibujarPerfiles>(ref classDibujarPerfiles, pParent, "CDibujarPerfiles", (delegate*<CDibujarPerfiles*, CDataExchange*, void>)&kcr, (delegate*<CDibujarPerfiles*, AFX_MSGMAP*>)&kcs);
-    static int classDibujarTransversal1;
-    internal static CDibujarTransversal1* NewDibujarTransversal1(CWnd* pParent) => NewDialog<CDibujarTransversal1>(ref classDibujarTransversal1, pParent, "CDibujarTransversal1", (delegate*<CDibujarTransversal1*, CDataExchange*, void>)&kdk, (delegate*<CDibujarTransversal1*, AFX_MSGMAP*>)&kdl);
-    static int classDibujarVolumen;
-    internal static CDibujarVolumen* NewDibujarVolumen(CWnd* pParent) => NewDialog<CDibujarVolumen>(ref classDibujarVolumen, pParent, "CDibujarVolumen", (delegate*<CDibujarVolumen*, CDataExchange*, void>)&kek, (delegate*<CDibujarVolumen*, AFX_MSGMAP*>)&kel);
     static int classEdicionDinamica;
     internal static CEdicionDinamica* NewEdicionDinamica(CWnd* pParent) => NewDialog<CEdicionDinamica>(ref classEdicionDinamica, pParent, "CEdicionDinamica", (delegate*<CEdicionDinamica*, CDataExchange*, void>)&jdf, (delegate*<CEdicionDinamica*, AFX_MSGMAP*>)&jdg);
     static int classEditarPK;
@@ -554,12 +517,6 @@ internal unsafe partial class Module1
     internal static CImprimir* NewImprimir(CWnd* pParent) => NewDialog<CImprimir>(ref classImprimir, pParent, "CImprimir", (delegate*<CImprimir*, CDataExchange*, void>)&inu, (delegate*<CImprimir*, AFX_MSGMAP*>)&inv);
     static int classImprimirTransporteTierrasDlg;
     internal static CImprimirTransporteTierrasDlg* NewImprimirTransporteTierrasDlg(CWnd* pParent) => NewDialog<CImprimirTransporteTierrasDlg>(ref classImprimirTransporteTierrasDlg, pParent, "CImprimirTransporteTierrasDlg", (delegate*<CImprimirTransporteTierrasDlg*, CDataExchange*, void>)&khr, (delegate*<CImprimirTransporteTierrasDlg*, AFX_MSGMAP*>)&khs, onOK: (delegate*<CImprimirTransporteTierrasDlg*, void>)&khw, onCancel: (delegate*<CImprimirTransporteTierrasDlg*, void>)&khx);
-    static int classInterseccion1;
-    internal static CInterseccion1* NewInterseccion1(CWnd* pParent) => NewDialog<CInterseccion1>(ref classInterseccion1, pParent, "CInterseccion1", (delegate*<CInterseccion1*, CDataExchange*, void>)&kir, (delegate*<CInterseccion1*, AFX_MSGMAP*>)&kis);
-    static int classInterseccion2;
-    internal static CInterseccion2* NewInterseccion2(CWnd* pParent) => NewDialog<CInterseccion2>(ref classInterseccion2, pParent, "CInterseccion2", (delegate*<CInterseccion2*, CDataExchange*, void>)&kji, (delegate*<CInterseccion2*, AFX_MSGMAP*>)&kjj);
-    static int classInterseccion3;
-    internal static CInterseccion3* NewInterseccion3(CWnd* pParent) => NewDialog<CInterseccion3>(ref classInterseccion3, pParent, "CInterseccion3", (delegate*<CInterseccion3*, CDataExchange*, void>)&kkg, (delegate*<CInterseccion3*, AFX_MSGMAP*>)&kkh);
     static int classLineasPlanta;
     internal static CLineasPlanta* NewLineasPlanta(CWnd* pParent) => NewDialog<CLineasPlanta>(ref classLineasPlanta, pParent, "CLineasPlanta", (delegate*<CLineasPlanta*, CDataExchange*, void>)&ipa, (delegate*<CLineasPlanta*, AFX_MSGMAP*>)&ipb);
     static int classLongitudRecta;
@@ -574,20 +531,6 @@ internal unsafe partial class Module1
     internal static CPeraltesImprimir* NewPeraltesImprimir(CWnd* pParent) => NewDialog<CPeraltesImprimir>(ref classPeraltesImprimir, pParent, "CPeraltesImprimir", (delegate*<CPeraltesImprimir*, CDataExchange*, void>)&PeraltesImprimirDoDataExchange, (delegate*<CPeraltesImprimir*, AFX_MSGMAP*>)&PeraltesImprimirGetMessageMap, onOK: (delegate*<CPeraltesImprimir*, void>)&PeraltesImprimirOnOK);
     static int classPonerPK;
     internal static CPonerPK* NewPonerPK(CWnd* pParent) => NewDialog<CPonerPK>(ref classPonerPK, pParent, "CPonerPK", (delegate*<CPonerPK*, CDataExchange*, void>)&kli, (delegate*<CPonerPK*, AFX_MSGMAP*>)&klj);
-    static int classPrefEjes;
-    internal static CPrefEjes* NewPrefEjes(CWnd* pParent) => NewDialog<CPrefEjes>(ref classPrefEjes, pParent, "CPrefEjes", (delegate*<CPrefEjes*, CDataExchange*, void>)&ipy, (delegate*<CPrefEjes*, AFX_MSGMAP*>)&ipz);
-    static int classPrefFecha;
-    internal static CPrefFecha* NewPrefFecha(CWnd* pParent) => NewDialog<CPrefFecha>(ref classPrefFecha, pParent, "CPrefFecha", (delegate*<CPrefFecha*, CDataExchange*, void>)&iql, (delegate*<CPrefFecha*, AFX_MSGMAP*>)&iqm);
-    static int classPrefGeneral;
-    internal static CPrefGeneral* NewPrefGeneral(CWnd* pParent) => NewDialog<CPrefGeneral>(ref classPrefGeneral, pParent, "CPrefGeneral", (delegate*<CPrefGeneral*, CDataExchange*, void>)&iqy, (delegate*<CPrefGeneral*, AFX_MSGMAP*>)&iqz);
-    static int classPrefGrafico;
-    internal static CPrefGrafico* NewPrefGrafico(CWnd* pParent) => NewDialog<CPrefGrafico>(ref classPrefGrafico, pParent, "CPrefGrafico", (delegate*<CPrefGrafico*, CDataExchange*, void>)&irj, (delegate*<CPrefGrafico*, AFX_MSGMAP*>)&irk);
-    static int classPrefImprimir;
-    internal static CPrefImprimir* NewPrefImprimir(CWnd* pParent) => NewDialog<CPrefImprimir>(ref classPrefImprimir, pParent, "CPrefImprimir", (delegate*<CPrefImprimir*, CDataExchange*, void>)&iru, (delegate*<CPrefImprimir*, AFX_MSGMAP*>)&irv);
-    static int classPrefReplanteo;
-    internal static CPrefReplanteo* NewPrefReplanteo(CWnd* pParent) => NewDialog<CPrefReplanteo>(ref classPrefReplanteo, pParent, "CPrefReplanteo", (delegate*<CPrefReplanteo*, CDataExchange*, void>)&isf, (delegate*<CPrefReplanteo*, AFX_MSGMAP*>)&isg);
-    static int classPrefTramos;
-    internal static CPrefTramos* NewPrefTramos(CWnd* pParent) => NewDialog<CPrefTramos>(ref classPrefTramos, pParent, "CPrefTramos", (delegate*<CPrefTramos*, CDataExchange*, void>)&isq, (delegate*<CPrefTramos*, AFX_MSGMAP*>)&isr);
     static int classProcesando;
     internal static CProcesando* NewProcesando(CWnd* pParent) => NewDialog<CProcesando>(ref classProcesando, pParent, "CProcesando", (delegate*<CProcesando*, CDataExchange*, void>)&iyt, (delegate*<CProcesando*, AFX_MSGMAP*>)&iyu);
     static int classProcesoInterseccion;
@@ -644,12 +587,6 @@ internal unsafe partial class Module1
     internal static CVerErroresSeccionTipo* NewVerErroresSeccionTipo(CWnd* pParent) => NewDialog<CVerErroresSeccionTipo>(ref classVerErroresSeccionTipo, pParent, "CVerErroresSeccionTipo", (delegate*<CVerErroresSeccionTipo*, CDataExchange*, void>)&VerErroresSeccionTipoDoDataExchange, (delegate*<CVerErroresSeccionTipo*, AFX_MSGMAP*>)&VerErroresSeccionTipoGetMessageMap);
     static int classVolCapas;
     internal static CVolCapas* NewVolCapas(CWnd* pParent) => NewDialog<CVolCapas>(ref classVolCapas, pParent, "CVolCapas", (delegate*<CVolCapas*, CDataExchange*, void>)&kpq, (delegate*<CVolCapas*, AFX_MSGMAP*>)&kpr);
-    static int classVolumenConfigurarTransporte1;
-    internal static CVolumenConfigurarTransporte1* NewVolumenConfigurarTransporte1(CWnd* pParent) => NewDialog<CVolumenConfigurarTransporte1>(ref classVolumenConfigurarTransporte1, pParent, "CVolumenConfigurarTransporte1", (delegate*<CVolumenConfigurarTransporte1*, CDataExchange*, void>)&kqr, (delegate*<CVolumenConfigurarTransporte1*, AFX_MSGMAP*>)&kqs);
-    static int classVolumenConfigurarTransporte2;
-    internal static CVolumenConfigurarTransporte2* NewVolumenConfigurarTransporte2(CWnd* pParent) => NewDialog<CVolumenConfigurarTransporte2>(ref classVolumenConfigurarTransporte2, pParent, "CVolumenConfigurarTransporte2", (delegate*<CVolumenConfigurarTransporte2*, CDataExchange*, void>)&krc, (delegate*<CVolumenConfigurarTransporte2*, AFX_MSGMAP*>)&krd);
-    static int classVolumenConfigurarTransporte3;
-    internal static CVolumenConfigurarTransporte3* NewVolumenConfigurarTransporte3(CWnd* pParent) => NewDialog<CVolumenConfigurarTransporte3>(ref classVolumenConfigurarTransporte3, pParent, "CVolumenConfigurarTransporte3", (delegate*<CVolumenConfigurarTransporte3*, CDataExchange*, void>)&krn, (delegate*<CVolumenConfigurarTransporte3*, AFX_MSGMAP*>)&kro);
 
     // ---- CEditarPeraltes' table commands (TableSeccionTipo3 at 116: codes 3 add, 2 insert, 1 delete rows) ----
     static global::Ixrotra.TableSeccionTipo3 EditarPeraltesTable(CEditarPeraltes* dialog)

@@ -354,8 +354,6 @@ internal unsafe partial class Module1
 
     // ---------------------------------------------------------------- the profile file
 
-    static readonly string[] CamposPerfil = { "pk", "z", "p", "l", "kv", "e" };
-
     /// <summary>
     /// Reads the profile file nombre into lon's five profiles (each one emptied first): a line "PERFIL n count", then one
     /// line per vertex with its number, chainage, elevation, grade, L, Kv, E and two flags. 5100, or -5001 when the

@@ -178,7 +178,7 @@ public unsafe class ComputeTests
     [Fact]
     public void SurveyCodeAndImportLineParsers()
     {
-        var line = Ansi(" -5,5 ; 10,25\t");                                  // a line with ';' fields and decimal commas
+        var line = Ansi(" -5.5 , 10.25\t");                                  // blanks and tabs dropped
         Module1.nxp(null, line);
         Assert.Equal("-5.5,10.25", new string(line));
         double h, v, d;
