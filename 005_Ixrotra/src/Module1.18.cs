@@ -534,6 +534,7 @@ internal unsafe partial class Module1
         Mfc.OnCommand(8876, (delegate*<CLongitudinalDlg*, void>)&lzx),
         Mfc.OnCommand(8877, (delegate*<CLongitudinalDlg*, void>)&lzy),
         Mfc.OnCommand(8878, (delegate*<CLongitudinalDlg*, void>)&lzz),
+        Mfc.OnMessage(2061, (delegate*<CLongitudinalDlg*, uint, int, int>)&PerfilTabla),
         Mfc.OnWmActivate((delegate*<CLongitudinalDlg*, uint, CWnd*, int, void>)&mcp),
         Mfc.OnMessage(0x0117 /* WM_INITMENUPOPUP */, (delegate*<CLongitudinalDlg*, CMenu*, uint, int, void>)&maw, Mfc.Sig_vMenuwb)));
 
@@ -545,6 +546,7 @@ internal unsafe partial class Module1
 
     /// <summary>CCalculoPlanta: activation, menu, and the plan commands.</summary>
     internal static AFX_MSGMAP* lla() => mapPlanta != null ? mapPlanta : (mapPlanta = Mfc.BuildMap(Mfc.CDialogMessageMap(),
+        Mfc.OnMessage(2060, (delegate*<CCalculoPlanta*, uint, int, int>)&PlantaTabla),
         Mfc.OnWmActivate((delegate*<CCalculoPlanta*, uint, CWnd*, int, void>)&lnt),
         Mfc.OnMessage(0x0117 /* WM_INITMENUPOPUP */, (delegate*<CCalculoPlanta*, CMenu*, uint, int, void>)&lmy, Mfc.Sig_vMenuwb)));
 
@@ -615,8 +617,23 @@ internal unsafe partial class Module1
     {
         oxb((CDialog*)dlg);
         mdb(&dlg->bEditor).Papa = (CWnd*)dlg;
+        OrdenesPerfil(dlg);
         mcv(dlg);
-        lzh(dlg);
+        // A tab per profile, up to the last one that has vertices; the first one is shown (lzm: its grid and boxes).
+        int ultimo = 0;
+        for (int k = 0; k < 5; k++) if (dlg->pLongitudinal.registroPerfiles[k].cantidad > 0) ultimo = k;
+        for (int k = 0; k <= ultimo; k++)
+        {
+            string texto = "Perfil " + (k + 1);
+            int* item = (int*)Crt.calloc(1, 28 + 2 * (uint)(texto.Length + 1)); // TCITEM (x86), its text after it
+            for (int i = 0; i < texto.Length; i++) ((char*)(item + 7))[i] = texto[i];
+            item[0] = 1; // TCIF_TEXT
+            item[3] = (int)(item + 7);
+            SendMessageW(dlg->progreso.m_hWnd, 0x133E /* TCM_INSERTITEMW */, (uint)k, (int)item);
+            free(item);
+        }
+        int resultado;
+        lzm(dlg, null, &resultado);
         mcu(dlg);
         return 1;
     }

@@ -200,7 +200,6 @@ internal unsafe partial class Module1
     static void ComandoCalcularPKCota() => Abrir(NuevoCalcularPKCota(null));
     static void ComandoCalcularPuntosAPartirDeCodigos() => Abrir(NuevoCalcularPuntosAPartirDeCodigosDlg(null));
     static void ComandoCalcularSTP() => Abrir(NewCalcularSTP(null));
-    static void ComandoCalculoPlanta() => Abrir(NuevoCalculoPlanta(null));
     static void ComandoCalculoRadiales() => Abrir(NuevoCalculoRadialesDlg(null));
     static void ComandoCalculoSeccionTipo() => Abrir(NewCalculoSeccionTipoDlg(null));
     static void ComandoCalculoVolumen() => Abrir(NewCalculoVolumen(null));
@@ -263,7 +262,6 @@ internal unsafe partial class Module1
     static void ComandoLonImprimir() => Abrir(NuevoLonImprimir(null));
     static void ComandoLonSumarZeta() => Abrir(NuevoLonSumarZeta(null));
     static void ComandoLongitudRecta() => Abrir(NewLongitudRecta(null));
-    static void ComandoLongitudinal() => Abrir(NuevoLongitudinalDlg(null));
     static void ComandoMDTEdicionDinamica() => Abrir(NewMDTEdicionDinamica(null));
     static void ComandoMarcadoEspecial() => Abrir(NuevoMarcadoEspecialDlg(null));
     static void ComandoNombresCapa() => Abrir(NewNombresCapa(null));
@@ -326,6 +324,7 @@ internal unsafe partial class Module1
     {
         oxb((CDialog*)dlg);
         lnx((pj*)((byte*)dlg + 128)).Papa = (CWnd*)dlg;
+        OrdenesPlanta(dlg, lnx((pj*)((byte*)dlg + 128)));
         llh(dlg);
         return 1;
     }

@@ -293,7 +293,8 @@ internal partial class Module1
 
 	internal unsafe static void llh(CCalculoPlanta* a)
 	{
-		// The grid gets one row for each value counted by nwy from the list head at +468.
+		// The grid gets one row for each value counted by nwy from the list head at +468,
+		// each filled from its element.
 		int filas = Module1.nwy((libreria*)((byte*)a + 432), (Planta*)*(int*)((byte*)a + 468));
 		CWinFormsControlSite* ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 128 + 80);
 		TablePlanta tabla = null;
@@ -302,6 +303,11 @@ internal partial class Module1
 			tabla = (TablePlanta)Module1.iun(ctl);
 		}
 		tabla.dataGridView1.RowCount = filas;
+		int fila = 0;
+		for (Planta* planta = (Planta*)*(int*)((byte*)a + 468); planta != null; planta = (Planta*)*(int*)((byte*)planta + 104))
+		{
+			Module1.FilaPlanta(tabla, fila++, planta);
+		}
 	}
 
 	internal unsafe static void lmb(CCalculoPlanta* a)

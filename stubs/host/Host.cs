@@ -5,7 +5,8 @@
 // that the plug-ins read (stubs/Cad.Drawing.cs):
 //   PLINE layer x1,y1 x2,y2 ...   a closed polyline on the layer (made if missing), through the vertices given
 //   LAYER [name]                  makes the layer (if missing) the current one; without a name, lists the layers
-// Any other command is looked up in the command registry (stubs/Cad.Commands.cs) that the parts fill on load.
+// Any other command is looked up in the command registry (stubs/Cad.Commands.cs) that the parts fill on load; the words
+// after it on its line answer its prompts (acedGetString), as in a script.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -103,8 +104,10 @@ public static unsafe class Host
         else
         {
             AcEdCommandStack.Command command = Cad.acedRegCmds.lookupCmd(name);
-            if (command == null) output.WriteLine("Unknown command \"" + words[0] + "\".");
-            else command.Run();
+            if (command == null) { output.WriteLine("Unknown command \"" + words[0] + "\"."); return; }
+            Cad.CommandAnswers.Clear();
+            foreach (string answer in words.Skip(1)) Cad.CommandAnswers.Enqueue(answer);
+            command.Run();
         }
     }
 }

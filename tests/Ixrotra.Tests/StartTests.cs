@@ -11,7 +11,7 @@ public unsafe class StartTests
     static readonly string Part = typeof(Module1).Assembly.Location;
 
     /// <summary>Runs the host on a script; modal dialogs go to runner (the dialog's pointer) instead of the screen.</summary>
-    static string Host_(string script, Action<IntPtr> runner)
+    internal static string Host_(string script, Action<IntPtr> runner)
     {
         var output = new StringWriter();
         Exception failure = null;
@@ -24,7 +24,7 @@ public unsafe class StartTests
     }
 
     static int Dlg(IntPtr d) => ((CWnd*)d)->hWnd;
-    static void Click(IntPtr d, uint id) => Win32.SendMessageW(Dlg(d), Win32.WM_COMMAND, id, IntPtr.Zero);
+    internal static void Click(IntPtr d, uint id) => Win32.SendMessageW(Dlg(d), Win32.WM_COMMAND, id, IntPtr.Zero);
 
     /// <summary>The part's commands, as its entry point registers them.</summary>
     public static IEnumerable<object[]> Commands()
