@@ -538,9 +538,11 @@ internal unsafe partial class Module1
         Mfc.OnWmActivate((delegate*<CLongitudinalDlg*, uint, CWnd*, int, void>)&mcp),
         Mfc.OnMessage(0x0117 /* WM_INITMENUPOPUP */, (delegate*<CLongitudinalDlg*, CMenu*, uint, int, void>)&maw, Mfc.Sig_vMenuwb)));
 
-    /// <summary>CIniDlg: the tree (8582), activation, menu.</summary>
+    /// <summary>CIniDlg: the tree (8582), the menu's toggles auto-save (9680) and quality control (9682), activation, menu.</summary>
     internal static AFX_MSGMAP* luc() => mapIni != null ? mapIni : (mapIni = Mfc.BuildMap(Mfc.CDialogMessageMap(),
         Mfc.OnNotify(Mfc.TVN_SELCHANGED, 8582, (delegate*<CIniDlg*, tagNMHDR*, int*, void>)&lvk),
+        Mfc.OnCommand(9680, (delegate*<CIniDlg*, void>)&luq),
+        Mfc.OnCommand(9682, (delegate*<CIniDlg*, void>)&luu),
         Mfc.OnWmActivate((delegate*<CIniDlg*, uint, CWnd*, int, void>)&lun),
         Mfc.OnMessage(0x0117 /* WM_INITMENUPOPUP */, (delegate*<CIniDlg*, CMenu*, uint, int, void>)&luo, Mfc.Sig_vMenuwb)));
 
@@ -664,9 +666,14 @@ internal unsafe partial class Module1
 
     static AFX_MSGMAP* mapTransversales;
 
-    /// <summary>CTransversales: the tab (8372), activation, the row commands.</summary>
+    /// <summary>CTransversales: the tab (8372), the chainage grid (2059), activation, the menu's check mark, the mouse, keeping the focus.</summary>
     internal static AFX_MSGMAP* mec() => mapTransversales != null ? mapTransversales : (mapTransversales = Mfc.BuildMap(Mfc.CDialogMessageMap(),
-        Mfc.OnNotify(Mfc.TCN_SELCHANGE, 8372, (delegate*<CTransversales*, tagNMHDR*, int*, void>)&meq)));
+        Mfc.OnNotify(Mfc.TCN_SELCHANGE, 8372, (delegate*<CTransversales*, tagNMHDR*, int*, void>)&meq),
+        Mfc.OnMessage(2059, (delegate*<CTransversales*, uint, int, int>)&TransversalesOnTablaPKs),
+        Mfc.OnWmActivate((delegate*<ref CTransversales, uint, ref CWnd, int, void>)&CTransversales_OnActivate),
+        Mfc.OnMessage(0x0117 /* WM_INITMENUPOPUP */, (delegate*<ref CTransversales, ref CMenu, uint, int, void>)&CTransversales_OnInitMenuPopup, Mfc.Sig_vMenuwb),
+        Mfc.OnMessage(0x0202 /* WM_LBUTTONUP */, (delegate*<ref CTransversales, uint, CPoint, void>)&CTransversales_OnLButtonUp, Mfc.Sig_vwp),
+        Mfc.OnMessage(0x7101 /* WM_ACAD_KEEPFOCUS */, (delegate*<CTransversales*, uint, int, int>)&med)));
 
     // ---------------------------------------------------------------- survey point dialogs (Module1.10)
 

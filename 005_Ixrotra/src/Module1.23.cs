@@ -1,226 +1,167 @@
+using System;
+using System.Globalization;
+using System.Text;
 using System.Windows.Forms;
 using Microsoft.VisualC.MFC;
-using Transversales;
 
-// What the part holds for the session: the profile file (CLON kind 0) and the plan file (CPla kind 0), read by their
-// readers when a command names the file, and handed to the dialogs that show and edit them (an opener's hand-over),
-// and the keys and menu that 005's grids have, given to the grids of 006 that its dialogs host.
+// The cross sections the part reads in a session: the import's OK (CImportarTransversales: the file named in 8828, read
+// line by line with khe, each line through khg or khh), the list the part keeps of them, TRANSVERSALES' chainage grid
+// over that list, and the volumes by average end areas (oie) that the volume dialogs show of it.
 internal unsafe partial class Module1
 {
-    /// <summary>The session's profiles: CLON with the file name at 8, the profiles (CLongitudinal) at 12, kind 0 at 16.</summary>
-    static CLON* perfilSesion;
-    /// <summary>The session's plan: CPla with the file name at 8, the element list at 12, the count read at 16, kind 0 at 24, libreria at 28.</summary>
-    static CPla* plantaSesion;
+    /// <summary>The cross sections read in this session (_TRANSV list: station 0, points 8, next 12, prev 16).</summary>
+    internal static _TRANSV* seccionesLeidas;
+    /// <summary>The file last imported, offered again by the import dialog.</summary>
+    static string ficheroTransversales = "";
 
-    /// <summary>The file named after the command on its line (acedGetString), as an ANSI string; null when none is named.</summary>
-    static sbyte* FicheroNombrado()
+    /// <summary>CImportarTransversales::OnInitDialog: the file name field (8828) offers the file last imported.</summary>
+    internal static int ImportarTransversalesOnInitDialog(CImportarTransversales* dialog)
     {
-        char* texto = stackalloc char[260];
-        if (Cad.acedGetString(1, null, texto, 260) != Cad.RTNORM || *texto == 0) return null;
-        byte[] ansi = System.Text.Encoding.UTF8.GetBytes(new string(texto));
-        sbyte* nombre = (sbyte*)malloc((uint)ansi.Length + 1);
-        for (int i = 0; i < ansi.Length; i++) nombre[i] = (sbyte)ansi[i];
-        nombre[ansi.Length] = 0;
-        return nombre;
-    }
-
-    static void Aviso(string texto)
-    {
-        fixed (char* t = texto) Win32.MessageBoxW(null, t, null, 0);
+        oxb((CDialog*)dialog);
+        fixed (char* nombre = ficheroTransversales) oum((CWnd*)((byte*)dialog + 116), nombre);
+        return 1;
     }
 
     /// <summary>
-    /// LONGITUDINAL [file]: a file named is read into the session's profiles (ixs, CLON kind 0: obe); the dialog gets a
-    /// copy of them in its CLongitudinal (1360); on OK it gives them back and they are written to the file (ixy: obf).
+    /// CImportarTransversales::OnOK: reads the file named in 8828 (FILE at 488) line by line with khe; a `"name",station`
+    /// head, a `*` comment and the lines after a named head go through khg, the others (`station,count` blocks) through
+    /// khh, into the dialog's list at 484, which then becomes the session's sections in station order. A file that
+    /// does not open leaves the dialog open.
     /// </summary>
-    static void ComandoLongitudinal()
+    internal static void ImportarTransversalesOnOK(CImportarTransversales* dialog)
     {
-        if (perfilSesion == null)
-        {
-            perfilSesion = (CLON*)Crt.calloc(1, (uint)sizeof(CLON));
-            *(int*)((byte*)perfilSesion + 12) = (int)Crt.calloc(1, (uint)sizeof(CLongitudinal));
-        }
-        CLongitudinal* sesion = (CLongitudinal*)*(int*)((byte*)perfilSesion + 12);
-        sbyte* nombre = FicheroNombrado();
-        if (nombre != null)
-        {
-            *(int*)((byte*)perfilSesion + 8) = (int)nombre;
-            if (!ixs(perfilSesion)) Aviso("The profile file " + new string(nombre) + " could not be read.");
-        }
-        CLongitudinalDlg* dlg = NuevoLongitudinalDlg(null);
-        for (int k = 0; k < 5; k++)
-        {
-            _PERFILES* ultimo = null;
-            for (_PERFILES* p = sesion->registroPerfiles[k].primero; p != null; p = (_PERFILES*)*((int*)p + 15))
-                ultimo = obg(&dlg->pLongitudinal, (_PERFILES**)&dlg->pLongitudinal.registroPerfiles[k].head, ultimo, *((double*)p + 1), *((double*)p + 2),
-                    *(int*)p, *((double*)p + 3), *((double*)p + 4), *((double*)p + 5), *((double*)p + 6), *((sbyte*)p + 56), *((sbyte*)p + 57));
-            dlg->pLongitudinal.registroPerfiles[k].cantidad = sesion->registroPerfiles[k].cantidad;
-        }
-        ultimoResultado = Mfc.DoModal((CDialog*)dlg);
-        if (ultimoResultado == 1)
-        {
-            for (int k = 0; k < 5; k++)
-            {
-                oaw(sesion, (_PERFILES**)&sesion->registroPerfiles[k].head);
-                sesion->registroPerfiles[k] = dlg->pLongitudinal.registroPerfiles[k];
-                dlg->pLongitudinal.registroPerfiles[k] = default;
-            }
-            if (*(int*)((byte*)perfilSesion + 8) != 0 && !ixy(perfilSesion))
-                Aviso("The profile file " + new string((sbyte*)*(int*)((byte*)perfilSesion + 8)) + " could not be written.");
-        }
-        for (int k = 0; k < 5; k++) oaw(&dlg->pLongitudinal, (_PERFILES**)&dlg->pLongitudinal.registroPerfiles[k].head);
-        oxf((CDialog*)dlg);
-        free(dlg);
+        ficheroTransversales = Win32.Get(((CWnd*)((byte*)dialog + 116))->m_hWnd)?.Text.Trim() ?? "";
+        byte[] ruta = Encoding.UTF8.GetBytes(ficheroTransversales + "\0");
+        _iobuf* fichero;
+        sbyte* modo = stackalloc sbyte[] { (sbyte)'r', 0 };
+        fixed (byte* r = ruta) fichero = Crt.fopen((sbyte*)r, modo);
+        if (fichero == null) return;
+        *(int*)((byte*)dialog + 488) = (int)fichero;
+        sbyte* linea = (sbyte*)malloc(4096);
+        double estacion = 1000000000;
+        int estado = 5100;
+        while (estado != -5001 && feof(fichero) == 0 && (estado = khe(dialog, linea)) == 5100)
+            estado = *linea == '"' || *linea == '*' || estacion != 1000000000 ? khg(dialog, linea, &estacion) : khh(dialog, linea);
+        free(linea);
+        Crt.fclose(fichero);
+        *(int*)((byte*)dialog + 488) = 0;
+        fixed (_TRANSV** secciones = &seccionesLeidas) ogy(null, secciones);
+        seccionesLeidas = (_TRANSV*)*(int*)((byte*)dialog + 484);
+        *(int*)((byte*)dialog + 484) = 0;
+        fixed (_TRANSV** secciones = &seccionesLeidas) ogz(null, secciones);
+        oxe((CDialog*)dialog);
+    }
+
+    /// <summary>The session's section at a row of the chainage grid (rows count from 0), or null past the end.</summary>
+    static _TRANSV* SeccionEnFila(int fila)
+    {
+        _TRANSV* seccion = seccionesLeidas;
+        for (int i = 0; i < fila && seccion != null; i++) seccion = (_TRANSV*)*(int*)((byte*)seccion + 12);
+        return fila < 0 ? null : seccion;
+    }
+
+    /// <summary>TRANSVERSALES: the chainage grid (TablePKs) gets a row per section of the session, the first one's points shown.</summary>
+    internal static void TransversalesMostrarSecciones(CTransversales* dlg)
+    {
+        DataGridView pks = ((Ixrotra.TablePKs)Mfc.GetControl((CWnd*)&dlg->pTablePKs)).dataGridView1;
+        for (_TRANSV* seccion = seccionesLeidas; seccion != null; seccion = (_TRANSV*)*(int*)((byte*)seccion + 12))
+            pks.Rows.Add(Numero(*(double*)seccion));
+        TransversalesMostrarPuntos(dlg, 0);
+    }
+
+    /// <summary>The points grid (TableTransversales) shows the offset and elevation of each point of the section at a row.</summary>
+    static void TransversalesMostrarPuntos(CTransversales* dlg, int fila)
+    {
+        DataGridView puntos = ((Ixrotra.TableTransversales)Mfc.GetControl((CWnd*)&dlg->pTableEnteros)).dataGridView1;
+        puntos.Rows.Clear();
+        _TRANSV* seccion = SeccionEnFila(fila);
+        for (byte* p = seccion == null ? null : (byte*)*(int*)((byte*)seccion + 8); p != null; p = (byte*)*(int*)(p + 36))
+            puntos.Rows.Add(Numero(*(double*)p), Numero(*(double*)(p + 16)));
     }
 
     /// <summary>
-    /// CALCULOPLANTA [file]: a file named is read into the session's plan (iyk, CPla kind 0: nww); the dialog works on
-    /// the plan's list (libreria 432, head 468) and leaves it to the session when it closes.
+    /// CTransversales: the chainage grid's message 2059 (code in wParam): 9 a row entered shows its section's points;
+    /// 3 appends and 2 inserts above the current row an empty section and its row; 13 an edited chainage becomes its
+    /// section's station.
     /// </summary>
-    static void ComandoCalculoPlanta()
+    internal static int TransversalesOnTablaPKs(CTransversales* dlg, uint codigo, int lParam)
     {
-        if (plantaSesion == null) plantaSesion = (CPla*)Crt.calloc(1, (uint)sizeof(CPla));
-        sbyte* nombre = FicheroNombrado();
-        if (nombre != null)
+        DataGridView pks = ((Ixrotra.TablePKs)Mfc.GetControl((CWnd*)&dlg->pTablePKs)).dataGridView1;
+        int fila = pks.CurrentCell?.RowIndex ?? -1;
+        if (codigo == 9) TransversalesMostrarPuntos(dlg, fila);
+        else if (codigo == 13 && SeccionEnFila(fila) != null
+            && double.TryParse(Convert.ToString(pks.Rows[fila].Cells[0].Value, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out double pk))
+            *(double*)SeccionEnFila(fila) = pk;
+        else if (codigo == 2 || codigo == 3)
         {
-            *(int*)((byte*)plantaSesion + 8) = (int)nombre;
-            if (!iyk(plantaSesion)) Aviso("The plan file " + new string(nombre) + " could not be read.");
-        }
-        CCalculoPlanta* dlg = NuevoCalculoPlanta(null);
-        *(int*)((byte*)dlg + 468) = *(int*)((byte*)plantaSesion + 12);
-        ultimoResultado = Mfc.DoModal((CDialog*)dlg);
-        *(int*)((byte*)plantaSesion + 12) = *(int*)((byte*)dlg + 468);
-        oxf((CDialog*)dlg);
-        free(dlg);
-    }
-
-    /// <summary>
-    /// Gives a grid of 006 hosted by a dialog of this part the keys and menu of this part's grids (as TablePKs: Supr,
-    /// Insert, Ctrl +): each order sends the dialog (papa) mensaje, its code in wParam and the current row in lParam.
-    /// </summary>
-    static void OrdenesTabla(DataGridView tabla, CWnd* papa, uint mensaje, params (string texto, Keys teclas, uint codigo)[] ordenes)
-    {
-        int hWnd = *(int*)((byte*)papa + 32);
-        void Enviar(uint codigo) => SendMessageW(hWnd, mensaje, codigo, tabla.CurrentCell != null ? tabla.CurrentCell.RowIndex : -1);
-        tabla.ContextMenuStrip = new ContextMenuStrip();
-        foreach (var orden in ordenes)
-        {
-            uint codigo = orden.codigo;
-            var item = new ToolStripMenuItem(orden.texto);
-            if (orden.teclas != Keys.None) item.ShortcutKeyDisplayString = new KeysConverter().ConvertToString(orden.teclas);
-            item.Click += (s, e) => Enviar(codigo);
-            tabla.ContextMenuStrip.Items.Add(item);
-        }
-        tabla.KeyDown += (s, e) =>
-        {
-            foreach (var orden in ordenes)
-                if (orden.teclas != Keys.None && e.KeyData == orden.teclas)
-                {
-                    e.Handled = true;
-                    Enviar(orden.codigo);
-                }
-        };
-    }
-
-    /// <summary>
-    /// CLongitudinalDlg's grid (TableLongitudinal, message 2061): 1 delete the selected rows (mag), 2 insert a vertex
-    /// above the current row (mae), 3 append one (maf), 4 copy (mai), 5 cut (maj), 6 undo (mcs), 7 redo (mct), 14 the
-    /// grid removed row lParam (Supr on selected rows: mcn, its vertex removed); 9, a cell entered, changes nothing.
-    /// </summary>
-    internal static int PerfilTabla(CLongitudinalDlg* dlg, uint codigo, int fila)
-    {
-        switch (codigo)
-        {
-            case 1: mag(dlg); break;
-            case 2: mae(dlg); break;
-            case 3: maf(dlg); break;
-            case 4: mai(dlg); break;
-            case 5: maj(dlg); break;
-            case 6: mcs(dlg); break;
-            case 7: mct(dlg); break;
-            case 14: mcn(dlg, fila); break;
+            int nueva = codigo == 3 || fila < 0 ? pks.RowCount : fila;
+            var seccion = (_TRANSV*)malloc((uint)sizeof(_TRANSV));
+            Crt.memset(seccion, 0, (uint)sizeof(_TRANSV));
+            _TRANSV* siguiente = SeccionEnFila(nueva), anterior = nueva == 0 ? null : SeccionEnFila(nueva - 1);
+            *(int*)((byte*)seccion + 12) = (int)siguiente;
+            *(int*)((byte*)seccion + 16) = (int)anterior;
+            if (siguiente != null) *(int*)((byte*)siguiente + 16) = (int)seccion;
+            if (anterior != null) *(int*)((byte*)anterior + 12) = (int)seccion;
+            else seccionesLeidas = seccion;
+            pks.Rows.Insert(nueva, 1);
+            pks.CurrentCell = pks.Rows[nueva].Cells[0];
         }
         return 0;
     }
 
-    /// <summary>The profile editor's grid: its orders, and each selected row that Supr removes sent as 14.</summary>
-    static void OrdenesPerfil(CLongitudinalDlg* dlg)
-    {
-        DataGridView tabla = mdb(&dlg->bEditor).dataGridView1;
-        OrdenesTabla(tabla, (CWnd*)dlg, 2061, ("Insertar fila", Keys.Insert, 2), ("Añadir fila", Keys.Control | Keys.Add, 3),
-            ("Borrar filas", Keys.None, 1), ("Copiar", Keys.Control | Keys.C, 4), ("Cortar", Keys.Control | Keys.X, 5),
-            ("Deshacer", Keys.Control | Keys.Z, 6), ("Rehacer", Keys.Control | Keys.Y, 7));
-        // Mono's grid removes the selected rows on Supr without raising UserDeletedRow, as .NET's does: they are
-        // removed here, the last first, each then told to the dialog.
-        int hWnd = dlg->hWnd;
-        tabla.KeyDown += (s, e) =>
-        {
-            if (e.KeyData != Keys.Delete || !tabla.AllowUserToDeleteRows || tabla.ReadOnly) return;
-            e.Handled = true;
-            var filas = new System.Collections.Generic.List<int>();
-            foreach (DataGridViewRow fila in tabla.SelectedRows) filas.Add(fila.Index);
-            filas.Sort();
-            for (int i = filas.Count - 1; i >= 0; i--)
-            {
-                tabla.Rows.RemoveAt(filas[i]);
-                SendMessageW(hWnd, 2061, 14, filas[i]);
-            }
-        };
-    }
-
     /// <summary>
-    /// CCalculoPlanta's grid (TablePlanta, message 2060): 1 delete the selected rows (lmh), 2 insert a row (lmg), 3
-    /// append one (lmf), 4 a new plan (lmb); 10..13 the calculation modes (lne 1, lnd 2, lnf 3, lng 5), 21..24 the
-    /// element kinds (lnj 1, lni 2, lnk 3, lnl 4); 9, a cell entered, changes nothing.
+    /// The cut (desmonte, sd) and fill (terraplén, st) areas of a section against the level of its axis point (offset
+    /// 0, between the points around it, or the nearest end point): the parts of the line above and below that level.
     /// </summary>
-    internal static int PlantaTabla(CCalculoPlanta* dlg, uint codigo, int fila)
+    static void AreasSeccion(_TRANSV* seccion, out double sd, out double st)
     {
-        switch (codigo)
+        double desmonte = 0, terraplen = 0;
+        void Sumar(double area) { if (area > 0) desmonte += area; else terraplen -= area; }
+        byte* primero = (byte*)*(int*)((byte*)seccion + 8);
+        double nivel = *(double*)(primero + 16), cerca = Math.Abs(*(double*)primero);
+        for (byte* p = primero, q; p != null && (q = (byte*)*(int*)(p + 36)) != null; p = q)
         {
-            case 1: lmh(dlg); break;
-            case 2: lmg(dlg); break;
-            case 3: lmf(dlg); break;
-            case 4: lmb(dlg); break;
-            case 10: lne(dlg); break;
-            case 11: lnd(dlg); break;
-            case 12: lnf(dlg); break;
-            case 13: lng(dlg); break;
-            case 21: lnj(dlg); break;
-            case 22: lni(dlg); break;
-            case 23: lnk(dlg); break;
-            case 24: lnl(dlg); break;
+            double x1 = *(double*)p, z1 = *(double*)(p + 16), x2 = *(double*)q, z2 = *(double*)(q + 16);
+            if (x1 != x2 && Math.Min(x1, x2) <= 0 && Math.Max(x1, x2) >= 0) { nivel = z1 + (z2 - z1) * (0 - x1) / (x2 - x1); cerca = 0; }
+            else if (Math.Abs(x2) < cerca) { nivel = z2; cerca = Math.Abs(x2); }
         }
-        return 0;
+        for (byte* p = primero, q; p != null && (q = (byte*)*(int*)(p + 36)) != null; p = q)
+        {
+            double d1 = *(double*)(p + 16) - nivel, d2 = *(double*)(q + 16) - nivel, ancho = Math.Abs(*(double*)q - *(double*)p);
+            if (d1 * d2 >= 0) Sumar((d1 + d2) * ancho / 2);
+            else { double t = d1 / (d1 - d2); Sumar(d1 * t * ancho / 2); Sumar(d2 * (1 - t) * ancho / 2); }
+        }
+        sd = desmonte;
+        st = terraplen;
     }
 
-    /// <summary>The plan's grid: its orders.</summary>
-    static void OrdenesPlanta(CCalculoPlanta* dlg, TablePlanta tabla) =>
-        OrdenesTabla(tabla.dataGridView1, (CWnd*)dlg, 2060, ("Insertar fila", Keys.Insert, 2), ("Añadir fila", Keys.Control | Keys.Add, 3),
-            ("Borrar filas", Keys.Delete, 1), ("Nueva planta", Keys.None, 4), ("Modo 1", Keys.None, 10), ("Modo 2", Keys.None, 11),
-            ("Modo 3", Keys.None, 12), ("Modo 5", Keys.None, 13), ("Recta", Keys.None, 21), ("Arco", Keys.None, 22),
-            ("Clotoide", Keys.None, 23), ("Encaje", Keys.None, 24));
-
-    /// <summary>
-    /// Writes a plan element into grid row fila: P.K. (0), type (8: Fijo, Acoplado, Móvil), element (9: Recta, Arco,
-    /// Clotoide, Encaje), radius (88), parameter (96), and the X / Y of its start (16), end (40) and centre (64).
-    /// </summary>
-    static void FilaPlanta(TablePlanta tabla, int fila, Planta* p)
+    /// <summary>The volume list of the session's sections in station order: a _VOLUMEN (oib) per section with points.</summary>
+    internal static CVolumen* VolumenSecciones()
     {
-        DataGridViewCellCollection c = tabla.dataGridView1.Rows[fila].Cells;
-        string Numero(int desplazamiento) => (*(double*)((byte*)p + desplazamiento)).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-        c["cpk"].Value = Numero(0);
-        sbyte tipo = *((sbyte*)p + 8), elemento = *((sbyte*)p + 9);
-        var tipos = ((DataGridViewComboBoxCell)c["ctipo"]).Items;
-        var elementos = ((DataGridViewComboBoxCell)c["celemento"]).Items;
-        c["ctipo"].Value = tipo >= 0 && tipo < tipos.Count ? tipos[tipo] : null;
-        c["celemento"].Value = elemento >= 0 && elemento < elementos.Count ? elementos[elemento] : null;
-        c["cradio"].Value = Numero(88);
-        c["cparametro"].Value = Numero(96);
-        c["cxinicial"].Value = Numero(16);
-        c["cyinicial"].Value = Numero(24);
-        c["cxfinal"].Value = Numero(40);
-        c["cyfinal"].Value = Numero(48);
-        c["cxcentro"].Value = Numero(64);
-        c["cycentro"].Value = Numero(72);
+        var volumen = (CVolumen*)malloc((uint)sizeof(CVolumen));
+        Crt.memset(volumen, 0, (uint)sizeof(CVolumen));
+        fixed (_TRANSV** secciones = &seccionesLeidas) ogz(null, secciones);
+        _VOLUMEN* ultimo = null;
+        for (_TRANSV* seccion = seccionesLeidas; seccion != null; seccion = (_TRANSV*)*(int*)((byte*)seccion + 12))
+            if (*(int*)((byte*)seccion + 8) != 0)
+            {
+                AreasSeccion(seccion, out double sd, out double st);
+                ultimo = oib(volumen, ultimo, *(double*)seccion, st, sd, 0);
+            }
+        return volumen;
+    }
+
+    /// <summary>CCalculoVolumen::OnInitDialog: 8619 and 8613 show the cut and fill volumes oie computes from the session's sections.</summary>
+    internal static int CalculoVolumenOnInitDialog(CCalculoVolumen* dialog)
+    {
+        oxb((CDialog*)dialog);
+        CVolumen* volumen = VolumenSecciones();
+        double sumaSd, sumaSt, volumenSd, volumenSt;
+        oie(volumen, &sumaSd, &sumaSt, &volumenSd, &volumenSt);
+        fixed (char* texto = "Desmonte " + Numero(volumenSd)) oum((CWnd*)((byte*)dialog + 116), texto);
+        fixed (char* texto = "Terraplén " + Numero(volumenSt)) oum((CWnd*)((byte*)dialog + 200), texto);
+        oia(volumen);
+        free(volumen);
+        return 1;
     }
 }
