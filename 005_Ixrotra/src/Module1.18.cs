@@ -354,8 +354,6 @@ internal unsafe partial class Module1
 
     // ---------------------------------------------------------------- the profile file
 
-    static readonly string[] CamposPerfil = { "pk", "z", "p", "l", "kv", "e" };
-
     /// <summary>
     /// Reads the profile file nombre into lon's five profiles (each one emptied first): a line "PERFIL n count", then one
     /// line per vertex with its number, chainage, elevation, grade, L, Kv, E and two flags. 5100, or -5001 when the
@@ -956,12 +954,12 @@ internal unsafe partial class Module1
         trans->combiado = true;
     }
 
-    /// <summary>CVerVolumen::Actualizar: the volumes grid is shown again (mode from combo 9540 kept at 200).</summary>
+    /// <summary>CVerVolumen::Actualizar: the volumes grid shows the session's volumes again (mode from combo 9540 kept at 200).</summary>
     internal static void VerVolumenActualizar(CVerVolumen* dlg, int modo, int fila)
     {
         *(int*)((byte*)dlg + 200) = modo;
         TableVerVolumen tabla = (TableVerVolumen)Mfc.GetControl((CWnd*)&dlg->plblobs);
-        tabla?.dataGridView1.Refresh();
+        if (tabla != null) VolumenesEnTabla(tabla.dataGridView1);
     }
 
     /// <summary>
