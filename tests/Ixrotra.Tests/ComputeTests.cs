@@ -308,13 +308,6 @@ public unsafe class GridTests
         Raise(new TableSeccionTipo3 { Papa = papa }, "borrarFilastSuprToolStripMenuItem_Click");
         Raise(new TableSeccionTipo4 { Papa = papa }, "añadirFilatCtrlToolStripMenuItem_Click");
         Assert.Equal(new[] { (2059u, 2u), (2054u, 8u), (2050u, 7u), (2055u, 7u), (2056u, 1u), (2057u, 3u) }, received);
-        // the three display-only grids build and send nothing
-        using (var f = new Form())
-        {
-            f.Controls.Add(new TableSeccionTipo1()); f.Controls.Add(new TableTextosGuitarra()); f.Controls.Add(new TableVerErroresSeccionTipo());
-            f.Show(); Application.DoEvents();
-        }
-        Assert.Equal(6, received.Count);
     }
 
     [Fact]

@@ -27,17 +27,6 @@ public unsafe class DialogTests1
     }
 
     [Fact]
-    public void ModuleStartUpInitializesTheDomain()
-    {
-        var languageSupport = (f.LanguageSupport*)Crt.malloc((uint)sizeof(f.LanguageSupport));
-        Module1.ikf(languageSupport);
-        Module1.ike(languageSupport);
-        Module1.ikg(languageSupport);
-        Assert.Equal(1, Module1.yr);
-        Assert.Equal(f.Progress.State.Finished, Module1.yk);
-    }
-
-    [Fact]
     public void IntervalsAreInsertedSortedAndFreed()
     {
         var st = (CSeccionTipo*)Zeroed(sizeof(CSeccionTipo));
@@ -133,6 +122,9 @@ public unsafe class DialogTests1
             *(int*)((byte*)clon + 8) = (int)Ansi(output);
             Assert.True(Module1.ixy(clon));
             Assert.Equal(text, File.ReadAllText(output));
+            File.WriteAllText(input, "PERFIL 0 1\n1 2 3\n");            // a vertex line short of its fields
+            *(int*)((byte*)clon + 8) = (int)Ansi(input);
+            Assert.False(Module1.ixs(clon));
             *(int*)((byte*)clon + 16) = 4;
             Assert.False(Module1.ixs(clon));
         }

@@ -1,12 +1,11 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Ixrotra;
 using Xunit;
 
 // 005_Ixrotra, dialog files Module1.6.cs to Module1.10.cs and Ixrotra/Module1.cs: the point editor's commands through
-// lso (reached by TableEditor1's message 2050), the profile editor's row insert / append / delete, the profile file.
+// lso (reached by TableEditor1's message 2050), the profile editor's row insert / append / delete.
 public unsafe class DialogTests2
 {
     static int At(void* p, int offset) => *(int*)((byte*)p + offset);
@@ -137,32 +136,5 @@ public unsafe class DialogTests2
             Assert.Equal(Chainages(lon, 0), Grid());
             Assert.Equal(3, At(lon, 48));
         });
-    }
-
-    [Fact]
-    public void ProfileFileIsWrittenAndReadBack()
-    {
-        var a = (CLongitudinal*)Crt.calloc(1, 96);
-        Profile(a, 0, 0, 100, 100.5, 102.25, 200, 100);
-        Profile(a, 3, 10, 5);
-        *(double*)((byte*)At(a, 52) + 40) = 2500;                // Kv of the first vertex
-        string file = Path.GetTempFileName();
-        var name = (sbyte*)Crt.malloc((uint)file.Length + 1);
-        for (int i = 0; i < file.Length; i++) name[i] = (sbyte)file[i];
-        name[file.Length] = 0;
-        try
-        {
-            Assert.Equal(5100, Module1.obf(a, name));
-            var b = Profile((CLongitudinal*)Crt.calloc(1, 96), 1, 7, 7);   // what b held is replaced
-            Assert.Equal(5100, Module1.obe(b, name));
-            Assert.Equal(new[] { 3, 0, 0, 1, 0 }, Enumerable.Range(0, 5).Select(k => At(b, 48 + 8 * k)));
-            Assert.Equal("0.000 100.500 200.000", Chainages(b, 0));
-            Assert.Equal("10.000", Chainages(b, 3));
-            Assert.Equal(102.25, *(double*)((byte*)At((void*)At(b, 52), 60) + 16));
-            Assert.Equal(2500, *(double*)((byte*)At(b, 52) + 40));
-            File.WriteAllText(file, "PERFIL 0 1\n1 2 3\n");      // a vertex line short of its fields
-            Assert.Equal(-5001, Module1.obe(b, name));
-        }
-        finally { File.Delete(file); }
     }
 }

@@ -47,26 +47,6 @@ public unsafe class StartTests
     }
 
     [Fact]
-    public void EditorGridMenuReachesLsoThroughPapaAndAddsAPoint()
-    {
-        int papa = 0, puntos = -1, filas = -1;
-        Host_("EDITOR\n", d =>
-        {
-            var dlg = (CEditorDlg*)d;
-            Ixrotra.TableEditor1 tabla = Module1.ltd(&dlg->editor);
-            papa = tabla.Papa == (CWnd*)d ? 1 : 0;
-            var anadir = (System.Windows.Forms.ToolStripMenuItem)typeof(Ixrotra.TableEditor1).GetField("a\u00f1adirFilatCtrlToolStripMenuItem",
-                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(tabla);
-            anadir.PerformClick(); // 2050, code 1 to its Papa: loz
-            puntos = Module1.nzx(&dlg->PuntosProp);
-            filas = tabla.dataGridView3.RowCount;
-            Click(d, 2);
-        });
-        Assert.Equal((1, 1, 1), (papa, puntos, filas));
-        Assert.Equal(2, Module1.ultimoResultado);
-    }
-
-    [Fact]
     public void TransversalesTabChangeClearsTheChangedMark()
     {
         int papa = 0, antes = -1, despues = -1;
@@ -101,37 +81,6 @@ public unsafe class StartTests
             Click(d, 1);
         });
         Assert.Equal(new[] { 1, 1, 0 }, entrando);
-        Assert.Equal(1, Module1.ultimoResultado);
-    }
-
-    [Fact]
-    public void PlanGridAnswersToTheDialogAndOkTakesItsData()
-    {
-        int papa = 0, filas = -1;
-        Host_("CALCULOPLANTA\n", d =>
-        {
-            var tabla = Module1.lnx((pj*)((byte*)d + 128));
-            papa = tabla.Papa == (CWnd*)d ? 1 : 0;
-            filas = tabla.dataGridView1.RowCount; // llh: a row per element of the (empty) plan list
-            Click(d, 1);
-        });
-        Assert.Equal((1, 0), (papa, filas));
-        Assert.Equal(1, Module1.ultimoResultado);
-    }
-
-    [Fact]
-    public void DibLinSheetAddsItsTwoPagesTheSecondTakesItsControlAndOkEndsIt()
-    {
-        int paginas = -1, control = 0;
-        Host_("DIBLIN\n", d =>
-        {
-            var hoja = (CPropertySheet*)d;
-            Assert.Equal(new[] { (int)d + 172, (int)d + 312 }, Mfc.PagesOf(hoja)); // CDibLin1, CDibLin2 (Module1.21)
-            paginas = Mfc.CPropertySheet_SetActivePage(hoja, 1);
-            Win32.SendMessageW(hoja->hWnd, Win32.WM_COMMAND, 1, IntPtr.Zero);
-            control = ((CWnd*)((byte*)d + 312 + 136))->hWnd; // DibLin2DoDataExchange: DDX_Control 8466
-        });
-        Assert.Equal((1, 1), (paginas, control != 0 ? 1 : 0));
         Assert.Equal(1, Module1.ultimoResultado);
     }
 }

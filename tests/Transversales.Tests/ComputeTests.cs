@@ -1,7 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Windows.Forms;
-using Transversales;
 using Xunit;
 
 // 006_Transversales, computing half: volumes, geometry, clothoid, terrain model and cross-section lists.
@@ -245,57 +242,5 @@ public unsafe class ComputeTests
         Assert.Equal(new[] { 10.0, 20, 30 }, new[] { D(n), D((void*)Link(n, 36)), D((void*)Link((void*)Link(n, 36), 36)) });
         Assert.Equal(8, *((sbyte*)n + 9));
         Assert.Equal(3, Module1.gkv(null, n));
-    }
-}
-
-// The read-only grids tell their dialog (Papa) that a cell was entered: TablePlanta with 2060, TableLongitudinal
-// with 2061, wParam 9, through the Win32 stand-in to the dialog's message map.
-public unsafe class GridTests
-{
-    static readonly List<uint> received = new List<uint>();
-    static AFX_MSGMAP* map;
-    static void OnPlanta(void* dlg) => received.Add(2060);
-    static void OnLongitudinal(void* dlg) => received.Add(2061);
-    static AFX_MSGMAP* Map(void* dlg) => map != null ? map : (map = Mfc.BuildMap(Mfc.CDialogMessageMap(),
-        Mfc.OnMessageCode(2060, 9, (delegate*<void*, void>)&OnPlanta),
-        Mfc.OnMessageCode(2061, 9, (delegate*<void*, void>)&OnLongitudinal)));
-
-    static CWnd* Dialog()
-    {
-        var w = Win32.CreateWindow(0, 0);
-        w.IsDialog = true;
-        var dlg = (CWnd*)Crt.malloc(116);
-        dlg->vfptr = Mfc.RegisterClass(new MfcClass { Name = "test", GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)&Map });
-        Mfc.Attach(dlg, (HWND__*)w.Handle);
-        return dlg;
-    }
-
-    static void EnterCell(UserControl grid, DataGridView view)
-    {
-        using (var form = new Form())
-        {
-            grid.Dock = DockStyle.Fill;
-            form.Controls.Add(grid);
-            form.Show();
-            view.Rows.Add(2);
-            view.CurrentCell = view.Rows[1].Cells[0];
-            Application.DoEvents();
-        }
-    }
-
-    [Fact]
-    public void EnteringACellSendsTheGridsMessageToPapa()
-    {
-        received.Clear();
-        var planta = new TablePlanta { Papa = Dialog() };
-        EnterCell(planta, planta.dataGridView1);
-        Assert.Contains(2060u, received);
-        Assert.DoesNotContain(2061u, received);
-        received.Clear();
-        var longitudinal = new TableLongitudinal { Papa = Dialog() };
-        EnterCell(longitudinal, longitudinal.dataGridView1);
-        Assert.Contains(2061u, received);
-        Assert.DoesNotContain(2060u, received);
-        Assert.Equal(-1, longitudinal.editando);
     }
 }

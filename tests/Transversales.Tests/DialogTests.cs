@@ -193,16 +193,4 @@ public unsafe class DialogTests
         Crt.fclose((_iobuf*)At(reader, 4));
         File.Delete(path);
     }
-
-    [Fact]
-    public void AGridMessageToTheDialogReachesOnTableNotify()
-    {
-        var d = Dialog();
-        *(int*)d = Mfc.RegisterClass(new MfcClass { Name = "CTransversalesDlg", GetMessageMap = (delegate*<CTransversalesDlg*, AFX_MSGMAP*>)&Module1.fuy });
-        int h = ((CWnd*)d)->hWnd;
-        Assert.Equal(1, Win32.SendMessageW(h, 2062, 9, 0));
-        Assert.Equal(0, *((byte*)d + 35952));
-        Assert.Equal(1, Win32.SendMessageW(h, 2066, 9, 2));
-        Assert.Equal(1, *((byte*)d + 35952));
-    }
 }

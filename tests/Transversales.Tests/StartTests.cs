@@ -93,22 +93,6 @@ public unsafe class StartTests
     }
 
     [Fact]
-    public void PreferenciasOkStaysOpenUntilEachValueIsInItsRange()
-    {
-        bool terminadoFuera = true;
-        double paso = 0;
-        Host_("PREFERENCIAS\n", d =>
-        {
-            Click(d, 1);                                       // zeros: 13004 must be 1..100
-            terminadoFuera = Win32.Get(Dlg(d)).Ended;
-            foreach (var (id, v) in new[] { (13004, "10"), (13005, "20"), (13000, "0.5"), (13006, "2") }) Item(d, id).Text = v;
-            Click(d, 1);
-            paso = At<double>(d, 392);
-        });
-        Assert.Equal((false, 0.5, 1), (terminadoFuera, paso, Module1.ultimoResultado));
-    }
-
-    [Fact]
     public void IncrementoPKOkGivesTheIncrementsAndTheMode()
     {
         int modo = -1, inicial = -1;

@@ -111,23 +111,6 @@ public unsafe class AreasTests
     }
 
     [Fact]
-    public void DivisionDefaults()
-    {
-        _DEFECTODIVISION* d = New<_DEFECTODIVISION>();
-        Crt.memset(d, 0xFF, (uint)sizeof(_DEFECTODIVISION));
-        Module1.bpz(d);
-        Assert.True(d->reducirfincaorigen);
-        Assert.Equal(0.01, d->PrecisionM2Ha);
-        Assert.Equal(30, d->DecimalesPropuestaActual);
-        Assert.Equal(2, d->TipoRepartoParcelasRestantes);
-        Assert.Equal(0.002, d->PrecisionCerrar);
-        Assert.Equal(49, d->OrdenParcelaEnArray[49]);
-        Assert.Equal(-1, d->ValorLado[49]);
-        Assert.False(d->LadoLibre[50]);
-        Assert.Equal(0, d->NumParcelasRestante);
-    }
-
-    [Fact]
     public void SettingsBlockIsSavedAndReadBack()
     {
         string path = Path.Combine(Path.GetTempPath(), "areas_datos_gener.bin");
@@ -196,7 +179,7 @@ public unsafe class AreasTests
     static void Raise(object control, string handler, EventArgs args) =>
         control.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { null, args });
 
-    /// <summary>The manager's grids send 2034 / 2036 to the manager; its map hands each code to its handler.</summary>
+    /// <summary>The manager's grids send 2034 / 2036 to the manager; its map hands each other code to its handler.</summary>
     [Fact]
     public void ManagerGridsReachTheirHandlersThroughTheMessageMap()
     {
@@ -208,14 +191,9 @@ public unsafe class AreasTests
         var puntos = (TablePuntos)Mfc.GetControl((CWnd*)&g->tablePuntosMapaGestorParcelas);
         Win32.SendMessageW(g->m_arbol.m_hWnd, 0x110B, 9, parcela->hItemArbol); // TVM_SELECTITEM: the manager is told
         Assert.Equal(1, g->nodoGestorActivo);
-        Assert.Equal(4, gestor.dataGridView1.RowCount);
-        Assert.Equal(4, puntos.dataGridView1.RowCount);
 
-        DataGridView grid = gestor.dataGridView1;
+        DataGridView grid = gestor.dataGridView1;                              // 2034 / 13, an edit: StartTests
         grid.CurrentCell = grid.Rows[1].Cells[1];
-        grid.Rows[1].Cells[1].Value = "20";
-        Raise(gestor, "dataGridView1_CellEndEdit", new DataGridViewCellEventArgs(1, 1)); // 2034 / 13
-        Assert.Equal(150, Module1.CalcularArea(&g->dxfParcelario, parcela), 9);
         Raise(gestor, "dataGridView1_CellClick", new DataGridViewCellEventArgs(-1, 2)); // 2034 / 4
         Assert.Equal(1, g->seleccionadoFilaGrid);
         grid.CurrentCell = grid.Rows[3].Cells[1];

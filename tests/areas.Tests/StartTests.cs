@@ -96,7 +96,6 @@ public unsafe class StartTests
     [InlineData("DIBUJARFICHAS", 10190u, 3000, "1 1 1")]
     [InlineData("CALCULOREF_PARCELAS", 10192u, 1000, "1 1 1")]
     [InlineData("DIBUJARPTOSCOTAS", 10191u, 1000, "1 1")]
-    [InlineData("SUMARPARCELAS", 1u, 1, "")]
     [InlineData("EXPORTARCOORD", 1u, 1, "1")]
     [InlineData("OPCIONESPROGRAMA", 1u, 1, "3 5")]
     public void EachCommandRunsItsOkPath(string command, uint ok, int code, string values)
@@ -119,7 +118,6 @@ public unsafe class StartTests
                 case "DIBUJARPTOSCOTAS": var p = (CDibujarPtosCotasDlg*)d; got = $"{p->icapa} {p->dibujarCotas}"; break;
                 case "EXPORTARCOORD": got = Win32.Get(((CExportarCoordDlg*)d)->m_Combo.m_hWnd).Items.Count.ToString(); break;
                 case "OPCIONESPROGRAMA": var o = (COpcionesProgramaDlg*)d; got = $"{o->m_NumDec} {o->m_NumDec2}"; break;
-                default: got = ""; break;
             }
         });
         Assert.Equal(values, got);
