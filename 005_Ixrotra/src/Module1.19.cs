@@ -202,7 +202,6 @@ internal unsafe partial class Module1
     static void ComandoCalcularPKCota() => Abrir(NuevoCalcularPKCota(null));
     static void ComandoCalcularPuntosAPartirDeCodigos() => Abrir(NuevoCalcularPuntosAPartirDeCodigosDlg(null));
     static void ComandoCalcularSTP() => Abrir(NewCalcularSTP(null));
-    static void ComandoCalculoPlanta() => Abrir(NuevoCalculoPlanta(null));
     static void ComandoCalculoRadiales() => Abrir(NuevoCalculoRadialesDlg(null));
     static void ComandoCalculoSeccionTipo() => Abrir(NewCalculoSeccionTipoDlg(null));
     static void ComandoCalculoVolumen() => Abrir(NewCalculoVolumen(null));
@@ -266,7 +265,6 @@ internal unsafe partial class Module1
     static void ComandoLonImprimir() => Abrir(NuevoLonImprimir(null));
     static void ComandoLonSumarZeta() => Abrir(NuevoLonSumarZeta(null));
     static void ComandoLongitudRecta() => Abrir(NewLongitudRecta(null));
-    static void ComandoLongitudinal() => Abrir(NuevoLongitudinalDlg(null));
     static void ComandoMDTEdicionDinamica() => Abrir(NewMDTEdicionDinamica(null));
     static void ComandoMarcadoEspecial() => Abrir(NuevoMarcadoEspecialDlg(null));
     static void ComandoNombresCapa() => Abrir(NewNombresCapa(null));
@@ -330,6 +328,7 @@ internal unsafe partial class Module1
     {
         oxb((CDialog*)dlg);
         lnx((pj*)((byte*)dlg + 128)).Papa = (CWnd*)dlg;
+        OrdenesPlanta(dlg, lnx((pj*)((byte*)dlg + 128)));
         llh(dlg);
         return 1;
     }
@@ -464,7 +463,7 @@ internal unsafe partial class Module1
     internal static CUnirDlg* NuevoUnirDlg(CWnd* pParent) => NewDialog<CUnirDlg>(ref claseUnir, pParent, "CUnirDlg", (delegate*<CUnirDlg*, CDataExchange*, void>)&nko, (delegate*<CUnirDlg*, AFX_MSGMAP*>)&nkp);
     static int claseCodigos, claseVerVolumen;
     internal static CCodigosDlg* NuevoCodigosDlg(CWnd* pParent) => NewDialog<CCodigosDlg>(ref claseCodigos, pParent, "CCodigosDlg", (delegate*<ref CCodigosDlg, ref CDataExchange, void>)&CCodigosDlg_DoDataExchange, (delegate*<ref CCodigosDlg, AFX_MSGMAP*>)&CCodigosDlg_GetMessageMap);
-    internal static CVerVolumen* NuevoVerVolumen(CWnd* pParent) => NewDialog<CVerVolumen>(ref claseVerVolumen, pParent, "CVerVolumen", (delegate*<ref CVerVolumen, ref CDataExchange, void>)&CVerVolumen_DoDataExchange, (delegate*<ref CVerVolumen, AFX_MSGMAP*>)&CVerVolumen_GetMessageMap);
+    internal static CVerVolumen* NuevoVerVolumen(CWnd* pParent) => NewDialog<CVerVolumen>(ref claseVerVolumen, pParent, "CVerVolumen", (delegate*<ref CVerVolumen, ref CDataExchange, void>)&CVerVolumen_DoDataExchange, (delegate*<ref CVerVolumen, AFX_MSGMAP*>)&CVerVolumen_GetMessageMap, onInit: (delegate*<CVerVolumen*, int>)&VerVolumenOnInitDialog);
     static int claseVolumenEstadisticas;
     internal static CVolumenEstadisticasDlg* NuevoVolumenEstadisticasDlg(CWnd* pParent) => NewDialog<CVolumenEstadisticasDlg>(ref claseVolumenEstadisticas, pParent, "CVolumenEstadisticasDlg", (delegate*<CVolumenEstadisticasDlg*, CDataExchange*, void>)&kvg, (delegate*<CVolumenEstadisticasDlg*, AFX_MSGMAP*>)&kvh);
 }
