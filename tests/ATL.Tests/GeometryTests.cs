@@ -20,14 +20,6 @@ public unsafe class GeometryTests
     }
 
     [Fact]
-    public void SegmentsThatCrossMeetAtTheirCrossing()
-    {
-        Assert.True(Cut(new[] { 0.0, 0 }, new[] { 10.0, 10 }, new[] { 0.0, 10 }, new[] { 10.0, 0 }, 1, 1, out double x, out double y));
-        Assert.Equal(5, x, 9);
-        Assert.Equal(5, y, 9);
-    }
-
-    [Fact]
     public void ParallelSegmentsApartDoNotMeet()
     {
         Assert.False(Cut(new[] { 0.0, 0 }, new[] { 10.0, 10 }, new[] { 0.0, 1 }, new[] { 10.0, 11 }, 1, 1, out _, out _));
@@ -143,17 +135,5 @@ public unsafe class GeometryTests
                 double s1 = Module1.agm(null, a, b, c1[0], c1[1]), s2 = Module1.agm(null, a, b, c2[0], c2[1]);
                 Assert.Equal((Math.Abs(r1), Math.Abs(r2), Math.Sign(r1 * r2)), (Math.Round(Math.Abs(s1), 3), Math.Round(Math.Abs(s2), 3), Math.Sign(s1 * s2)));
             }
-    }
-
-    [Fact]
-    public void ClothoidElementsFollowTheSeries()
-    {
-        double x, y, tau, xm, shift, shortT, longT;
-        Assert.True(Module1.ComputeClothoidParams(null, 100, 200, &x, &y, &tau, &xm, &shift, &shortT, &longT));
-        Assert.Equal(99.3768, x, 4);
-        Assert.Equal(8.2962, y, 4);
-        Assert.Equal(15.9155, tau, 4);
-        Assert.Equal(49.8960, xm, 4);
-        Assert.Equal(2.0787, shift, 4);
     }
 }

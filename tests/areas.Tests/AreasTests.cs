@@ -11,7 +11,7 @@ public unsafe class AreasTests
     static double* P(params double[] v) { var p = (double*)Crt.malloc((uint)(8 * v.Length)); for (int i = 0; i < v.Length; i++) p[i] = v[i]; return p; }
 
     /// <summary>A parcel of the set with the given corners (its points numbered 1, 2, ... join the set's point list).</summary>
-    static PARCELA* Parcela(CParcelario* set, params double[] xy)
+    internal static PARCELA* Parcela(CParcelario* set, params double[] xy)
     {
         PARCELA* parcela = New<PARCELA>();
         _VERTICESPARCELA* previo = null;
