@@ -80,8 +80,6 @@ internal unsafe partial class Module1
         tabla.pp = &dlg->PuntosProp;
         tabla.modificado = &dlg->modificado;
         tabla.InicializaDatos(total);
-        tabla.Actual = (_PUNTOPROP*)*((int*)&dlg->PuntosProp + 1);
-        tabla.Numero = 0;
         if (total > 0)
         {
             if (fila < 0) fila = 0;
@@ -91,12 +89,20 @@ internal unsafe partial class Module1
         tabla.UpdateDisplayedRows();
     }
 
-    /// <summary>Moves the cursor to row fila and gives the grid the focus.</summary>
+    /// <summary>
+    /// Moves the cursor to row fila and gives the grid the focus; the move waits until the grid's OnKeyDown, which puts
+    /// its caret back after each command, is done. Mono's DataGridView begins an edit on the command's key (Ctrl F / H)
+    /// even when the key was handled: that edit is dropped.
+    /// </summary>
     internal static void lqh(CEditorDlg* dlg, int fila)
     {
         TableEditor1 tabla = ltd(&dlg->editor);
-        if (fila >= 0 && fila < tabla.dataGridView3.RowCount)
-            tabla.dataGridView3.CurrentCell = tabla.dataGridView3.Rows[fila].Cells[0];
+        Action mover = () =>
+        {
+            tabla.dataGridView3.CancelEdit();
+            if (fila >= 0 && fila < tabla.dataGridView3.RowCount) tabla.dataGridView3.CurrentCell = tabla.dataGridView3.Rows[fila].Cells[0];
+        };
+        if (tabla.IsHandleCreated) tabla.BeginInvoke(mover); else mover();
         paf((CWnd*)&dlg->editor);
     }
 
@@ -172,33 +178,40 @@ internal unsafe partial class Module1
         PegarEn(dlg, -1);
     }
 
-    /// <summary>Command 8 (Ctrl F): finds the next point, after the current row, whose row shows the text in edit 9042.</summary>
+    /// <summary>Command 8 (Ctrl F): the cursor to the point found (Buscar).</summary>
     internal static void lqi(CEditorDlg* dlg)
+    {
+        int fila = Buscar(dlg);
+        if (fila >= 0) lqh(dlg, fila);
+    }
+
+    /// <summary>The row of the next point, after the current row, whose row shows the text in edit 9042; -1 for none.</summary>
+    static int Buscar(CEditorDlg* dlg)
     {
         TableEditor1 tabla = ltd(&dlg->editor);
         string texto = TextoDe(oul((CWnd*)dlg, 9042));
         int total = tabla.dataGridView3.RowCount;
-        if (texto.Length == 0 || total == 0) return;
+        if (texto.Length == 0 || total == 0) return -1;
         int desde = FilaActual(tabla);
         for (int k = 1; k <= total; k++)
         {
             int fila = (desde + k) % total;
             for (int c = 0; c < tabla.dataGridView3.ColumnCount; c++)
                 if (Convert.ToString(tabla.dataGridView3.Rows[fila].Cells[c].Value, CultureInfo.InvariantCulture) == texto)
-                {
-                    lqh(dlg, fila);
-                    return;
-                }
+                    return fila;
         }
+        return -1;
     }
 
-    /// <summary>Command 9 (Ctrl H): like Ctrl F, then the found point is marked.</summary>
+    /// <summary>Command 9 (Ctrl H): like Ctrl F, and the found point is marked.</summary>
     internal static void lqf(CEditorDlg* dlg)
     {
-        TableEditor1 tabla = ltd(&dlg->editor);
-        int antes = FilaActual(tabla);
-        lqi(dlg);
-        if (FilaActual(tabla) != antes) tabla.MarcarQuitarMarcaFilasSeleccionadas(true);
+        int fila = Buscar(dlg);
+        if (fila < 0) return;
+        PuntoEnFila(&dlg->PuntosProp, fila)->estabonito = true;
+        dlg->modificado = true;
+        ltd(&dlg->editor).UpdateDisplayedRows();
+        lqh(dlg, fila);
     }
 
     /// <summary>Command 10 (F11): marks the points of the selected rows.</summary>

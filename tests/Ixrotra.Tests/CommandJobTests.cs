@@ -76,4 +76,41 @@ public unsafe class CommandJobTests
         });
         Assert.Equal((1, 1), (abierto, modo));
     }
+
+    [Fact]
+    public void EditorMovesToTheNextAndFoundRowsMarksTheFoundPointAndSortsTwice()
+    {
+        string filas = null, orden = null;
+        Run("EDITOR", d =>
+        {
+            var dlg = (CEditorDlg*)d;
+            var g = Module1.ltd(&dlg->editor).dataGridView3;
+            int h = ((CWnd*)d)->hWnd;
+            Assert.NotEqual(IntPtr.Zero, Module1.ltd(&dlg->editor).Handle); // the grid's window, as on screen
+            var teclado = typeof(Ixrotra.TableEditor1).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(object), typeof(KeyEventArgs) }, null);
+            Func<Keys, int> tecla = k => // a key on the grid at row 1 (its OnKeyDown: 2050 with the key's code); the row the cursor ends on
+            {
+                g.CurrentCell = g.Rows[0].Cells[0];
+                teclado.Invoke(Module1.ltd(&dlg->editor), new object[] { g, new KeyEventArgs(k) });
+                Application.DoEvents();
+                return g.CurrentCell.RowIndex;
+            };
+            foreach (var (estacion, x, y) in new[] { ("E2", "100", "200"), ("E1", "50", "300"), ("E3", "-20", "100") })
+            {
+                Win32.SendMessageW(h, 2050, 1, IntPtr.Zero); // Ctrl +: a point at the end
+                var fila = g.Rows[g.RowCount - 1];
+                fila.Cells[1].Value = estacion; fila.Cells[2].Value = x; fila.Cells[3].Value = y;
+            }
+            fixed (char* texto = "E1") Win32.SendMessageW(Win32.GetDlgItem((HWND__*)h, 9042), Win32.WM_SETTEXT, 0, texto);
+            filas = $"{tecla(Keys.F3)} {tecla(Keys.Control | Keys.F)} {tecla(Keys.Control | Keys.H)} {(Module1.PuntoEnFila(&dlg->PuntosProp, 1)->estabonito ? 1 : 0)}";
+            var cabecera = typeof(Ixrotra.TableEditor1).GetMethod("dataGridView3_ColumnHeaderMouseClick",
+                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            foreach (int columna in new[] { 2, 3 }) // X, then Y
+                cabecera.Invoke(Module1.ltd(&dlg->editor), new object[] { g, new DataGridViewCellMouseEventArgs(columna, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+            orden = "";
+            for (int i = 0; i < 3; i++) orden += new string((sbyte*)Module1.PuntoEnFila(&dlg->PuntosProp, i) + 87);
+            Command(d, 2);
+        });
+        Assert.Equal(("1 1 1 1", "E3E2E1"), (filas, orden));
+    }
 }

@@ -52,8 +52,8 @@ namespace Ixrotra
 
         /// <summary>
         /// Setting RowCount to zero first discards every row the virtual grid had, so no cached row
-        /// survives a rebuild with the same count. Actual and Numero are cleared, so row tracking
-        /// stays off until Actual is set again.
+        /// survives a rebuild with the same count. Row tracking is off while the rows are made, then
+        /// starts again at the head of the list (row 0).
         /// </summary>
         public unsafe void InicializaDatos(int cuantos)
         {
@@ -63,6 +63,7 @@ namespace Ixrotra
             dataGridView3.RowCount = 0;
             
             dataGridView3.RowCount = (int)cuantos;
+            Actual = pp == null ? null : pp->primera;
         }
 
         /// <summary>
@@ -653,8 +654,8 @@ namespace Ixrotra
             InicializaDatos(SaveNumeroFilas);
 			UpdateDisplayedRows();
 
-			// After sorting, the caret goes to the first row. Row tracking stays off after this
-			// because InicializaDatos cleared Actual.
+			// After sorting, the caret goes to the first row, where InicializaDatos starts the row
+			// tracking again.
 			dataGridView3.CurrentCell = dataGridView3.Rows[0].Cells[0];
 			*modificado = true;
         }
