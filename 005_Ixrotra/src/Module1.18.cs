@@ -367,8 +367,6 @@ internal unsafe partial class Module1
 
     // ---------------------------------------------------------------- the profile file
 
-    static readonly string[] CamposPerfil = { "pk", "z", "p", "l", "kv", "e" };
-
     /// <summary>
     /// Reads the profile file nombre into lon's five profiles (each one emptied first): a line "PERFIL n count", then one
     /// line per vertex with its number, chainage, elevation, grade, L, Kv, E and two flags. 5100, or -5001 when the
@@ -547,6 +545,7 @@ internal unsafe partial class Module1
         Mfc.OnCommand(8876, (delegate*<CLongitudinalDlg*, void>)&lzx),
         Mfc.OnCommand(8877, (delegate*<CLongitudinalDlg*, void>)&lzy),
         Mfc.OnCommand(8878, (delegate*<CLongitudinalDlg*, void>)&lzz),
+        Mfc.OnMessage(2061, (delegate*<CLongitudinalDlg*, uint, int, int>)&PerfilTabla),
         Mfc.OnWmActivate((delegate*<CLongitudinalDlg*, uint, CWnd*, int, void>)&mcp),
         Mfc.OnMessage(0x0117 /* WM_INITMENUPOPUP */, (delegate*<CLongitudinalDlg*, CMenu*, uint, int, void>)&maw, Mfc.Sig_vMenuwb)));
 
@@ -560,6 +559,7 @@ internal unsafe partial class Module1
 
     /// <summary>CCalculoPlanta: activation, menu, and the plan commands.</summary>
     internal static AFX_MSGMAP* lla() => mapPlanta != null ? mapPlanta : (mapPlanta = Mfc.BuildMap(Mfc.CDialogMessageMap(),
+        Mfc.OnMessage(2060, (delegate*<CCalculoPlanta*, uint, int, int>)&PlantaTabla),
         Mfc.OnWmActivate((delegate*<CCalculoPlanta*, uint, CWnd*, int, void>)&lnt),
         Mfc.OnMessage(0x0117 /* WM_INITMENUPOPUP */, (delegate*<CCalculoPlanta*, CMenu*, uint, int, void>)&lmy, Mfc.Sig_vMenuwb)));
 
@@ -630,8 +630,23 @@ internal unsafe partial class Module1
     {
         oxb((CDialog*)dlg);
         mdb(&dlg->bEditor).Papa = (CWnd*)dlg;
+        OrdenesPerfil(dlg);
         mcv(dlg);
-        lzh(dlg);
+        // A tab per profile, up to the last one that has vertices; the first one is shown (lzm: its grid and boxes).
+        int ultimo = 0;
+        for (int k = 0; k < 5; k++) if (dlg->pLongitudinal.registroPerfiles[k].cantidad > 0) ultimo = k;
+        for (int k = 0; k <= ultimo; k++)
+        {
+            string texto = "Perfil " + (k + 1);
+            int* item = (int*)Crt.calloc(1, 28 + 2 * (uint)(texto.Length + 1)); // TCITEM (x86), its text after it
+            for (int i = 0; i < texto.Length; i++) ((char*)(item + 7))[i] = texto[i];
+            item[0] = 1; // TCIF_TEXT
+            item[3] = (int)(item + 7);
+            SendMessageW(dlg->progreso.m_hWnd, 0x133E /* TCM_INSERTITEMW */, (uint)k, (int)item);
+            free(item);
+        }
+        int resultado;
+        lzm(dlg, null, &resultado);
         mcu(dlg);
         return 1;
     }
@@ -662,9 +677,14 @@ internal unsafe partial class Module1
 
     static AFX_MSGMAP* mapTransversales;
 
-    /// <summary>CTransversales: the tab (8372), activation, the row commands.</summary>
+    /// <summary>CTransversales: the tab (8372), the chainage grid (2059), activation, the menu's check mark, the mouse, keeping the focus.</summary>
     internal static AFX_MSGMAP* mec() => mapTransversales != null ? mapTransversales : (mapTransversales = Mfc.BuildMap(Mfc.CDialogMessageMap(),
-        Mfc.OnNotify(Mfc.TCN_SELCHANGE, 8372, (delegate*<CTransversales*, tagNMHDR*, int*, void>)&meq)));
+        Mfc.OnNotify(Mfc.TCN_SELCHANGE, 8372, (delegate*<CTransversales*, tagNMHDR*, int*, void>)&meq),
+        Mfc.OnMessage(2059, (delegate*<CTransversales*, uint, int, int>)&TransversalesOnTablaPKs),
+        Mfc.OnWmActivate((delegate*<ref CTransversales, uint, ref CWnd, int, void>)&CTransversales_OnActivate),
+        Mfc.OnMessage(0x0117 /* WM_INITMENUPOPUP */, (delegate*<ref CTransversales, ref CMenu, uint, int, void>)&CTransversales_OnInitMenuPopup, Mfc.Sig_vMenuwb),
+        Mfc.OnMessage(0x0202 /* WM_LBUTTONUP */, (delegate*<ref CTransversales, uint, CPoint, void>)&CTransversales_OnLButtonUp, Mfc.Sig_vwp),
+        Mfc.OnMessage(0x7101 /* WM_ACAD_KEEPFOCUS */, (delegate*<CTransversales*, uint, int, int>)&med)));
 
     // ---------------------------------------------------------------- survey point dialogs (Module1.10)
 
@@ -947,12 +967,12 @@ internal unsafe partial class Module1
         trans->combiado = true;
     }
 
-    /// <summary>CVerVolumen::Actualizar: the volumes grid is shown again (mode from combo 9540 kept at 200).</summary>
+    /// <summary>CVerVolumen::Actualizar: the volumes grid shows the session's volumes again (mode from combo 9540 kept at 200).</summary>
     internal static void VerVolumenActualizar(CVerVolumen* dlg, int modo, int fila)
     {
         *(int*)((byte*)dlg + 200) = modo;
         TableVerVolumen tabla = (TableVerVolumen)Mfc.GetControl((CWnd*)&dlg->plblobs);
-        tabla?.dataGridView1.Refresh();
+        if (tabla != null) VolumenesEnTabla(tabla.dataGridView1);
     }
 
     /// <summary>

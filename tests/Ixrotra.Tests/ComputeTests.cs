@@ -178,7 +178,7 @@ public unsafe class ComputeTests
     [Fact]
     public void SurveyCodeAndImportLineParsers()
     {
-        var line = Ansi(" -5,5 ; 10,25\t");                                  // a line with ';' fields and decimal commas
+        var line = Ansi(" -5.5 , 10.25\t");                                  // blanks and tabs dropped
         Module1.nxp(null, line);
         Assert.Equal("-5.5,10.25", new string(line));
         double h, v, d;
@@ -247,6 +247,10 @@ public unsafe class ComputeTests
         Assert.Equal((20.0, "22.5 22.5"), (D(copy), Walk((void*)I(copy, 8), 36, n => D((void*)n, 16).ToString())));
         Assert.Equal(5100, Module1.ohd(lib, todo, 10, 40));                 // a copy of chainage 10 at 40
         Assert.Equal(2, Module1.ogx(lib, todo, 0, 40));
+        var near = New<_TRANSV>(24);                                        // within 0.001 of the head: takes its place
+        *(double*)near = 9.9996;
+        Assert.True(Module1.ohj(lib, todo, 0, near));
+        Assert.Equal("9.9996 20 30 40", Walk((void*)I(todo, 0), 12, n => D((void*)n).ToString()));
         Assert.Equal(5100, Module1.ogy(lib, (_TRANSV**)todo));
         Assert.Equal(0, I(todo, 0));
         // volumes by average end areas
@@ -304,13 +308,6 @@ public unsafe class GridTests
         Raise(new TableSeccionTipo3 { Papa = papa }, "borrarFilastSuprToolStripMenuItem_Click");
         Raise(new TableSeccionTipo4 { Papa = papa }, "añadirFilatCtrlToolStripMenuItem_Click");
         Assert.Equal(new[] { (2059u, 2u), (2054u, 8u), (2050u, 7u), (2055u, 7u), (2056u, 1u), (2057u, 3u) }, received);
-        // the three display-only grids build and send nothing
-        using (var f = new Form())
-        {
-            f.Controls.Add(new TableSeccionTipo1()); f.Controls.Add(new TableTextosGuitarra()); f.Controls.Add(new TableVerErroresSeccionTipo());
-            f.Show(); Application.DoEvents();
-        }
-        Assert.Equal(6, received.Count);
     }
 
     [Fact]

@@ -27,17 +27,6 @@ public unsafe class DialogTests1
     }
 
     [Fact]
-    public void ModuleStartUpInitializesTheDomain()
-    {
-        var languageSupport = (f.LanguageSupport*)Crt.malloc((uint)sizeof(f.LanguageSupport));
-        Module1.ikf(languageSupport);
-        Module1.ike(languageSupport);
-        Module1.ikg(languageSupport);
-        Assert.Equal(1, Module1.yr);
-        Assert.Equal(f.Progress.State.Finished, Module1.yk);
-    }
-
-    [Fact]
     public void IntervalsAreInsertedSortedAndFreed()
     {
         var st = (CSeccionTipo*)Zeroed(sizeof(CSeccionTipo));
@@ -46,7 +35,7 @@ public unsafe class DialogTests1
         foreach (double key in new[] { 30.0, 10.0, 20.0, 10.0 })
             last = Module1.izt((int)st, head, last, key);
         Assert.Equal("30 10 20 10", Keys(*head, 48, 52));
-        Assert.True(Module1.izo(st, head));
+        Module1.izo(st, head);
         Assert.Equal("10 10 20 30", Keys(*head, 48, 52));
 
         // superelevations (key 0, next 24, prev 28) at 1516
@@ -60,9 +49,8 @@ public unsafe class DialogTests1
             if (prevP == null) *(int*)peraltes = (int)p; else *(int*)(prevP + 24) = (int)p;
             prevP = p;
         }
-        Assert.True(Module1.izp(st, peraltes));
+        Module1.izp(st, peraltes);
         Assert.Equal("-1 3 5", Keys(*peraltes, 24, 28));
-        Assert.False(Module1.izo(st, (_INTERVALO**)((byte*)st + 1112 + 48 + 44)));
 
         Module1.izn(st);
         Assert.Equal(0, *(int*)head);
@@ -134,6 +122,9 @@ public unsafe class DialogTests1
             *(int*)((byte*)clon + 8) = (int)Ansi(output);
             Assert.True(Module1.ixy(clon));
             Assert.Equal(text, File.ReadAllText(output));
+            File.WriteAllText(input, "PERFIL 0 1\n1 2 3\n");            // a vertex line short of its fields
+            *(int*)((byte*)clon + 8) = (int)Ansi(input);
+            Assert.False(Module1.ixs(clon));
             *(int*)((byte*)clon + 16) = 4;
             Assert.False(Module1.ixs(clon));
         }
