@@ -29,6 +29,13 @@ public unsafe class SeccionesTests
         if (fallo != null) throw new Exception("inside the dialog", fallo);
     }
 
+    static string Pks(CTransversales* dlg)
+    {
+        string s = "";
+        foreach (System.Windows.Forms.DataGridViewRow fila in ((Ixrotra.TablePKs)Mfc.GetControl((CWnd*)&dlg->pTablePKs)).dataGridView1.Rows) s += fila.Cells[0].Value + ",";
+        return s;
+    }
+
     static string Filas(System.Windows.Forms.DataGridView grid)
     {
         string s = "";
@@ -44,11 +51,29 @@ public unsafe class SeccionesTests
         ImportarY("TRANSVERSALES", d =>
         {
             var dlg = (CTransversales*)d;
-            pks = Filas(((Ixrotra.TablePKs)Mfc.GetControl((CWnd*)&dlg->pTablePKs)).dataGridView1);
+            pks = Pks(dlg);
             puntos = Filas(((Ixrotra.TableTransversales)Mfc.GetControl((CWnd*)&dlg->pTableEnteros)).dataGridView1);
         });
-        Assert.Equal("0.000  20.000  40.000", pks);
+        Assert.Equal("0.000,20.000,40.000,", pks);
         Assert.Equal("-10.000 101.000 0.000 100.000 10.000 99.000", puntos);
+    }
+
+    [Fact]
+    public void ChainageGridShowsTheEnteredSectionAndInsertsOneAboveIt()
+    {
+        string puntos = null, pks = null;
+        ImportarY("TRANSVERSALES", d =>
+        {
+            var dlg = (CTransversales*)d;
+            var tabla = (Ixrotra.TablePKs)Mfc.GetControl((CWnd*)&dlg->pTablePKs);
+            tabla.dataGridView1.CurrentCell = tabla.dataGridView1.Rows[1].Cells[0]; // 9
+            puntos = Filas(((Ixrotra.TableTransversales)Mfc.GetControl((CWnd*)&dlg->pTableEnteros)).dataGridView1);
+            ((System.Windows.Forms.ToolStripMenuItem)typeof(Ixrotra.TablePKs).GetField("insertarFilatInsertToolStripMenuItem",
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(tabla)).PerformClick(); // 2
+            pks = Pks(dlg) + tabla.dataGridView1.CurrentCell.RowIndex;
+        });
+        Assert.Equal("-10.000 102.000 0.000 100.000 10.000 98.000", puntos);
+        Assert.Equal("0.000,,20.000,40.000,1", pks);
     }
 
     [Fact]
