@@ -80,8 +80,6 @@ internal unsafe partial class Module1
         tabla.pp = &dlg->PuntosProp;
         tabla.modificado = &dlg->modificado;
         tabla.InicializaDatos(total);
-        tabla.Actual = (_PUNTOPROP*)*((int*)&dlg->PuntosProp + 1);
-        tabla.Numero = 0;
         if (total > 0)
         {
             if (fila < 0) fila = 0;
@@ -91,12 +89,20 @@ internal unsafe partial class Module1
         tabla.UpdateDisplayedRows();
     }
 
-    /// <summary>Moves the cursor to row fila and gives the grid the focus.</summary>
+    /// <summary>
+    /// Moves the cursor to row fila and gives the grid the focus; the move waits until the grid's OnKeyDown, which puts
+    /// its caret back after each command, is done. Mono's DataGridView begins an edit on the command's key (Ctrl F / H)
+    /// even when the key was handled: that edit is dropped.
+    /// </summary>
     internal static void lqh(CEditorDlg* dlg, int fila)
     {
         TableEditor1 tabla = ltd(&dlg->editor);
-        if (fila >= 0 && fila < tabla.dataGridView3.RowCount)
-            tabla.dataGridView3.CurrentCell = tabla.dataGridView3.Rows[fila].Cells[0];
+        Action mover = () =>
+        {
+            tabla.dataGridView3.CancelEdit();
+            if (fila >= 0 && fila < tabla.dataGridView3.RowCount) tabla.dataGridView3.CurrentCell = tabla.dataGridView3.Rows[fila].Cells[0];
+        };
+        if (tabla.IsHandleCreated) tabla.BeginInvoke(mover); else mover();
         paf((CWnd*)&dlg->editor);
     }
 
@@ -172,33 +178,40 @@ internal unsafe partial class Module1
         PegarEn(dlg, -1);
     }
 
-    /// <summary>Command 8 (Ctrl F): finds the next point, after the current row, whose row shows the text in edit 9042.</summary>
+    /// <summary>Command 8 (Ctrl F): the cursor to the point found (Buscar).</summary>
     internal static void lqi(CEditorDlg* dlg)
+    {
+        int fila = Buscar(dlg);
+        if (fila >= 0) lqh(dlg, fila);
+    }
+
+    /// <summary>The row of the next point, after the current row, whose row shows the text in edit 9042; -1 for none.</summary>
+    static int Buscar(CEditorDlg* dlg)
     {
         TableEditor1 tabla = ltd(&dlg->editor);
         string texto = TextoDe(oul((CWnd*)dlg, 9042));
         int total = tabla.dataGridView3.RowCount;
-        if (texto.Length == 0 || total == 0) return;
+        if (texto.Length == 0 || total == 0) return -1;
         int desde = FilaActual(tabla);
         for (int k = 1; k <= total; k++)
         {
             int fila = (desde + k) % total;
             for (int c = 0; c < tabla.dataGridView3.ColumnCount; c++)
                 if (Convert.ToString(tabla.dataGridView3.Rows[fila].Cells[c].Value, CultureInfo.InvariantCulture) == texto)
-                {
-                    lqh(dlg, fila);
-                    return;
-                }
+                    return fila;
         }
+        return -1;
     }
 
-    /// <summary>Command 9 (Ctrl H): like Ctrl F, then the found point is marked.</summary>
+    /// <summary>Command 9 (Ctrl H): like Ctrl F, and the found point is marked.</summary>
     internal static void lqf(CEditorDlg* dlg)
     {
-        TableEditor1 tabla = ltd(&dlg->editor);
-        int antes = FilaActual(tabla);
-        lqi(dlg);
-        if (FilaActual(tabla) != antes) tabla.MarcarQuitarMarcaFilasSeleccionadas(true);
+        int fila = Buscar(dlg);
+        if (fila < 0) return;
+        PuntoEnFila(&dlg->PuntosProp, fila)->estabonito = true;
+        dlg->modificado = true;
+        ltd(&dlg->editor).UpdateDisplayedRows();
+        lqh(dlg, fila);
     }
 
     /// <summary>Command 10 (F11): marks the points of the selected rows.</summary>
@@ -532,6 +545,7 @@ internal unsafe partial class Module1
         Mfc.OnCommand(8876, (delegate*<CLongitudinalDlg*, void>)&lzx),
         Mfc.OnCommand(8877, (delegate*<CLongitudinalDlg*, void>)&lzy),
         Mfc.OnCommand(8878, (delegate*<CLongitudinalDlg*, void>)&lzz),
+        Mfc.OnMessage(2061, (delegate*<CLongitudinalDlg*, uint, int, int>)&PerfilTabla),
         Mfc.OnWmActivate((delegate*<CLongitudinalDlg*, uint, CWnd*, int, void>)&mcp),
         Mfc.OnMessage(0x0117 /* WM_INITMENUPOPUP */, (delegate*<CLongitudinalDlg*, CMenu*, uint, int, void>)&maw, Mfc.Sig_vMenuwb)));
 
@@ -545,6 +559,7 @@ internal unsafe partial class Module1
 
     /// <summary>CCalculoPlanta: activation, menu, and the plan commands.</summary>
     internal static AFX_MSGMAP* lla() => mapPlanta != null ? mapPlanta : (mapPlanta = Mfc.BuildMap(Mfc.CDialogMessageMap(),
+        Mfc.OnMessage(2060, (delegate*<CCalculoPlanta*, uint, int, int>)&PlantaTabla),
         Mfc.OnWmActivate((delegate*<CCalculoPlanta*, uint, CWnd*, int, void>)&lnt),
         Mfc.OnMessage(0x0117 /* WM_INITMENUPOPUP */, (delegate*<CCalculoPlanta*, CMenu*, uint, int, void>)&lmy, Mfc.Sig_vMenuwb)));
 
@@ -615,8 +630,23 @@ internal unsafe partial class Module1
     {
         oxb((CDialog*)dlg);
         mdb(&dlg->bEditor).Papa = (CWnd*)dlg;
+        OrdenesPerfil(dlg);
         mcv(dlg);
-        lzh(dlg);
+        // A tab per profile, up to the last one that has vertices; the first one is shown (lzm: its grid and boxes).
+        int ultimo = 0;
+        for (int k = 0; k < 5; k++) if (dlg->pLongitudinal.registroPerfiles[k].cantidad > 0) ultimo = k;
+        for (int k = 0; k <= ultimo; k++)
+        {
+            string texto = "Perfil " + (k + 1);
+            int* item = (int*)Crt.calloc(1, 28 + 2 * (uint)(texto.Length + 1)); // TCITEM (x86), its text after it
+            for (int i = 0; i < texto.Length; i++) ((char*)(item + 7))[i] = texto[i];
+            item[0] = 1; // TCIF_TEXT
+            item[3] = (int)(item + 7);
+            SendMessageW(dlg->progreso.m_hWnd, 0x133E /* TCM_INSERTITEMW */, (uint)k, (int)item);
+            free(item);
+        }
+        int resultado;
+        lzm(dlg, null, &resultado);
         mcu(dlg);
         return 1;
     }

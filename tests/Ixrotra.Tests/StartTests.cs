@@ -11,7 +11,7 @@ public unsafe class StartTests
     static readonly string Part = typeof(Module1).Assembly.Location;
 
     /// <summary>Runs the host on a script; modal dialogs go to runner (the dialog's pointer) instead of the screen.</summary>
-    static string Host_(string script, Action<IntPtr> runner)
+    internal static string Host_(string script, Action<IntPtr> runner)
     {
         var output = new StringWriter();
         Exception failure = null;
@@ -24,7 +24,7 @@ public unsafe class StartTests
     }
 
     static int Dlg(IntPtr d) => ((CWnd*)d)->hWnd;
-    static void Click(IntPtr d, uint id) => Win32.SendMessageW(Dlg(d), Win32.WM_COMMAND, id, IntPtr.Zero);
+    internal static void Click(IntPtr d, uint id) => Win32.SendMessageW(Dlg(d), Win32.WM_COMMAND, id, IntPtr.Zero);
 
     /// <summary>The part's commands, as its entry point registers them.</summary>
     public static IEnumerable<object[]> Commands()
@@ -44,26 +44,6 @@ public unsafe class StartTests
         Assert.Equal(command, Module1.NombreComando(typeof(Module1).Assembly.GetType(dialog)));
         Assert.Equal(2, Module1.ultimoResultado);
         Assert.Null(Cad.acedRegCmds.lookupCmd(command));
-    }
-
-    [Fact]
-    public void EditorGridMenuReachesLsoThroughPapaAndAddsAPoint()
-    {
-        int papa = 0, puntos = -1, filas = -1;
-        Host_("EDITOR\n", d =>
-        {
-            var dlg = (CEditorDlg*)d;
-            Ixrotra.TableEditor1 tabla = Module1.ltd(&dlg->editor);
-            papa = tabla.Papa == (CWnd*)d ? 1 : 0;
-            var anadir = (System.Windows.Forms.ToolStripMenuItem)typeof(Ixrotra.TableEditor1).GetField("a\u00f1adirFilatCtrlToolStripMenuItem",
-                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(tabla);
-            anadir.PerformClick(); // 2050, code 1 to its Papa: loz
-            puntos = Module1.nzx(&dlg->PuntosProp);
-            filas = tabla.dataGridView3.RowCount;
-            Click(d, 2);
-        });
-        Assert.Equal((1, 1, 1), (papa, puntos, filas));
-        Assert.Equal(2, Module1.ultimoResultado);
     }
 
     [Fact]
@@ -101,37 +81,6 @@ public unsafe class StartTests
             Click(d, 1);
         });
         Assert.Equal(new[] { 1, 1, 0 }, entrando);
-        Assert.Equal(1, Module1.ultimoResultado);
-    }
-
-    [Fact]
-    public void PlanGridAnswersToTheDialogAndOkTakesItsData()
-    {
-        int papa = 0, filas = -1;
-        Host_("CALCULOPLANTA\n", d =>
-        {
-            var tabla = Module1.lnx((pj*)((byte*)d + 128));
-            papa = tabla.Papa == (CWnd*)d ? 1 : 0;
-            filas = tabla.dataGridView1.RowCount; // llh: a row per element of the (empty) plan list
-            Click(d, 1);
-        });
-        Assert.Equal((1, 0), (papa, filas));
-        Assert.Equal(1, Module1.ultimoResultado);
-    }
-
-    [Fact]
-    public void DibLinSheetAddsItsTwoPagesTheSecondTakesItsControlAndOkEndsIt()
-    {
-        int paginas = -1, control = 0;
-        Host_("DIBLIN\n", d =>
-        {
-            var hoja = (CPropertySheet*)d;
-            Assert.Equal(new[] { (int)d + 172, (int)d + 312 }, Mfc.PagesOf(hoja)); // CDibLin1, CDibLin2 (Module1.21)
-            paginas = Mfc.CPropertySheet_SetActivePage(hoja, 1);
-            Win32.SendMessageW(hoja->hWnd, Win32.WM_COMMAND, 1, IntPtr.Zero);
-            control = ((CWnd*)((byte*)d + 312 + 136))->hWnd; // DibLin2DoDataExchange: DDX_Control 8466
-        });
-        Assert.Equal((1, 1), (paginas, control != 0 ? 1 : 0));
         Assert.Equal(1, Module1.ultimoResultado);
     }
 }
