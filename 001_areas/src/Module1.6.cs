@@ -284,6 +284,7 @@ internal unsafe partial class Module1
     static _EDITOR* NuevoPunto(CGestorParcelas* g, _EDITOR* modelo)
     {
         _EDITOR* p = (_EDITOR*)malloc((uint)sizeof(_EDITOR));
+        Crt.memset(p, 0, (uint)sizeof(_EDITOR));
         if (modelo != null) { p->x = modelo->x; p->y = modelo->y; p->z = modelo->z; }
         _EDITOR* primero = g->dxfParcelario.primerPunto;
         string numero = (MaximoNumero(&g->dxfParcelario) + 1).ToString(CultureInfo.InvariantCulture);
@@ -295,6 +296,7 @@ internal unsafe partial class Module1
     static void InsertarVertice(PARCELA* parcela, _VERTICESPARCELA* antes, _EDITOR* punto)
     {
         _VERTICESPARCELA* v = (_VERTICESPARCELA*)malloc((uint)sizeof(_VERTICESPARCELA));
+        Crt.memset(v, 0, (uint)sizeof(_VERTICESPARCELA));
         v->pVertice = punto;
         if (antes == null)
         {

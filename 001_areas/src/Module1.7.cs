@@ -71,6 +71,7 @@ internal unsafe partial class Module1
     static T* NuevoDialogo<T>(ref int clase, MfcClass virtuales) where T : unmanaged
     {
         T* d = (T*)malloc((uint)sizeof(T));
+        Crt.memset(d, 0, (uint)sizeof(T));
         Mfc.CDialog_Construct((CDialog*)d, 0, null);
         if (clase == 0) clase = Mfc.RegisterClass(virtuales);
         *(int*)d = clase;
@@ -279,6 +280,7 @@ internal unsafe partial class Module1
             if (vertices.Count > 1 && vertices[0] == vertices[vertices.Count - 1]) vertices.RemoveAt(vertices.Count - 1);
             if (vertices.Count < 3) continue;
             PARCELA* parcela = (PARCELA*)malloc((uint)sizeof(PARCELA));
+            Crt.memset(parcela, 0, (uint)sizeof(PARCELA));
             Numerar(parcelario, parcela->datosparcela.refcatParcela, ContarElementos(parcelario, parcelario->primeraParcela) + 1);
             _VERTICESPARCELA* ultimo = null;
             foreach (var v in vertices)
@@ -286,6 +288,7 @@ internal unsafe partial class Module1
                 _EDITOR* punto = mVect != 0 ? PuntoEn(parcelario, v.X, v.Y) : null;
                 if (punto == null) punto = PuntoImportado(parcelario, v.X, v.Y);
                 _VERTICESPARCELA* vertice = (_VERTICESPARCELA*)malloc((uint)sizeof(_VERTICESPARCELA));
+                Crt.memset(vertice, 0, (uint)sizeof(_VERTICESPARCELA));
                 vertice->pVertice = punto;
                 vertice->Anterior = ultimo;
                 if (ultimo == null) parcela->BucleParcela = vertice; else ultimo->Siguiente = vertice;
@@ -318,6 +321,7 @@ internal unsafe partial class Module1
     static _EDITOR* PuntoImportado(CParcelario* parcelario, double x, double y)
     {
         _EDITOR* p = (_EDITOR*)malloc((uint)sizeof(_EDITOR));
+        Crt.memset(p, 0, (uint)sizeof(_EDITOR));
         p->x = x;
         p->y = y;
         char* numero = stackalloc char[32];

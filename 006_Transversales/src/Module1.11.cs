@@ -110,10 +110,11 @@ internal unsafe partial class Module1
         Cad.acedRegCmds.addCommand(GrupoComandos, nombre, nombre, AcEdCommandStack.ACRX_CMD_MODAL, comando);
     }
 
-    /// <summary>The dialog's constructor: CDialog's, then the class id of its type at offset 0 (its members start zeroed).</summary>
+    /// <summary>The dialog's constructor: its members zeroed, CDialog's, then the class id of its type at offset 0.</summary>
     internal static T* NuevoDialogo<T>() where T : unmanaged
     {
         T* d = (T*)malloc((uint)sizeof(T));
+        Crt.memset(d, 0, (uint)sizeof(T));
         Mfc.CDialog_Construct((CDialog*)d, 0, null);
         *(int*)d = classes[typeof(T).Name];
         return d;

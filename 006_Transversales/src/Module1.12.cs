@@ -15,10 +15,11 @@ internal unsafe partial class Module1
 {
     static int claseVolumenConfigurar, claseVolumenConfigurarTransporte, claseDibujarTransversales;
 
-    /// <summary>The sheet record from the low heap (zeroed by malloc), CPropertySheet's constructor, the sheet's class at offset 0.</summary>
+    /// <summary>The sheet record from the low heap, zeroed, CPropertySheet's constructor, the sheet's class at offset 0.</summary>
     static T* NuevaHoja<T>(ref int clase, string nombre, void* getMessageMap) where T : unmanaged
     {
         T* h = (T*)malloc((uint)sizeof(T));
+        Crt.memset(h, 0, (uint)sizeof(T));
         Mfc.CPropertySheet_Construct((CPropertySheet*)h, null);
         if (clase == 0) clase = Mfc.RegisterClass(Mfc.SheetClass(nombre, getMessageMap));
         *(int*)h = clase;
