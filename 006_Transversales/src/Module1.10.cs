@@ -127,7 +127,7 @@ internal unsafe partial class Module1
     static AFX_MSGMAP_ENTRY Click(uint id, void* fn) => Mfc.OnControl(Mfc.BN_CLICKED, id, fn);
     const uint WM_SYSCOMMAND = 0x0112;
 
-    internal static AFX_MSGMAP* ekt() => DialogMap("CImportarDlg");
+    internal static AFX_MSGMAP* ekt() => DialogMap("CImportarDlg", Click(1, (delegate*<CImportarDlg*, void>)&ImportarDlgOnOK));
     internal static AFX_MSGMAP* elp() => DialogMap("CImprimirExportarDlg",
         Click(15013, (delegate*<CImprimirExportarDlg*, void>)&elr), Click(15015, (delegate*<CImprimirExportarDlg*, void>)&els));
     internal static AFX_MSGMAP* emk() => DialogMap("CImprimirTransporteTierrasDlg",
@@ -267,7 +267,7 @@ internal unsafe partial class Module1
             Mfc.OnMessage(WM_SYSCOMMAND, (delegate*<CTransversalesDlg*, uint, int, void>)&OnSysCommand, Mfc.Sig_vwl),
             Mfc.OnWmActivate((delegate*<CTransversalesDlg*, uint, CWnd*, int, void>)&OnActivate),
             Mfc.OnMessage(0x020A, (delegate*<CTransversalesDlg*, uint, short, CPoint, int>)&OnMouseWheel, Mfc.Sig_bwsp),
-            Mfc.OnMessage(2069, (delegate*<CTransversalesDlg*, uint, int, int>)&fva),
+            Mfc.OnMessage(WM_ACAD_KEEPFOCUS, (delegate*<CTransversalesDlg*, uint, int, int>)&fva),
         };
         // The eight radio buttons of the drawing options (14015-14022) select option 0-7.
         e.Add(Click(14015, (delegate*<CTransversalesDlg*, void>)&OnSelectOption0));
@@ -285,6 +285,7 @@ internal unsafe partial class Module1
         return DialogMap("CTransversalesDlg", e.ToArray());
     }
     const int TVN_SELCHANGINGW = -450, TVN_BEGINLABELEDITW = -459;
+    const uint WM_ACAD_KEEPFOCUS = 0x7101;
 
     // ---- constructors of the dynamically created pages and child controls ----
     static readonly Dictionary<string, int> classes = new Dictionary<string, int>();
@@ -483,34 +484,20 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Draws the graph's series (list at 88) as bars in the quadrant whose origin is (x0, y0): each data set's bar
-    /// is scaled by fqv from the axis; xSign / ySign give the quadrant's directions.
+    /// Draws the graph's axis ticks (the tick count at 148, every 10 units) in the quadrant whose directions are
+    /// xSign / ySign.
     /// </summary>
-    static void DrawBars(CGraph* b, CDC* pDC, int xSign, int ySign)
+    static void DrawTicks(CGraph* b, CDC* pDC, int xSign, int ySign)
     {
-        CObList* series = (CObList*)*(int*)((byte*)b + 88);
-        int ticks = *(int*)((byte*)b + 148);
-        int range = *(int*)((byte*)b + 156) - *(int*)((byte*)b + 152);
-        double scale = range == 0 ? 1.0 : 100.0 / range;
-        int x = 0;
-        for (int node = series == null ? 0 : series->m_pNodeHead; node != 0; node = ((CObList.CNode*)node)->pNext)
-        {
-            CGraphSeries* s = (CGraphSeries*)((CObList.CNode*)node)->data;
-            for (int i = 0; i < fsu(s); i++, x += 10)
-            {
-                int h = fqv(b, i, s, scale);
-                fql(pDC, xSign * x, 0, xSign * (x + 8), ySign * h);
-            }
-        }
-        for (int t = 0; t <= ticks; t++)
+        for (int t = 0; t <= *(int*)((byte*)b + 148); t++)
         {
             fql(pDC, 0, ySign * t * 10, xSign * 3, ySign * t * 10 + 1);
         }
     }
-    internal static void frn(CGraph* b, CDC* pDC) => DrawBars(b, pDC, 1, -1);
-    internal static void fro(CGraph* b, CDC* pDC) => DrawBars(b, pDC, -1, -1);
-    internal static void frp(CGraph* b, CDC* pDC) => DrawBars(b, pDC, -1, 1);
-    internal static void frq(CGraph* b, CDC* pDC) => DrawBars(b, pDC, 1, 1);
+    internal static void frn(CGraph* b, CDC* pDC) => DrawTicks(b, pDC, 1, -1);
+    internal static void fro(CGraph* b, CDC* pDC) => DrawTicks(b, pDC, -1, -1);
+    internal static void frp(CGraph* b, CDC* pDC) => DrawTicks(b, pDC, -1, 1);
+    internal static void frq(CGraph* b, CDC* pDC) => DrawTicks(b, pDC, 1, 1);
 
     /// <summary>fmw: sets the text of a tree item (what the child edit or combo gives back).</summary>
     internal static void fmw(CTreeOptionsCtrl* b, _TREEITEM* hItem, ATL.bf* text) => fma((CTreeCtrl*)b, hItem, has((ATL.bg*)text));
@@ -722,13 +709,22 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// fwp: an item of the station tree is chosen: a station (or a section under it) makes its row current in the
-    /// station grid. Always allows the selection.
+    /// fwp: an item of the station tree is chosen. The second root (33268) shows the station sets (list 15338, grid
+    /// 15346); the station root, a station or a section under it shows the section pages (tab 15161: points 15345,
+    /// P.K. 15344): the station's row is made current in the station grid, and the point grid shows its section of
+    /// the configuration current in the configuration grid (its first section when none). Always allows the selection.
     /// </summary>
     internal static bool fwp(CTransversalesDlg* b, _TREEITEM* item)
     {
         int tree = *(int*)((byte*)b + 1688);
         _TREEITEM* parent = item == null ? null : (_TREEITEM*)SendMessageW(tree, 4362, 3, (int)item);
+        bool conjuntos = item != null && parent == null && (int)item == *(int*)((byte*)b + 33268);
+        int pagina = conjuntos ? -1 : SendMessageW(*(int*)((byte*)b + 1312), 0x130B, 0, 0);
+        hml(hbf((CWnd*)b, 15338), conjuntos ? 1 : 0);
+        hml(hbf((CWnd*)b, 15346), conjuntos ? 1 : 0);
+        hml(hbf((CWnd*)b, 15161), conjuntos ? 0 : 1);
+        hml(hbf((CWnd*)b, 15345), pagina == 0 ? 1 : 0);
+        hml(hbf((CWnd*)b, 15344), pagina == 1 ? 1 : 0);
         int papa = -1, fila = -1;
         GetTreeSelectionIndices(b, 1, parent, item, &papa, &fila);
         TablePKsTransv table = GetControl((js*)((byte*)b + 2524));
@@ -736,6 +732,17 @@ internal unsafe partial class Module1
         {
             table.dataGridView1.CurrentCell = table.dataGridView1.Rows[fila].Cells[0];
         }
+        byte* pk = papa == 0 ? (byte*)*(int*)((byte*)b + 33320) : null;
+        for (int i = 0; pk != null && i < fila; i++) pk = (byte*)*(int*)(pk + 280);
+        TableConfig configs = GetControl((ju*)((byte*)b + 2692));
+        byte* config = (byte*)*(int*)((byte*)b + 33324);
+        for (int i = 0; config != null && configs.dataGridView1.CurrentCell != null && i < configs.dataGridView1.CurrentCell.RowIndex; i++) config = (byte*)*(int*)(config + 1056);
+        byte* seccion = pk == null ? null : (byte*)*(int*)(pk + 272);
+        for (byte* s = seccion; s != null && config != null; s = (byte*)*(int*)(s + 12))
+            if (*(int*)s == *(int*)config) { seccion = s; break; }
+        TableTransversales puntos = GetControl((jo*)((byte*)b + 2188));
+        puntos.Seccion = (_TRANS*)seccion;
+        puntos.RellenarTabla();
         return true;
     }
 

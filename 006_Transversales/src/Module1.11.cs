@@ -39,7 +39,7 @@ internal unsafe partial class Module1
     /// <summary>Each dialog class with the virtual functions its code has (a null one is CDialog's own).</summary>
     static void RegistrarDialogos()
     {
-        Dialogo(typeof(CTransversalesDlg), &Comando<CTransversalesDlg>, (delegate*<CTransversalesDlg*, CDataExchange*, void>)&fux, (delegate*<CTransversalesDlg*, AFX_MSGMAP*>)&fuy, (delegate*<CTransversalesDlg*, int>)&OnInitDialogTransversales);
+        Dialogo(typeof(CTransversalesDlg), &ComandoTransversales, (delegate*<CTransversalesDlg*, CDataExchange*, void>)&fux, (delegate*<CTransversalesDlg*, AFX_MSGMAP*>)&fuy, (delegate*<CTransversalesDlg*, int>)&OnInitDialogTransversales);
         Dialogo(typeof(CAbrirVolumenesDlg), &Comando<CAbrirVolumenesDlg>, (delegate*<CAbrirVolumenesDlg*, CDataExchange*, void>)&AbrirVolumenesDlgDoDataExchange, (delegate*<CAbrirVolumenesDlg*, AFX_MSGMAP*>)&AbrirVolumenesDlgGetMessageMap);
         Dialogo(typeof(CAcercaDe), &Comando<CAcercaDe>, null, null);
         Dialogo(typeof(CAcercaDeCalriVia), &Comando<CAcercaDeCalriVia>, (delegate*<CAcercaDeCalriVia*, CDataExchange*, void>)&AcercaDeCalriViaDoDataExchange, (delegate*<CAcercaDeCalriVia*, AFX_MSGMAP*>)&AcercaDeCalriViaGetMessageMap);
@@ -57,7 +57,7 @@ internal unsafe partial class Module1
         Dialogo(typeof(CImportarDibujoDlg), &Comando<CImportarDibujoDlg>, (delegate*<CImportarDibujoDlg*, CDataExchange*, void>)&ImportarDibujoDlgDoDataExchange, (delegate*<CImportarDibujoDlg*, AFX_MSGMAP*>)&ImportarDibujoDlgGetMessageMap);
         Dialogo(typeof(CImportarDlg), &Comando<CImportarDlg>, (delegate*<CImportarDlg*, CDataExchange*, void>)&ImportarDlgDoDataExchange, (delegate*<CImportarDlg*, AFX_MSGMAP*>)&eks);
         Dialogo(typeof(CImprimirExportarDlg), &Comando<CImprimirExportarDlg>, (delegate*<CImprimirExportarDlg*, CDataExchange*, void>)&eln, (delegate*<CImprimirExportarDlg*, AFX_MSGMAP*>)&elo, (delegate*<CImprimirExportarDlg*, int>)&elq);
-        Dialogo(typeof(CImprimirTransporteTierrasDlg), &Comando<CImprimirTransporteTierrasDlg>, (delegate*<CImprimirTransporteTierrasDlg*, CDataExchange*, void>)&emi, (delegate*<CImprimirTransporteTierrasDlg*, AFX_MSGMAP*>)&emj);
+        Dialogo(typeof(CImprimirTransporteTierrasDlg), &Comando<CImprimirTransporteTierrasDlg>, (delegate*<CImprimirTransporteTierrasDlg*, CDataExchange*, void>)&emi, (delegate*<CImprimirTransporteTierrasDlg*, AFX_MSGMAP*>)&emj, (delegate*<CImprimirTransporteTierrasDlg*, int>)&OnInitDialogTransporte);
         Dialogo(typeof(CIncrementoCotaDlg), &Comando<CIncrementoCotaDlg>, (delegate*<CIncrementoCotaDlg*, CDataExchange*, void>)&enf, (delegate*<CIncrementoCotaDlg*, AFX_MSGMAP*>)&eng);
         Dialogo(typeof(CIncrementoPK), &Comando<CIncrementoPK>, (delegate*<CIncrementoPK*, CDataExchange*, void>)&enl, (delegate*<CIncrementoPK*, AFX_MSGMAP*>)&enm, (delegate*<CIncrementoPK*, int>)&eno);
         Dialogo(typeof(CInsertarPKsInterpoladosDlg), &Comando<CInsertarPKsInterpoladosDlg>, (delegate*<CInsertarPKsInterpoladosDlg*, CDataExchange*, void>)&enu, (delegate*<CInsertarPKsInterpoladosDlg*, AFX_MSGMAP*>)&env);
@@ -89,7 +89,7 @@ internal unsafe partial class Module1
         Dialogo(typeof(CTipoBloquesDlg), &Comando<CTipoBloquesDlg>, (delegate*<CTipoBloquesDlg*, CDataExchange*, void>)&DoDataExchange, (delegate*<CTipoBloquesDlg*, AFX_MSGMAP*>)&GetMessageMap);
         Dialogo(typeof(CTipoTaludesDlg), &Comando<CTipoTaludesDlg>, (delegate*<CTipoTaludesDlg*, CDataExchange*, void>)&ete, (delegate*<CTipoTaludesDlg*, AFX_MSGMAP*>)&etf, (delegate*<CTipoTaludesDlg*, int>)&OnInitDialogTaludes);
         Dialogo(typeof(CValorIncrementoDlg), &Comando<CValorIncrementoDlg>, (delegate*<CValorIncrementoDlg*, CDataExchange*, void>)&eve, (delegate*<CValorIncrementoDlg*, AFX_MSGMAP*>)&evf, (delegate*<CValorIncrementoDlg*, int>)&evh);
-        Dialogo(typeof(CVerVolumenDlg), &Comando<CVerVolumenDlg>, (delegate*<CVerVolumenDlg*, CDataExchange*, void>)&evl, (delegate*<CVerVolumenDlg*, AFX_MSGMAP*>)&evm);
+        Dialogo(typeof(CVerVolumenDlg), &Comando<CVerVolumenDlg>, (delegate*<CVerVolumenDlg*, CDataExchange*, void>)&evl, (delegate*<CVerVolumenDlg*, AFX_MSGMAP*>)&evm, (delegate*<CVerVolumenDlg*, int>)&OnInitDialogVerVolumen);
         Dialogo(typeof(CVolumenEstadisticasDlg), &Comando<CVolumenEstadisticasDlg>, (delegate*<CVolumenEstadisticasDlg*, CDataExchange*, void>)&fex, (delegate*<CVolumenEstadisticasDlg*, AFX_MSGMAP*>)&fey);
         Hoja(typeof(CDibujarTransversales), &ComandoDibujarTransversales);
         Hoja(typeof(CVolumenConfigurar), &ComandoVolumenConfigurar);
@@ -133,10 +133,13 @@ internal unsafe partial class Module1
 
     // ---- OnInitDialog where the code has none: the base call, each hosted grid's Papa, the lists the handlers read ----
     /// <summary>
-    /// CTransversalesDlg: the eight grids answer to it; the option tree (15045) holds the configuration root with a
-    /// node per configuration (33324, name 16, item 1052) and the option root with its four items (33288-33300); the
-    /// station tree (15049) the station root with a node per station (33320, name 9, item 276); the volume tree
-    /// (15051) a node per volume (33328, item 516), numbered; then the station sets and the active tab are shown.
+    /// CTransversalesDlg: the eight grids answer to it; the tabs of 15011 (configuration, P.K., volumes: the trees fvr
+    /// shows) and 15161 (points, P.K.); the option tree (15045) holds the configuration root (33256) with a node per
+    /// configuration (33324, name 16, item 1052), the drawing and limits roots (33280, 33284) and the option root
+    /// (33276) with its four items (33288-33300); the station tree (15049) the station root (33260) with a node per
+    /// station (33320, name 9, item 276) and a second root (33268); the volume tree (15051) the volume root (33264)
+    /// with a node per volume (33328, item 516), numbered; the P.K. and configuration grids show their lists; then the
+    /// station sets and the active tab are shown.
     /// </summary>
     internal static int OnInitDialogTransversales(CTransversalesDlg* b)
     {
@@ -151,33 +154,86 @@ internal unsafe partial class Module1
         GetControl((ju*)(d + 2692)).Papa = (CWnd*)b;
         GetControl((jv*)(d + 2776)).Papa = (CWnd*)b;
         CTreeCtrl* opciones = (CTreeCtrl*)(d + 1776), estaciones = (CTreeCtrl*)(d + 1656), volumenes = (CTreeCtrl*)(d + 1536);
-        char* vacio = stackalloc char[1];
-        *vacio = '\0';
-        _TREEITEM* raiz = Mfc.CTreeCtrl_InsertItem(opciones, vacio, null, null);
-        *(int*)(d + 33256) = (int)raiz;
+        Pestanas(*(int*)(d + 1928), "Configuración", "P.K.", "Volúmenes");
+        Pestanas(*(int*)(d + 1312), "Puntos", "P.K.");
+        _TREEITEM* raiz = Raiz(opciones, "Configuraciones", null, d + 33256);
         for (byte* c = (byte*)*(int*)(d + 33324); c != null; c = (byte*)*(int*)(c + 1056))
             *(int*)(c + 1052) = (int)Mfc.CTreeCtrl_InsertItem(opciones, chartowide((sbyte*)(c + 16)), raiz, null);
-        raiz = Mfc.CTreeCtrl_InsertItem(opciones, vacio, null, null);
-        *(int*)(d + 33276) = (int)raiz;
+        Raiz(opciones, "Dibujo", null, d + 33280);
+        Raiz(opciones, "Límites", null, d + 33284);
+        raiz = Raiz(opciones, "Opciones", null, d + 33276);
+        string[] paginas = { "Planta", "Longitudinal", "", "Códigos" };
         for (int i = 0; i < 4; i++)
-            *(int*)(d + 33288 + 4 * i) = (int)Mfc.CTreeCtrl_InsertItem(opciones, vacio, raiz, null);
-        raiz = Mfc.CTreeCtrl_InsertItem(estaciones, vacio, null, null);
-        *(int*)(d + 33260) = (int)raiz;
+            Raiz(opciones, paginas[i], raiz, d + 33288 + 4 * i);
+        raiz = Raiz(estaciones, "P.K.", null, d + 33260);
         for (byte* p = (byte*)*(int*)(d + 33320); p != null; p = (byte*)*(int*)(p + 280))
             *(int*)(p + 276) = (int)Mfc.CTreeCtrl_InsertItem(estaciones, chartowide((sbyte*)(p + 9)), raiz, null);
+        Raiz(estaciones, "Conjuntos de P.K.", null, d + 33268);
+        raiz = Raiz(volumenes, "Volúmenes", null, d + 33264);
         int n = 0;
         for (byte* v = (byte*)*(int*)(d + 33328); v != null; v = (byte*)*(int*)(v + 520))
-            *(int*)(v + 516) = (int)Mfc.CTreeCtrl_InsertItem(volumenes, Mfc.CopyToHeap((++n).ToString()), null, null);
+            *(int*)(v + 516) = (int)Mfc.CTreeCtrl_InsertItem(volumenes, Mfc.CopyToHeap((++n).ToString()), raiz, null);
+        GetControl((js*)(d + 2524)).Lista = (int*)(d + 33320);
+        GetControl((js*)(d + 2524)).RellenarTabla();
+        GetControl((ju*)(d + 2692)).Lista = (int*)(d + 33324);
+        GetControl((ju*)(d + 2692)).RellenarTabla();
         fvq(b, 1, 1, 0);
         fvr(b);
         return 1;
     }
 
-    /// <summary>CTipoTaludesDlg: the slope grid (at 208) answers to it.</summary>
+    /// <summary>A tree item under padre (a root when null), its handle kept at slot.</summary>
+    static _TREEITEM* Raiz(CTreeCtrl* arbol, string texto, _TREEITEM* padre, byte* slot)
+    {
+        _TREEITEM* item = Mfc.CTreeCtrl_InsertItem(arbol, Mfc.CopyToHeap(texto), padre, null);
+        *(int*)slot = (int)item;
+        return item;
+    }
+
+    /// <summary>Inserts a tab per text into the tab control (TCM_INSERTITEMW with a TCITEM: mask TCIF_TEXT, text at 12).</summary>
+    static void Pestanas(int tab, params string[] textos)
+    {
+        byte* item = (byte*)malloc(28);
+        for (int i = 0; i < textos.Length; i++)
+        {
+            *(int*)item = 1;
+            *(int*)(item + 12) = (int)Mfc.CopyToHeap(textos[i]);
+            SendMessageW(tab, 0x133E, (uint)i, (int)item);
+        }
+        free(item);
+    }
+
+    /// <summary>
+    /// CTipoTaludesDlg: the slope grid (at 208) answers to it; the combo 15226 lists the session's slope types (one,
+    /// numbered 1, while there is none), each by its number with the type as its data, and the first is shown.
+    /// </summary>
     internal static int OnInitDialogTaludes(CTipoTaludesDlg* b)
     {
         hdi((CDialog*)b);
         euc((gt*)((byte*)b + 208)).Papa = (CWnd*)b;
+        if (Sesion[4] == 0)
+        {
+            byte* tipo = (byte*)Crt.memset(@new(292u), 0, 292);
+            *(int*)tipo = 1;
+            Sesion[4] = (int)tipo;
+        }
+        int combo = *(int*)((byte*)b + 116 + 32);
+        for (byte* t = (byte*)Sesion[4]; t != null; t = (byte*)*(int*)(t + 284))
+        {
+            int i = SendMessageW(combo, 0x0143, 0, (int)Mfc.CopyToHeap((*(int*)t).ToString()));
+            SendMessageW(combo, 0x0151, (uint)i, (int)t);
+        }
+        SendMessageW(combo, 0x014E, 0, 0);
+        Taludes(b).Activo = TipoTalud(b);
+        etl(b, 0);
         return 1;
+    }
+
+    /// <summary>The slope type chosen in the combo 15226 (its item data), or null.</summary>
+    static _STPTALUD* TipoTalud(CTipoTaludesDlg* b)
+    {
+        int combo = *(int*)((byte*)b + 116 + 32);
+        int i = SendMessageW(combo, 0x0147, 0, 0);
+        return i < 0 ? null : (_STPTALUD*)SendMessageW(combo, 0x0150, (uint)i, 0);
     }
 }

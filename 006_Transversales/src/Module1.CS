@@ -611,6 +611,7 @@ internal partial class Module1
 		if (flag)
 		{
 			etm(b);
+			Taludes(b).Activo = TipoTalud(b);
 			etl(b, 0);
 		}
 	}

@@ -70,7 +70,7 @@ public unsafe class StartTests
             despues = At<byte>(d, 35952);
             Click(d, 1);
         });
-        Assert.Equal((8, 6, 0, 1), (papas, opciones, antes, despues)); // option tree: 2 roots, 4 option items
+        Assert.Equal((8, 8, 0, 1), (papas, opciones, antes, despues)); // option tree: 4 roots, 4 option items
         Assert.Equal(1, Module1.ultimoResultado);
     }
 

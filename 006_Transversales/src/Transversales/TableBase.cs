@@ -4,7 +4,7 @@ namespace Transversales
     /// What the editable grids of the cross-section dialogs share: the grid dataGridView1 with the given text columns
     /// (each { name, header text, "r" read-only or "w" editable }, 80 wide, not sortable), row headers painted with
     /// 1-based numbers, and the grid's message sent to Papa (wParam 9): lParam 0 when a cell is entered, lParam 2
-    /// when an edited value is committed (the dialog's table notification).
+    /// when an edited value is committed (the dialog's table notification), after the grid wrote it back to its node.
     /// </summary>
     public class TableBase : System.Windows.Forms.UserControl
     {
@@ -98,7 +98,36 @@ namespace Transversales
 
         protected virtual void dataGridView1_CellEndEdit(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
+            Escribir(e.RowIndex, e.ColumnIndex, System.Convert.ToString(this.dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value));
             Notify(2);
+        }
+
+        /// <summary>Writes an edited cell back to the node its row shows (a grid that shows a list overrides it).</summary>
+        protected virtual void Escribir(int fila, int columna, string texto)
+        {
+        }
+
+        /// <summary>The node at position fila of the list whose head is at lista (next link at siguiente), or null.</summary>
+        protected static unsafe byte* Nodo(int* lista, int siguiente, int fila)
+        {
+            byte* n = lista == null ? null : (byte*)*lista;
+            for (int i = 0; n != null && i < fila; i++) n = (byte*)*(int*)(n + siguiente);
+            return n;
+        }
+
+        /// <summary>Copies texto (at most 255 characters) as a narrow string to destino.</summary>
+        protected static unsafe void Copiar(byte* destino, string texto)
+        {
+            int n = System.Math.Min(texto.Length, 255);
+            for (int i = 0; i < n; i++) destino[i] = (byte)texto[i];
+            destino[n] = 0;
+        }
+
+        /// <summary>The number in texto, or null when it is none.</summary>
+        protected static double? Numero(string texto)
+        {
+            double valor;
+            return double.TryParse(texto, out valor) ? valor : (double?)null;
         }
     }
 }

@@ -28,5 +28,18 @@ namespace Transversales
                 this.dataGridView1.CurrentCell = this.dataGridView1.Rows[fila].Cells[0];
             }
         }
+
+        /// <summary>An edited P.K. goes to its station; the set is sorted again by P.K. (gku) and shown.</summary>
+        protected override unsafe void Escribir(int fila, int columna, string texto)
+        {
+            _RPKS* rpks = RActivo == null ? null : (_RPKS*)*(int*)((byte*)RActivo + 260);
+            for (int i = 0; rpks != null && i < fila; i++) rpks = (_RPKS*)*(int*)((byte*)rpks + 36);
+            if (rpks != null && Numero(texto) != null)
+            {
+                *(double*)rpks = Numero(texto).Value;
+                Module1.gku(null, (_RPKS**)((byte*)RActivo + 260), true);
+            }
+            if (IsHandleCreated) this.BeginInvoke((System.Action)(() => RellenarTabla(fila))); else RellenarTabla(fila);
+        }
     }
 }
