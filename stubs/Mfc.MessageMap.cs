@@ -64,6 +64,8 @@ public static unsafe partial class Mfc
     public const uint Sig_vwl = 6;
     /// <summary>void f(T* this, CMenu* pPopupMenu, uint nIndex, int bSysMenu) (ON_WM_INITMENUPOPUP)</summary>
     public const uint Sig_vMenuwb = 7;
+    /// <summary>void f(T* this, uint nFlags, CPoint point) (ON_WM_LBUTTONUP and the other mouse messages)</summary>
+    public const uint Sig_vwp = 8;
     /// <summary>void f(T* this, uint nSBCode, uint nPos, CScrollBar* pScrollBar) (ON_WM_HSCROLL / ON_WM_VSCROLL)</summary>
     public const uint Sig_vwwScroll = 20;
     /// <summary>int f(T* this, uint nFlags, short zDelta, CPoint pt) (ON_WM_MOUSEWHEEL)</summary>
@@ -100,8 +102,6 @@ public static unsafe partial class Mfc
     public static AFX_MSGMAP_ENTRY OnCommand(uint id, void* fn) => Entry(Win32.WM_COMMAND, 0, id, id, Sig_vv, fn);
     /// <summary>ON_CONTROL (ON_CBN_SELCHANGE, ON_EN_CHANGE, ...): void f(T*).</summary>
     public static AFX_MSGMAP_ENTRY OnControl(uint code, uint id, void* fn) => Entry(Win32.WM_COMMAND, code, id, id, Sig_vv, fn);
-    /// <summary>ON_COMMAND_RANGE: void f(T*, uint id).</summary>
-    public static AFX_MSGMAP_ENTRY OnCommandRange(uint id, uint last, void* fn) => Entry(Win32.WM_COMMAND, 0, id, last, Sig_vw, fn);
     /// <summary>ON_NOTIFY: void f(T*, tagNMHDR*, int*).</summary>
     public static AFX_MSGMAP_ENTRY OnNotify(int code, uint id, void* fn) => Entry(Win32.WM_NOTIFY, (uint)code, id, id, Sig_vNMHDRpl, fn);
     /// <summary>ON_MESSAGE: int f(T*, uint wParam, int lParam) (or another signature given in sig).</summary>
@@ -238,6 +238,9 @@ public static unsafe partial class Mfc
                     int l = (int)(long)lParam;
                     return ((delegate*<void*, uint, short, CPoint, int>)f)(wnd, wParam & 0xFFFF, (short)(wParam >> 16), new CPoint { x = (short)(l & 0xFFFF), y = (short)(l >> 16) });
                 }
+            case Sig_vwp:
+                ((delegate*<void*, uint, CPoint, void>)f)(wnd, wParam, new CPoint { x = (short)((long)lParam & 0xFFFF), y = (short)((long)lParam >> 16) });
+                return 0;
             case Sig_vwWb:
                 ((delegate*<void*, uint, CWnd*, int, void>)f)(wnd, wParam & 0xFFFF, FromHandle((HWND__*)(long)lParam), (int)(wParam >> 16));
                 return 0;

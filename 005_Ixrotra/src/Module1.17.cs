@@ -87,17 +87,7 @@ internal unsafe partial class Module1
 
     // ---- typical-section lists (CSeccionTipo) ----
     /// <summary>izj: frees a _GRID list (next at 36) and zeroes its head.</summary>
-    internal static void izj(int owner, _GRID** primero)
-    {
-        _GRID* ptr = (_GRID*)*(int*)primero;
-        while (ptr != null)
-        {
-            _GRID* next = (_GRID*)*(int*)((byte*)ptr + 36);
-            free(ptr);
-            ptr = next;
-        }
-        *(int*)primero = 0;
-    }
+    internal static void izj(int owner, _GRID** primero) => FreeChain((int*)primero, 36);
 
     /// <summary>izk: frees a _TRAMOS list (next at 60), each segment's _GRID list (at 56) with it, and zeroes its head.</summary>
     internal static void izk(CSeccionTipo* a, _TRAMOS** primero)
@@ -115,29 +105,20 @@ internal unsafe partial class Module1
     internal static void izk(int a, _TRAMOS** primero) => izk((CSeccionTipo*)a, primero);
 
     /// <summary>izl: frees a _PERALTES list (next at 24) and zeroes its head.</summary>
-    internal static void izl(CSeccionTipo* a, _PERALTES** primero)
-    {
-        _PERALTES* ptr = (_PERALTES*)*(int*)primero;
-        while (ptr != null)
-        {
-            _PERALTES* next = (_PERALTES*)*(int*)((byte*)ptr + 24);
-            free(ptr);
-            ptr = next;
-        }
-        *(int*)primero = 0;
-    }
+    internal static void izl(CSeccionTipo* a, _PERALTES** primero) => FreeChain((int*)primero, 24);
 
     /// <summary>izm: frees an _INTERVALO list (next at 48; its ten _TRAMOS slots are shared, not owned) and zeroes its head.</summary>
-    internal static void izm(CSeccionTipo* a, _INTERVALO** primero)
+    internal static void izm(CSeccionTipo* a, _INTERVALO** primero) => FreeChain((int*)primero, 48);
+
+    static void FreeChain(int* head, int next)
     {
-        _INTERVALO* ptr = (_INTERVALO*)*(int*)primero;
-        while (ptr != null)
+        for (byte* i = (byte*)*head; i != null;)
         {
-            _INTERVALO* next = (_INTERVALO*)*(int*)((byte*)ptr + 48);
-            free(ptr);
-            ptr = next;
+            byte* n = (byte*)*(int*)(i + next);
+            free(i);
+            i = n;
         }
-        *(int*)primero = 0;
+        *head = 0;
     }
     internal static void izm(int a, _INTERVALO** primero) => izm((CSeccionTipo*)a, primero);
 
@@ -350,7 +331,8 @@ internal unsafe partial class Module1
             Mfc.OnCommand(1, (delegate*<CEditarTramos*, void>)&EditarTramosOnOK),
             Mfc.OnCommand(2, (delegate*<CEditarTramos*, void>)&EditarTramosOnCancel),
             Mfc.OnMessage(Win32.WM_CLOSE, (delegate*<CEditarTramos*, void>)&EditarTramosOnClose, Mfc.Sig_vv),
-            Mfc.OnWmActivate((delegate*<CEditarTramos*, uint, CWnd*, int, void>)&EditarTramosOnActivate)));
+            Mfc.OnWmActivate((delegate*<CEditarTramos*, uint, CWnd*, int, void>)&EditarTramosOnActivate),
+            Mfc.OnMessage(2055, (delegate*<CEditarTramos*, uint, int, int>)&EditarTramosOnTableCommand)));
     static AFX_MSGMAP* map_jre;
     internal static AFX_MSGMAP* jre() => map_jre != null ? map_jre : (map_jre = Mfc.BuildMap(Mfc.CWndMessageMap()));
     static AFX_MSGMAP* map_jrp;
@@ -504,7 +486,7 @@ internal unsafe partial class Module1
     static int classCalculoSeccionTipoDlg;
     internal static CCalculoSeccionTipoDlg* NewCalculoSeccionTipoDlg(CWnd* pParent) => NewDialog<CCalculoSeccionTipoDlg>(ref classCalculoSeccionTipoDlg, pParent, "CCalculoSeccionTipoDlg", (delegate*<CCalculoSeccionTipoDlg*, CDataExchange*, void>)&jkt, (delegate*<CCalculoSeccionTipoDlg*, AFX_MSGMAP*>)&jku);
     static int classCalculoVolumen;
-    internal static CCalculoVolumen* NewCalculoVolumen(CWnd* pParent) => NewDialog<CCalculoVolumen>(ref classCalculoVolumen, pParent, "CCalculoVolumen", (delegate*<CCalculoVolumen*, CDataExchange*, void>)&CalculoVolumenDoDataExchange, (delegate*<CCalculoVolumen*, AFX_MSGMAP*>)&CalculoVolumenGetMessageMap);
+    internal static CCalculoVolumen* NewCalculoVolumen(CWnd* pParent) => NewDialog<CCalculoVolumen>(ref classCalculoVolumen, pParent, "CCalculoVolumen", (delegate*<CCalculoVolumen*, CDataExchange*, void>)&CalculoVolumenDoDataExchange, (delegate*<CCalculoVolumen*, AFX_MSGMAP*>)&CalculoVolumenGetMessageMap, onInit: (delegate*<CCalculoVolumen*, int>)&CalculoVolumenOnInitDialog);
     static int classCapaTransversales;
     internal static CCapaTransversales* NewCapaTransversales(CWnd* pParent) => NewDialog<CCapaTransversales>(ref classCapaTransversales, pParent, "CCapaTransversales", (delegate*<CCapaTransversales*, CDataExchange*, void>)&CapaTransversalesDoDataExchange, (delegate*<CCapaTransversales*, AFX_MSGMAP*>)&CapaTransversalesGetMessageMap);
     static int classConfigurarVolumen;
@@ -515,32 +497,14 @@ internal unsafe partial class Module1
     internal static CCrearDirectorio* NewCrearDirectorio(CWnd* pParent) => NewDialog<CCrearDirectorio>(ref classCrearDirectorio, pParent, "CCrearDirectorio", (delegate*<CCrearDirectorio*, CDataExchange*, void>)&jgu, (delegate*<CCrearDirectorio*, AFX_MSGMAP*>)&jgv);
     static int classCualCapa;
     internal static CCualCapa* NewCualCapa(CWnd* pParent) => NewDialog<CCualCapa>(ref classCualCapa, pParent, "CCualCapa", (delegate*<CCualCapa*, CDataExchange*, void>)&CualCapaDoDataExchange, (delegate*<CCualCapa*, AFX_MSGMAP*>)&CualCapaGetMessageMap);
-    static int classDibLin1;
-    internal static CDibLin1* NewDibLin1(CWnd* pParent) => NewDialog<CDibLin1>(ref classDibLin1, pParent, "CDibLin1", (delegate*<CDibLin1*, CDataExchange*, void>)&DibLin1DoDataExchange, (delegate*<CDibLin1*, AFX_MSGMAP*>)&DibLin1GetMessageMap, onOK: (delegate*<CDibLin1*, void>)&DibLin1OnOK);
-    static int classDibLin2;
-    internal static CDibLin2* NewDibLin2(CWnd* pParent) => NewDialog<CDibLin2>(ref classDibLin2, pParent, "CDibLin2", (delegate*<CDibLin2*, CDataExchange*, void>)&DibLin2DoDataExchange, (delegate*<CDibLin2*, AFX_MSGMAP*>)&DibLin2GetMessageMap);
-    static int classDibujarGeneral;
-    internal static CDibujarGeneral* NewDibujarGeneral(CWnd* pParent) => NewDialog<CDibujarGeneral>(ref classDibujarGeneral, pParent, "CDibujarGeneral", (delegate*<CDibujarGeneral*, CDataExchange*, void>)&kag, (delegate*<CDibujarGeneral*, AFX_MSGMAP*>)&kah);
-    static int classDibujarGrid;
-    internal static CDibujarGrid* NewDibujarGrid(CWnd* pParent) => NewDialog<CDibujarGrid>(ref classDibujarGrid, pParent, "CDibujarGrid", (delegate*<CDibujarGrid*, CDataExchange*, void>)&kba, (delegate*<CDibujarGrid*, AFX_MSGMAP*>)&kbb);
-    static int classDibujarGuitarra;
-    internal static CDibujarGuitarra* NewDibujarGuitarra(CWnd* pParent) => NewDialog<CDibujarGuitarra>(ref classDibujarGuitarra, pParent, "CDibujarGuitarra", (delegate*<CDibujarGuitarra*, CDataExchange*, void>)&kbn, (delegate*<CDibujarGuitarra*, AFX_MSGMAP*>)&kbo);
-    static int classDibujarHoja;
-    internal static CDibujarHoja* NewDibujarHoja(CWnd* pParent) => NewDialog<CDibujarHoja>(ref classDibujarHoja, pParent, "CDibujarHoja", (delegate*<CDibujarHoja*, CDataExchange*, void>)&kcc, (delegate*<CDibujarHoja*, AFX_MSGMAP*>)&kcd);
-    static int classDibujarPerfiles;
-    internal static CDibujarPerfiles* NewDibujarPerfiles(CWnd* pParent) => NewDialog<CDibujarPerfiles>(ref classDibujarPerfiles, pParent, "CDibujarPerfiles", (delegate*<CDibujarPerfiles*, CDataExchange*, void>)&kcr, (delegate*<CDibujarPerfiles*, AFX_MSGMAP*>)&kcs);
-    static int classDibujarTransversal1;
-    internal static CDibujarTransversal1* NewDibujarTransversal1(CWnd* pParent) => NewDialog<CDibujarTransversal1>(ref classDibujarTransversal1, pParent, "CDibujarTransversal1", (delegate*<CDibujarTransversal1*, CDataExchange*, void>)&kdk, (delegate*<CDibujarTransversal1*, AFX_MSGMAP*>)&kdl);
-    static int classDibujarVolumen;
-    internal static CDibujarVolumen* NewDibujarVolumen(CWnd* pParent) => NewDialog<CDibujarVolumen>(ref classDibujarVolumen, pParent, "CDibujarVolumen", (delegate*<CDibujarVolumen*, CDataExchange*, void>)&kek, (delegate*<CDibujarVolumen*, AFX_MSGMAP*>)&kel);
     static int classEdicionDinamica;
     internal static CEdicionDinamica* NewEdicionDinamica(CWnd* pParent) => NewDialog<CEdicionDinamica>(ref classEdicionDinamica, pParent, "CEdicionDinamica", (delegate*<CEdicionDinamica*, CDataExchange*, void>)&jdf, (delegate*<CEdicionDinamica*, AFX_MSGMAP*>)&jdg);
     static int classEditarPK;
     internal static CEditarPK* NewEditarPK(CWnd* pParent) => NewDialog<CEditarPK>(ref classEditarPK, pParent, "CEditarPK", (delegate*<CEditarPK*, CDataExchange*, void>)&key, (delegate*<CEditarPK*, AFX_MSGMAP*>)&kez);
     static int classEditarPeraltes;
-    internal static CEditarPeraltes* NewEditarPeraltes(CWnd* pParent) => NewDialog<CEditarPeraltes>(ref classEditarPeraltes, pParent, "CEditarPeraltes", (delegate*<CEditarPeraltes*, CDataExchange*, void>)&EditarPeraltesDoDataExchange, (delegate*<CEditarPeraltes*, AFX_MSGMAP*>)&EditarPeraltesGetMessageMap, onOK: (delegate*<CEditarPeraltes*, void>)&EditarPeraltesOnOK);
+    internal static CEditarPeraltes* NewEditarPeraltes(CWnd* pParent) => NewDialog<CEditarPeraltes>(ref classEditarPeraltes, pParent, "CEditarPeraltes", (delegate*<CEditarPeraltes*, CDataExchange*, void>)&EditarPeraltesDoDataExchange, (delegate*<CEditarPeraltes*, AFX_MSGMAP*>)&EditarPeraltesGetMessageMap, onInit: (delegate*<CEditarPeraltes*, int>)&EditarPeraltesOnInitDialog, onOK: (delegate*<CEditarPeraltes*, void>)&EditarPeraltesOnOK);
     static int classEditarTramos;
-    internal static CEditarTramos* NewEditarTramos(CWnd* pParent) => NewDialog<CEditarTramos>(ref classEditarTramos, pParent, "CEditarTramos", (delegate*<CEditarTramos*, CDataExchange*, void>)&EditarTramosDoDataExchange, (delegate*<CEditarTramos*, AFX_MSGMAP*>)&EditarTramosGetMessageMap, onOK: (delegate*<CEditarTramos*, void>)&EditarTramosOnOK, onCancel: (delegate*<CEditarTramos*, void>)&EditarTramosOnCancel);
+    internal static CEditarTramos* NewEditarTramos(CWnd* pParent) => NewDialog<CEditarTramos>(ref classEditarTramos, pParent, "CEditarTramos", (delegate*<CEditarTramos*, CDataExchange*, void>)&EditarTramosDoDataExchange, (delegate*<CEditarTramos*, AFX_MSGMAP*>)&EditarTramosGetMessageMap, onInit: (delegate*<CEditarTramos*, int>)&EditarTramosOnInitDialog, onOK: (delegate*<CEditarTramos*, void>)&EditarTramosOnOK, onCancel: (delegate*<CEditarTramos*, void>)&EditarTramosOnCancel);
     static int classEscalaVertical;
     internal static CEscalaVertical* NewEscalaVertical(CWnd* pParent) => NewDialog<CEscalaVertical>(ref classEscalaVertical, pParent, "CEscalaVertical", (delegate*<CEscalaVertical*, CDataExchange*, void>)&kff, (delegate*<CEscalaVertical*, AFX_MSGMAP*>)&kfg);
     static int classEtiquetar;
@@ -548,17 +512,11 @@ internal unsafe partial class Module1
     static int classExportarTransversales;
     internal static CExportarTransversales* NewExportarTransversales(CWnd* pParent) => NewDialog<CExportarTransversales>(ref classExportarTransversales, pParent, "CExportarTransversales", (delegate*<CExportarTransversales*, CDataExchange*, void>)&kfv, (delegate*<CExportarTransversales*, AFX_MSGMAP*>)&kfw);
     static int classImportarTransversales;
-    internal static CImportarTransversales* NewImportarTransversales(CWnd* pParent) => NewDialog<CImportarTransversales>(ref classImportarTransversales, pParent, "CImportarTransversales", (delegate*<CImportarTransversales*, CDataExchange*, void>)&kgv, (delegate*<CImportarTransversales*, AFX_MSGMAP*>)&kgw, onCancel: (delegate*<CImportarTransversales*, void>)&khb);
+    internal static CImportarTransversales* NewImportarTransversales(CWnd* pParent) => NewDialog<CImportarTransversales>(ref classImportarTransversales, pParent, "CImportarTransversales", (delegate*<CImportarTransversales*, CDataExchange*, void>)&kgv, (delegate*<CImportarTransversales*, AFX_MSGMAP*>)&kgw, onInit: (delegate*<CImportarTransversales*, int>)&ImportarTransversalesOnInitDialog, onOK: (delegate*<CImportarTransversales*, void>)&ImportarTransversalesOnOK, onCancel: (delegate*<CImportarTransversales*, void>)&khb);
     static int classImprimir;
     internal static CImprimir* NewImprimir(CWnd* pParent) => NewDialog<CImprimir>(ref classImprimir, pParent, "CImprimir", (delegate*<CImprimir*, CDataExchange*, void>)&inu, (delegate*<CImprimir*, AFX_MSGMAP*>)&inv);
     static int classImprimirTransporteTierrasDlg;
     internal static CImprimirTransporteTierrasDlg* NewImprimirTransporteTierrasDlg(CWnd* pParent) => NewDialog<CImprimirTransporteTierrasDlg>(ref classImprimirTransporteTierrasDlg, pParent, "CImprimirTransporteTierrasDlg", (delegate*<CImprimirTransporteTierrasDlg*, CDataExchange*, void>)&khr, (delegate*<CImprimirTransporteTierrasDlg*, AFX_MSGMAP*>)&khs, onOK: (delegate*<CImprimirTransporteTierrasDlg*, void>)&khw, onCancel: (delegate*<CImprimirTransporteTierrasDlg*, void>)&khx);
-    static int classInterseccion1;
-    internal static CInterseccion1* NewInterseccion1(CWnd* pParent) => NewDialog<CInterseccion1>(ref classInterseccion1, pParent, "CInterseccion1", (delegate*<CInterseccion1*, CDataExchange*, void>)&kir, (delegate*<CInterseccion1*, AFX_MSGMAP*>)&kis);
-    static int classInterseccion2;
-    internal static CInterseccion2* NewInterseccion2(CWnd* pParent) => NewDialog<CInterseccion2>(ref classInterseccion2, pParent, "CInterseccion2", (delegate*<CInterseccion2*, CDataExchange*, void>)&kji, (delegate*<CInterseccion2*, AFX_MSGMAP*>)&kjj);
-    static int classInterseccion3;
-    internal static CInterseccion3* NewInterseccion3(CWnd* pParent) => NewDialog<CInterseccion3>(ref classInterseccion3, pParent, "CInterseccion3", (delegate*<CInterseccion3*, CDataExchange*, void>)&kkg, (delegate*<CInterseccion3*, AFX_MSGMAP*>)&kkh);
     static int classLineasPlanta;
     internal static CLineasPlanta* NewLineasPlanta(CWnd* pParent) => NewDialog<CLineasPlanta>(ref classLineasPlanta, pParent, "CLineasPlanta", (delegate*<CLineasPlanta*, CDataExchange*, void>)&ipa, (delegate*<CLineasPlanta*, AFX_MSGMAP*>)&ipb);
     static int classLongitudRecta;
@@ -573,20 +531,6 @@ internal unsafe partial class Module1
     internal static CPeraltesImprimir* NewPeraltesImprimir(CWnd* pParent) => NewDialog<CPeraltesImprimir>(ref classPeraltesImprimir, pParent, "CPeraltesImprimir", (delegate*<CPeraltesImprimir*, CDataExchange*, void>)&PeraltesImprimirDoDataExchange, (delegate*<CPeraltesImprimir*, AFX_MSGMAP*>)&PeraltesImprimirGetMessageMap, onOK: (delegate*<CPeraltesImprimir*, void>)&PeraltesImprimirOnOK);
     static int classPonerPK;
     internal static CPonerPK* NewPonerPK(CWnd* pParent) => NewDialog<CPonerPK>(ref classPonerPK, pParent, "CPonerPK", (delegate*<CPonerPK*, CDataExchange*, void>)&kli, (delegate*<CPonerPK*, AFX_MSGMAP*>)&klj);
-    static int classPrefEjes;
-    internal static CPrefEjes* NewPrefEjes(CWnd* pParent) => NewDialog<CPrefEjes>(ref classPrefEjes, pParent, "CPrefEjes", (delegate*<CPrefEjes*, CDataExchange*, void>)&ipy, (delegate*<CPrefEjes*, AFX_MSGMAP*>)&ipz);
-    static int classPrefFecha;
-    internal static CPrefFecha* NewPrefFecha(CWnd* pParent) => NewDialog<CPrefFecha>(ref classPrefFecha, pParent, "CPrefFecha", (delegate*<CPrefFecha*, CDataExchange*, void>)&iql, (delegate*<CPrefFecha*, AFX_MSGMAP*>)&iqm);
-    static int classPrefGeneral;
-    internal static CPrefGeneral* NewPrefGeneral(CWnd* pParent) => NewDialog<CPrefGeneral>(ref classPrefGeneral, pParent, "CPrefGeneral", (delegate*<CPrefGeneral*, CDataExchange*, void>)&iqy, (delegate*<CPrefGeneral*, AFX_MSGMAP*>)&iqz);
-    static int classPrefGrafico;
-    internal static CPrefGrafico* NewPrefGrafico(CWnd* pParent) => NewDialog<CPrefGrafico>(ref classPrefGrafico, pParent, "CPrefGrafico", (delegate*<CPrefGrafico*, CDataExchange*, void>)&irj, (delegate*<CPrefGrafico*, AFX_MSGMAP*>)&irk);
-    static int classPrefImprimir;
-    internal static CPrefImprimir* NewPrefImprimir(CWnd* pParent) => NewDialog<CPrefImprimir>(ref classPrefImprimir, pParent, "CPrefImprimir", (delegate*<CPrefImprimir*, CDataExchange*, void>)&iru, (delegate*<CPrefImprimir*, AFX_MSGMAP*>)&irv);
-    static int classPrefReplanteo;
-    internal static CPrefReplanteo* NewPrefReplanteo(CWnd* pParent) => NewDialog<CPrefReplanteo>(ref classPrefReplanteo, pParent, "CPrefReplanteo", (delegate*<CPrefReplanteo*, CDataExchange*, void>)&isf, (delegate*<CPrefReplanteo*, AFX_MSGMAP*>)&isg);
-    static int classPrefTramos;
-    internal static CPrefTramos* NewPrefTramos(CWnd* pParent) => NewDialog<CPrefTramos>(ref classPrefTramos, pParent, "CPrefTramos", (delegate*<CPrefTramos*, CDataExchange*, void>)&isq, (delegate*<CPrefTramos*, AFX_MSGMAP*>)&isr);
     static int classProcesando;
     internal static CProcesando* NewProcesando(CWnd* pParent) => NewDialog<CProcesando>(ref classProcesando, pParent, "CProcesando", (delegate*<CProcesando*, CDataExchange*, void>)&iyt, (delegate*<CProcesando*, AFX_MSGMAP*>)&iyu);
     static int classProcesoInterseccion;
@@ -630,7 +574,7 @@ internal unsafe partial class Module1
     static int classTRNRecortar;
     internal static CTRNRecortar* NewTRNRecortar(CWnd* pParent) => NewDialog<CTRNRecortar>(ref classTRNRecortar, pParent, "CTRNRecortar", (delegate*<CTRNRecortar*, CDataExchange*, void>)&kpb, (delegate*<CTRNRecortar*, AFX_MSGMAP*>)&kpc);
     static int classTablaDePeraltes;
-    internal static CTablaDePeraltes* NewTablaDePeraltes(CWnd* pParent) => NewDialog<CTablaDePeraltes>(ref classTablaDePeraltes, pParent, "CTablaDePeraltes", (delegate*<CTablaDePeraltes*, CDataExchange*, void>)&TablaDePeraltesDoDataExchange, (delegate*<CTablaDePeraltes*, AFX_MSGMAP*>)&TablaDePeraltesGetMessageMap, onOK: (delegate*<CTablaDePeraltes*, void>)&TablaDePeraltesOnOK);
+    internal static CTablaDePeraltes* NewTablaDePeraltes(CWnd* pParent) => NewDialog<CTablaDePeraltes>(ref classTablaDePeraltes, pParent, "CTablaDePeraltes", (delegate*<CTablaDePeraltes*, CDataExchange*, void>)&TablaDePeraltesDoDataExchange, (delegate*<CTablaDePeraltes*, AFX_MSGMAP*>)&TablaDePeraltesGetMessageMap, onInit: (delegate*<CTablaDePeraltes*, int>)&TablaDePeraltesOnInitDialog, onOK: (delegate*<CTablaDePeraltes*, void>)&TablaDePeraltesOnOK);
     static int classTamTransversal;
     internal static CTamTransversal* NewTamTransversal(CWnd* pParent) => NewDialog<CTamTransversal>(ref classTamTransversal, pParent, "CTamTransversal", (delegate*<CTamTransversal*, CDataExchange*, void>)&kno, (delegate*<CTamTransversal*, AFX_MSGMAP*>)&knp);
     static int classTipoConfiguracion;
@@ -643,12 +587,6 @@ internal unsafe partial class Module1
     internal static CVerErroresSeccionTipo* NewVerErroresSeccionTipo(CWnd* pParent) => NewDialog<CVerErroresSeccionTipo>(ref classVerErroresSeccionTipo, pParent, "CVerErroresSeccionTipo", (delegate*<CVerErroresSeccionTipo*, CDataExchange*, void>)&VerErroresSeccionTipoDoDataExchange, (delegate*<CVerErroresSeccionTipo*, AFX_MSGMAP*>)&VerErroresSeccionTipoGetMessageMap);
     static int classVolCapas;
     internal static CVolCapas* NewVolCapas(CWnd* pParent) => NewDialog<CVolCapas>(ref classVolCapas, pParent, "CVolCapas", (delegate*<CVolCapas*, CDataExchange*, void>)&kpq, (delegate*<CVolCapas*, AFX_MSGMAP*>)&kpr);
-    static int classVolumenConfigurarTransporte1;
-    internal static CVolumenConfigurarTransporte1* NewVolumenConfigurarTransporte1(CWnd* pParent) => NewDialog<CVolumenConfigurarTransporte1>(ref classVolumenConfigurarTransporte1, pParent, "CVolumenConfigurarTransporte1", (delegate*<CVolumenConfigurarTransporte1*, CDataExchange*, void>)&kqr, (delegate*<CVolumenConfigurarTransporte1*, AFX_MSGMAP*>)&kqs);
-    static int classVolumenConfigurarTransporte2;
-    internal static CVolumenConfigurarTransporte2* NewVolumenConfigurarTransporte2(CWnd* pParent) => NewDialog<CVolumenConfigurarTransporte2>(ref classVolumenConfigurarTransporte2, pParent, "CVolumenConfigurarTransporte2", (delegate*<CVolumenConfigurarTransporte2*, CDataExchange*, void>)&krc, (delegate*<CVolumenConfigurarTransporte2*, AFX_MSGMAP*>)&krd);
-    static int classVolumenConfigurarTransporte3;
-    internal static CVolumenConfigurarTransporte3* NewVolumenConfigurarTransporte3(CWnd* pParent) => NewDialog<CVolumenConfigurarTransporte3>(ref classVolumenConfigurarTransporte3, pParent, "CVolumenConfigurarTransporte3", (delegate*<CVolumenConfigurarTransporte3*, CDataExchange*, void>)&krn, (delegate*<CVolumenConfigurarTransporte3*, AFX_MSGMAP*>)&kro);
 
     // ---- CEditarPeraltes' table commands (TableSeccionTipo3 at 116: codes 3 add, 2 insert, 1 delete rows) ----
     static global::Ixrotra.TableSeccionTipo3 EditarPeraltesTable(CEditarPeraltes* dialog)
@@ -656,27 +594,53 @@ internal unsafe partial class Module1
         CWinFormsControlSite* site = (CWinFormsControlSite*)*(int*)((byte*)dialog + 116 + 80);
         return site == null ? null : (global::Ixrotra.TableSeccionTipo3)iun(site);
     }
-    /// <summary>jpb: adds a row at the end and makes it current (column 0).</summary>
-    internal static void jpb(CEditarPeraltes* dialog)
+    /// <summary>jpb / jpc / jpd: the row commands of a section grid (CEditarPeraltes' 2056, CEditarTramos' 2055).</summary>
+    internal static void jpb(CEditarPeraltes* dialog) => FilaAlFinal(EditarPeraltesTable(dialog).dataGridView1);
+    internal static void jpc(CEditarPeraltes* dialog) => FilaInsertada(EditarPeraltesTable(dialog).dataGridView1);
+    internal static void jpd(CEditarPeraltes* dialog) => FilasBorradas(EditarPeraltesTable(dialog).dataGridView1);
+    /// <summary>Adds a row at the end and makes it current (column 0).</summary>
+    static void FilaAlFinal(System.Windows.Forms.DataGridView grid) => grid.CurrentCell = grid.Rows[grid.Rows.Add()].Cells[0];
+    /// <summary>Inserts a row above the current one (at 0 without one) and makes it current.</summary>
+    static void FilaInsertada(System.Windows.Forms.DataGridView grid)
     {
-        var table = EditarPeraltesTable(dialog);
-        int index = table.dataGridView1.Rows.Add();
-        table.dataGridView1.CurrentCell = table.dataGridView1.Rows[index].Cells[0];
+        int rowIndex = grid.CurrentCell == null ? 0 : grid.CurrentCell.RowIndex;
+        grid.Rows.Insert(rowIndex, 1);
+        grid.CurrentCell = grid.Rows[rowIndex].Cells[0];
     }
-    /// <summary>jpc: inserts a row above the current one (at 0 without one) and makes it current.</summary>
-    internal static void jpc(CEditarPeraltes* dialog)
+    /// <summary>Deletes the selected rows.</summary>
+    static void FilasBorradas(System.Windows.Forms.DataGridView grid)
     {
-        var table = EditarPeraltesTable(dialog);
-        int rowIndex = table.dataGridView1.CurrentCell == null ? 0 : table.dataGridView1.CurrentCell.RowIndex;
-        table.dataGridView1.Rows.Insert(rowIndex, 1);
-        table.dataGridView1.CurrentCell = table.dataGridView1.Rows[rowIndex].Cells[0];
+        for (int i = grid.SelectedRows.Count - 1; i >= 0; i--)
+            grid.Rows.RemoveAt(grid.SelectedRows[i].Index);
     }
-    /// <summary>jpd: deletes the selected rows.</summary>
-    internal static void jpd(CEditarPeraltes* dialog)
+    /// <summary>CEditarTramos: its grid's (TableSeccionTipo2 at 116) row commands 1 delete, 2 insert, 3 add.</summary>
+    internal static int EditarTramosOnTableCommand(CEditarTramos* dialog, uint wParam, int lParam)
     {
-        var table = EditarPeraltesTable(dialog);
-        for (int i = table.dataGridView1.SelectedRows.Count - 1; i >= 0; i--)
-            table.dataGridView1.Rows.RemoveAt(table.dataGridView1.SelectedRows[i].Index);
+        var grid = GetTableSeccionTipo2((Microsoft.VisualC.MFC.jj*)((byte*)dialog + 116)).dataGridView1;
+        if (wParam == 1) FilasBorradas(grid);
+        else if (wParam == 2) FilaInsertada(grid);
+        else if (wParam == 3) FilaAlFinal(grid);
+        return 0;
+    }
+    /// <summary>OnInitDialog of the three section-grid dialogs: the grid answers to the dialog (Papa); CTablaDePeraltes' shows its list (jta).</summary>
+    internal static int EditarPeraltesOnInitDialog(CEditarPeraltes* dialog)
+    {
+        oxb((CDialog*)dialog);
+        EditarPeraltesTable(dialog).Papa = (CWnd*)dialog;
+        return 1;
+    }
+    internal static int EditarTramosOnInitDialog(CEditarTramos* dialog)
+    {
+        oxb((CDialog*)dialog);
+        GetTableSeccionTipo2((Microsoft.VisualC.MFC.jj*)((byte*)dialog + 116)).Papa = (CWnd*)dialog;
+        return 1;
+    }
+    internal static int TablaDePeraltesOnInitDialog(CTablaDePeraltes* dialog)
+    {
+        oxb((CDialog*)dialog);
+        TablaDePeraltesTable(dialog).Papa = (CWnd*)dialog;
+        jta(dialog);
+        return 1;
     }
 
     /// <summary>jpz: frees CEditarTramos' working _GRID list (416, owner 420) as the dialog closes.</summary>

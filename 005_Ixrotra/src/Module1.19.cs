@@ -66,6 +66,7 @@ internal unsafe partial class Module1
         Registrar(typeof(CCalculoSeccionTipoDlg), &ComandoCalculoSeccionTipo);
         Registrar(typeof(CCalculoVolumen), &ComandoCalculoVolumen);
         Registrar(typeof(CCapaTransversales), &ComandoCapaTransversales);
+        Registrar(typeof(CCodigosDlg), &ComandoCodigos);
         Registrar(typeof(CConfigurarEdicionDinamica), &ComandoConfigurarEdicionDinamica);
         Registrar(typeof(CConfigurarDibujarLongitudinales), &ComandoConfigurarDibujarLongitudinales);
         Registrar(typeof(CConfigurarGrafico), &ComandoConfigurarGrafico);
@@ -172,6 +173,7 @@ internal unsafe partial class Module1
         Registrar(typeof(CValorIncremento), &ComandoValorIncremento);
         Registrar(typeof(CValoresClotoide), &ComandoValoresClotoide);
         Registrar(typeof(CVerErroresSeccionTipo), &ComandoVerErroresSeccionTipo);
+        Registrar(typeof(CVerVolumen), &ComandoVerVolumen);
         Registrar(typeof(CVolCapas), &ComandoVolCapas);
         Registrar(typeof(CVolumenConfigurarTransporte), &ComandoVolumenConfigurarTransporte);
         Registrar(typeof(CVolumenEstadisticasDlg), &ComandoVolumenEstadisticas);
@@ -200,11 +202,11 @@ internal unsafe partial class Module1
     static void ComandoCalcularPKCota() => Abrir(NuevoCalcularPKCota(null));
     static void ComandoCalcularPuntosAPartirDeCodigos() => Abrir(NuevoCalcularPuntosAPartirDeCodigosDlg(null));
     static void ComandoCalcularSTP() => Abrir(NewCalcularSTP(null));
-    static void ComandoCalculoPlanta() => Abrir(NuevoCalculoPlanta(null));
     static void ComandoCalculoRadiales() => Abrir(NuevoCalculoRadialesDlg(null));
     static void ComandoCalculoSeccionTipo() => Abrir(NewCalculoSeccionTipoDlg(null));
     static void ComandoCalculoVolumen() => Abrir(NewCalculoVolumen(null));
     static void ComandoCapaTransversales() => Abrir(NewCapaTransversales(null));
+    static void ComandoCodigos() => Abrir(NuevoCodigosDlg(null));
     static void ComandoConfigurarEdicionDinamica() => Abrir(NuevoConfigurarEdicionDinamica(null));
     static void ComandoConfigurarGrafico() => Abrir(NuevoConfigurarGrafico(null));
     static void ComandoConfigurarVolumen() => Abrir(NewConfigurarVolumen(null));
@@ -263,7 +265,6 @@ internal unsafe partial class Module1
     static void ComandoLonImprimir() => Abrir(NuevoLonImprimir(null));
     static void ComandoLonSumarZeta() => Abrir(NuevoLonSumarZeta(null));
     static void ComandoLongitudRecta() => Abrir(NewLongitudRecta(null));
-    static void ComandoLongitudinal() => Abrir(NuevoLongitudinalDlg(null));
     static void ComandoMDTEdicionDinamica() => Abrir(NewMDTEdicionDinamica(null));
     static void ComandoMarcadoEspecial() => Abrir(NuevoMarcadoEspecialDlg(null));
     static void ComandoNombresCapa() => Abrir(NewNombresCapa(null));
@@ -309,6 +310,7 @@ internal unsafe partial class Module1
     static void ComandoVerErroresSeccionTipo() => Abrir(NewVerErroresSeccionTipo(null));
     static void ComandoVolCapas() => Abrir(NewVolCapas(null));
     static void ComandoVolumenEstadisticas() => Abrir(NuevoVolumenEstadisticasDlg(null));
+    static void ComandoVerVolumen() => Abrir(NuevoVerVolumen(null));
 
     // ---- the main windows' constructors and OnInitDialog functions, which the code lacks ----
     static int claseIni, clasePlanta, claseTransversales;
@@ -326,6 +328,7 @@ internal unsafe partial class Module1
     {
         oxb((CDialog*)dlg);
         lnx((pj*)((byte*)dlg + 128)).Papa = (CWnd*)dlg;
+        OrdenesPlanta(dlg, lnx((pj*)((byte*)dlg + 128)));
         llh(dlg);
         return 1;
     }
@@ -334,11 +337,12 @@ internal unsafe partial class Module1
     internal static CTransversales* NuevoTransversales(CWnd* pParent) => NewDialog<CTransversales>(ref claseTransversales, pParent, "CTransversales",
         (delegate*<CTransversales*, CDataExchange*, void>)&mea, (delegate*<CTransversales*, AFX_MSGMAP*>)&meb, onInit: (delegate*<CTransversales*, int>)&TransversalesOnInitDialog);
 
-    /// <summary>CTransversales::OnInitDialog: the chainage grid (the one that sends to its Papa) answers to the dialog.</summary>
+    /// <summary>CTransversales::OnInitDialog: the chainage grid (the one that sends to its Papa) answers to the dialog and shows the session's sections.</summary>
     internal static int TransversalesOnInitDialog(CTransversales* dlg)
     {
         oxb((CDialog*)dlg);
         ((Ixrotra.TablePKs)Mfc.GetControl((CWnd*)&dlg->pTablePKs)).Papa = (CWnd*)dlg;
+        TransversalesMostrarSecciones(dlg);
         return 1;
     }
 
@@ -457,6 +461,9 @@ internal unsafe partial class Module1
     internal static CTodosPropiedades* NuevoTodosPropiedades(CWnd* pParent) => NewDialog<CTodosPropiedades>(ref claseTodosPropiedades, pParent, "CTodosPropiedades", (delegate*<CTodosPropiedades*, CDataExchange*, void>)&nfi, (delegate*<CTodosPropiedades*, AFX_MSGMAP*>)&nfj);
     static int claseUnir;
     internal static CUnirDlg* NuevoUnirDlg(CWnd* pParent) => NewDialog<CUnirDlg>(ref claseUnir, pParent, "CUnirDlg", (delegate*<CUnirDlg*, CDataExchange*, void>)&nko, (delegate*<CUnirDlg*, AFX_MSGMAP*>)&nkp);
+    static int claseCodigos, claseVerVolumen;
+    internal static CCodigosDlg* NuevoCodigosDlg(CWnd* pParent) => NewDialog<CCodigosDlg>(ref claseCodigos, pParent, "CCodigosDlg", (delegate*<ref CCodigosDlg, ref CDataExchange, void>)&CCodigosDlg_DoDataExchange, (delegate*<ref CCodigosDlg, AFX_MSGMAP*>)&CCodigosDlg_GetMessageMap);
+    internal static CVerVolumen* NuevoVerVolumen(CWnd* pParent) => NewDialog<CVerVolumen>(ref claseVerVolumen, pParent, "CVerVolumen", (delegate*<ref CVerVolumen, ref CDataExchange, void>)&CVerVolumen_DoDataExchange, (delegate*<ref CVerVolumen, AFX_MSGMAP*>)&CVerVolumen_GetMessageMap, onInit: (delegate*<CVerVolumen*, int>)&VerVolumenOnInitDialog);
     static int claseVolumenEstadisticas;
     internal static CVolumenEstadisticasDlg* NuevoVolumenEstadisticasDlg(CWnd* pParent) => NewDialog<CVolumenEstadisticasDlg>(ref claseVolumenEstadisticas, pParent, "CVolumenEstadisticasDlg", (delegate*<CVolumenEstadisticasDlg*, CDataExchange*, void>)&kvg, (delegate*<CVolumenEstadisticasDlg*, AFX_MSGMAP*>)&kvh);
 }
