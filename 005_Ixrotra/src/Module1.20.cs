@@ -96,7 +96,7 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// CConfigurarDibujarLongitudinales: CLonDibujarDiagramas 176, General 336 (its OnOK, OnSetActive, OnKillActive),
-    /// Guitarra 472 (its OnOK, OnKillActive; OnInitDialog in Module1.22.cs), PKsCotas 816, Parabolas 992, Textos 1168 (its OnInitDialog, OnOK, OnSetActive).
+    /// Guitarra 472 (its OnOK, OnKillActive; OnInitDialog in Module1.22.cs; its settings record at 332), PKsCotas 816, Parabolas 992, Textos 1168 (its OnInitDialog, OnOK, OnSetActive).
     /// </summary>
     internal static CConfigurarDibujarLongitudinales* NuevoConfigurarDibujarLongitudinales(CWnd* pParent)
     {
@@ -111,6 +111,7 @@ internal unsafe partial class Module1
         Pagina(h, 1168, ref claseLonTextos, "CLonDibujarTextos", (delegate*<CLonDibujarTextos*, CDataExchange*, void>)&lhe, (delegate*<CLonDibujarTextos*, AFX_MSGMAP*>)&lhf,
             onSetActive: (delegate*<CLonDibujarTextos*, int>)&lhl, onOK: (delegate*<CLonDibujarTextos*, void>)&lhk, onInit: (delegate*<CLonDibujarTextos*, int>)&lhh);
         foreach (int offset in new[] { 176, 336, 472, 816, 992, 1168 }) ozd((CPropertySheet*)h, (CPropertyPage*)((byte*)h + offset));
+        *(int*)((byte*)h + 472 + 332) = (int)Crt.calloc(1, 220); // the settings record the guitar page reads: its texts' list at 216
         return h;
     }
 

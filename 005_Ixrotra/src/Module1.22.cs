@@ -11,7 +11,8 @@ internal unsafe partial class Module1
         oxb((CDialog*)page);
         TableDibujarGuitarra tabla = Guitarra(page);
         tabla.Papa = (CWnd*)page;
-        tabla.Gtr = (_GUITARRA**)(*(int*)((byte*)page + 332) + 216);
+        int registro = *(int*)((byte*)page + 332);
+        tabla.Gtr = registro == 0 ? null : (_GUITARRA**)(registro + 216);
         leh(page);
         ldr(page);
         return 1;
