@@ -405,7 +405,10 @@ internal unsafe partial class Module1
     static AFX_MSGMAP* map_kht;
     internal static AFX_MSGMAP* kht() => map_kht != null ? map_kht : (map_kht = Mfc.BuildMap(Mfc.CDialogMessageMap(),
             Mfc.OnCommand(1, (delegate*<CImprimirTransporteTierrasDlg*, void>)&khw),
-            Mfc.OnCommand(2, (delegate*<CImprimirTransporteTierrasDlg*, void>)&khx)));
+            Mfc.OnCommand(2, (delegate*<CImprimirTransporteTierrasDlg*, void>)&khx),
+            // first / previous / next / last page: the code names their buttons by no id; these are 006's for the same dialog
+            Mfc.OnCommand(15136, (delegate*<CImprimirTransporteTierrasDlg*, void>)&kib), Mfc.OnCommand(15137, (delegate*<CImprimirTransporteTierrasDlg*, void>)&kic),
+            Mfc.OnCommand(15138, (delegate*<CImprimirTransporteTierrasDlg*, void>)&kid), Mfc.OnCommand(15139, (delegate*<CImprimirTransporteTierrasDlg*, void>)&kie)));
     static AFX_MSGMAP* map_kit;
     internal static AFX_MSGMAP* kit() => map_kit != null ? map_kit : (map_kit = Mfc.BuildMap(Mfc.CDialogMessageMap()));
     static AFX_MSGMAP* map_kjk;
@@ -717,6 +720,8 @@ internal unsafe partial class Module1
     internal static void jyy(CDibLin2* a) { }
     internal static void jyz(CDibLin2* a, double pk, int b) { }
     internal static void kjn(CInterseccion2* a) { }
-    internal static int khz(CImprimirTransporteTierrasDlg* a) => *(int*)((byte*)a + 468);
-    internal static void kia(CImprimirTransporteTierrasDlg* a, int page, int b) { }
+    /// <summary>khz: the page count of the listing in the viewer at 116 (its property 102, which jhz sets; 1 until set).</summary>
+    internal static int khz(CImprimirTransporteTierrasDlg* a) => Convert.ToInt32(Mfc.GetProperty((CWnd*)((byte*)a + 116), 102) ?? 1);
+    /// <summary>kia: the viewer shows page 'page' (its property 101, as jhx sets it).</summary>
+    internal static void kia(CImprimirTransporteTierrasDlg* a, int page, int b) => jhx((CViewPro*)((byte*)a + 116), page);
 }

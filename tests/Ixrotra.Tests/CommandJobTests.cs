@@ -113,4 +113,22 @@ public unsafe class CommandJobTests
         });
         Assert.Equal(("1 1 1 1", "E3E2E1"), (filas, orden));
     }
+
+    [Fact]
+    public void ImprimirTransporteTierrasMovesTheViewerThroughItsPages()
+    {
+        string paginas = "";
+        Run("IMPRIMIRTRANSPORTETIERRAS", d =>
+        {
+            var visor = (CWnd*)((byte*)d + 116);
+            Mfc.SetProperty(visor, 102, 3, 3); // the viewer's listing has 3 pages
+            foreach (uint boton in new uint[] { 15139, 15138, 15137, 15136, 15138 }) // last, next, previous, first, next
+            {
+                Command(d, boton);
+                paginas += $"{*(int*)((byte*)d + 468)}{Mfc.GetProperty(visor, 101)} ";
+            }
+            Command(d, 2);
+        });
+        Assert.Equal("33 33 22 11 22 ", paginas);
+    }
 }
