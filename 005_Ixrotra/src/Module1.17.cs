@@ -487,7 +487,7 @@ internal unsafe partial class Module1
     static int classCalcularSTP;
     internal static CCalcularSTP* NewCalcularSTP(CWnd* pParent) => NewDialog<CCalcularSTP>(ref classCalcularSTP, pParent, "CCalcularSTP", (delegate*<CCalcularSTP*, CDataExchange*, void>)&jjs, (delegate*<CCalcularSTP*, AFX_MSGMAP*>)&jjt, onOK: (delegate*<CCalcularSTP*, void>)&jkd);
     static int classCalculoSeccionTipoDlg;
-    internal static CCalculoSeccionTipoDlg* NewCalculoSeccionTipoDlg(CWnd* pParent) => NewDialog<CCalculoSeccionTipoDlg>(ref classCalculoSeccionTipoDlg, pParent, "CCalculoSeccionTipoDlg", (delegate*<CCalculoSeccionTipoDlg*, CDataExchange*, void>)&jkt, (delegate*<CCalculoSeccionTipoDlg*, AFX_MSGMAP*>)&jku);
+    internal static CCalculoSeccionTipoDlg* NewCalculoSeccionTipoDlg(CWnd* pParent) => NewDialog<CCalculoSeccionTipoDlg>(ref classCalculoSeccionTipoDlg, pParent, "CCalculoSeccionTipoDlg", (delegate*<CCalculoSeccionTipoDlg*, CDataExchange*, void>)&jkt, (delegate*<CCalculoSeccionTipoDlg*, AFX_MSGMAP*>)&jku, onInit: (delegate*<CCalculoSeccionTipoDlg*, int>)&CalculoSeccionTipoOnInitDialog);
     static int classCalculoVolumen;
     internal static CCalculoVolumen* NewCalculoVolumen(CWnd* pParent) => NewDialog<CCalculoVolumen>(ref classCalculoVolumen, pParent, "CCalculoVolumen", (delegate*<CCalculoVolumen*, CDataExchange*, void>)&CalculoVolumenDoDataExchange, (delegate*<CCalculoVolumen*, AFX_MSGMAP*>)&CalculoVolumenGetMessageMap, onInit: (delegate*<CCalculoVolumen*, int>)&CalculoVolumenOnInitDialog);
     static int classCapaTransversales;
@@ -704,10 +704,8 @@ internal unsafe partial class Module1
     internal static int iyh(CPla* a) => -5001;
     internal static int iyi(CPla* a) => -5001;
     internal static int iyj(CPla* a) => -5001;
-    /// <summary>CCalculoSeccionTipoDlg's tree editor steps (refresh jmk / jlg / jmb, edits jme / jmf, checks jms / jmz).</summary>
+    /// <summary>CCalculoSeccionTipoDlg's tree editor steps (refresh jmk / jlg, edit jmf, checks jms / jmz; jmb / jme in Module1.25.cs).</summary>
     internal static void jlg(CCalculoSeccionTipoDlg* a, int b, int c, int d) { }
-    internal static void jmb(CCalculoSeccionTipoDlg* a) { }
-    internal static void jme(CCalculoSeccionTipoDlg* a) { }
     internal static void jmf(CCalculoSeccionTipoDlg* a, bool b) { }
     internal static void jmk(CCalculoSeccionTipoDlg* a) { }
     internal static bool jms(CCalculoSeccionTipoDlg* a, int b) => true;

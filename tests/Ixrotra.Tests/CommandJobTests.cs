@@ -131,4 +131,32 @@ public unsafe class CommandJobTests
         });
         Assert.Equal("33 33 22 11 22 ", paginas);
     }
+
+    [Fact]
+    public void CalculoSeccionTipoShowsItsSectionInTheTreeAndCutsTheSegmentSelected()
+    {
+        var d = Module1.NewCalculoSeccionTipoDlg(null);
+        byte* a = (byte*)d;
+        // the section the dialog edits (no opener of the part hands it one): an interval in list 1 holding a segment
+        var intervalo = Module1.izt((int)(a + 200), (_INTERVALO**)(a + 1356), null, 10.0);
+        sbyte* nombre = (sbyte*)Crt.calloc(1, 8);
+        nombre[0] = (sbyte)'C';
+        var tramo = Module1.izr((int)(a + 200), (_TRAMOS**)(a + 1696), null, 0, nombre, 0, 0, false, false, 0.0);
+        Module1.jmj(d, intervalo, tramo, 0);
+        string antes = null, despues = null;
+        Mfc.ModalRunner = p =>
+        {
+            int arbol = *(int*)(a + 3832);
+            Func<uint, int, int> item = (codigo, h) => Win32.SendMessageW(arbol, 0x110A, codigo, h); // TVM_GETNEXTITEM
+            int segmento = item(4, item(4, item(4, item(0, 0)))); // root, list 1, the interval, its segment
+            antes = $"{Win32.SendMessageW(arbol, 0x1105, 0, 0)} {segmento != 0}"; // TVM_GETCOUNT
+            Win32.SendMessageW(arbol, 0x110B, 9, segmento); // the user selects it: TVN_SELCHANGED, jla, jmb
+            Command(p, 9633); // cut: to the clipboard, then jme
+            despues = $"{Win32.SendMessageW(arbol, 0x1105, 0, 0)} {*(int*)(a + 2924)} {*(int*)((byte*)intervalo + 8)} {*(int*)(a + 1696)} {a[2816]} {*(int*)(a + 3400 + 12) != 0}";
+            Command(p, 2);
+        };
+        try { Assert.Equal(2, Mfc.DoModal((CDialog*)d)); }
+        finally { Mfc.ModalRunner = null; }
+        Assert.Equal(("7 True", "6 3 0 0 1 True"), (antes, despues));
+    }
 }
