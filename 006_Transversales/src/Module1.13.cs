@@ -147,14 +147,15 @@ internal unsafe partial class Module1
     const int LineasPagina = 50;
 
     /// <summary>
-    /// The volume listing: for each configuration after the first (the terrain), a heading, a line per PK holding
-    /// sections of both (its cut and fill areas against the terrain) and the totals of the average end areas.
+    /// The volume listing: for each configuration after the first, a heading, a line per PK whose first section (its
+    /// terrain) is of another configuration and which has a section of this one (its cut and fill areas against the
+    /// terrain), and the totals of the average end areas.
     /// </summary>
-    static List<string> ListadoVolumenes()
+    internal static List<string> ListadoVolumenes()
     {
         var lineas = new List<string>();
-        byte* terreno = (byte*)Sesion[1];
-        for (byte* c = terreno == null ? null : (byte*)*(int*)(terreno + 1056); c != null; c = (byte*)*(int*)(c + 1056))
+        byte* primera = (byte*)Sesion[1];
+        for (byte* c = primera == null ? null : (byte*)*(int*)(primera + 1056); c != null; c = (byte*)*(int*)(c + 1056))
         {
             lineas.Add(new string((sbyte*)(c + 16)) + ": P.K., desmonte, terraplén");
             CVolumen volumen;
@@ -162,10 +163,11 @@ internal unsafe partial class Module1
             _VOLUMEN* ultimo = null;
             for (byte* p = (byte*)Sesion[0]; p != null; p = (byte*)*(int*)(p + 280))
             {
-                byte* t = PerfilDe(p, *(int*)terreno), v = PerfilDe(p, *(int*)c);
-                if (t == null || v == null) continue;
+                byte* terreno = (byte*)*(int*)(p + 272), seccion = terreno;
+                while (seccion != null && *(int*)seccion != *(int*)c) seccion = (byte*)*(int*)(seccion + 12);
+                if (seccion == null || seccion == terreno || *(int*)(terreno + 8) == 0 || *(int*)(seccion + 8) == 0) continue;
                 double desmonte, terraplen;
-                Areas(t, v, &desmonte, &terraplen);
+                Areas((byte*)*(int*)(terreno + 8), (byte*)*(int*)(seccion + 8), &desmonte, &terraplen);
                 ultimo = AgregarVolumen(&volumen, ultimo, *(double*)p, terraplen, desmonte, 0);
                 lineas.Add(string.Format(CultureInfo.InvariantCulture, "{0:0.000} {1:0.000} {2:0.000}", *(double*)p, desmonte, terraplen));
             }
@@ -175,14 +177,6 @@ internal unsafe partial class Module1
             LiberarVolumenes(&volumen);
         }
         return lineas;
-    }
-
-    /// <summary>The first profile point of the PK's section of configuration id, or null.</summary>
-    static byte* PerfilDe(byte* pk, int id)
-    {
-        for (byte* t = (byte*)*(int*)(pk + 272); t != null; t = (byte*)*(int*)(t + 12))
-            if (*(int*)t == id) return (byte*)*(int*)(t + 8);
-        return null;
     }
 
     /// <summary>The elevation of a profile (offset 32, elevation 48, next 60, in order of offset) at offset x.</summary>
