@@ -1,5 +1,6 @@
 // Stand-in for the CAD program's editor API (AcEd): the AcEditorReactor record (an AcRxEventReactor; the code passes
-// its address) and acedSSFree.
+// its address) and the user input: selections, picked points (cancelled: no drawing window) and strings (the words typed
+// after the command).
 using System.Runtime.InteropServices;
 
 [StructLayout(LayoutKind.Sequential, Size = 4)]
