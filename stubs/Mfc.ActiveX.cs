@@ -5,7 +5,7 @@ using System.Collections.Generic;
 public static unsafe partial class Mfc
 {
     /// <summary>The properties set on each control object (by its address): DISPID to value.</summary>
-    public static readonly Dictionary<int, Dictionary<uint, object>> ActiveXProperties = new Dictionary<int, Dictionary<uint, object>>();
+    static readonly Dictionary<int, Dictionary<uint, object>> ActiveXProperties = new Dictionary<int, Dictionary<uint, object>>();
 
     /// <summary>CWnd::SetProperty(DISPID, VARTYPE, value): records the value (VT_BSTR values as strings).</summary>
     public static void SetProperty(CWnd* wnd, uint dwDispID, uint vtProp, object value)

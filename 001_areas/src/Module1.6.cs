@@ -52,18 +52,32 @@ internal unsafe partial class Module1
     /// </summary>
     internal static AFX_MSGMAP* bjh() => mapGestor != null ? mapGestor : (mapGestor = Mfc.BuildMap(Mfc.CDialogMessageMap(),
         Mfc.OnNotify(Mfc.TVN_SELCHANGED, 10001, (delegate*<CGestorParcelas*, tagNMHDR*, int*, void>)&OnArbolSelChanged),
-        Mfc.OnMessageCode(2034, 4, (delegate*<CGestorParcelas*, void>)&OnRowSelect),
-        Mfc.OnMessageCode(2034, 4, (delegate*<CGestorParcelas*, void>)&OnRowSelectWhenActive),
-        Mfc.OnMessageCode(2034, 13, (delegate*<CGestorParcelas*, void>)&OnRowCommand),
-        Mfc.OnMessageCode(2034, 13, (delegate*<CGestorParcelas*, void>)&OnRowCommandWhenActive),
-        Mfc.OnMessageCode(2034, 1, (delegate*<CGestorParcelas*, void>)&OnContextCommand, 3),
-        Mfc.OnMessageCode(2036, 1, (delegate*<CGestorParcelas*, void>)&OnGestorCommand),
+        Mfc.OnMessage(2034, (delegate*<CGestorParcelas*, uint, int, int>)&OnTableGestor),
+        Mfc.OnMessage(2036, (delegate*<CGestorParcelas*, uint, int, int>)&OnTablePuntos),
         Mfc.OnMessage(WM_ACAD_KEEPFOCUS, (delegate*<CGestorParcelas*, uint, int, int>)&IsFocusKept),
         Mfc.OnWmActivate((delegate*<CGestorParcelas*, uint, CWnd*, int, void>)&OnActivateGestor),
         Mfc.OnCommand(IDOK, (delegate*<CGestorParcelas*, void>)&EmptyHandler1),
         Mfc.OnCommand(IDCANCEL, (delegate*<CGestorParcelas*, void>)&EmptyHandler2),
         Mfc.OnCommand(ID_GESTOR_3, (delegate*<CGestorParcelas*, void>)&EmptyHandler3),
         Mfc.OnCommand(ID_GESTOR_4, (delegate*<CGestorParcelas*, void>)&EmptyHandler4)));
+
+    /// <summary>TableGestor's message 2034: its action code in wParam to the manager's handlers for it.</summary>
+    internal static int OnTableGestor(CGestorParcelas* self, uint codigo, int lParam)
+    {
+        switch (codigo)
+        {
+            case 1: case 2: case 3: OnContextCommand(self); break;
+            case 4: OnRowSelect(self); OnRowSelectWhenActive(self); break;
+            case 13: OnRowCommand(self); OnRowCommandWhenActive(self); break;
+        }
+        return 0;
+    }
+    /// <summary>TablePuntos' message 2036: code 1 (a double click) to OnGestorCommand.</summary>
+    internal static int OnTablePuntos(CGestorParcelas* self, uint codigo, int lParam)
+    {
+        if (codigo == 1) OnGestorCommand(self);
+        return 0;
+    }
 
     internal static AFX_MSGMAP* bnv() => mapAcercaDe != null ? mapAcercaDe : (mapAcercaDe = Mfc.BuildMap(Mfc.CDialogMessageMap()));
     internal static AFX_MSGMAP* boe() => mapCalrivia != null ? mapCalrivia : (mapCalrivia = Mfc.BuildMap(Mfc.CDialogMessageMap()));
@@ -179,8 +193,11 @@ internal unsafe partial class Module1
         return p;
     }
 
-    static object[] Fila(_EDITOR* p) => new object[] { new string(p->numero), p->x.ToString("F3", CultureInfo.InvariantCulture),
-        p->y.ToString("F3", CultureInfo.InvariantCulture), p->z.ToString("F3", CultureInfo.InvariantCulture), new string(p->codigo) };
+    /// <summary>The decimal counts chosen in OPCIONESPROGRAMA for the session: X and Y (m_NumDec), Z (m_NumDec2).</summary>
+    internal static int decimalesXY = 3, decimalesZ = 3;
+
+    static object[] Fila(_EDITOR* p) => new object[] { new string(p->numero), p->x.ToString("F" + decimalesXY, CultureInfo.InvariantCulture),
+        p->y.ToString("F" + decimalesXY, CultureInfo.InvariantCulture), p->z.ToString("F" + decimalesZ, CultureInfo.InvariantCulture), new string(p->codigo) };
 
     static void LlenarPuntos(DataGridView grid, _EDITOR* p)
     {
@@ -210,14 +227,24 @@ internal unsafe partial class Module1
     /// <summary>A row was selected: the row's point becomes the current row of TablePuntos.</summary>
     internal static void bky(CGestorParcelas* g, int fila)
     {
-        _EDITOR* punto = PuntoDeFila(g, fila);
         DataGridView puntos = GetTablePuntos(&g->tablePuntosMapaGestorParcelas).dataGridView1;
-        int i = 0;
-        for (_EDITOR* p = g->dxfParcelario.primerPunto; p != null && p != punto; p = p->pSiguiente) i++;
-        if (punto != null && i < puntos.RowCount) puntos.CurrentCell = puntos.Rows[i].Cells[0];
+        int i = FilaDePunto(g, PuntoDeFila(g, fila));
+        if (i >= 0 && i < puntos.RowCount) puntos.CurrentCell = puntos.Rows[i].Cells[0];
     }
 
-    /// <summary>A row was edited: its number, X, Y, Z and code go to its point (a cell that is no number keeps the old value).</summary>
+    /// <summary>The row of TablePuntos (the points of the set, in order) that shows punto, or -1.</summary>
+    static int FilaDePunto(CGestorParcelas* g, _EDITOR* punto)
+    {
+        int i = 0;
+        for (_EDITOR* p = g->dxfParcelario.primerPunto; p != null; p = p->pSiguiente, i++)
+            if (p == punto) return i;
+        return -1;
+    }
+
+    /// <summary>
+    /// A row was edited: its number, X, Y, Z and code go to its point (a cell that is no number keeps the old value),
+    /// and both grids show the point as it now is.
+    /// </summary>
     internal static void bkx(CGestorParcelas* g, int fila)
     {
         _EDITOR* p = PuntoDeFila(g, fila);
@@ -231,6 +258,9 @@ internal unsafe partial class Module1
         if (double.TryParse(Convert.ToString(c[3].Value), NumberStyles.Float, CultureInfo.InvariantCulture, out v)) p->z = v;
         CopiarTexto(p->codigo, 52, Convert.ToString(c[4].Value));
         grid.Rows[fila].SetValues(Fila(p));
+        DataGridView puntos = GetTablePuntos(&g->tablePuntosMapaGestorParcelas).dataGridView1;
+        int i = FilaDePunto(g, p);
+        if (i >= 0 && i < puntos.RowCount) puntos.Rows[i].SetValues(Fila(p));
     }
 
     static void CopiarTexto(sbyte* destino, int max, string texto)
@@ -254,6 +284,7 @@ internal unsafe partial class Module1
     static _EDITOR* NuevoPunto(CGestorParcelas* g, _EDITOR* modelo)
     {
         _EDITOR* p = (_EDITOR*)malloc((uint)sizeof(_EDITOR));
+        Crt.memset(p, 0, (uint)sizeof(_EDITOR));
         if (modelo != null) { p->x = modelo->x; p->y = modelo->y; p->z = modelo->z; }
         _EDITOR* primero = g->dxfParcelario.primerPunto;
         string numero = (MaximoNumero(&g->dxfParcelario) + 1).ToString(CultureInfo.InvariantCulture);
@@ -265,6 +296,7 @@ internal unsafe partial class Module1
     static void InsertarVertice(PARCELA* parcela, _VERTICESPARCELA* antes, _EDITOR* punto)
     {
         _VERTICESPARCELA* v = (_VERTICESPARCELA*)malloc((uint)sizeof(_VERTICESPARCELA));
+        Crt.memset(v, 0, (uint)sizeof(_VERTICESPARCELA));
         v->pVertice = punto;
         if (antes == null)
         {

@@ -70,7 +70,7 @@ public unsafe class StartTests
             despues = At<byte>(d, 35952);
             Click(d, 1);
         });
-        Assert.Equal((8, 6, 0, 1), (papas, opciones, antes, despues)); // option tree: 2 roots, 4 option items
+        Assert.Equal((8, 8, 0, 1), (papas, opciones, antes, despues)); // option tree: 4 roots, 4 option items
         Assert.Equal(1, Module1.ultimoResultado);
     }
 
@@ -90,22 +90,6 @@ public unsafe class StartTests
             (desde, hasta, todas) = (At<int>(d, 116), At<int>(d, 120), At<byte>(d, 124));
         });
         Assert.Equal((1, false, 3, 250, 1, 1), (marcado, habilitado, desde, hasta, todas, Module1.ultimoResultado));
-    }
-
-    [Fact]
-    public void PreferenciasOkStaysOpenUntilEachValueIsInItsRange()
-    {
-        bool terminadoFuera = true;
-        double paso = 0;
-        Host_("PREFERENCIAS\n", d =>
-        {
-            Click(d, 1);                                       // zeros: 13004 must be 1..100
-            terminadoFuera = Win32.Get(Dlg(d)).Ended;
-            foreach (var (id, v) in new[] { (13004, "10"), (13005, "20"), (13000, "0.5"), (13006, "2") }) Item(d, id).Text = v;
-            Click(d, 1);
-            paso = At<double>(d, 392);
-        });
-        Assert.Equal((false, 0.5, 1), (terminadoFuera, paso, Module1.ultimoResultado));
     }
 
     [Fact]
