@@ -61,7 +61,8 @@ public unsafe class StartTests
                 Module1.GetControl((jq*)(p + 2356)).Papa == w, Module1.GetControl((jr*)(p + 2440)).Papa == w,
                 Module1.GetControl((js*)(p + 2524)).Papa == w, Module1.GetControl((jt*)(p + 2608)).Papa == w,
                 Module1.GetControl((ju*)(p + 2692)).Papa == w, Module1.GetControl((jv*)(p + 2776)).Papa == w }.Count(x => x);
-            opciones = Win32.Get(At<int>(d, 1808)).Tree.Count;
+            Window arbol = Win32.Get(At<int>(d, 1808));
+            opciones = arbol.TreeRoots.Count + arbol.Tree[At<int>(d, 33276)].Children.Count;
             antes = At<byte>(d, 35952);
             var codigos = Module1.GetControl((jr*)((byte*)d + 2440));
             codigos.dataGridView1.Rows.Add("1", "eje");
