@@ -688,6 +688,11 @@ internal unsafe partial class Module1
         }
     }
 
+    /// <summary>khz: the page count of the listing in the viewer at 116 (its property 102, which jhz sets; 1 until set).</summary>
+    internal static int khz(CImprimirTransporteTierrasDlg* a) => Convert.ToInt32(Mfc.GetProperty((CWnd*)((byte*)a + 116), 102) ?? 1);
+    /// <summary>kia: the viewer shows page 'page' (its property 101, as jhx sets it).</summary>
+    internal static void kia(CImprimirTransporteTierrasDlg* a, int page, int b) => jhx((CViewPro*)((byte*)a + 116), page);
+
     // ---- functions whose work lies in code that is not in these files: they do nothing; a file kind that is not
     //      read or written reports failure, a check or refresh that has nothing to do reports success ----
     /// <summary>CLON's file kinds 1..7 and CPla's kinds 1..5 (their file formats are not in the code).</summary>
@@ -718,8 +723,4 @@ internal unsafe partial class Module1
     internal static void jyy(CDibLin2* a) { }
     internal static void jyz(CDibLin2* a, double pk, int b) { }
     internal static void kjn(CInterseccion2* a) { }
-    /// <summary>khz: the page count of the listing in the viewer at 116 (its property 102, which jhz sets; 1 until set).</summary>
-    internal static int khz(CImprimirTransporteTierrasDlg* a) => Convert.ToInt32(Mfc.GetProperty((CWnd*)((byte*)a + 116), 102) ?? 1);
-    /// <summary>kia: the viewer shows page 'page' (its property 101, as jhx sets it).</summary>
-    internal static void kia(CImprimirTransporteTierrasDlg* a, int page, int b) => jhx((CViewPro*)((byte*)a + 116), page);
 }
