@@ -490,8 +490,9 @@ HWND__* combo = (HWND__*)*(int*)((nint)oul((CWnd*)dlg, 9098) + 32);
 }
 
 /// <summary>
-/// Recomputes the edited point and its previous (offset 64) and next (offset 60) neighbours, then
-/// rewrites their three grid rows. A -1 row is ignored.
+/// The grid removed row: its point goes too (obp), and the point now at that row and its previous
+/// (offset 64) and next (offset 60) neighbours are recomputed and their three grid rows rewritten.
+/// A -1 row is ignored.
 /// </summary>
 internal static void mcn(CLongitudinalDlg* dlg, int row)
 {
@@ -510,6 +511,11 @@ else
 {
 map(dlg, true);
 }
+}
+// When the last point went, obp gives the one before it, which now stands on the last row.
+if (row >= *(int*)((nint)dlg + 1408 + *(int*)((nint)dlg + 2848) * 8))
+{
+row = *(int*)((nint)dlg + 1408 + *(int*)((nint)dlg + 2848) * 8) - 1;
 }
 // An empty profile or a missing point only resets the selection and redraws.
 if (*(int*)((nint)dlg + 1408 + *(int*)((nint)dlg + 2848) * 8) == 0 || perfil == null)

@@ -36,10 +36,14 @@ public unsafe class SessionTests
                 seen += " | " + Column(grid, "cdistancia");
                 Key(grid, Keys.Control | Keys.Z);                  // mcs: back to the state before
                 seen += " | " + Column(grid, "cdistancia");
+                grid.ClearSelection();
+                grid.Rows[2].Selected = true;
+                Key(grid, Keys.Delete);                            // the last one: the one before it stays on its row
+                seen += " | " + Column(grid, "cdistancia");
                 StartTests.Click(d, 1);
             });
-            Assert.Equal("2 tabs: 0.000 100.000 | 0.000 50.000 100.000 | 0.000 100.000 | 0.000 50.000 100.000", seen);
-            Assert.StartsWith("PERFIL 0 3\n1 0 100 0 0 0 0 0 0\n0 50 100 0 0 0 0 0 0\n2 100 102 4 0 0 0 0 0\nPERFIL 1 2\n", File.ReadAllText(file));
+            Assert.Equal("2 tabs: 0.000 100.000 | 0.000 50.000 100.000 | 0.000 100.000 | 0.000 50.000 100.000 | 0.000 50.000", seen);
+            Assert.StartsWith("PERFIL 0 2\n1 0 100 0 0 0 0 0 0\n0 50 100 0 0 0 0 0 0\nPERFIL 1 2\n", File.ReadAllText(file));
         }
         finally { File.Delete(file); }
     }
