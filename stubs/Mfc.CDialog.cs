@@ -357,6 +357,7 @@ public static unsafe partial class Mfc
                 {
                     Window w = Win32.Get(key);
                     if (v.Updating || w == null) return;
+                    if (tree.SelectedNode != e.Node) tree.SelectedNode = e.Node; // Win32 selects on the press, before NM_CLICK; Mono's click comes first
                     var nm = (tagNMHDR*)Crt.malloc((uint)sizeof(tagNMHDR));
                     nm->hwndFrom = key; nm->idFrom = w.Id; nm->code = NM_CLICK;
                     Win32.SendMessageW(w.Parent, Win32.WM_NOTIFY, (uint)w.Id, (IntPtr)nm);

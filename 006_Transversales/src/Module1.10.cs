@@ -775,6 +775,10 @@ internal unsafe partial class Module1
     internal static void fzc(CTransversalesDlg* b) => fvr(b);
     /// <summary>gaj: the volume root was clicked: the volume page's controls follow the selection.</summary>
     internal static void gaj(CTransversalesDlg* b) => fvr(b);
-    /// <summary>gam: a volume was clicked: its subvolumes are shown.</summary>
-    internal static void gam(CTransversalesDlg* b) => fzo(b, (_TREEITEM*)SendMessageW(*(int*)((byte*)b + 1568), 4362, 9, 0));
+    /// <summary>gam: a volume was clicked: its subvolumes are listed and the volume page's controls shown.</summary>
+    internal static void gam(CTransversalesDlg* b)
+    {
+        fzo(b, (_TREEITEM*)SendMessageW(*(int*)((byte*)b + 1568), 4362, 9, 0));
+        fvr(b);
+    }
 }
