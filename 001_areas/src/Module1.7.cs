@@ -45,13 +45,27 @@ internal unsafe partial class Module1
                 Registrar("DIBUJARPTOSCOTAS", &ComandoDibujarPtosCotas);
                 Registrar("EXPORTARCOORD", &ComandoExportarCoord);
                 Registrar("OPCIONESPROGRAMA", &ComandoOpcionesPrograma);
+                Registrar("ACERCADE", &ComandoAcercaDe);
+                Registrar("ACERCADECALRIVIA", &ComandoAcercaDeCalrivia);
+                Registrar("ACERCADECALVINO", &ComandoAcercaDeCalvino);
+                Registrar("CONFIG_CAPAS_ACOTAR", &ComandoConfigCapasAcotar);
+                Registrar("CONFIGURACION1", &ComandoConfiguracion1);
+                Registrar("DATOS_GENER", &ComandoDatosGener);
+                Registrar("PANTALLA_CONFIG_CAPAS", &ComandoConfigCapas);
+                Registrar("PANTALLA_CONFIG_CAPAS_FICHAS", &ComandoConfigCapasFichas);
+                Registrar("DIBUJARPPUNTOSCOORDENADAS", &ComandoPPuntosCoordenadas);
+                Registrar("DIBUJARPPUNTOSPARCELAS", &ComandoPPuntosParcelas);
+                Registrar("NOMBRECAMPO", &ComandoNombreCampo);
+                Registrar("PANTALLA_REF_MANZANA", &ComandoRefManzana);
+                Registrar("PANTALLANUEVOPUNTO", &ComandoNuevoPunto);
+                Registrar("SELECCIONARCAPA", &ComandoSeleccionarCapa);
                 break;
             case AcRx.AppMsgCode.kUnloadAppMsg:
                 Cad.acedRegCmds.removeGroup(GrupoComandos);
                 CerrarGestor();
                 BorrarLista(&gestorParcelas->dxfParcelario, (PARCELA**)&gestorParcelas->dxfParcelario.parcelas);
                 BorrarLista(&gestorParcelas->dxfParcelario, (_EDITOR**)&gestorParcelas->dxfParcelario.puntos);
-                cpd((CDialog*)gestorParcelas);
+                cod((CWnd*)gestorParcelas);
                 free(gestorParcelas);
                 free(defectoDivision);
                 free(defectoImportar);
@@ -127,7 +141,7 @@ internal unsafe partial class Module1
     }
     static void Borrar<T>(T* d) where T : unmanaged
     {
-        cpd((CDialog*)d);
+        cod((CWnd*)d);
         free(d);
     }
 
@@ -188,6 +202,49 @@ internal unsafe partial class Module1
         }
         Borrar(d);
     }
+
+    // ---- the dialogs no code of the part opens: each a command, its class name without the leading C and a trailing Dlg ----
+    static int claseAcercaDe, claseCalrivia, claseCalvino, claseCapasAcotar, claseConfiguracion1, claseDatosGener, claseConfigCapas,
+        claseConfigCapasFichas, clasePPuntosCoordenadas, clasePPuntosParcelas, claseNombreCampo, claseManzana, claseNuevoPunto,
+        claseSeleccionarCapa;
+
+    static void Dialogo<T>(ref int clase, MfcClass virtuales) where T : unmanaged { T* d = NuevoDialogo<T>(ref clase, virtuales); Modal(d); Borrar(d); }
+
+    static void ComandoAcercaDe() => Dialogo<CAcercaDe>(ref claseAcercaDe, new MfcClass { Name = "CAcercaDe",
+        DoDataExchange = (delegate*<CAcercaDe*, CDataExchange*, void>)&bnt, OnOK = (delegate*<CAcercaDe*, void>)&OnOkAcercaDe,
+        GetMessageMap = (delegate*<CAcercaDe*, AFX_MSGMAP*>)&bnu });
+    static void ComandoAcercaDeCalrivia() => Dialogo<CAcercaDeCalrivia>(ref claseCalrivia, new MfcClass { Name = "CAcercaDeCalrivia",
+        DoDataExchange = (delegate*<CAcercaDeCalrivia*, CDataExchange*, void>)&boc, GetMessageMap = (delegate*<CAcercaDeCalrivia*, AFX_MSGMAP*>)&bod });
+    static void ComandoAcercaDeCalvino() => Dialogo<CAcercaDeCalvino>(ref claseCalvino, new MfcClass { Name = "CAcercaDeCalvino",
+        DoDataExchange = (delegate*<CAcercaDeCalvino*, CDataExchange*, void>)&bol, GetMessageMap = (delegate*<CAcercaDeCalvino*, AFX_MSGMAP*>)&bom });
+    static void ComandoConfigCapasAcotar() => Dialogo<CConfig_Capas_Acotar>(ref claseCapasAcotar, new MfcClass { Name = "CConfig_Capas_Acotar",
+        DoDataExchange = (delegate*<CConfig_Capas_Acotar*, CDataExchange*, void>)&bou, OnOK = (delegate*<CConfig_Capas_Acotar*, void>)&bot,
+        GetMessageMap = (delegate*<CConfig_Capas_Acotar*, AFX_MSGMAP*>)&bov });
+    static void ComandoConfiguracion1() => Dialogo<CConfiguracion1Dlg>(ref claseConfiguracion1, new MfcClass { Name = "CConfiguracion1Dlg",
+        DoDataExchange = (delegate*<CConfiguracion1Dlg*, CDataExchange*, void>)&bpf, OnOK = (delegate*<CConfiguracion1Dlg*, void>)&OnOkConfiguracion,
+        GetMessageMap = (delegate*<CConfiguracion1Dlg*, AFX_MSGMAP*>)&bpg });
+    static void ComandoDatosGener() => Dialogo<CDATOS_GENER>(ref claseDatosGener, new MfcClass { Name = "CDATOS_GENER",
+        DoDataExchange = (delegate*<CDATOS_GENER*, CDataExchange*, void>)&bpq, GetMessageMap = (delegate*<CDATOS_GENER*, AFX_MSGMAP*>)&bpr });
+    static void ComandoConfigCapas() => Dialogo<CPantalla_Config_Capas>(ref claseConfigCapas, new MfcClass { Name = "CPantalla_Config_Capas",
+        DoDataExchange = (delegate*<CPantalla_Config_Capas*, CDataExchange*, void>)&bxl, OnOK = (delegate*<CPantalla_Config_Capas*, void>)&bra,
+        GetMessageMap = (delegate*<CPantalla_Config_Capas*, AFX_MSGMAP*>)&bxm });
+    static void ComandoConfigCapasFichas() => Dialogo<CPantalla_Config_Capas_Fichas>(ref claseConfigCapasFichas, new MfcClass { Name = "CPantalla_Config_Capas_Fichas",
+        DoDataExchange = (delegate*<CPantalla_Config_Capas_Fichas*, CDataExchange*, void>)&bxw, OnOK = (delegate*<CPantalla_Config_Capas_Fichas*, void>)&brt,
+        GetMessageMap = (delegate*<CPantalla_Config_Capas_Fichas*, AFX_MSGMAP*>)&bxx });
+    static void ComandoPPuntosCoordenadas() => Dialogo<CDibujarPPuntosCoordenadas>(ref clasePPuntosCoordenadas, new MfcClass { Name = "CDibujarPPuntosCoordenadas",
+        DoDataExchange = (delegate*<CDibujarPPuntosCoordenadas*, CDataExchange*, void>)&bsc, GetMessageMap = (delegate*<CDibujarPPuntosCoordenadas*, AFX_MSGMAP*>)&bsd });
+    static void ComandoPPuntosParcelas() => Dialogo<CDibujarPPuntosParcelas>(ref clasePPuntosParcelas, new MfcClass { Name = "CDibujarPPuntosParcelas",
+        DoDataExchange = (delegate*<CDibujarPPuntosParcelas*, CDataExchange*, void>)&bsn, GetMessageMap = (delegate*<CDibujarPPuntosParcelas*, AFX_MSGMAP*>)&bso });
+    static void ComandoNombreCampo() => Dialogo<CNombreCampoDlg>(ref claseNombreCampo, new MfcClass { Name = "CNombreCampoDlg",
+        DoDataExchange = (delegate*<CNombreCampoDlg*, CDataExchange*, void>)&bwd, OnOK = (delegate*<CNombreCampoDlg*, void>)&OnOkNombreCampo,
+        GetMessageMap = (delegate*<CNombreCampoDlg*, AFX_MSGMAP*>)&bwe });
+    static void ComandoRefManzana() => Dialogo<CPantalla_Ref_ManzanaDlg>(ref claseManzana, new MfcClass { Name = "CPantalla_Ref_ManzanaDlg",
+        DoDataExchange = (delegate*<CPantalla_Ref_ManzanaDlg*, CDataExchange*, void>)&byi, GetMessageMap = (delegate*<CPantalla_Ref_ManzanaDlg*, AFX_MSGMAP*>)&byj });
+    static void ComandoNuevoPunto() => Dialogo<CPantallaNuevoPuntoDlg>(ref claseNuevoPunto, new MfcClass { Name = "CPantallaNuevoPuntoDlg",
+        DoDataExchange = (delegate*<CPantallaNuevoPuntoDlg*, CDataExchange*, void>)&byr, OnOK = (delegate*<CPantallaNuevoPuntoDlg*, void>)&OnOkNuevoPunto,
+        GetMessageMap = (delegate*<CPantallaNuevoPuntoDlg*, AFX_MSGMAP*>)&bys });
+    static void ComandoSeleccionarCapa() => Dialogo<CSeleccionarCapa>(ref claseSeleccionarCapa, new MfcClass { Name = "CSeleccionarCapa",
+        DoDataExchange = (delegate*<CSeleccionarCapa*, CDataExchange*, void>)&bza, GetMessageMap = (delegate*<CSeleccionarCapa*, AFX_MSGMAP*>)&bzb });
 
     // ---- OnInitDialog: the base call, each hosted grid's Papa, the lists the handlers read ----
     /// <summary>The drawing's layers, the current one selected.</summary>

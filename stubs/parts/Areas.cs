@@ -59,8 +59,8 @@ internal unsafe partial class Module1
     internal static int cpa(CDialog* dlg) => Mfc.CDialog_OnInitDialog(dlg);
     /// <summary>CDialog::OnCancel</summary>
     internal static void cpc(CDialog* dlg) => Mfc.CDialog_OnCancel(dlg);
-    /// <summary>CDialog::~CDialog</summary>
-    internal static void cpd(CDialog* dlg) => Mfc.CDialog_Destruct(dlg);
+    /// <summary>CDialog::OnOK (the part's OnOK overrides call it)</summary>
+    internal static void cpd(CDialog* dlg) => Mfc.CDialog_OnOK(dlg);
     /// <summary>CDialog::OnOK</summary>
     internal static void cqt(CDialog* dlg) => Mfc.CDialog_OnOK(dlg);
     /// <summary>CTreeCtrl::SetItem</summary>

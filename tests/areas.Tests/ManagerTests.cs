@@ -114,4 +114,17 @@ public unsafe class ManagerTests
             Ok(d);
         });
     }
+
+    /// <summary>Each dialog that no code of the part opens is a command: it opens its dialog, and OK ends it with 1.</summary>
+    [Fact]
+    public void EachOtherDialogOpensFromItsCommand()
+    {
+        var vistos = new System.Collections.Generic.List<string>();
+        Run(string.Join("\nPRUEBA\n", ("ACERCADE ACERCADECALRIVIA ACERCADECALVINO CONFIG_CAPAS_ACOTAR CONFIGURACION1 DATOS_GENER PANTALLA_CONFIG_CAPAS " +
+            "PANTALLA_CONFIG_CAPAS_FICHAS DIBUJARPPUNTOSCOORDENADAS DIBUJARPPUNTOSPARCELAS NOMBRECAMPO PANTALLA_REF_MANZANA PANTALLANUEVOPUNTO " +
+            "SELECCIONARCAPA").Split(' ')), () => vistos.Add(Module1.ultimoResultado.ToString()), d => { vistos.Add(Mfc.ClassOf((void*)d).Name); Ok(d); });
+        Assert.Equal("CImportarPolilineasDlg CAcercaDe 1 CAcercaDeCalrivia 1 CAcercaDeCalvino 1 CConfig_Capas_Acotar 1 CConfiguracion1Dlg 1 " +
+            "CDATOS_GENER 1 CPantalla_Config_Capas 1 CPantalla_Config_Capas_Fichas 1 CDibujarPPuntosCoordenadas 1 CDibujarPPuntosParcelas 1 " +
+            "CNombreCampoDlg 1 CPantalla_Ref_ManzanaDlg 1 CPantallaNuevoPuntoDlg 1 CSeleccionarCapa 1", string.Join(" ", vistos));
+    }
 }

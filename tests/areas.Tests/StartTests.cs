@@ -38,9 +38,7 @@ public unsafe class StartTests
         CGestorParcelas* g = Module1.gestorParcelas;
         PARCELA* parcela = g->dxfParcelario.primeraParcela;
         nodos = Win32.Get(g->m_arbol.m_hWnd).Tree.Count;
-        Module1.ConservarFocus = 1;
         conservaFoco = Win32.SendMessageW(g->hWnd, 0x7101 /* WM_ACAD_KEEPFOCUS */, 0, IntPtr.Zero);
-        Module1.ConservarFocus = 0;
         referencia = new string(parcela->datosparcela.refcatParcela);
         Win32.SendMessageW(g->m_arbol.m_hWnd, 0x110B /* TVM_SELECTITEM */, 9, parcela->hItemArbol);
         TableGestor gestor = Module1.GetTableGestor(&g->tableGestorParcelas);
@@ -64,7 +62,7 @@ public unsafe class StartTests
         Assert.Contains("Unknown command \"NOEXISTE\".", output);
         Assert.Null(Cad.acedRegCmds.lookupCmd("GESTORPARCELAS"));
         Assert.Equal(2, nodos); // the root and the parcel
-        Assert.Equal(1, conservaFoco);
+        Assert.Equal(0, conservaFoco); // the keep-focus answer: nothing in the part sets ConservarFocus
         Assert.Equal("0001", referencia);
         Assert.Equal(4, filasVertices);
         Assert.Equal(4, filasPuntos);
