@@ -199,6 +199,16 @@ internal unsafe partial class Module1
     static object[] Fila(_EDITOR* p) => new object[] { new string(p->numero), p->x.ToString("F" + decimalesXY, CultureInfo.InvariantCulture),
         p->y.ToString("F" + decimalesXY, CultureInfo.InvariantCulture), p->z.ToString("F" + decimalesZ, CultureInfo.InvariantCulture), new string(p->codigo) };
 
+    /// <summary>
+    /// TableGestor sizes its columns to all their cells; Mono's grid does so only when asked and leaves out the cells'
+    /// padding, which cuts the values shown: its columns are sized after each fill.
+    /// </summary>
+    static void AjustarColumnas(DataGridView grid)
+    {
+        grid.AutoResizeColumns();
+        foreach (DataGridViewColumn c in grid.Columns) c.Width += grid.DefaultCellStyle.Padding.Horizontal;
+    }
+
     static void LlenarPuntos(DataGridView grid, _EDITOR* p)
     {
         grid.Rows.Clear();
@@ -212,6 +222,7 @@ internal unsafe partial class Module1
         grid.Rows.Clear();
         for (_VERTICESPARCELA* v = g->pParcelaSeleccionada->BucleParcela; v != null; v = v->Siguiente)
             grid.Rows.Add(Fila(v->pVertice));
+        AjustarColumnas(grid);
         LlenarPuntos(GetTablePuntos(&g->tablePuntosMapaGestorParcelas).dataGridView1, g->dxfParcelario.primerPunto);
     }
 
@@ -220,6 +231,7 @@ internal unsafe partial class Module1
     {
         DataGridView grid = GetTableGestor(&g->tableGestorParcelas).dataGridView1;
         LlenarPuntos(grid, g->dxfParcelario.primerPunto);
+        AjustarColumnas(grid);
         LlenarPuntos(GetTablePuntos(&g->tablePuntosMapaGestorParcelas).dataGridView1, g->dxfParcelario.primerPunto);
         if (fila < grid.RowCount) grid.FirstDisplayedScrollingRowIndex = fila;
     }
@@ -258,6 +270,7 @@ internal unsafe partial class Module1
         if (double.TryParse(Convert.ToString(c[3].Value), NumberStyles.Float, CultureInfo.InvariantCulture, out v)) p->z = v;
         CopiarTexto(p->codigo, 52, Convert.ToString(c[4].Value));
         grid.Rows[fila].SetValues(Fila(p));
+        AjustarColumnas(grid);
         DataGridView puntos = GetTablePuntos(&g->tablePuntosMapaGestorParcelas).dataGridView1;
         int i = FilaDePunto(g, p);
         if (i >= 0 && i < puntos.RowCount) puntos.Rows[i].SetValues(Fila(p));

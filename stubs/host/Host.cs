@@ -58,7 +58,7 @@ public static unsafe class Host
             while (!lines.TryTake(out line, 20))
             {
                 if (lines.IsCompleted) break;
-                if (Application.OpenForms.Count > 0) Application.DoEvents();
+                if (Application.OpenForms.Count > 0) DoEvents();
             }
             if (line == null) break;
             output.WriteLine(echo ? line : "");
@@ -109,5 +109,23 @@ public static unsafe class Host
             foreach (string answer in words.Skip(1)) Cad.CommandAnswers.Enqueue(answer);
             command.Run();
         }
+    }
+
+    /// <summary>
+    /// The windows left open (modeless dialogs) answer meanwhile. Windows hands their controls the keys they handle
+    /// before the window does (Enter and Tab ending a grid cell's edit, ...: ProcessCmdKey / ProcessDialogKey); Mono's
+    /// DoEvents skips that step, so a message filter takes it while DoEvents runs.
+    /// </summary>
+    static void DoEvents()
+    {
+        Application.AddMessageFilter(DialogKeys);
+        try { Application.DoEvents(); }
+        finally { Application.RemoveMessageFilter(DialogKeys); }
+    }
+    static readonly IMessageFilter DialogKeys = new KeyFilter();
+    sealed class KeyFilter : IMessageFilter
+    {
+        public bool PreFilterMessage(ref Message m) => (m.Msg == 0x0100 || m.Msg == 0x0104) /* WM_KEYDOWN, WM_SYSKEYDOWN */
+            && Control.FromChildHandle(m.HWnd)?.PreProcessControlMessage(ref m) == PreProcessControlState.MessageProcessed;
     }
 }
