@@ -405,7 +405,10 @@ internal unsafe partial class Module1
     static AFX_MSGMAP* map_kht;
     internal static AFX_MSGMAP* kht() => map_kht != null ? map_kht : (map_kht = Mfc.BuildMap(Mfc.CDialogMessageMap(),
             Mfc.OnCommand(1, (delegate*<CImprimirTransporteTierrasDlg*, void>)&khw),
-            Mfc.OnCommand(2, (delegate*<CImprimirTransporteTierrasDlg*, void>)&khx)));
+            Mfc.OnCommand(2, (delegate*<CImprimirTransporteTierrasDlg*, void>)&khx),
+            // first / previous / next / last page: the code names their buttons by no id; these are 006's for the same dialog
+            Mfc.OnCommand(15136, (delegate*<CImprimirTransporteTierrasDlg*, void>)&kib), Mfc.OnCommand(15137, (delegate*<CImprimirTransporteTierrasDlg*, void>)&kic),
+            Mfc.OnCommand(15138, (delegate*<CImprimirTransporteTierrasDlg*, void>)&kid), Mfc.OnCommand(15139, (delegate*<CImprimirTransporteTierrasDlg*, void>)&kie)));
     static AFX_MSGMAP* map_kit;
     internal static AFX_MSGMAP* kit() => map_kit != null ? map_kit : (map_kit = Mfc.BuildMap(Mfc.CDialogMessageMap()));
     static AFX_MSGMAP* map_kjk;
@@ -484,7 +487,7 @@ internal unsafe partial class Module1
     static int classCalcularSTP;
     internal static CCalcularSTP* NewCalcularSTP(CWnd* pParent) => NewDialog<CCalcularSTP>(ref classCalcularSTP, pParent, "CCalcularSTP", (delegate*<CCalcularSTP*, CDataExchange*, void>)&jjs, (delegate*<CCalcularSTP*, AFX_MSGMAP*>)&jjt, onOK: (delegate*<CCalcularSTP*, void>)&jkd);
     static int classCalculoSeccionTipoDlg;
-    internal static CCalculoSeccionTipoDlg* NewCalculoSeccionTipoDlg(CWnd* pParent) => NewDialog<CCalculoSeccionTipoDlg>(ref classCalculoSeccionTipoDlg, pParent, "CCalculoSeccionTipoDlg", (delegate*<CCalculoSeccionTipoDlg*, CDataExchange*, void>)&jkt, (delegate*<CCalculoSeccionTipoDlg*, AFX_MSGMAP*>)&jku);
+    internal static CCalculoSeccionTipoDlg* NewCalculoSeccionTipoDlg(CWnd* pParent) => NewDialog<CCalculoSeccionTipoDlg>(ref classCalculoSeccionTipoDlg, pParent, "CCalculoSeccionTipoDlg", (delegate*<CCalculoSeccionTipoDlg*, CDataExchange*, void>)&jkt, (delegate*<CCalculoSeccionTipoDlg*, AFX_MSGMAP*>)&jku, onInit: (delegate*<CCalculoSeccionTipoDlg*, int>)&CalculoSeccionTipoOnInitDialog);
     static int classCalculoVolumen;
     internal static CCalculoVolumen* NewCalculoVolumen(CWnd* pParent) => NewDialog<CCalculoVolumen>(ref classCalculoVolumen, pParent, "CCalculoVolumen", (delegate*<CCalculoVolumen*, CDataExchange*, void>)&CalculoVolumenDoDataExchange, (delegate*<CCalculoVolumen*, AFX_MSGMAP*>)&CalculoVolumenGetMessageMap, onInit: (delegate*<CCalculoVolumen*, int>)&CalculoVolumenOnInitDialog);
     static int classCapaTransversales;
@@ -685,6 +688,11 @@ internal unsafe partial class Module1
         }
     }
 
+    /// <summary>khz: the page count of the listing in the viewer at 116 (its property 102, which jhz sets; 1 until set).</summary>
+    internal static int khz(CImprimirTransporteTierrasDlg* a) => Convert.ToInt32(Mfc.GetProperty((CWnd*)((byte*)a + 116), 102) ?? 1);
+    /// <summary>kia: the viewer shows page 'page' (its property 101, as jhx sets it).</summary>
+    internal static void kia(CImprimirTransporteTierrasDlg* a, int page, int b) => jhx((CViewPro*)((byte*)a + 116), page);
+
     // ---- functions whose work lies in code that is not in these files: they do nothing; a file kind that is not
     //      read or written reports failure, a check or refresh that has nothing to do reports success ----
     /// <summary>CLON's file kinds 1..7 and CPla's kinds 1..5 (their file formats are not in the code).</summary>
@@ -701,10 +709,8 @@ internal unsafe partial class Module1
     internal static int iyh(CPla* a) => -5001;
     internal static int iyi(CPla* a) => -5001;
     internal static int iyj(CPla* a) => -5001;
-    /// <summary>CCalculoSeccionTipoDlg's tree editor steps (refresh jmk / jlg / jmb, edits jme / jmf, checks jms / jmz).</summary>
+    /// <summary>CCalculoSeccionTipoDlg's tree editor steps (refresh jmk / jlg, edit jmf, checks jms / jmz; jmb / jme in Module1.25.cs).</summary>
     internal static void jlg(CCalculoSeccionTipoDlg* a, int b, int c, int d) { }
-    internal static void jmb(CCalculoSeccionTipoDlg* a) { }
-    internal static void jme(CCalculoSeccionTipoDlg* a) { }
     internal static void jmf(CCalculoSeccionTipoDlg* a, bool b) { }
     internal static void jmk(CCalculoSeccionTipoDlg* a) { }
     internal static bool jms(CCalculoSeccionTipoDlg* a, int b) => true;
@@ -717,6 +723,4 @@ internal unsafe partial class Module1
     internal static void jyy(CDibLin2* a) { }
     internal static void jyz(CDibLin2* a, double pk, int b) { }
     internal static void kjn(CInterseccion2* a) { }
-    internal static int khz(CImprimirTransporteTierrasDlg* a) => *(int*)((byte*)a + 468);
-    internal static void kia(CImprimirTransporteTierrasDlg* a, int page, int b) { }
 }
