@@ -60,6 +60,20 @@ public unsafe class SessionTests
     }
 
     [Fact]
+    public void ImportarKeepsItsDialogWhenTheFileCannotBeOpened()
+    {
+        bool terminado = true;
+        Host_("IMPORTAR\n", d =>
+        {
+            Item(d, 13000).Text = Path.Combine(Path.GetTempPath(), "no-such-dir", "secciones.txt");
+            Click(d, 1);
+            terminado = Win32.Get(Dlg(d)).Ended;
+            Click(d, 2);
+        });
+        Assert.False(terminado);
+    }
+
+    [Fact]
     public void AnEditedPkStaysInItsSetAfterReopening()
     {
         string[] despues = null;
