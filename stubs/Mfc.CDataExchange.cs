@@ -48,6 +48,14 @@ public static unsafe partial class Mfc
             Attach(rControl, Win32.GetDlgItem(pDX->m_pDlgWnd->m_hWnd, nIDC));
     }
 
+    /// <summary>DDX_Control for a control member of a known class: the control takes the kind its class is.</summary>
+    public static void DDX_Control<T>(CDataExchange* pDX, int nIDC, T* rControl) where T : unmanaged
+    {
+        DDX_Control(pDX, nIDC, (CWnd*)rControl);
+        string kind = typeof(T) == typeof(CListBox) ? "list" : typeof(T) == typeof(CTabCtrl) ? "tab" : typeof(T) == typeof(CTreeCtrl) ? "tree" : null;
+        Win32.SetKind(Win32.Get(((CWnd*)rControl)->hWnd), kind);
+    }
+
     static bool TextExchange(CDataExchange* pDX, int nIDC, ref string text)
     {
         Window w = Ctrl(pDX, nIDC, true);

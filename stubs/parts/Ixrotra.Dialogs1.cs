@@ -83,6 +83,7 @@ internal unsafe partial class Module1
 
     // DDX / DDV
     internal static void DDX_Control(CDataExchange* pDX, int nIDC, CWnd* rControl) => Mfc.DDX_Control(pDX, nIDC, rControl);
+    internal static void DDX_Control<T>(CDataExchange* pDX, int nIDC, T* rControl) where T : unmanaged => Mfc.DDX_Control(pDX, nIDC, rControl);
     internal static void DDX_Text(CDataExchange* pDX, int nIDC, ATL.bo* value) => Mfc.DDX_Text(pDX, nIDC, (CString*)value);
     internal static void DDX_Text(CDataExchange* pDX, int nIDC, double* value) => Mfc.DDX_Text(pDX, nIDC, value);
     internal static void DDX_Text(CDataExchange* pDX, int nIDC, int* value) => Mfc.DDX_Text(pDX, nIDC, value);

@@ -323,10 +323,10 @@ using Transversales;
         #region TableEditor3
         static public void lua(CIniDlg* dlg, CDataExchange* pDX)
         {
-            DDX_Control(pDX, 8675, (CWnd*)&dlg->editor);
+            DDX_Control(pDX, 8675, &dlg->editor);
             DDX_Control(pDX, 10385, (CWnd*)&dlg->boton2);
             DDX_Control(pDX, 10384, (CWnd*)&dlg->boton1);
-            DDX_Control(pDX, 8372, (CWnd*)&dlg->progreso);
+            DDX_Control(pDX, 8372, &dlg->progreso);
             DDX_Control(pDX, 8582, (CWnd*)&dlg->cHlH);
         }
         #endregion
