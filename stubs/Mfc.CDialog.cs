@@ -433,6 +433,7 @@ public static unsafe partial class Mfc
                     Win32.Notify(key, EN_CHANGE);
                     After();
                 };
+                edit.GotFocus += (s, e) => { if (!v.Updating) Win32.Notify(key, EN_SETFOCUS); };
                 ctl = edit;
                 break;
             default: // a push button

@@ -69,7 +69,7 @@ public static unsafe partial class Mfc
     public const uint Sig_bwsp = 21;
 
     public const int TVN_SELCHANGED = -451, TVN_SELCHANGING = -450, NM_CLICK = -2, NM_DBLCLK = -3, TCN_SELCHANGE = -551, LVN_ITEMCHANGED = -101;
-    public const uint CBN_SELCHANGE = 1, EN_CHANGE = 0x300, EN_KILLFOCUS = 0x200, LBN_SELCHANGE = 1, BN_CLICKED = 0;
+    public const uint CBN_SELCHANGE = 1, EN_CHANGE = 0x300, EN_KILLFOCUS = 0x200, EN_SETFOCUS = 0x100, LBN_SELCHANGE = 1, BN_CLICKED = 0;
 
     static readonly List<IntPtr> functions = new List<IntPtr> { IntPtr.Zero };
     static readonly Dictionary<IntPtr, int> functionIndex = new Dictionary<IntPtr, int>();

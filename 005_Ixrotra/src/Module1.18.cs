@@ -889,8 +889,9 @@ internal unsafe partial class Module1
     internal static AFX_MSGMAP* ksh() => Mapa(ref mapTransporte4);
     internal static AFX_MSGMAP* kux() => Mapa(ref mapTransporte5);
     internal static AFX_MSGMAP* kvi() => Mapa(ref mapEstadisticas, Mfc.OnCommand(1, (delegate*<CVolumenEstadisticasDlg*, void>)&kvn));
-    /// <summary>CCalcularPKCota: combo 9098's choice (kwa), activation focus.</summary>
-    internal static AFX_MSGMAP* kvu() => Mapa(ref mapPKCota, Mfc.OnControl(Mfc.CBN_SELCHANGE, 9098, (delegate*<CCalcularPKCota*, void>)&kwa));
+    /// <summary>CCalcularPKCota: combo 9098's choice (kwa); edit 9042 focused selects its text (kvy).</summary>
+    internal static AFX_MSGMAP* kvu() => Mapa(ref mapPKCota, Mfc.OnControl(Mfc.CBN_SELCHANGE, 9098, (delegate*<CCalcularPKCota*, void>)&kwa),
+        Mfc.OnControl(Mfc.EN_SETFOCUS, 9042, (delegate*<CCalcularPKCota*, void>)&kvy));
     internal static AFX_MSGMAP* kwj() => Mapa(ref mapConfLongitudinales);
     internal static AFX_MSGMAP* kwt() => Mapa(ref mapEdicionDinamica, Mfc.OnCommand(1, (delegate*<CConfigurarEdicionDinamica*, void>)&kxf));
     /// <summary>CConfigurarGrafico: the four check boxes 9032..9035 switch their pairs of edits.</summary>
