@@ -207,7 +207,7 @@ internal unsafe partial class Module1
     static void FilaPlanta(TablePlanta tabla, int fila, Planta* p)
     {
         DataGridViewCellCollection c = tabla.dataGridView1.Rows[fila].Cells;
-        string Numero(int desplazamiento) => (*(double*)((byte*)p + desplazamiento)).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+        string Numero(int desplazamiento) => Module1.Numero(*(double*)((byte*)p + desplazamiento));
         c["cpk"].Value = Numero(0);
         sbyte tipo = *((sbyte*)p + 8), elemento = *((sbyte*)p + 9);
         var tipos = ((DataGridViewComboBoxCell)c["ctipo"]).Items;

@@ -13,21 +13,12 @@ internal unsafe partial class Module1
 {
     static int ArbolSeccion(CCalculoSeccionTipoDlg* a) => *(int*)((byte*)a + 3832);
 
-    /// <summary>A tree item under padre (TVM_INSERTITEM at the end) with its text and data; its handle.</summary>
+    /// <summary>A tree item under padre (CTreeCtrl::InsertItem at the end, TVI_LAST) with its text and data; its handle.</summary>
     static int ItemSeccion(CCalculoSeccionTipoDlg* a, int padre, string texto, int dato)
     {
-        byte* ins = (byte*)Crt.calloc(1, 48);
-        char* t = (char*)Crt.calloc((uint)texto.Length + 1, 2);
-        for (int i = 0; i < texto.Length; i++) t[i] = texto[i];
-        *(int*)ins = padre;
-        *(int*)(ins + 4) = unchecked((int)0xFFFF0002); // TVI_LAST
-        *(int*)(ins + 8) = 1 | 4; // TVIF_TEXT | TVIF_PARAM
-        *(int*)(ins + 24) = (int)t;
-        *(int*)(ins + 44) = dato;
-        int item = Win32.SendMessageW(ArbolSeccion(a), 0x1100, 0, (IntPtr)ins);
-        free(t);
-        free(ins);
-        return item;
+        fixed (char* t = texto)
+            return (int)Mfc.CTreeCtrl_InsertItem((CTreeCtrl*)((byte*)a + 3800), 1 | 4 /* TVIF_TEXT | TVIF_PARAM */, t, 0, 0, 0, 0, dato,
+                (_TREEITEM*)padre, (_TREEITEM*)unchecked((int)0xFFFF0002));
     }
 
     /// <summary>A tree item's data (TVM_GETITEM, TVIF_PARAM).</summary>
@@ -52,7 +43,7 @@ internal unsafe partial class Module1
             int lista = *(int*)((byte*)a + 2832 + 4 * n) = ItemSeccion(a, raiz, (n + 1).ToString(CultureInfo.InvariantCulture), 0);
             for (byte* i = (byte*)*(int*)((byte*)a + 1356 + 48 * n); i != null; i = (byte*)*(int*)(i + 48))
             {
-                int intervalo = ItemSeccion(a, lista, (*(double*)i).ToString("F3", CultureInfo.InvariantCulture), (int)i);
+                int intervalo = ItemSeccion(a, lista, Numero(*(double*)i), (int)i);
                 for (int s = 8; s <= 44; s += 4)
                     if (*(int*)(i + s) != 0) ItemSeccion(a, intervalo, new string((sbyte*)*(int*)(i + s)), *(int*)(i + s));
             }
