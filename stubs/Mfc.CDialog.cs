@@ -355,13 +355,9 @@ public static unsafe partial class Mfc
                 };
                 tree.NodeMouseClick += (s, e) =>
                 {
-                    Window w = Win32.Get(key);
-                    if (v.Updating || w == null) return;
+                    if (v.Updating || Win32.Get(key) == null) return;
                     if (tree.SelectedNode != e.Node) tree.SelectedNode = e.Node; // Win32 selects on the press, before NM_CLICK; Mono's click comes first
-                    var nm = (tagNMHDR*)Crt.malloc((uint)sizeof(tagNMHDR));
-                    nm->hwndFrom = key; nm->idFrom = w.Id; nm->code = NM_CLICK;
-                    Win32.SendMessageW(w.Parent, Win32.WM_NOTIFY, (uint)w.Id, (IntPtr)nm);
-                    Crt.free(nm);
+                    Win32.NotifyParent(key, NM_CLICK);
                     After();
                 };
                 ctl = tree;
@@ -377,10 +373,7 @@ public static unsafe partial class Mfc
                     else
                     {
                         w.TabSel = combo.SelectedIndex;
-                        var nm = (tagNMHDR*)Crt.malloc((uint)sizeof(tagNMHDR));
-                        nm->hwndFrom = key; nm->idFrom = w.Id; nm->code = TCN_SELCHANGE;
-                        Win32.SendMessageW(w.Parent, Win32.WM_NOTIFY, (uint)w.Id, (IntPtr)nm);
-                        Crt.free(nm);
+                        Win32.NotifyParent(key, TCN_SELCHANGE);
                     }
                     After();
                 };

@@ -190,6 +190,17 @@ public static unsafe partial class Win32
         return c == null ? 0 : SendMessageW(c.Parent, WM_COMMAND, (code << 16) | (uint)(c.Id & 0xFFFF), (IntPtr)hCtl);
     }
 
+    /// <summary>Sends WM_NOTIFY (an NMHDR: hCtl, its id, code) for control hCtl to its parent, as a tree click or a tab change does.</summary>
+    public static int NotifyParent(int hCtl, int code)
+    {
+        Window c = Get(hCtl);
+        if (c == null) return 0;
+        var nm = (tagNMHDR*)Crt.malloc((uint)sizeof(tagNMHDR));
+        nm->hwndFrom = hCtl; nm->idFrom = c.Id; nm->code = code;
+        try { return SendMessageW(c.Parent, WM_NOTIFY, (uint)c.Id, (IntPtr)nm); }
+        finally { Crt.free(nm); }
+    }
+
     /// <summary>
     /// A dialog window (one with an MFC object) gets the message through its message map (Mfc.OnWndMsg);
     /// any other window answers from its control state.
@@ -349,7 +360,7 @@ public static unsafe partial class Win32
     }
 
     /// <summary>Sends the tree's parent WM_NOTIFY with an NMTREEVIEW (code, itemOld, itemNew); its answer.</summary>
-    public static int TreeNotify(Window w, uint code, int old, int h)
+    static int TreeNotify(Window w, uint code, int old, int h)
     {
         byte* nm = (byte*)Crt.malloc(104);
         Crt.memset(nm, 0, 104);
