@@ -61,6 +61,19 @@ public static unsafe partial class Mfc
         return r;
     }
 
+    /// <summary>CTabCtrl::InsertItem(nItem, lpszItem): TCM_INSERTITEMW with a TCITEM (x86: mask TCIF_TEXT, pszText at 12).</summary>
+    public static int CTabCtrl_InsertItem(CTabCtrl* tab, int nItem, char* text)
+    {
+        byte* item = (byte*)Crt.malloc(28);
+        Crt.memset(item, 0, 28);
+        *(int*)item = 1; // TCIF_TEXT
+        *(int*)(item + 12) = (int)CopyToHeap(text);
+        int r = Win32.SendMessageW(tab->m_hWnd, 0x133E, (uint)nItem, item);
+        Crt.free((void*)*(int*)(item + 12));
+        Crt.free(item);
+        return r;
+    }
+
     /// <summary>A copy of a wide string in the low heap (so its address fits a 4-byte slot).</summary>
     public static char* CopyToHeap(char* text)
     {

@@ -636,15 +636,7 @@ internal unsafe partial class Module1
         int ultimo = 0;
         for (int k = 0; k < 5; k++) if (dlg->pLongitudinal.registroPerfiles[k].cantidad > 0) ultimo = k;
         for (int k = 0; k <= ultimo; k++)
-        {
-            string texto = "Perfil " + (k + 1);
-            int* item = (int*)Crt.calloc(1, 28 + 2 * (uint)(texto.Length + 1)); // TCITEM (x86), its text after it
-            for (int i = 0; i < texto.Length; i++) ((char*)(item + 7))[i] = texto[i];
-            item[0] = 1; // TCIF_TEXT
-            item[3] = (int)(item + 7);
-            SendMessageW(dlg->progreso.m_hWnd, 0x133E /* TCM_INSERTITEMW */, (uint)k, (int)item);
-            free(item);
-        }
+            fixed (char* texto = "Perfil " + (k + 1)) Mfc.CTabCtrl_InsertItem(&dlg->progreso, k, texto);
         int resultado;
         lzm(dlg, null, &resultado);
         mcu(dlg);

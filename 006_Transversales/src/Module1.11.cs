@@ -155,8 +155,8 @@ internal unsafe partial class Module1
         GetControl((ju*)(d + 2692)).Papa = (CWnd*)b;
         GetControl((jv*)(d + 2776)).Papa = (CWnd*)b;
         CTreeCtrl* opciones = (CTreeCtrl*)(d + 1776), estaciones = (CTreeCtrl*)(d + 1656), volumenes = (CTreeCtrl*)(d + 1536);
-        Pestanas(*(int*)(d + 1928), "Configuración", "P.K.", "Volúmenes");
-        Pestanas(*(int*)(d + 1312), "Puntos", "P.K.");
+        Pestanas((CTabCtrl*)(d + 1896), "Configuración", "P.K.", "Volúmenes");
+        Pestanas((CTabCtrl*)(d + 1280), "Puntos", "P.K.");
         _TREEITEM* raiz = Raiz(opciones, "Configuraciones", null, d + 33256);
         for (byte* c = (byte*)*(int*)(d + 33324); c != null; c = (byte*)*(int*)(c + 1056))
             *(int*)(c + 1052) = (int)Mfc.CTreeCtrl_InsertItem(opciones, chartowide((sbyte*)(c + 16)), raiz, null);
@@ -191,17 +191,11 @@ internal unsafe partial class Module1
         return item;
     }
 
-    /// <summary>Inserts a tab per text into the tab control (TCM_INSERTITEMW with a TCITEM: mask TCIF_TEXT, text at 12).</summary>
-    static void Pestanas(int tab, params string[] textos)
+    /// <summary>Inserts a tab per text into the tab control (CTabCtrl::InsertItem).</summary>
+    static void Pestanas(CTabCtrl* tab, params string[] textos)
     {
-        byte* item = (byte*)malloc(28);
         for (int i = 0; i < textos.Length; i++)
-        {
-            *(int*)item = 1;
-            *(int*)(item + 12) = (int)Mfc.CopyToHeap(textos[i]);
-            SendMessageW(tab, 0x133E, (uint)i, (int)item);
-        }
-        free(item);
+            fixed (char* t = textos[i]) Mfc.CTabCtrl_InsertItem(tab, i, t);
     }
 
     /// <summary>
