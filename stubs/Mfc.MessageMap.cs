@@ -55,8 +55,6 @@ public static unsafe partial class Mfc
     public const uint Sig_vNMHDRpl = 3;
     /// <summary>void f(T* this, uint nState, CWnd* pWndOther, int bMinimized) (ON_WM_ACTIVATE)</summary>
     public const uint Sig_vwWb = 4;
-    /// <summary>void f(T* this, uint id) (ON_COMMAND_RANGE)</summary>
-    public const uint Sig_vw = 5;
     /// <summary>void f(T* this, uint wParam, int lParam)</summary>
     public const uint Sig_vwl = 6;
     /// <summary>void f(T* this, CMenu* pPopupMenu, uint nIndex, int bSysMenu) (ON_WM_INITMENUPOPUP)</summary>
@@ -161,7 +159,7 @@ public static unsafe partial class Mfc
                 if (e->nMessage == Win32.WM_COMMAND && e->nCode == (uint)nCode && nID >= e->nID && nID <= e->nLastID)
                 {
                     if (pHandlerInfo != null) { pHandlerInfo->pTarget = (int)wnd; pHandlerInfo->pmf = e->pfn; return 1; }
-                    Call(wnd, e, Win32.WM_COMMAND, ((uint)nCode << 16) | nID, IntPtr.Zero, null, nID);
+                    Call(wnd, e, Win32.WM_COMMAND, ((uint)nCode << 16) | nID, IntPtr.Zero, null);
                     return 1;
                 }
         return 0;
@@ -181,13 +179,13 @@ public static unsafe partial class Mfc
             {
                 if (e->nMessage != msg) continue;
                 if ((msg == Win32.WM_COMMAND || msg == Win32.WM_NOTIFY) && (e->nCode != code || id < e->nID || id > e->nLastID)) continue;
-                result = Call(wnd, e, msg, wParam, lParam, nm, id);
+                result = Call(wnd, e, msg, wParam, lParam, nm);
                 return true;
             }
         return false;
     }
 
-    static int Call(CWnd* wnd, AFX_MSGMAP_ENTRY* e, uint msg, uint wParam, IntPtr lParam, tagNMHDR* nm, uint id)
+    static int Call(CWnd* wnd, AFX_MSGMAP_ENTRY* e, uint msg, uint wParam, IntPtr lParam, tagNMHDR* nm)
     {
         void* f = FnAt(e->pfn);
         switch (e->nSig)
@@ -195,7 +193,6 @@ public static unsafe partial class Mfc
             case Sig_vv: ((delegate*<void*, void>)f)(wnd); return 0;
             case Sig_lwl: return ((delegate*<void*, uint, int, int>)f)(wnd, wParam, (int)(long)lParam);
             case Sig_vwl: ((delegate*<void*, uint, int, void>)f)(wnd, wParam, (int)(long)lParam); return 0;
-            case Sig_vw: ((delegate*<void*, uint, void>)f)(wnd, id); return 0;
             case Sig_vNMHDRpl:
                 {
                     int* pResult = (int*)Crt.malloc(4);
