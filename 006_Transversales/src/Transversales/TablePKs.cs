@@ -32,8 +32,7 @@ namespace Transversales
         /// <summary>An edited P.K. goes to its station; the set is sorted again by P.K. (gku) and shown.</summary>
         protected override unsafe void Escribir(int fila, int columna, string texto)
         {
-            _RPKS* rpks = RActivo == null ? null : (_RPKS*)*(int*)((byte*)RActivo + 260);
-            for (int i = 0; rpks != null && i < fila; i++) rpks = (_RPKS*)*(int*)((byte*)rpks + 36);
+            _RPKS* rpks = RActivo == null ? null : (_RPKS*)Nodo((int*)((byte*)RActivo + 260), 36, fila);
             if (rpks != null && Numero(texto) != null)
             {
                 *(double*)rpks = Numero(texto).Value;
