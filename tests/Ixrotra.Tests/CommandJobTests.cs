@@ -1,22 +1,16 @@
 using System;
-using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
 /// <summary>Ixrotra's jobs typed at the host: each dialog's own OnInitDialog, message map and handlers do the work.</summary>
 public unsafe class CommandJobTests
 {
-    /// <summary>Runs one command at the host; its modal dialog goes to runner; the dialog's end code is returned.</summary>
+    /// <summary>Runs one command at the host (StartTests.Host_); its modal dialog goes to runner; the dialog's end code is returned.</summary>
     static int Run(string command, Action<IntPtr> runner)
     {
-        Exception failure = null;
-        Mfc.ModalRunner = d => { try { runner(d); } catch (Exception e) { failure = e; Mfc.EndDialog((CDialog*)d, 2); } };
-        try { Host.Run(new[] { typeof(Module1).Assembly.Location }, new StringReader(command + "\n"), new StringWriter()); }
-        finally { Mfc.ModalRunner = null; }
-        if (failure != null) throw new Exception("inside the dialog", failure);
+        StartTests.Host_(command + "\n", runner);
         return Module1.ultimoResultado;
     }
-    static void Command(IntPtr d, uint id) => Win32.SendMessageW(((CWnd*)d)->hWnd, Win32.WM_COMMAND, id, IntPtr.Zero);
 
     [Fact]
     public void TablaDePeraltesMenuAddsRowsAndDeletingRebuildsItsList()
@@ -35,7 +29,7 @@ public unsafe class CommandJobTests
             filas = tabla.dataGridView1.Rows.Count;
             nodos = Module1.jbl((CTablaPeraltes*)((byte*)d + 464));
             radio = *(double*)(*(int*)((byte*)d + 468) + 8);
-            Command(d, 1);
+            StartTests.Click(d, 1);
         }));
         Assert.Equal((1, 1, 250.0), (filas, nodos, radio));
     }
@@ -53,7 +47,7 @@ public unsafe class CommandJobTests
             tabla.ContextMenuStrip.Items[1].PerformClick(); // 2055 / 2: insert above the current row
             filas = tabla.dataGridView1.Rows.Count;
             actual = tabla.dataGridView1.CurrentCell.RowIndex;
-            Command(d, 2);
+            StartTests.Click(d, 2);
         });
         Assert.Equal((3, 1), (filas, actual));
     }
@@ -64,15 +58,15 @@ public unsafe class CommandJobTests
         int abierto = 0, modo = -1;
         Assert.Equal(2, Run("CODIGOS", d =>
         {
-            Command(d, 1); // OK: ElegirBloque(3) with no block chosen in 9139 keeps the dialog
+            StartTests.Click(d, 1); // OK: ElegirBloque(3) with no block chosen in 9139 keeps the dialog
             abierto = Win32.Get(((CWnd*)d)->hWnd).Ended ? 0 : 1;
-            Command(d, 2);
+            StartTests.Click(d, 2);
         }));
         Run("VERVOLUMEN", d =>
         {
-            Command(d, (Mfc.CBN_SELCHANGE << 16) | 9540); // Actualizar(1, 0)
+            StartTests.Click(d, (Mfc.CBN_SELCHANGE << 16) | 9540); // Actualizar(1, 0)
             modo = *(int*)((byte*)d + 200);
-            Command(d, 2);
+            StartTests.Click(d, 2);
         });
         Assert.Equal((1, 1), (abierto, modo));
     }
@@ -109,7 +103,7 @@ public unsafe class CommandJobTests
                 cabecera.Invoke(Module1.ltd(&dlg->editor), new object[] { g, new DataGridViewCellMouseEventArgs(columna, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
             orden = "";
             for (int i = 0; i < 3; i++) orden += new string((sbyte*)Module1.PuntoEnFila(&dlg->PuntosProp, i) + 87);
-            Command(d, 2);
+            StartTests.Click(d, 2);
         });
         Assert.Equal(("1 1 1 1", "E3E2E1"), (filas, orden));
     }
@@ -124,10 +118,10 @@ public unsafe class CommandJobTests
             Mfc.SetProperty(visor, 102, 3, 3); // the viewer's listing has 3 pages
             foreach (uint boton in new uint[] { 15139, 15138, 15137, 15136, 15138 }) // last, next, previous, first, next
             {
-                Command(d, boton);
+                StartTests.Click(d, boton);
                 paginas += $"{*(int*)((byte*)d + 468)}{Mfc.GetProperty(visor, 101)} ";
             }
-            Command(d, 2);
+            StartTests.Click(d, 2);
         });
         Assert.Equal("33 33 22 11 22 ", paginas);
     }
@@ -151,9 +145,9 @@ public unsafe class CommandJobTests
             int segmento = item(4, item(4, item(4, item(0, 0)))); // root, list 1, the interval, its segment
             antes = $"{Win32.SendMessageW(arbol, 0x1105, 0, 0)} {segmento != 0}"; // TVM_GETCOUNT
             Win32.SendMessageW(arbol, 0x110B, 9, segmento); // the user selects it: TVN_SELCHANGED, jla, jmb
-            Command(p, 9633); // cut: to the clipboard, then jme
+            StartTests.Click(p, 9633); // cut: to the clipboard, then jme
             despues = $"{Win32.SendMessageW(arbol, 0x1105, 0, 0)} {*(int*)(a + 2924)} {*(int*)((byte*)intervalo + 8)} {*(int*)(a + 1696)} {a[2816]} {*(int*)(a + 3400 + 12) != 0}";
-            Command(p, 2);
+            StartTests.Click(p, 2);
         };
         try { Assert.Equal(2, Mfc.DoModal((CDialog*)d)); }
         finally { Mfc.ModalRunner = null; }
