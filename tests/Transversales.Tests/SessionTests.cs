@@ -6,28 +6,18 @@ using System.Windows.Forms;
 using Microsoft.VisualC.MFC;
 using Transversales;
 using Xunit;
+using static StartTests;
 
 /// <summary>The session's data through the host's commands: IMPORTAR, TRANSVERSALES, TIPOTALUDES and the volume viewers.</summary>
 public unsafe class SessionTests
 {
-    static readonly string Part = typeof(Module1).Assembly.Location;
-
-    /// <summary>Runs the host on a script; each modal dialog goes to the next runner.</summary>
+    /// <summary>Runs the host on a script (StartTests.Host_); each modal dialog goes to the next runner.</summary>
     static void Host_(string script, params Action<IntPtr>[] runners)
     {
-        var output = new StringWriter();
         int n = 0;
-        Mfc.ModalRunner = d => runners[n++](d);
-        try { Host.Run(new[] { Part }, new StringReader(script), output); }
-        finally { Mfc.ModalRunner = null; }
-        Assert.DoesNotContain("Error", output.ToString());
+        StartTests.Host_(script, d => runners[n++](d));
         Assert.Equal(runners.Length, n);
     }
-
-    static int Dlg(IntPtr d) => ((CWnd*)d)->hWnd;
-    static Window Item(IntPtr d, int id) => Win32.Get(Win32.GetDlgItem((HWND__*)Dlg(d), id));
-    static void Click(IntPtr d, uint id) => Win32.SendMessageW(Dlg(d), Win32.WM_COMMAND, id, IntPtr.Zero);
-    static T At<T>(IntPtr d, int offset) where T : unmanaged => *(T*)((byte*)d + offset);
 
     /// <summary>IMPORTAR's runner: the file named in 13000, then OK.</summary>
     static Action<IntPtr> Importar(string texto)

@@ -14,7 +14,7 @@ public unsafe class StartTests
     static readonly string Part = typeof(Module1).Assembly.Location;
 
     /// <summary>Runs the host on a script; modal dialogs go to runner (the dialog's pointer) instead of the screen.</summary>
-    static string Host_(string script, Action<IntPtr> runner)
+    internal static string Host_(string script, Action<IntPtr> runner)
     {
         var output = new StringWriter();
         Mfc.ModalRunner = runner;
@@ -24,10 +24,10 @@ public unsafe class StartTests
         return output.ToString();
     }
 
-    static int Dlg(IntPtr d) => ((CWnd*)d)->hWnd;
-    static Window Item(IntPtr d, int id) => Win32.Get(Win32.GetDlgItem((HWND__*)Dlg(d), id));
-    static void Click(IntPtr d, uint id) => Win32.SendMessageW(Dlg(d), Win32.WM_COMMAND, id, IntPtr.Zero);
-    static T At<T>(IntPtr d, int offset) where T : unmanaged => *(T*)((byte*)d + offset);
+    internal static int Dlg(IntPtr d) => ((CWnd*)d)->hWnd;
+    internal static Window Item(IntPtr d, int id) => Win32.Get(Win32.GetDlgItem((HWND__*)Dlg(d), id));
+    internal static void Click(IntPtr d, uint id) => Win32.SendMessageW(Dlg(d), Win32.WM_COMMAND, id, IntPtr.Zero);
+    internal static T At<T>(IntPtr d, int offset) where T : unmanaged => *(T*)((byte*)d + offset);
 
     /// <summary>The part's commands with their dialog classes, as its entry point registers them.</summary>
     public static IEnumerable<object[]> Commands()
