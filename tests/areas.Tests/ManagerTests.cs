@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using areas;
@@ -35,13 +34,11 @@ public unsafe class ManagerTests
         if (fallo != null) ExceptionDispatchInfo.Capture(fallo).Throw();
     }
 
-    static void Ok(IntPtr d) => Win32.SendMessageW(((CWnd*)d)->hWnd, Win32.WM_COMMAND, 1, IntPtr.Zero);
+    static void Ok(IntPtr d) => StartTests.Click(d, 1);
     static CGestorParcelas* G => Module1.gestorParcelas;
     static TableGestor Gestor => Module1.GetTableGestor(&G->tableGestorParcelas);
     static DataGridView Puntos => ((TablePuntos)Mfc.GetControl((CWnd*)&G->tablePuntosMapaGestorParcelas)).dataGridView1;
     static void Seleccionar(PARCELA* p) => Win32.SendMessageW(G->m_arbol.m_hWnd, 0x110B /* TVM_SELECTITEM */, 9, p->hItemArbol);
-    static void Raise(object control, string handler, EventArgs args) =>
-        control.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { null, args });
 
     /// <summary>Types text into a cell of TableGestor as a user does (its edit box, then the edit ended).</summary>
     static void Teclear(int fila, int columna, string texto, Action mientras = null)
@@ -66,7 +63,7 @@ public unsafe class ManagerTests
             DataGridView grid = Gestor.dataGridView1;
             Rectangle celda = grid.GetCellDisplayRectangle(1, 2, false);
             Cursor.Position = grid.PointToScreen(new Point(celda.X + celda.Width / 2, celda.Y + celda.Height / 2));
-            Teclear(2, 1, "27", () => Raise(Gestor, "dataGridView1_MouseLeave", EventArgs.Empty));
+            Teclear(2, 1, "27", () => StartTests.Raise(Gestor, "dataGridView1_MouseLeave", EventArgs.Empty));
             Assert.Equal(27, parcela->BucleParcela->Siguiente->Siguiente->pVertice->x);
         });
     }
@@ -80,7 +77,7 @@ public unsafe class ManagerTests
             Seleccionar(G->dxfParcelario.primeraParcela->nextParcela);
             DataGridView grid = Gestor.dataGridView1;
             Rectangle cabecera = grid.GetCellDisplayRectangle(-1, 2, false);
-            Raise(Gestor, "dataGridView1_MouseClick", new MouseEventArgs(MouseButtons.Left, 1, cabecera.X + cabecera.Width / 2, cabecera.Y + cabecera.Height / 2, 0));
+            StartTests.Raise(Gestor, "dataGridView1_MouseClick", new MouseEventArgs(MouseButtons.Left, 1, cabecera.X + cabecera.Width / 2, cabecera.Y + cabecera.Height / 2, 0));
             Assert.Equal(2, grid.CurrentCell.RowIndex);
             Assert.Equal("0007", Puntos.Rows[Puntos.CurrentCell.RowIndex].Cells[0].Value);
         });

@@ -23,9 +23,9 @@ public unsafe class StartTests
     }
 
     static int Dlg(IntPtr d) => ((CWnd*)d)->hWnd;
-    static void Click(IntPtr d, uint id) => Win32.SendMessageW(Dlg(d), Win32.WM_COMMAND, id, IntPtr.Zero);
+    internal static void Click(IntPtr d, uint id) => Win32.SendMessageW(Dlg(d), Win32.WM_COMMAND, id, IntPtr.Zero);
     static void Check(IntPtr d, int id) => Win32.CheckDlgButton((HWND__*)Dlg(d), id, 1);
-    static void Raise(object control, string handler, EventArgs args) =>
+    internal static void Raise(object control, string handler, EventArgs args) =>
         control.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { null, args });
 
     static double areaAntes, areaDespues;
