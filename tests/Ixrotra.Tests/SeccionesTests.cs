@@ -6,27 +6,22 @@ using Xunit;
 /// <summary>Cross sections through the commands: imported from a text file, shown by TRANSVERSALES, their volumes by CALCULOVOLUMEN and VERVOLUMEN.</summary>
 public unsafe class SeccionesTests
 {
-    /// <summary>Runs the host on IMPORTARTRANSVERSALES (the file typed into 8828, OK), then the command given, to show.</summary>
+    /// <summary>Runs the host (StartTests.Host_) on IMPORTARTRANSVERSALES (the file typed into 8828, OK), then the command given, to show.</summary>
     static void ImportarY(string comando, Action<IntPtr> mostrar)
     {
         string fichero = Path.GetTempFileName();
         File.WriteAllText(fichero, "20,3\r\n-10,102\r\n0,100\r\n10,98\r\n\"EJE\",0\r\n-10,101\r\n0,100\r\n10,99\r\n*fin\r\n\"EJE\",40\r\n-10,100\r\n10,100\r\n");
-        Exception fallo = null;
-        Mfc.ModalRunner = d =>
+        try
         {
-            int h = ((CWnd*)d)->hWnd;
-            try
+            StartTests.Host_("IMPORTARTRANSVERSALES\n" + comando + "\n", d =>
             {
                 if (Mfc.ClassOf((void*)d).Name == "CImportarTransversales")
-                    fixed (char* texto = fichero) Win32.SetWindowTextW(Win32.GetDlgItem((HWND__*)h, 8828), texto);
+                    fixed (char* texto = fichero) Win32.SetWindowTextW(Win32.GetDlgItem((HWND__*)((CWnd*)d)->hWnd, 8828), texto);
                 else mostrar(d);
-            }
-            catch (Exception e) { fallo = e; }
-            Win32.SendMessageW(h, Win32.WM_COMMAND, 1, IntPtr.Zero);
-        };
-        try { Host.Run(new[] { typeof(Module1).Assembly.Location }, new StringReader("IMPORTARTRANSVERSALES\n" + comando + "\n"), new StringWriter()); }
-        finally { Mfc.ModalRunner = null; File.Delete(fichero); }
-        if (fallo != null) throw new Exception("inside the dialog", fallo);
+                StartTests.Click(d, 1);
+            });
+        }
+        finally { File.Delete(fichero); }
     }
 
     static string Pks(CTransversales* dlg)
