@@ -592,11 +592,7 @@ internal unsafe partial class Module1
     internal static CVolCapas* NewVolCapas(CWnd* pParent) => NewDialog<CVolCapas>(ref classVolCapas, pParent, "CVolCapas", (delegate*<CVolCapas*, CDataExchange*, void>)&kpq, (delegate*<CVolCapas*, AFX_MSGMAP*>)&kpr);
 
     // ---- CEditarPeraltes' table commands (TableSeccionTipo3 at 116: codes 3 add, 2 insert, 1 delete rows) ----
-    static global::Ixrotra.TableSeccionTipo3 EditarPeraltesTable(CEditarPeraltes* dialog)
-    {
-        CWinFormsControlSite* site = (CWinFormsControlSite*)*(int*)((byte*)dialog + 116 + 80);
-        return site == null ? null : (global::Ixrotra.TableSeccionTipo3)iun(site);
-    }
+    static global::Ixrotra.TableSeccionTipo3 EditarPeraltesTable(CEditarPeraltes* dialog) => GetTableSeccionTipo3((Microsoft.VisualC.MFC.jk*)((byte*)dialog + 116));
     /// <summary>jpb / jpc / jpd: the row commands of a section grid (CEditarPeraltes' 2056, CEditarTramos' 2055).</summary>
     internal static void jpb(CEditarPeraltes* dialog) => FilaAlFinal(EditarPeraltesTable(dialog).dataGridView1);
     internal static void jpc(CEditarPeraltes* dialog) => FilaInsertada(EditarPeraltesTable(dialog).dataGridView1);
