@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
 
@@ -106,6 +107,69 @@ public unsafe class CommandJobTests
             StartTests.Click(d, 2);
         });
         Assert.Equal(("1 1 1 1", "E3E2E1"), (filas, orden));
+    }
+
+    /// <summary>
+    /// Types text into a cell as a user does with the pointer left on it: Mono raises the grid's MouseLeave (handler) when
+    /// the edit box appears after the first key.
+    /// </summary>
+    internal static void TypeWithThePointerOnTheCell(Control tabla, DataGridView g, string handler, int fila, int columna, string texto)
+    {
+        tabla.FindForm().Show(); // the dialog's Form as on screen
+        Application.DoEvents();
+        g.CurrentCell = g.Rows[fila].Cells[columna];
+        Rectangle celda = g.GetCellDisplayRectangle(columna, fila, false);
+        Cursor.Position = g.PointToScreen(new Point(celda.X + celda.Width / 2, celda.Y + celda.Height / 2));
+        g.BeginEdit(false);
+        g.EditingControl.Text = texto.Substring(0, 1);
+        tabla.GetType().GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(object), typeof(EventArgs) }, null).Invoke(tabla, new object[] { g, EventArgs.Empty });
+        g.EditingControl.Text = texto;
+        g.EndEdit();
+    }
+
+    [Fact]
+    public void EditorTypingWithThePointerOnTheCellLandsWholeAndLeavingTheGridEndsTheEdit()
+    {
+        double x = 0, y = 0;
+        int columna = -1;
+        Run("EDITOR", d =>
+        {
+            var dlg = (CEditorDlg*)d;
+            var tabla = Module1.ltd(&dlg->editor);
+            var g = tabla.dataGridView3;
+            Win32.SendMessageW(((CWnd*)d)->hWnd, 2050, 1, IntPtr.Zero); // Ctrl +: a point at the end
+            TypeWithThePointerOnTheCell(tabla, g, "OnMouseLeave", 0, 2, "123");
+            x = *(double*)Module1.PuntoEnFila(&dlg->PuntosProp, 0);
+            g.CurrentCell = g.Rows[0].Cells[3]; // Y typed, then the pointer leaves the grid: the edit ends there
+            g.BeginEdit(false);
+            g.EditingControl.Text = "45";
+            Cursor.Position = g.PointToScreen(new Point(-20, -20));
+            typeof(Ixrotra.TableEditor1).GetMethod("OnMouseLeave", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null,
+                new[] { typeof(object), typeof(EventArgs) }, null).Invoke(tabla, new object[] { g, EventArgs.Empty });
+            (columna, y) = (g.CurrentCell.ColumnIndex, ((double*)Module1.PuntoEnFila(&dlg->PuntosProp, 0))[1]);
+            StartTests.Click(d, 2);
+        });
+        Assert.Equal((123.0, 45.0, 0), (x, y, columna));
+    }
+
+    /// <summary>The superelevation and segment grids (TableSeccionTipo4, 3, 2): a row added from the menu takes a value whole.</summary>
+    [Theory]
+    [InlineData("TABLADEPERALTES")]
+    [InlineData("EDITARPERALTES")]
+    [InlineData("EDITARTRAMOS")]
+    public void SectionGridTypingWithThePointerOnTheCellLandsWhole(string command)
+    {
+        object valor = null;
+        Run(command, d =>
+        {
+            var tabla = (Control)Mfc.GetControl((CWnd*)((byte*)d + 116));
+            var g = (DataGridView)tabla.GetType().GetField("dataGridView1").GetValue(tabla);
+            tabla.ContextMenuStrip.Items[0].PerformClick(); // "Añadir fila"
+            TypeWithThePointerOnTheCell(tabla, g, "dataGridView1_MouseLeave", 0, 0, "250");
+            valor = g.Rows[0].Cells[0].Value;
+            StartTests.Click(d, 2);
+        });
+        Assert.Equal("250", valor);
     }
 
     [Fact]

@@ -72,6 +72,19 @@ public unsafe class SeccionesTests
     }
 
     [Fact]
+    public void ChainageTypedWithThePointerOnTheCellLandsWhole()
+    {
+        double pk = 0;
+        ImportarY("TRANSVERSALES", d =>
+        {
+            var tabla = (Ixrotra.TablePKs)Mfc.GetControl((CWnd*)&((CTransversales*)d)->pTablePKs);
+            CommandJobTests.TypeWithThePointerOnTheCell(tabla, tabla.dataGridView1, "dataGridView1_MouseLeave", 1, 0, "30");
+            pk = *(double*)*(int*)((byte*)Module1.seccionesLeidas + 12); // the second section's station
+        });
+        Assert.Equal(30, pk);
+    }
+
+    [Fact]
     public void VolumesOfImportedSectionsByAverageEndAreas()
     {
         string desmonte = null, terraplen = null, tabla = null;

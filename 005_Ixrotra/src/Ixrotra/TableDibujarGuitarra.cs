@@ -423,7 +423,8 @@ namespace Ixrotra
         {
             // Leaving the grid with an edit open moves the current cell to another column of the
             // same row, ending the edit.
-            if (this.dataGridView1.CurrentCell != null)
+            // Mono raises MouseLeave when the cell's edit box appears under the pointer: act only once it has left the grid.
+            if (this.dataGridView1.CurrentCell != null && !this.dataGridView1.ClientRectangle.Contains(this.dataGridView1.PointToClient(Control.MousePosition)))
             {
                 int fila = this.dataGridView1.CurrentCell.RowIndex;
                 if (this.editando >= 0)

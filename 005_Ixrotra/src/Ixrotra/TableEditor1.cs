@@ -441,7 +441,8 @@ namespace Ixrotra
 		/// </summary>
 		private unsafe void OnMouseLeave(Object sender, System.EventArgs e)
 		{
-			if (editando >= 0)
+			// Mono raises MouseLeave when the cell's edit box appears under the pointer: act only once it has left the grid.
+			if (editando >= 0 && !dataGridView3.ClientRectangle.Contains(dataGridView3.PointToClient(Control.MousePosition)))
 			{
 				if (pp != null && pp->primera != null && Actual != null)
 				{

@@ -389,7 +389,8 @@ private void dataGridView1_KeyPress(object sender, KeyPressEventArgs e)
 
 private void dataGridView1_MouseLeave(object sender, EventArgs e)
 {
-    if (this.dataGridView1.CurrentCell == null) { return; }
+    // Mono raises MouseLeave when the cell's edit box appears under the pointer: act only once it has left the grid.
+    if (this.dataGridView1.CurrentCell == null || this.dataGridView1.ClientRectangle.Contains(this.dataGridView1.PointToClient(Control.MousePosition))) { return; }
     {
     int fila = this.dataGridView1.CurrentCell.RowIndex;
         // Leaving the grid during an edit commits it by moving to the other column, the same way

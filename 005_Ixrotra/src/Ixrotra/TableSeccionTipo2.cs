@@ -423,7 +423,8 @@ namespace Ixrotra
 
         private void dataGridView1_MouseLeave(object sender, EventArgs e)
         {
-            if (dataGridView1.CurrentCell == null)
+            // Mono raises MouseLeave when the cell's edit box appears under the pointer: act only once it has left the grid.
+            if (dataGridView1.CurrentCell == null || dataGridView1.ClientRectangle.Contains(dataGridView1.PointToClient(Control.MousePosition)))
                 return;
             int row = dataGridView1.CurrentCell.RowIndex;
             // Leaving the grid with the mouse commits any edit in progress by moving to another

@@ -308,7 +308,8 @@ namespace Ixrotra
         /// </summary>
         private void dataGridView1_MouseLeave(object sender, EventArgs e)
         {
-            if (this.dataGridView1.CurrentCell == null)
+            // Mono raises MouseLeave when the cell's edit box appears under the pointer: act only once it has left the grid.
+            if (this.dataGridView1.CurrentCell == null || this.dataGridView1.ClientRectangle.Contains(this.dataGridView1.PointToClient(Control.MousePosition)))
             {
                 return;
             }

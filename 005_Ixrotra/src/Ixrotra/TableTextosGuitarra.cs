@@ -176,7 +176,8 @@ namespace Ixrotra
 
         private void dataGridView1_MouseLeave(object sender, EventArgs e)
         {
-            if (this.dataGridView1.CurrentCell != null)
+            // Mono raises MouseLeave when the cell's edit box appears under the pointer: act only once it has left the grid.
+            if (this.dataGridView1.CurrentCell != null && !this.dataGridView1.ClientRectangle.Contains(this.dataGridView1.PointToClient(Control.MousePosition)))
             {
                 int fila = this.dataGridView1.CurrentCell.RowIndex;
                 // Ends an open edit when the pointer leaves by moving to another column of the
