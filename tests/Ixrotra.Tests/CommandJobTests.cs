@@ -122,10 +122,14 @@ public unsafe class CommandJobTests
         Cursor.Position = g.PointToScreen(new Point(celda.X + celda.Width / 2, celda.Y + celda.Height / 2));
         g.BeginEdit(false);
         g.EditingControl.Text = texto.Substring(0, 1);
-        tabla.GetType().GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(object), typeof(EventArgs) }, null).Invoke(tabla, new object[] { g, EventArgs.Empty });
+        MouseLeave(tabla, g, handler);
         g.EditingControl.Text = texto;
         g.EndEdit();
     }
+
+    /// <summary>The grid's MouseLeave handler, as the grid raises it.</summary>
+    static void MouseLeave(Control tabla, DataGridView g, string handler) =>
+        tabla.GetType().GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(object), typeof(EventArgs) }, null).Invoke(tabla, new object[] { g, EventArgs.Empty });
 
     [Fact]
     public void EditorTypingWithThePointerOnTheCellLandsWholeAndLeavingTheGridEndsTheEdit()
@@ -144,8 +148,7 @@ public unsafe class CommandJobTests
             g.BeginEdit(false);
             g.EditingControl.Text = "45";
             Cursor.Position = g.PointToScreen(new Point(-20, -20));
-            typeof(Ixrotra.TableEditor1).GetMethod("OnMouseLeave", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null,
-                new[] { typeof(object), typeof(EventArgs) }, null).Invoke(tabla, new object[] { g, EventArgs.Empty });
+            MouseLeave(tabla, g, "OnMouseLeave");
             (columna, y) = (g.CurrentCell.ColumnIndex, ((double*)Module1.PuntoEnFila(&dlg->PuntosProp, 0))[1]);
             StartTests.Click(d, 2);
         });
