@@ -389,6 +389,8 @@ internal partial class Module1
     internal static unsafe bool InvertirVertices(CParcelario* parcelario, PARCELA* parcela)
     {
         _VERTICESPARCELA* actual;
+        if (ContarElementos(parcelario, (_VERTICESPARCELA*)*(int*)((nint)parcela + 4048)) < 2)
+            return true;
         _VERTICESPARCELA* ultimo = (_VERTICESPARCELA*)*(int*)((nint)parcela + 4048);
         while (*(int*)((nint)ultimo + 4) != 0)
             ultimo = (_VERTICESPARCELA*)*(int*)((nint)ultimo + 4);
