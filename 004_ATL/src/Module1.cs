@@ -530,12 +530,12 @@ internal partial class Module1
             double run = from[0] - to[0];
             double edgeConst = -from[0] * (to[1] - from[1]) + from[1] * (to[0] - from[0]);
             double edgeY;
-            // For a vertical edge edgeY is 0; the X range test still counts such an edge when the
-            // point's X equals the edge's X.
+            // A vertical edge runs along the line through the point, so it is not counted as a
+            // crossing.
             if (run != 0)
                 edgeY = (-rise * point[0] - edgeConst) / run;
             else
-                edgeY = 0;
+                continue;
             if (point[0] >= from[0] && point[0] <= to[0] && edgeY >= point[1] || point[0] >= to[0] && point[0] <= from[0] && edgeY >= point[1])
             {
                 above++;

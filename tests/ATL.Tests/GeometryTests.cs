@@ -77,6 +77,9 @@ public unsafe class GeometryTests
         double* square = P(0, 0, 10, 0, 10, 10, 0, 10);
         Assert.True(Module1.agx(null, P(5, 5), (sbyte*)square, 4, 16));
         Assert.False(Module1.agx(null, P(15, 5), (sbyte*)square, 4, 16));
+        // Below a square off the axis, in line with its vertical right edge: outside.
+        double* raised = P(0, 100, 10, 100, 10, 110, 0, 110);
+        Assert.False(Module1.agx(null, P(10, 50), (sbyte*)raised, 4, 16));
     }
 
     [Fact]
