@@ -22,7 +22,7 @@ internal partial class Module1
 			// A point counts as a duplicate only when both coordinates fall strictly inside ±0.001
 			// of the first point's. For example, 100.0 against 100.0009 matches, while 100.0
 			// against 100.001 does not.
-			while (*(double*)firstPoint + 0.001 > *(double*)lastPoint && *(double*)firstPoint - 0.001 < *(double*)lastPoint && *(double*)((byte*)firstPoint + 8) + 0.001 > *(double*)((byte*)lastPoint + 8) && *(double*)((byte*)firstPoint + 8) - 0.001 < *(double*)((byte*)lastPoint + 8))
+			while (firstPoint != lastPoint && *(double*)firstPoint + 0.001 > *(double*)lastPoint && *(double*)firstPoint - 0.001 < *(double*)lastPoint && *(double*)((byte*)firstPoint + 8) + 0.001 > *(double*)((byte*)lastPoint + 8) && *(double*)((byte*)firstPoint + 8) - 0.001 < *(double*)((byte*)lastPoint + 8))
 			{
 				*(sbyte*)((byte*)contour + 257) = 1;
 				// The flag is set before the first node is freed, so any repeat of the closing
