@@ -479,7 +479,7 @@ partial class Module1
             }
             else
             {
-                if (d1*d3 < 0 && d2*d4 < 0)
+                if (d1*d3 < 0 || d2*d4 < 0)
                 {
                     return -1;
                 }
