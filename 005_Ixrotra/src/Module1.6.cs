@@ -54,7 +54,7 @@ internal unsafe partial class Module1
         dc = (CDC*)*(int*)((nint)pThis + 384);
         // Every GetDC above is matched by this ReleaseDC, so each call of this method leaves no
         // device context held.
-        ReleaseDC(*(int*)((nint)pThis + 32), *(int*)((nint)dc + 4));
+        ReleaseDC(*(int*)((nint)wnd + 32), *(int*)((nint)dc + 4));
     }
     /// <summary>
     /// Frees the series list owned by the dialog before the base dialog cleanup runs; an empty list
