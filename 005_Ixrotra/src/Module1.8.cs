@@ -297,7 +297,7 @@ CheckMenuItem((HMENU__*)*(int*)((nint)pPopupMenu + 4), 9841u, marca);
 
 /// <summary>
 /// Moves the focus to the first cell when the shown profile equals the one at 6788 or is index 5.
-/// Rows[0] requires the grid to have at least one row.
+/// The first cell is taken only when the grid has rows.
 /// </summary>
 internal static int maz(CLongitudinalDlg* dlg, uint mensaje, int parametro)
 {
@@ -320,7 +320,10 @@ if (sitioDestino != null)
 {
 tablaDestino = (Transversales.TableLongitudinal)iun(sitioDestino);
 }
+if (tablaOrigen.dataGridView1.RowCount > 0)
+{
 tablaDestino.dataGridView1.CurrentCell = tablaOrigen.dataGridView1.Rows[0].Cells[0];
+}
 *(int*)((nint)dlg + 816) = 0;
 lzh(dlg);
 }
