@@ -321,6 +321,13 @@ internal unsafe partial class Module1 {
 					*(result + 2) = *(end2 + 2);
 					return true;
 				}
+
+				if (d0 + d2 < length2 + precision && d0 + d2 > length2 - precision) {
+					*result = *start1;
+					*(result + 1) = *(start1 + 1);
+					*(result + 2) = *(start1 + 2);
+					return true;
+				}
 				return false;
 			}
 		
