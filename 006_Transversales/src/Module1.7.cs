@@ -442,11 +442,11 @@ internal partial class Module1 {
                 {
                     *(double*)((nint)min+8) = *(double*)((nint)p3+8);
                 }
-                if (*p1 > *p2 && *p1 > *p3)
+                if (*p1 >= *p2 && *p1 >= *p3)
                 {
                     *max = *p1;
                 }
-                else if (*p2 > *p1 && *p2 > *p3)
+                else if (*p2 >= *p1 && *p2 >= *p3)
                 {
                     *max = *p2;
                 }
@@ -454,11 +454,11 @@ internal partial class Module1 {
                 {
                     *max = *p3;
                 }
-                if (*(double*)((nint)p1+8) > *(double*)((nint)p2+8) && *(double*)((nint)p1+8) > *(double*)((nint)p3+8))
+                if (*(double*)((nint)p1+8) >= *(double*)((nint)p2+8) && *(double*)((nint)p1+8) >= *(double*)((nint)p3+8))
                 {
                     *(double*)((nint)max+8) = *(double*)((nint)p1+8);
                 }
-                else if (*(double*)((nint)p2+8) > *(double*)((nint)p1+8) && *(double*)((nint)p2+8) > *(double*)((nint)p3+8))
+                else if (*(double*)((nint)p2+8) >= *(double*)((nint)p1+8) && *(double*)((nint)p2+8) >= *(double*)((nint)p3+8))
                 {
                     *(double*)((nint)max+8) = *(double*)((nint)p2+8);
                 }
@@ -484,15 +484,15 @@ internal partial class Module1 {
                 {
                     *min = *p4;
                 }
-                if (*p1 > *p2 && *p1 > *p3 && *p1 > *p4)
+                if (*p1 >= *p2 && *p1 >= *p3 && *p1 >= *p4)
                 {
                     *max = *p1;
                 }
-                else if (*p2 > *p1 && *p2 > *p3 && *p2 > *p4)
+                else if (*p2 >= *p1 && *p2 >= *p3 && *p2 >= *p4)
                 {
                     *max = *p2;
                 }
-                else if (*p3 > *p1 && *p3 > *p2 && *p3 > *p4)
+                else if (*p3 >= *p1 && *p3 >= *p2 && *p3 >= *p4)
                 {
                     *max = *p3;
                 }
@@ -516,15 +516,15 @@ internal partial class Module1 {
                 {
                     *(double*)((nint)min+8) = *(double*)((nint)p4+8);
                 }
-                if (*(double*)((nint)p1+8) > *(double*)((nint)p2+8) && *(double*)((nint)p1+8) > *(double*)((nint)p3+8) && *(double*)((nint)p1+8) > *(double*)((nint)p4+8))
+                if (*(double*)((nint)p1+8) >= *(double*)((nint)p2+8) && *(double*)((nint)p1+8) >= *(double*)((nint)p3+8) && *(double*)((nint)p1+8) >= *(double*)((nint)p4+8))
                 {
                     *(double*)((nint)max+8) = *(double*)((nint)p1+8);
                 }
-                else if (*(double*)((nint)p2+8) > *(double*)((nint)p1+8) && *(double*)((nint)p2+8) > *(double*)((nint)p3+8) && *(double*)((nint)p2+8) > *(double*)((nint)p4+8))
+                else if (*(double*)((nint)p2+8) >= *(double*)((nint)p1+8) && *(double*)((nint)p2+8) >= *(double*)((nint)p3+8) && *(double*)((nint)p2+8) >= *(double*)((nint)p4+8))
                 {
                     *(double*)((nint)max+8) = *(double*)((nint)p2+8);
                 }
-                else if (*(double*)((nint)p3+8) > *(double*)((nint)p1+8) && *(double*)((nint)p3+8) > *(double*)((nint)p2+8) && *(double*)((nint)p3+8) > *(double*)((nint)p4+8))
+                else if (*(double*)((nint)p3+8) >= *(double*)((nint)p1+8) && *(double*)((nint)p3+8) >= *(double*)((nint)p2+8) && *(double*)((nint)p3+8) >= *(double*)((nint)p4+8))
                 {
                     *(double*)((nint)max+8) = *(double*)((nint)p3+8);
                 }
