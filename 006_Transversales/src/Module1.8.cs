@@ -186,7 +186,7 @@ internal partial class Module1
         {
             resultado = -1;
         }
-        else if (dx1 * dx2 < 0 && dy1 * dy2 < 0)
+        else if (dx1 * dx2 < 0 || dy1 * dy2 < 0)
         {
             resultado = -1;
         }

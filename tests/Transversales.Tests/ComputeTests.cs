@@ -173,6 +173,7 @@ public unsafe class ComputeTests
         Assert.Equal(1, Module1.grr(null, P(0, 0), P(1, 0), P(0, 1)));
         Assert.Equal(-1, Module1.grr(null, P(0, 0), P(0, 1), P(1, 0)));
         Assert.Equal(-1, Module1.grr(null, P(0, 0), P(1, 1), P(-1, -1)));
+        Assert.Equal(-1, Module1.grr(null, P(0, 0), P(1, 0), P(-1, 0)));
         Assert.Equal(1, Module1.grr(null, P(0, 0), P(1, 1), P(2, 2)));
         Assert.Equal(0, Module1.grr(null, P(0, 0), P(1, 1), P(1, 1)));
     }
