@@ -374,6 +374,10 @@ using Transversales;
                     set = (_TRNRPKS*)ReadPtr(set, RpksSetNext);
                 } while (set != null);
             }
+            if (set == null)
+            {
+                return;
+            }
             // When the active set is the last in the list, the index is moved back one, so the
             // position passed on below points at the set that will precede it once it is gone.
             // With three sets and the third active, index goes from 2 to 1.
