@@ -204,7 +204,7 @@ using System.Runtime.InteropServices;
                     // Trailing points that repeat the first point within 0.001 in both coordinates
                     // are dropped one at a time. The contour is flagged at +257 as processed, so a
                     // later pass skips it.
-                    while (*(double*)first + 0.001 > *(double*)last
+                    while (first != last && *(double*)first + 0.001 > *(double*)last
                         && *(double*)first - 0.001 < *(double*)last
                         && *(double*)((byte*)first + 8) + 0.001 > *(double*)((byte*)last + 8)
                         && *(double*)((byte*)first + 8) - 0.001 < *(double*)((byte*)last + 8))
