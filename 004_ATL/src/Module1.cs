@@ -186,6 +186,14 @@ internal partial class Module1
                 cut[2] = endB[2];
                 return true;
             }
+            // Neither end of B lies on A, but A's start lies on B: B holds all of A.
+            if (fromStartA + across < lengthB + precision && fromStartA + across > lengthB - precision)
+            {
+                cut[0] = startA[0];
+                cut[1] = startA[1];
+                cut[2] = startA[2];
+                return true;
+            }
             return false;
         }
 
