@@ -329,6 +329,14 @@ internal unsafe partial class Module1
                                         result[2] = b2[2];
                                         found = true;
                                     }
+                                    // Neither end of B lies on A, but a1 lies on B: B holds all of A.
+                                    else if (dyA + dyB < dxB + precision && dyA + dyB > dxB - precision)
+                                    {
+                                        result[0] = a1[0];
+                                        result[1] = a1[1];
+                                        result[2] = a1[2];
+                                        found = true;
+                                    }
                                     else
                                     {
                                         found = false;
