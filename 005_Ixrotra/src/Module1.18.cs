@@ -646,10 +646,10 @@ internal unsafe partial class Module1
     // ---------------------------------------------------------------- the cross-section editor (CTransversales)
 
     /// <summary>DDX_ManagedControl for the grid of the tab's points (CWinFormsControl&lt;TableTransversales&gt;).</summary>
-    internal static void mha(CDataExchange* pDX, int nIDC, sr* control) => Mfc.DDX_ManagedControl(pDX, nIDC, (CWnd*)control, typeof(Ixrotra.TableTransversales));
+    internal static void mha(CDataExchange* pDX, int nIDC, CWinFormsControl<Ixrotra.TableTransversales>* control) => Mfc.DDX_ManagedControl(pDX, nIDC, (CWnd*)control, typeof(Ixrotra.TableTransversales));
 
     /// <summary>DDX_ManagedControl for the grid of the chainages (CWinFormsControl&lt;TablePKs&gt;).</summary>
-    internal static void mhb(CDataExchange* pDX, int nIDC, su* control) => Mfc.DDX_ManagedControl(pDX, nIDC, (CWnd*)control, typeof(Ixrotra.TablePKs));
+    internal static void mhb(CDataExchange* pDX, int nIDC, CWinFormsControl<Ixrotra.TablePKs>* control) => Mfc.DDX_ManagedControl(pDX, nIDC, (CWnd*)control, typeof(Ixrotra.TablePKs));
 
     /// <summary>Clears the cells of rows desde..hasta of the points grid, the new rows of tab pestana.</summary>
     internal static void mex(CTransversales* trans, short desde, short hasta, int pestana)

@@ -865,12 +865,12 @@ CRuntimeClass* clase = pku();
 return clase;
 }
 
-internal static void mdx(sr* control)
+internal static void mdx(Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TableTransversales>* control)
 {
 owj((CWnd*)control);
 }
 
-internal static void mdy(su* control)
+internal static void mdy(Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TablePKs>* control)
 {
 owj((CWnd*)control);
 }
@@ -879,8 +879,8 @@ internal static void mea(CTransversales* trans, CDataExchange* pDX)
 {
 DDX_Control(pDX, 10392, (CWnd*)((nint)trans + 144));
 DDX_Control(pDX, 8372, (CWnd*)((nint)trans + 360));
-mha(pDX, 9534, (sr*)((nint)trans + 444));
-mhb(pDX, 9536, (su*)((nint)trans + 528));
+mha(pDX, 9534, (Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TableTransversales>*)((nint)trans + 444));
+mhb(pDX, 9536, (Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TablePKs>*)((nint)trans + 528));
 }
 
 internal static AFX_MSGMAP* meb(CTransversales* trans)

@@ -1,5 +1,3 @@
-global using sr = Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TableTransversales>;
-global using su = Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TablePKs>;
 // Native records of 005_Ixrotra's dialog files Module1.6.cs to Module1.10.cs and Ixrotra/Module1.cs (x86 layouts, read
 // by offset): the types their code names. Sizes from the furthest offset the code reads; fields only where the code
 // reads them by name, at the offsets the pointer code uses.
@@ -170,7 +168,7 @@ namespace Microsoft.VisualC.MFC
 
 namespace Microsoft.VisualC.MFC
 {
-    // CWinFormsControl<T>: a CWnd (m_hWnd 32, the control site 80) hosting a T (sr: TableTransversales, su: TablePKs).
+    // CWinFormsControl<T>: a CWnd (m_hWnd 32, the control site 80) hosting a T (TableTransversales, TablePKs).
     [StructLayout(LayoutKind.Sequential, Size = 84)]
     internal unsafe struct CWinFormsControl<T> where T : System.Windows.Forms.Control
     {
@@ -190,8 +188,8 @@ internal unsafe struct CTransversales
 {
     [FieldOffset(32)] public int hWnd;
     [FieldOffset(360)] public CTabCtrl pTab;
-    [FieldOffset(444)] public sr pTableEnteros;
-    [FieldOffset(528)] public su pTablePKs;
+    [FieldOffset(444)] public CWinFormsControl<TableTransversales> pTableEnteros;
+    [FieldOffset(528)] public CWinFormsControl<TablePKs> pTablePKs;
     [FieldOffset(616)] public bool cambios;
     [FieldOffset(804)] public bool combiado;
     /// <summary>Fills grid rows desde..hasta of tab pestana (mex).</summary>
