@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Windows.Forms;
+using CrtImplementationDetails;
 
 // The part's start: its entry point (load: the module start-up, the settings and the commands; unload: the commands
 // removed), one command per top-level dialog, the dialogs' constructors, their missing OnInitDialog functions, and
@@ -27,7 +28,7 @@ internal unsafe partial class Module1
             case AcRx.AppMsgCode.kInitAppMsg:
                 if (jc == 0)
                 {
-                    b.LanguageSupport languageSupport;
+                    LanguageSupport languageSupport;
                     ConstructLanguageSupport(&languageSupport);
                     try { Initialize(&languageSupport); }
                     finally { DestroyLanguageSupport(&languageSupport); }

@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.VisualC.MFC;
+using CrtImplementationDetails;
 internal partial class Module1{
 
 internal static bool IsSafeForManagedCode()
@@ -35,28 +36,28 @@ internal static void ResetIsDefaultDomain()
 }
 internal static void ResetVtablesState()
 {
-    jf = b.Progress.State.NotStarted;
+    jf = Progress.State.NotStarted;
 }
 internal static void ResetNativeState()
 {
-    ja = b.Progress.State.NotStarted;
+    ja = Progress.State.NotStarted;
 }
 internal static void ResetPerProcessState()
 {
-    ji = b.Progress.State.NotStarted;
+    ji = Progress.State.NotStarted;
 }
 internal static void ResetPerAppDomainState()
 {
-    iv = b.Progress.State.NotStarted;
+    iv = Progress.State.NotStarted;
 }
-internal static unsafe void InitializeDefaultAppDomain(b.LanguageSupport* e)
+internal static unsafe void InitializeDefaultAppDomain(LanguageSupport* e)
 {
-    SetHandleTarget((f*)e,"The C++ module failed to load while attempting to initialize the default appdomain.\n");
+    SetHandleTarget((GCRootString*)e,"The C++ module failed to load while attempting to initialize the default appdomain.\n");
     bgl();
 }
-[DebuggerStepThrough()]internal static unsafe void InitializeUninitializer(b.LanguageSupport* e)
+[DebuggerStepThrough()]internal static unsafe void InitializeUninitializer(LanguageSupport* e)
 {
-    SetHandleTarget((f*)e,"The C++ module failed to load during registration for the unload events.\n");
+    SetHandleTarget((GCRootString*)e,"The C++ module failed to load during registration for the unload events.\n");
     cku((EventHandler) DomainUnload);
 }
 internal static void UninitializeAppDomain()
@@ -94,7 +95,7 @@ return 0;
 /// Undoes one Initialize reference. Only the caller that drops the count to zero runs bhc. A
 /// failure during cleanup is passed to ckt together with the original exception.
 /// </summary>
-[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success), DebuggerStepThrough()]internal static unsafe void Cleanup(b.LanguageSupport* e, Exception innerException)
+[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success), DebuggerStepThrough()]internal static unsafe void Cleanup(LanguageSupport* e, Exception innerException)
 {
     try
     {
@@ -115,13 +116,13 @@ return 0;
 /// between the increment and setting addedWork. On failure, addedWork tells the handler whether
 /// Cleanup must undo that increment before the stored message is reported.
 /// </summary>
-[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success), DebuggerStepThrough()]internal static unsafe void Initialize(b.LanguageSupport* e)
+[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success), DebuggerStepThrough()]internal static unsafe void Initialize(LanguageSupport* e)
 {
     bool addedWork =false;
     RuntimeHelpers.PrepareConstrainedRegions();
     try
     {
-        SetHandleTarget((f*)e,"The C++ module failed to load.\n");
+        SetHandleTarget((GCRootString*)e,"The C++ module failed to load.\n");
         RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
@@ -135,28 +136,28 @@ return 0;
     {
         if(addedWork)
             Cleanup(e,ex);
-        ckr(GetHandleTarget((f*)e),ex);
+        ckr(GetHandleTarget((GCRootString*)e),ex);
     }catch
     {
         if(addedWork)
             Cleanup(e,null);
-        ckr(GetHandleTarget((f*)e),null);
+        ckr(GetHandleTarget((GCRootString*)e),null);
     }
 }
-internal static unsafe b.LanguageSupport* ConstructLanguageSupport(b.LanguageSupport* e)
+internal static unsafe LanguageSupport* ConstructLanguageSupport(LanguageSupport* e)
 {
-    AllocateHandle((f*)e);
+    AllocateHandle((GCRootString*)e);
     return e;
 }
-internal static unsafe void DestroyLanguageSupport(b.LanguageSupport* e)
+internal static unsafe void DestroyLanguageSupport(LanguageSupport* e)
 {
-    FreeHandle((f*)e);
+    FreeHandle((GCRootString*)e);
 }
 /// <summary>
 /// A GCHandle with no target is stored in the first int of the struct. SetHandleTarget later puts a
 /// failure message in it, and GetHandleTarget reads that message back when reporting an error.
 /// </summary>
-[DebuggerStepThrough()]internal static unsafe f* AllocateHandle(f* __fail_gchandle_external_struct)
+[DebuggerStepThrough()]internal static unsafe GCRootString* AllocateHandle(GCRootString* __fail_gchandle_external_struct)
 {
     IntPtr temporariesGCHandle =(IntPtr)GCHandle.Alloc(null);
     *((int*)__fail_gchandle_external_struct) =(int)temporariesGCHandle;
@@ -165,21 +166,21 @@ internal static unsafe void DestroyLanguageSupport(b.LanguageSupport* e)
 /// <summary>
 /// The slot is zeroed after Free, so the struct no longer holds a freed handle value.
 /// </summary>
-[DebuggerStepThrough()]internal static unsafe void FreeHandle(f* __fail_gchandle_external_struct)
+[DebuggerStepThrough()]internal static unsafe void FreeHandle(GCRootString* __fail_gchandle_external_struct)
 {
     IntPtr temporariesGCHandle =new IntPtr(*((int*)__fail_gchandle_external_struct));
     GCHandle handle =(GCHandle)temporariesGCHandle;
     (handle).Free();
     *((int*)__fail_gchandle_external_struct) =(int)0;
 }
-[DebuggerStepThrough()]internal static unsafe f* SetHandleTarget(f* __fail_gchandle_external_struct, string str)
+[DebuggerStepThrough()]internal static unsafe GCRootString* SetHandleTarget(GCRootString* __fail_gchandle_external_struct, string str)
 {
     IntPtr temporariesGCHandle =new IntPtr(*((int*)__fail_gchandle_external_struct));
     GCHandle handle =(GCHandle)temporariesGCHandle;
     (handle).Target = str;
     return __fail_gchandle_external_struct;
 }
-internal static unsafe string GetHandleTarget(f* __fail_gchandle_external_struct)
+internal static unsafe string GetHandleTarget(GCRootString* __fail_gchandle_external_struct)
 {
     IntPtr temporariesGCHandle =new IntPtr(*((int*)__fail_gchandle_external_struct));
     GCHandle handle =(GCHandle)temporariesGCHandle;
@@ -272,7 +273,7 @@ internal static unsafe string GetHandleTarget(f* __fail_gchandle_external_struct
     return 1;
 }
 [DebuggerStepThrough()]internal static ModuleHandle GetThisModuleHandle() {
-return (typeof(b.ThisModule)).Module.ModuleHandle;
+return (typeof(ThisModule)).Module.ModuleHandle;
  }
 [DebuggerStepThrough()]internal static unsafe delegate*<void*> ResolveMethod(delegate*<void*> methodToken)
 {

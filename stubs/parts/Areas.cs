@@ -1,9 +1,8 @@
 // This part's names for the stand-in functions of stubs.dll (C runtime, Win32, MFC, CAD API), each forwarding there.
-global using b = CrtImplementationDetails;
-global using f = CrtImplementationDetails.GCRootString;
 using System;
 using System.Windows.Forms;
 using Microsoft.VisualC.MFC;
+using CrtImplementationDetails;
 
 namespace CrtImplementationDetails
 {
@@ -102,7 +101,7 @@ internal unsafe partial class Module1
     /// <summary>IsDefaultDomain</summary>
     internal static bool ix;
     /// <summary>InitializedVtables, InitializedNative, InitializedPerProcess, InitializedPerAppDomain</summary>
-    internal static b.Progress.State jf, ja, ji, iv;
+    internal static Progress.State jf, ja, ji, iv;
     /// <summary>DefaultDomainInitializedPerProcess / DefaultDomainNativeInitializedFromCctor / InitializedNativeFromCCTOR</summary>
     internal static bool jk, jm, jq;
     /// <summary>Initialize's reference count</summary>
@@ -128,16 +127,16 @@ internal unsafe partial class Module1
         if (bgj()) jm = true;
     }
     /// <summary>LanguageSupport::_Initialize: each stage in order, then the unload registration.</summary>
-    internal static void bgz(b.LanguageSupport* e)
+    internal static void bgz(LanguageSupport* e)
     {
         ix = AppDomain.CurrentDomain.IsDefaultAppDomain();
         if (ix && NeedsInitialization()) InitializeDefaultAppDomain(e);
-        jf = b.Progress.State.Started; jf = b.Progress.State.Finished;
-        ja = b.Progress.State.Started;
+        jf = Progress.State.Started; jf = Progress.State.Finished;
+        ja = Progress.State.Started;
         if (__native_startup_state == __enative_startup_state.__uninitialized) __native_startup_state = __enative_startup_state.__initialized;
-        ja = b.Progress.State.Finished;
-        ji = b.Progress.State.Started; ji = b.Progress.State.Finished;
-        iv = b.Progress.State.Started; _initatexit_app_domain(); iv = b.Progress.State.Finished;
+        ja = Progress.State.Finished;
+        ji = Progress.State.Started; ji = Progress.State.Finished;
+        iv = Progress.State.Started; _initatexit_app_domain(); iv = Progress.State.Finished;
         jc = 1;
         InitializeUninitializer(e);
     }
