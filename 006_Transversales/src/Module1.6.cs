@@ -111,7 +111,7 @@ internal unsafe partial class Module1 {
 			return false;		
 		}
 		
-		/* [1037493] Special cases 1 & 2
+		/* Special cases 1 & 2
 		  recta vertical to X
 		*/
 		double nx1 = -(*end1 - *start1);
@@ -213,7 +213,7 @@ internal unsafe partial class Module1 {
 			}
 		}
 		
-		/* [1037493]  General Case */
+		/* General Case */
 		
 		double c1 = *start1 * (*(end1 + 1) - *(start1 + 1)) 
 			- *(start1 + 1) * (*end1 - *start1); 
@@ -229,7 +229,7 @@ internal unsafe partial class Module1 {
 		double length1;
 		double length2;
 		
-		/*[901330] avoid really small numbers [instead of == 0]*/		
+		/* avoid really small numbers [instead of == 0]*/		
 		
 		if (det < 0.0000001 && det > -0.0000001) {
 			// A det within 1e-7 of zero counts as parallel. The lines are then taken as one only
@@ -452,7 +452,7 @@ internal unsafe partial class Module1 {
  		double k = -*lineStart * (*(lineEnd + 1) - *(lineStart + 1)) + *(lineStart + 1) * (*lineEnd - *lineStart);
  		double yLine = 0;
 	
-		/* [922736] Avoid small numbers [e == 0 }=   => e == -1.386296148623E-21 */
+		/* Avoid small numbers [e == 0 }=   => e == -1.386296148623E-21 */
 		if (System.Math.Abs(dy) < 0.001) {
 			// Slopes under 0.001 become exactly horizontal. The line is then placed at the mean y
 			// of its two ends.
@@ -675,7 +675,7 @@ internal unsafe partial class Module1 {
 				count = 1;
 			}	
 		}
-		/* [100971] check there's no point > precision */
+		/* check there's no point > precision */
 		side = gkh(geometry, arcStart, arcEnd, *point1, *(point1 + 1));
 		// This applies gkh against the chord arcStart-arcEnd. Points within 0.001 of the chord are
 		// kept. Beyond that, a positive radius rejects the positive side and a negative radius the
@@ -702,7 +702,7 @@ internal unsafe partial class Module1 {
 		if (count == 1 ) {
 			return count;
 		} else {
-			/* [100971] check there's the other point */
+			/* check there's the other point */
 			side = gkh(geometry, arcStart, arcEnd, *point2, *(point2 + 1));
 			if (System.Math.Abs(side) > 0.001) {
 				if (( radius< 0 && side < 0) || ( radius> 0 && side > 0)) {
