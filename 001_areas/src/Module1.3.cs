@@ -633,8 +633,7 @@ internal unsafe partial class Module1
 
     internal static unsafe CFechaHora* cbh(CFechaHora* self)
     {
-        CFechaHora* result = self;
-        return result;
+        return self;
     }
 
     internal static unsafe void cbi(CFechaHora* self)
@@ -809,8 +808,7 @@ internal unsafe partial class Module1
         }
 
         *(int*)line = (int)remaining;
-        bool ok = true;
-        return ok;
+        return true;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -951,8 +949,7 @@ internal unsafe partial class Module1
             count = count + 1;
         }
 
-        int total = count;
-        return total;
+        return count;
     }
 
     internal static unsafe _PUNTOS* ccn(CMDTVar* self, _PUNTOS* first)
@@ -1013,8 +1010,7 @@ internal unsafe partial class Module1
             *(int*)((nint)current + 32) = (int)node;
         }
 
-        bool ok = true;
-        return ok;
+        return true;
     }
 
     /// <summary>
@@ -1116,8 +1112,7 @@ internal unsafe partial class Module1
         }
 
         *(int*)((nint)self + 8) = newSize;
-        dd* result = self;
-        return result;
+        return self;
     }
 
     internal static unsafe _VERTICESPARCELA* cdm(_VERTICESPARCELA* self)

@@ -21,8 +21,7 @@ internal partial class Module1
             actual = siguiente;
         }
         *(int*)lista = 0;
-        bool resultado = true;
-        return resultado;
+        return true;
     }
 
     /// <summary>
@@ -39,8 +38,7 @@ internal partial class Module1
             actual = siguiente;
         }
         *(int*)lista = 0;
-        bool resultado = true;
-        return resultado;
+        return true;
     }
 
     /// <summary>
@@ -53,8 +51,7 @@ internal partial class Module1
         for (actual = primero; actual != null; actual = (_VERTICESPARCELA*)*(int*)((nint)actual + 4), cuenta++)
         {
         }
-        int resultado = cuenta;
-        return resultado;
+        return cuenta;
     }
 
     internal static unsafe int ContarElementos(CParcelario* parcelario, PARCELA* primero)
@@ -64,8 +61,7 @@ internal partial class Module1
         for (actual = primero; actual != null; actual = (PARCELA*)*(int*)((nint)actual + 4056), cuenta++)
         {
         }
-        int resultado = cuenta;
-        return resultado;
+        return cuenta;
     }
 
     internal static unsafe int ContarElementos(CParcelario* parcelario, _EDITOR* primero)
@@ -75,8 +71,7 @@ internal partial class Module1
         for (actual = primero; actual != null; actual = (_EDITOR*)*(int*)((nint)actual + 108), cuenta++)
         {
         }
-        int resultado = cuenta;
-        return resultado;
+        return cuenta;
     }
 
     /// <summary>
@@ -322,8 +317,7 @@ internal partial class Module1
             }
             actual = siguiente;
         }
-        bool resultado = true;
-        return resultado;
+        return true;
     }
 
     /// <summary>
@@ -337,8 +331,7 @@ internal partial class Module1
             if (*(ushort*)caracter == 32)
                 *(short*)caracter = 48;
         }
-        bool resultado = true;
-        return resultado;
+        return true;
     }
 
     /// <summary>
@@ -410,8 +403,7 @@ internal partial class Module1
         }
         *(int*)((nint)ultimo + 8) = (int)primero;
         *(int*)((nint)primero + 4) = (int)ultimo;
-        bool resultado = true;
-        return resultado;
+        return true;
     }
 
     /// <summary>
@@ -428,8 +420,7 @@ internal partial class Module1
             if (numero > maximo)
                 maximo = numero;
         }
-        int resultado = maximo;
-        return resultado;
+        return maximo;
     }
 
     /// <summary>
@@ -445,8 +436,7 @@ internal partial class Module1
             actual = siguiente;
         }
         *(int*)lista = 0;
-        short resultado = 5100;
-        return resultado;
+        return 5100;
     }
 
     internal static unsafe void DestruirDatosGenerales(_DGENERAL* datos)
@@ -472,8 +462,7 @@ internal partial class Module1
         *(sbyte*)((nint)destino + 4) = *(sbyte*)((nint)origen + 4);
         *(sbyte*)((nint)destino + 5) = *(sbyte*)((nint)origen + 5);
         *(sbyte*)((nint)destino + 6) = *(sbyte*)((nint)origen + 6);
-        CPosicion* resultado = destino;
-        return resultado;
+        return destino;
     }
 
     /// <summary>
@@ -529,8 +518,7 @@ internal partial class Module1
         *(int*)((nint)destino + 1032) = *(int*)((nint)origen + 1032);
         *(int*)((nint)destino + 1036) = *(int*)((nint)origen + 1036);
         *(int*)((nint)destino + 1040) = *(int*)((nint)origen + 1040);
-        CPuntoExplode* resultado = destino;
-        return resultado;
+        return destino;
     }
 
     /// <summary>
@@ -600,8 +588,7 @@ internal partial class Module1
         *(double*)((nint)destino + 224) = valor;
         valor = *(double*)((nint)origen + 232);
         *(double*)((nint)destino + 232) = valor;
-        CPunto* resultado = destino;
-        return resultado;
+        return destino;
     }
 
     /// <summary>
@@ -617,8 +604,7 @@ internal partial class Module1
             actual = siguiente;
         }
         *(int*)lista = 0;
-        int resultado = 5100;
-        return resultado;
+        return 5100;
     }
 
     /// <summary>
@@ -635,8 +621,7 @@ internal partial class Module1
             actual = siguiente;
         }
         *(int*)((nint)fichero + 8) = 0;
-        bool resultado = true;
-        return resultado;
+        return true;
     }
 
     /// <summary>
@@ -689,8 +674,7 @@ internal partial class Module1
             actual = (double*)((nint)actual + 16);
         }
         while (true);
-        bool resultado = dentro;
-        return resultado;
+        return dentro;
     }
 
     /// <summary>
@@ -748,32 +732,27 @@ internal partial class Module1
 
     internal static unsafe AcGiDrawable.DrawableType ObtenerTipoDibujable(AcGiDrawable* dibujable)
     {
-        AcGiDrawable.DrawableType tipo = AcGiDrawable.DrawableType.kGeometry;
-        return tipo;
+        return AcGiDrawable.DrawableType.kGeometry;
     }
 
     internal static unsafe int ResaltarSubentidad(AcGiDrawable* dibujable, uint nSubentId, uint nMouseFlags, int bReset)
     {
-        int resultado = 0;
-        return resultado;
+        return 0;
     }
 
     internal static unsafe uint ObtenerIndicadoresVista(AcGiDrawable* dibujable, AcGiViewportDraw* vd)
     {
-        uint resultado = 0u;
-        return resultado;
+        return 0u;
     }
 
     internal static unsafe int ObtenerValorEntidad(AcDbEntity* entidad)
     {
-        int resultado = 0;
-        return resultado;
+        return 0;
     }
 
     internal static unsafe Acad.ErrorStatus ObtenerPlano(AcDbEntity* entidad, AcGePlane* plano, AcDb.Planarity* planaridad)
     {
-        Acad.ErrorStatus estado = Acad.ErrorStatus.eNotApplicable;
-        return estado;
+        return Acad.ErrorStatus.eNotApplicable;
     }
 
     internal static unsafe void ComprobarLectura(AcDbEntity* entidad)
@@ -784,16 +763,14 @@ internal partial class Module1
     internal static unsafe int DibujarPunto(CEntidadPunto* entidad, AcGiWorldDraw* dibujo)
     {
         dfw((AcDbObject*)entidad);
-        int resultado = 0;
-        return resultado;
+        return 0;
     }
 
     internal static unsafe Acad.ErrorStatus TransformarPunto(CEntidadPunto* entidad, AcGeMatrix3d* matriz)
     {
         dfx((AcDbObject*)entidad, 1, 1);
         dbv((AcGePoint3d*)((nint)entidad + 8), matriz);
-        Acad.ErrorStatus estado = Acad.ErrorStatus.eOk;
-        return estado;
+        return Acad.ErrorStatus.eOk;
     }
 
     /// <summary>
@@ -817,8 +794,7 @@ internal partial class Module1
             actual = siguiente;
         }
         *(int*)((nint)propiedades + 4) = 0;
-        bool resultado = true;
-        return resultado;
+        return true;
     }
 
     internal static unsafe _PUNTOPROP* UltimaPropiedad(CPuntoProp* propiedades, _PUNTOPROP* primera)
@@ -906,8 +882,7 @@ internal partial class Module1
             actual = siguiente;
         }
         *(int*)lista = 0;
-        short resultado = 5100;
-        return resultado;
+        return 5100;
     }
 
     /// <summary>
@@ -931,7 +906,6 @@ internal partial class Module1
         *(double*)((nint)planta + 88) = -1d;
         *(int*)((nint)planta + 108) = 0;
         *(int*)((nint)planta + 104) = 0;
-        short resultado = 5100;
-        return resultado;
+        return 5100;
     }
 }
