@@ -60,8 +60,7 @@ internal partial class Module1
 		{
 			num = 0;
 		}
-		int result = num;
-		return result;
+		return num;
 	}
 	
 	/// <summary>
@@ -107,14 +106,12 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* mqt(CEditorConfigurarReplantear3* dialog)
 	{
-		AFX_MSGMAP* result = Module1.mqu();
-		return result;
+		return Module1.mqu();
 	}
 	
 	internal static unsafe CRuntimeClass* mrd()
 	{
-		CRuntimeClass* result = Module1.pah();
-		return result;
+		return Module1.pah();
 	}
 	
 	internal static unsafe void mri(CEditorConfigurarReplantear4* dialog, CDataExchange* pDX)
@@ -124,8 +121,7 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* mrj(CEditorConfigurarReplantear4* dialog)
 	{
-		AFX_MSGMAP* result = Module1.mrk();
-		return result;
+		return Module1.mrk();
 	}
 	
 	internal static unsafe void mrt(CEditorConfigurarXYZ* dialog, CDataExchange* pDX)
@@ -135,14 +131,12 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* mru(CEditorConfigurarXYZ* dialog)
 	{
-		AFX_MSGMAP* result = Module1.mrv();
-		return result;
+		return Module1.mrv();
 	}
 	
 	internal static unsafe CRuntimeClass* msd()
 	{
-		CRuntimeClass* result = Module1.pah();
-		return result;
+		return Module1.pah();
 	}
 	
 	/// <summary>
@@ -163,8 +157,7 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* msj(CEditorConfReplantear1* page)
 	{
-		AFX_MSGMAP* result = Module1.msk();
-		return result;
+		return Module1.msk();
 	}
 	
 	internal static unsafe void msm(CEditorConfReplantear1* page)
@@ -184,8 +177,7 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* mtp(CEditorDatos* dialog)
 	{
-		AFX_MSGMAP* result = Module1.mtq();
-		return result;
+		return Module1.mtq();
 	}
 	
 	/// <summary>
@@ -261,8 +253,7 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* mub(CEditorDibujarBloquesDlg* dialog)
 	{
-		AFX_MSGMAP* result = Module1.muc();
-		return result;
+		return Module1.muc();
 	}
 	
 	internal static unsafe void muk(CEditorDibujarPPuntos* dialog, CDataExchange* pDX)
@@ -272,8 +263,7 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* mul(CEditorDibujarPPuntos* dialog)
 	{
-		AFX_MSGMAP* result = Module1.mum();
-		return result;
+		return Module1.mum();
 	}
 	
 	/// <summary>
@@ -290,8 +280,7 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* muu(CEditorDibujarPuntosDlg* dialog)
 	{
-		AFX_MSGMAP* result = Module1.muv();
-		return result;
+		return Module1.muv();
 	}
 	
 	internal static unsafe void mvq(CEditorFicherosCasio* dialog)
@@ -305,8 +294,7 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* mvs(CEditorFicherosCasio* dialog)
 	{
-		AFX_MSGMAP* result = Module1.mvt();
-		return result;
+		return Module1.mvt();
 	}
 	
 	internal static unsafe void mwe(CEditorImportarDibujoDlg* dialog, CDataExchange* pDX)
@@ -315,8 +303,7 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* mwf(CEditorImportarDibujoDlg* dialog)
 	{
-		AFX_MSGMAP* result = Module1.mwg();
-		return result;
+		return Module1.mwg();
 	}
 	
 	internal static unsafe void mwl(CEditorImportarExportarASCII* dialog)
@@ -330,8 +317,7 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* mwn(CEditorImportarExportarASCII* dialog)
 	{
-		AFX_MSGMAP* result = Module1.mwo();
-		return result;
+		return Module1.mwo();
 	}
 	
 	internal static unsafe void mxa(CException* exception)
@@ -345,8 +331,7 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* mxg(CEditorImportarExportarDlg* dialog)
 	{
-		AFX_MSGMAP* result = Module1.mxh();
-		return result;
+		return Module1.mxh();
 	}
 	
 	/// <summary>
@@ -366,8 +351,7 @@ internal partial class Module1
 		{
 			free((void*)*(int*)((byte*)dialog + 1420));
 		}
-		short result = 5100;
-		return result;
+		return 5100;
 	}
 	
 	internal static unsafe void mzw(CEditorImprimirCoordenadas* dialog, CDataExchange* pDX)
@@ -379,8 +363,7 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* mzx(CEditorImprimirCoordenadas* dialog)
 	{
-		AFX_MSGMAP* result = Module1.mzy();
-		return result;
+		return Module1.mzy();
 	}
 	
 	internal static unsafe void nak(CEditorImprimirCoordenadas* dialog)
@@ -401,8 +384,7 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* nau(CEditorImprimirExportarDlg* dialog)
 	{
-		AFX_MSGMAP* result = Module1.nav();
-		return result;
+		return Module1.nav();
 	}
 	
 	/// <summary>
@@ -478,8 +460,7 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* nbd(CEditorRenumerarDlg* dialog)
 	{
-		AFX_MSGMAP* result = Module1.nbe();
-		return result;
+		return Module1.nbe();
 	}
 	
 	internal static unsafe void nbi(CEditorReplantear* dialog, CDataExchange* pDX)
@@ -491,8 +472,7 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* nbj(CEditorReplantear* dialog)
 	{
-		AFX_MSGMAP* result = Module1.nbk();
-		return result;
+		return Module1.nbk();
 	}
 	
 	internal static unsafe void nbl(CEditorReplantear* dialog)
@@ -511,8 +491,7 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* nci(CEditorSumarDlg* dialog)
 	{
-		AFX_MSGMAP* result = Module1.ncj();
-		return result;
+		return Module1.ncj();
 	}
 	
 	internal static unsafe void ncp(CEditorSumarTextosDlg* dialog, CDataExchange* pDX)
@@ -523,8 +502,7 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* ncq(CEditorSumarTextosDlg* dialog)
 	{
-		AFX_MSGMAP* result = Module1.ncr();
-		return result;
+		return Module1.ncr();
 	}
 	
 	internal static unsafe void ncx(CEnviarRecibirDlg* dialog, CDataExchange* pDX)
@@ -533,14 +511,12 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* ncy(CEnviarRecibirDlg* dialog)
 	{
-		AFX_MSGMAP* result = Module1.ncz();
-		return result;
+		return Module1.ncz();
 	}
 	
 	internal static unsafe CRuntimeClass* nde()
 	{
-		CRuntimeClass* result = Module1.pku();
-		return result;
+		return Module1.pku();
 	}
 	
 	internal static unsafe void ndj(CGeograficasUTMDlg* dialog, CDataExchange* pDX)
@@ -549,8 +525,7 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* ndk(CGeograficasUTMDlg* dialog)
 	{
-		AFX_MSGMAP* result = Module1.ndl();
-		return result;
+		return Module1.ndl();
 	}
 	
 	internal static unsafe void ndv(CIntercambiarColumnasDlg* dialog, CDataExchange* pDX)
@@ -559,8 +534,7 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* ndw(CIntercambiarColumnasDlg* dialog)
 	{
-		AFX_MSGMAP* result = Module1.ndx();
-		return result;
+		return Module1.ndx();
 	}
 	
 	/// <summary>
@@ -583,8 +557,7 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* ned(CMarcadoEspecialDlg* dialog)
 	{
-		AFX_MSGMAP* result = Module1.nee();
-		return result;
+		return Module1.nee();
 	}
 	
 	/// <summary>
@@ -614,8 +587,7 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* ner(CProtocoloDlg* dialog)
 	{
-		AFX_MSGMAP* result = Module1.nes();
-		return result;
+		return Module1.nes();
 	}
 	
 	/// <summary>
@@ -650,8 +622,7 @@ internal partial class Module1
 	
 	internal static unsafe CRuntimeClass* nev()
 	{
-		CRuntimeClass* result = Module1.pku();
-		return result;
+		return Module1.pku();
 	}
 	
 	internal static unsafe void nfb(CSustituirCodigosDlg* dialog, CDataExchange* pDX)
@@ -660,8 +631,7 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* nfc(CSustituirCodigosDlg* dialog)
 	{
-		AFX_MSGMAP* result = Module1.nfd();
-		return result;
+		return Module1.nfd();
 	}
 	
 	/// <summary>
@@ -688,8 +658,7 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* nfj(CTodosPropiedades* dialog)
 	{
-		AFX_MSGMAP* result = Module1.nfk();
-		return result;
+		return Module1.nfk();
 	}
 	
 	/// <summary>
@@ -704,8 +673,7 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* ngd(CAcotarManualmente* dialog)
 	{
-		AFX_MSGMAP* result = Module1.nge();
-		return result;
+		return Module1.nge();
 	}
 	
 	internal static unsafe void ngz(CBorrarAreaDlg* dialog, CDataExchange* pDX)
@@ -715,8 +683,7 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* nha(CBorrarAreaDlg* dialog)
 	{
-		AFX_MSGMAP* result = Module1.nhb();
-		return result;
+		return Module1.nhb();
 	}
 	
 	/// <summary>

@@ -97,8 +97,7 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* nhu(CCalcularPuntosAPartirDeCodigosDlg* self)
 	{
-		AFX_MSGMAP* returnValue = nhv();
-		return returnValue;
+		return nhv();
 	}
 	
 	internal static unsafe void nia(CCuadriculaDlg* self, CDataExchange* pDX)
@@ -124,8 +123,7 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* nib(CCuadriculaDlg* self)
 	{
-		AFX_MSGMAP* returnValue = nic();
-		return returnValue;
+		return nic();
 	}
 	
 	internal static unsafe void nik(CLineasTaludesDlg* self, CDataExchange* pDX)
@@ -140,8 +138,7 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* nil(CLineasTaludesDlg* self)
 	{
-		AFX_MSGMAP* returnValue = nim();
-		return returnValue;
+		return nim();
 	}
 	
 	internal static unsafe void nir(CLineasTaludesDlg* self)
@@ -157,8 +154,7 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* niz(CPonerElevacionDlg* self)
 	{
-		AFX_MSGMAP* returnValue = nja();
-		return returnValue;
+		return nja();
 	}
 	
 	internal static unsafe void njc(CPonerElevacionDlg* self)
@@ -194,8 +190,7 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* njh(CProyectarPolilineaDlg* self)
 	{
-		AFX_MSGMAP* returnValue = nji();
-		return returnValue;
+		return nji();
 	}
 	
 	internal static unsafe void njm(CProyectarPolilineaDlg* self)
@@ -253,8 +248,7 @@ internal partial class Module1
 	
 	internal static unsafe CRuntimeClass* nju()
 	{
-		CRuntimeClass* returnValue = pes();
-		return returnValue;
+		return pes();
 	}
 	
 	internal static unsafe void njw(CSCom* self, short n)
@@ -330,8 +324,7 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* nkp(CUnirDlg* self)
 	{
-		AFX_MSGMAP* returnValue = nkq();
-		return returnValue;
+		return nkq();
 	}
 	
 	internal static unsafe void nku(CUnirDlg* self)
@@ -345,8 +338,7 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* nla(CGraph* self)
 	{
-		AFX_MSGMAP* returnValue = nlb();
-		return returnValue;
+		return nlb();
 	}
 	
 	internal static unsafe void nlc(CGraph* self, int gType)
@@ -488,8 +480,7 @@ internal partial class Module1
 	
 	internal static unsafe uint nmk(CGraphDataColor* self)
 	{
-		uint returnValue = (uint)*(int*)((byte*)self + 4);
-		return returnValue;
+		return (uint)*(int*)((byte*)self + 4);
 	}
 	
 	internal static unsafe CGraphDataSet* nml(CGraphDataSet* self)
@@ -513,20 +504,17 @@ internal partial class Module1
 	
 	internal static unsafe int nmp(CGraphDataSet* self)
 	{
-		int returnValue = *(int*)self;
-		return returnValue;
+		return *(int*)self;
 	}
 	
 	internal static unsafe int nmq(CGraphDataSet* self)
 	{
-		int returnValue = *(int*)((byte*)self + 4);
-		return returnValue;
+		return *(int*)((byte*)self + 4);
 	}
 	
 	internal static unsafe int nmu(CGraphLegend* self)
 	{
-		int returnValue = *(int*)self;
-		return returnValue;
+		return *(int*)self;
 	}
 	
 	internal static unsafe void nmv(CGraphLegendSet* self)
@@ -541,44 +529,38 @@ internal partial class Module1
 	
 	internal static unsafe CRuntimeClass* nni()
 	{
-		CRuntimeClass* returnValue = pku();
-		return returnValue;
+		return pku();
 	}
 	
 	internal static unsafe void nnn(CAadirPREALDlg* self, CDataExchange* pDX) {  }
 	
 	internal static unsafe AFX_MSGMAP* nno(CAadirPREALDlg* self)
 	{
-		AFX_MSGMAP* returnValue = nnp();
-		return returnValue;
+		return nnp();
 	}
 	
 	internal static unsafe CRuntimeClass* nnt()
 	{
-		CRuntimeClass* returnValue = pku();
-		return returnValue;
+		return pku();
 	}
 	
 	internal static unsafe void nny(CAcercaDeInsteLUX1* self, CDataExchange* pDX) {  }
 	
 	internal static unsafe AFX_MSGMAP* nnz(CAcercaDeInsteLUX1* self)
 	{
-		AFX_MSGMAP* returnValue = noa();
-		return returnValue;
+		return noa();
 	}
 	
 	internal static unsafe CRuntimeClass* noe()
 	{
-		CRuntimeClass* returnValue = pku();
-		return returnValue;
+		return pku();
 	}
 	
 	internal static unsafe void noj(CCalculoRadialesDlg* self, CDataExchange* pDX) {  }
 	
 	internal static unsafe AFX_MSGMAP* nok(CCalculoRadialesDlg* self)
 	{
-		AFX_MSGMAP* returnValue = nol();
-		return returnValue;
+		return nol();
 	}
 	
 	internal static unsafe void nou(CCalculoRadialesDlg* self)
@@ -601,8 +583,7 @@ internal partial class Module1
 	
 	internal static unsafe CRuntimeClass* npc()
 	{
-		CRuntimeClass* returnValue = pku();
-		return returnValue;
+		return pku();
 	}
 	
 	internal static unsafe void nph(CEditorConfigurarOpcionesDlg* self, CDataExchange* pDX)
@@ -615,104 +596,89 @@ internal partial class Module1
 	
 	internal static unsafe AFX_MSGMAP* npi(CEditorConfigurarOpcionesDlg* self)
 	{
-		AFX_MSGMAP* returnValue = npj();
-		return returnValue;
+		return npj();
 	}
 	
 	internal static unsafe CRuntimeClass* npm()
 	{
-		CRuntimeClass* returnValue = pku();
-		return returnValue;
+		return pku();
 	}
 	
 	internal static unsafe void npr(CImportarFicheroGeograficasDlg* self, CDataExchange* pDX) {  }
 	
 	internal static unsafe AFX_MSGMAP* nps(CImportarFicheroGeograficasDlg* self)
 	{
-		AFX_MSGMAP* returnValue = npt();
-		return returnValue;
+		return npt();
 	}
 	
 	internal static unsafe CRuntimeClass* npx()
 	{
-		CRuntimeClass* returnValue = pku();
-		return returnValue;
+		return pku();
 	}
 	
 	internal static unsafe void nqc(CImportarFicheroKMLGoogleDlg* self, CDataExchange* pDX) {  }
 	
 	internal static unsafe AFX_MSGMAP* nqd(CImportarFicheroKMLGoogleDlg* self)
 	{
-		AFX_MSGMAP* returnValue = nqe();
-		return returnValue;
+		return nqe();
 	}
 	
 	internal static unsafe CRuntimeClass* nqi()
 	{
-		CRuntimeClass* returnValue = pku();
-		return returnValue;
+		return pku();
 	}
 	
 	internal static unsafe void nqn(CImportarFicheroRejillaDlg* self, CDataExchange* pDX) {  }
 	
 	internal static unsafe AFX_MSGMAP* nqo(CImportarFicheroRejillaDlg* self)
 	{
-		AFX_MSGMAP* returnValue = nqp();
-		return returnValue;
+		return nqp();
 	}
 	
 	internal static unsafe CRuntimeClass* nqx()
 	{
-		CRuntimeClass* returnValue = pku();
-		return returnValue;
+		return pku();
 	}
 	
 	internal static unsafe void nrc(CInsertarAcuerdos* self, CDataExchange* pDX) {  }
 	
 	internal static unsafe AFX_MSGMAP* nrd(CInsertarAcuerdos* self)
 	{
-		AFX_MSGMAP* returnValue = nre();
-		return returnValue;
+		return nre();
 	}
 	
 	internal static unsafe CRuntimeClass* nrk()
 	{
-		CRuntimeClass* returnValue = pku();
-		return returnValue;
+		return pku();
 	}
 	
 	internal static unsafe void nrp(CInsertarPuntoPinchado* self, CDataExchange* pDX) {  }
 	
 	internal static unsafe AFX_MSGMAP* nrq(CInsertarPuntoPinchado* self)
 	{
-		AFX_MSGMAP* returnValue = nrr();
-		return returnValue;
+		return nrr();
 	}
 	
 	internal static unsafe CRuntimeClass* nsc()
 	{
-		CRuntimeClass* returnValue = pku();
-		return returnValue;
+		return pku();
 	}
 	
 	internal static unsafe void nsh(CInsterAlineacionesDlg* self, CDataExchange* pDX) {  }
 	
 	internal static unsafe AFX_MSGMAP* nsi(CInsterAlineacionesDlg* self)
 	{
-		AFX_MSGMAP* returnValue = nsj();
-		return returnValue;
+		return nsj();
 	}
 	
 	internal static unsafe bool LeeString(uint nID, ATL.bo* str, int seccion, int linea)
 	{
-		bool returnValue = pbh(str, nID) != 0;
-		return returnValue;
+		return pbh(str, nID) != 0;
 	}
 	
 	internal static unsafe bool LoadStringIdioma(ATL.bo* strin, uint nID)
 	{
-		bool returnValue = pbh(strin, nID) != 0;
-		return returnValue;
+		return pbh(strin, nID) != 0;
 	}
 	
 	internal static unsafe _RPKS* nsw(_RPKS* self)
@@ -754,8 +720,7 @@ internal partial class Module1
 		// Twice the signed triangle area of p1, p2, p3 via the shoelace terms; below 0.1 the three
 		// points count as collinear. The tolerance is on area, so the same offset passes more
 		// easily for short segments than for long ones.
-		bool returnValue = (Math.Abs(*p3 * *(p1 + 1) + *(p3 + 1) * *p2 + *p1 * *(p2 + 1) - *p2 * *(p1 + 1) - *p3 * *(p2 + 1) - *(p3 + 1) * *p1) < 0.1);
-		return returnValue;
+		return (Math.Abs(*p3 * *(p1 + 1) + *(p3 + 1) * *p2 + *p1 * *(p2 + 1) - *p2 * *(p1 + 1) - *p3 * *(p2 + 1) - *(p3 + 1) * *p1) < 0.1);
 	}
 	
 	internal static unsafe bool ntc(CGeometria* self, double* start1, double* end1, double* start2, double* end2, double* angle1, double* angle2)
@@ -889,16 +854,14 @@ internal partial class Module1
 	
 	internal static unsafe double ntf(CGeometria* self, double* p1, double* p2)
 	{
-		double returnValue = Math.Sqrt((*p2 - *p1) * (*p2 - *p1) + (*(p2 + 1) - *(p1 + 1)) * (*(p2 + 1) - *(p1 + 1)));
-		return returnValue;
+		return Math.Sqrt((*p2 - *p1) * (*p2 - *p1) + (*(p2 + 1) - *(p1 + 1)) * (*(p2 + 1) - *(p1 + 1)));
 	}
 	
 	internal static unsafe double ntg(CGeometria* self, double* p1, double* p2)
 	{
 		// Same as the 2D distance but also uses the third coordinate; both points must hold at
 		// least three doubles.
-		double returnValue = Math.Sqrt((*p2 - *p1) * (*p2 - *p1) + (*(p2 + 1) - *(p1 + 1)) * (*(p2 + 1) - *(p1 + 1)) + (*(p2 + 2) - *(p1 + 2)) * (*(p2 + 2) - *(p1 + 2)));
-		return returnValue;
+		return Math.Sqrt((*p2 - *p1) * (*p2 - *p1) + (*(p2 + 1) - *(p1 + 1)) * (*(p2 + 1) - *(p1 + 1)) + (*(p2 + 2) - *(p1 + 2)) * (*(p2 + 2) - *(p1 + 2)));
 	}
 	
 	internal static unsafe double nth(CGeometria* self, double* p1, double* p2, double x, double y)
@@ -926,8 +889,7 @@ internal partial class Module1
 		double distance = ntf(self, center, point);
 		// True when the point lies inside a ring of half-width precision around the circle. The
 		// strict comparisons mean precision 0 never matches.
-		bool returnValue = (distance + precision > Math.Abs(radius) && distance - precision < Math.Abs(radius));
-		return returnValue;
+		return (distance + precision > Math.Abs(radius) && distance - precision < Math.Abs(radius));
 	}
 	
 	internal static unsafe bool ntk(CGeometria* self, double* start, double* end, double* point, double precision)
@@ -941,8 +903,7 @@ internal partial class Module1
 		double toStart = ntf(self, point, start);
 		double toEnd = ntf(self, point, end);
 		double length = ntf(self, start, end);
-		bool returnValue = (toStart + toEnd + precision > length && toStart + toEnd - precision < length);
-		return returnValue;
+		return (toStart + toEnd + precision > length && toStart + toEnd - precision < length);
 	}
 	
 	internal static unsafe sbyte ntl(CGeometria* self, double* start, double* end, double* point, double precision)

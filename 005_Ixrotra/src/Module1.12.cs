@@ -453,8 +453,7 @@ internal partial class Module1
             *azimuth = *azimuth + 400d;
         }
 
-        short result = 5100;
-        return result;
+        return 5100;
     }
     /// <summary>
     /// Identical to nuj.
@@ -482,8 +481,7 @@ internal partial class Module1
             *azimuth = *azimuth + 400d;
         }
 
-        short result = 5100;
-        return result;
+        return 5100;
     }
     /// <summary>
     /// End of an arc of |length| on a circle of |radius| about center, going from start. A positive
@@ -526,8 +524,7 @@ internal partial class Module1
         }
 
         nte(geometria, end, center, absRadius, azimuth);
-        short result = 5100;
-        return result;
+        return 5100;
     }
     /// <summary>
     /// Tangent points between two circles. Signed radii that agree in sign give the outer tangents,
@@ -859,8 +856,7 @@ internal partial class Module1
             node = (_PKSTR*)*(int*)((IntPtr)node + 28);
             count = count + 1;
         }
-        int result = count;
-        return result;
+        return count;
     }
     /// <summary>
     /// Fills min and max with the X/Y bounding box of 2, 3 or 4 points. Any other count leaves them
@@ -1035,8 +1031,7 @@ internal partial class Module1
 
                 break;
         }
-        bool result = true;
-        return result;
+        return true;
     }
     /// <summary>
     /// Parses "D M S" separated by spaces, with leading blanks skipped, into decimal degrees. A
@@ -1269,8 +1264,7 @@ internal partial class Module1
         *shortTangent = *y / Math.Sin(*tau);
         *longTangent = *x - *y / Math.Tan(*tau);
         *tau = *tau * (200d / (Math.Acos(0d) * 2d));
-        bool result = true;
-        return result;
+        return true;
     }
     /// <summary>
     /// Frees a list of profile lists. Each _PTRPERFILL keeps its inner _PERFILL head at offset 0
@@ -1316,8 +1310,7 @@ internal partial class Module1
             node = (_PERFILL*)*(int*)((IntPtr)node + 36);
             count = count + 1;
         }
-        int result = count;
-        return result;
+        return count;
     }
     /// <summary>
     /// Makes a 40-byte profile node holding X, Y, Z at 0, 8, 16, the chainage pk at 24, prev at 32

@@ -901,8 +901,7 @@ internal unsafe partial class Module1
         double startElevation = *((double*)vertex+2)-*((double*)vertex+4)/2*slopeIn;
         // Parabola y = y0 + g1·d + d²/(2K). With y0 = 50, g1 = 0.02, d = 30 and K = 1500, this
         // gives 50 + 0.6 + 0.3 = 50.9.
-        double elevation = startElevation+slopeIn*distance+distance*distance/(2*parameter);
-        return elevation;
+        return startElevation+slopeIn*distance+distance*distance/(2*parameter);
     }
     /// <summary>
     /// Returns the elevation at a station on profile number index. It returns 0 when the profile

@@ -151,8 +151,7 @@ internal partial class Module1 {
         return n + 1;
     }
     internal static unsafe CRuntimeClass* olf() {
-        CRuntimeClass* runtimeClass = pku();
-        return runtimeClass;
+        return pku();
     }
     /// <summary>
     /// Binds the five colour controls and the numeric field, which the check limits to the range 0
@@ -168,8 +167,7 @@ internal partial class Module1 {
         DDV_MinMaxInt(pDX, *(int*)((nint)self + 576), 0, 255);
     }
     internal static unsafe AFX_MSGMAP* oll(CLibSeleccionarColorDlg* self) {
-        AFX_MSGMAP* messageMap = olm();
-        return messageMap;
+        return olm();
     }
     /// <summary>
     /// Loads the ellipsoid: semi-major axis (offset 16), semi-minor axis (56) and flattening (24).
@@ -336,14 +334,12 @@ internal partial class Module1 {
         *(double*)((nint)punto + 8) = radioPlano * Math.Cos(lonrd);
     }
     internal static unsafe CRuntimeClass* omg() {
-        CRuntimeClass* runtimeClass = pku();
-        return runtimeClass;
+        return pku();
     }
     internal static unsafe void oml(CSepararPuntosIgualesDlg* self, CDataExchange* pDX) {
     }
     internal static unsafe AFX_MSGMAP* omm(CSepararPuntosIgualesDlg* self) {
-        AFX_MSGMAP* messageMap = omn();
-        return messageMap;
+        return omn();
     }
     /// <summary>
     /// Frees the list through the next pointer at offset 8, nulls the head, and always returns
@@ -412,24 +408,19 @@ internal partial class Module1 {
         return true;
     }
     internal static unsafe CRuntimeClass* onl() {
-        CRuntimeClass* runtimeClass = qae();
-        return runtimeClass;
+        return qae();
     }
     internal static unsafe AFX_MSGMAP* onq(CLibCuadroColor* self) {
-        AFX_MSGMAP* messageMap = onr();
-        return messageMap;
+        return onr();
     }
     internal static unsafe AFX_MSGMAP* onw(CPreviewDWG* self) {
-        AFX_MSGMAP* messageMap = onx();
-        return messageMap;
+        return onx();
     }
     internal static unsafe CRuntimeClass* oon() {
-        CRuntimeClass* runtimeClass = pes();
-        return runtimeClass;
+        return pes();
     }
     internal static unsafe AFX_MSGMAP* oos(CInternet* self) {
-        AFX_MSGMAP* messageMap = oot();
-        return messageMap;
+        return oot();
     }
     /// <summary>
     /// Frees the text records with delete, following the next pointer at offset 588, and nulls the
@@ -473,8 +464,7 @@ internal partial class Module1 {
         return Acad.ErrorStatus.eNotApplicable;
     }
     internal static unsafe CRuntimeClass* opq() {
-        CRuntimeClass* runtimeClass = pku();
-        return runtimeClass;
+        return pku();
     }
     internal static unsafe void opv(CLibMensajes* self, CDataExchange* pDX) {
         DDX_Text(pDX, 51300, (ATL.bo*)((nint)self + 116));
@@ -483,8 +473,7 @@ internal partial class Module1 {
         DDV_MaxChars(pDX, (ATL.bo*)((nint)self + 120), 100);
     }
     internal static unsafe AFX_MSGMAP* opw(CLibMensajes* self) {
-        AFX_MSGMAP* messageMap = opx();
-        return messageMap;
+        return opx();
     }
     /// <summary>
     /// Translates the dialog after the base initialization and returns 1, as the dialog routine
@@ -691,8 +680,7 @@ internal partial class Module1 {
     }
     internal static unsafe int orm(CEntidadPunto* self, AcGiWorldDraw* worldDraw) {
         pjm((AcDbObject*)self);
-        int resultado = 0;
-        return resultado;
+        return 0;
     }
     /// <summary>
     /// Opens the entity for writing before transforming the point stored at offset 8.

@@ -54,13 +54,11 @@ internal partial class Module1
     }
     internal static unsafe uint ivu(CBaseTabCtrl* a, int bSelected)
     {
-        uint result = GetSysColor(15);
-        return result;
+        return GetSysColor(15);
     }
     internal static unsafe uint ivv(CBaseTabCtrl* a, int bSelected)
     {
-        uint result = GetSysColor(8);
-        return result;
+        return GetSysColor(8);
     }
     /// <summary>
     /// Runs the base handler first, then applies style bit 8192 again if the stored type is
@@ -103,8 +101,7 @@ internal partial class Module1
     }
     internal static unsafe AFX_MSGMAP* iwp(CBuscarCampoDlg* a)
     {
-        AFX_MSGMAP* result = iwq();
-        return result;
+        return iwq();
     }
     internal static unsafe void iws(CBuscarCampoDlg* a)
     {
@@ -115,8 +112,7 @@ internal partial class Module1
     }
     internal static unsafe AFX_MSGMAP* iww(CCuadroColorRGB* a)
     {
-        AFX_MSGMAP* result = iwx();
-        return result;
+        return iwx();
     }
     /// <summary>
     /// Clamps fFactor to the range 0 to 1, then scales each channel of the COLORREF. Red is the low
@@ -564,8 +560,7 @@ internal partial class Module1
     }
     internal static unsafe AFX_MSGMAP* iyu(CProcesando* a)
     {
-        AFX_MSGMAP* result = iyv();
-        return result;
+        return iyv();
     }
     /// <summary>
     /// Frees a _RECUADRO chain linked through offset 48. The next pointer is read before each free,
@@ -659,16 +654,14 @@ internal partial class Module1
     /// </summary>
     internal static unsafe double izc(CRecuadro* a, _RECUADRO* I)
     {
-        double num = (*(double*)((byte*)I + 16)) - (*(double*)I);
-        return num;
+        return (*(double*)((byte*)I + 16)) - (*(double*)I);
     }
     /// <summary>
     /// Returns the double at offset 8 minus the double at offset 24.
     /// </summary>
     internal static unsafe double izd(CRecuadro* a, _RECUADRO* I)
     {
-        double num = (*(double*)((byte*)I + 8)) - (*(double*)((byte*)I + 24));
-        return num;
+        return (*(double*)((byte*)I + 8)) - (*(double*)((byte*)I + 24));
     }
     /// <summary>
     /// Clears the key double and the ints at offsets 8 to 44. This includes the next and prev links
@@ -979,8 +972,7 @@ internal partial class Module1
     }
     internal static unsafe AFX_MSGMAP* jak(CSeleccionarBloque* a)
     {
-        AFX_MSGMAP* result = jal();
-        return result;
+        return jal();
     }
     internal static unsafe void jaq(CSeleccionarCapa* a, CDataExchange* pDX)
     {
@@ -990,8 +982,7 @@ internal partial class Module1
     }
     internal static unsafe AFX_MSGMAP* jar(CSeleccionarCapa* a)
     {
-        AFX_MSGMAP* result = jas();
-        return result;
+        return jas();
     }
     internal static unsafe void jay(CSeleccionarEstilo* a, CDataExchange* pDX)
     {
@@ -999,8 +990,7 @@ internal partial class Module1
     }
     internal static unsafe AFX_MSGMAP* jaz(CSeleccionarEstilo* a)
     {
-        AFX_MSGMAP* result = jba();
-        return result;
+        return jba();
     }
     /// <summary>
     /// Frees the CTPeraltes chain headed at offset 4, with next at 24. The head is zeroed
@@ -1125,18 +1115,15 @@ internal partial class Module1
     }
     internal static unsafe AFX_MSGMAP* jbu(CToolBarColor* a)
     {
-        AFX_MSGMAP* result = jbv();
-        return result;
+        return jbv();
     }
     internal static unsafe AFX_MSGMAP* jcf(CTree* a)
     {
-        AFX_MSGMAP* result = jcg();
-        return result;
+        return jcg();
     }
     internal static unsafe int jck(CTree* a, CDC* pDC)
     {
-        int result = 1;
-        return result;
+        return 1;
     }
     /// <summary>
     /// Frees a _LIN chain linked through offset 52 and zeroes the head.
@@ -1209,36 +1196,30 @@ internal partial class Module1
     }
     internal static unsafe AFX_MSGMAP* jdg(CEdicionDinamica* a)
     {
-        AFX_MSGMAP* result = jdh();
-        return result;
+        return jdh();
     }
     internal static unsafe AcGiDrawable.DrawableType jdl(AcGiDrawable* a)
     {
-        AcGiDrawable.DrawableType type = AcGiDrawable.DrawableType.kGeometry;
-        return type;
+        return AcGiDrawable.DrawableType.kGeometry;
     }
     internal static unsafe int jdm(AcGiDrawable* a, uint nSubentId, uint nMouseFlags, int bReset)
     {
-        int result = 0;
-        return result;
+        return 0;
     }
     internal static unsafe uint jdn(AcGiDrawable* a, AcGiViewportDraw* vd)
     {
-        uint result = 0;
-        return result;
+        return 0;
     }
     internal static unsafe int jdo(AcDbEntity* a)
     {
-        int result = 0;
-        return result;
+        return 0;
     }
     /// <summary>
     /// Reports the planarity query as not applicable and leaves plane and planarity untouched.
     /// </summary>
     internal static unsafe Acad.ErrorStatus jdp(AcDbEntity* a, AcGePlane* plane, AcDb.Planarity* planarity)
     {
-        Acad.ErrorStatus result = Acad.ErrorStatus.eNotApplicable;
-        return result;
+        return Acad.ErrorStatus.eNotApplicable;
     }
     internal static unsafe void jdq(AcDbEntity* a)
     {
@@ -1250,25 +1231,21 @@ internal partial class Module1
     /// </summary>
     internal static unsafe Acad.ErrorStatus jec(CEntidadLon* a, AcGeMatrix3d* matrix)
     {
-        Acad.ErrorStatus result = Acad.ErrorStatus.eOk;
-        return result;
+        return Acad.ErrorStatus.eOk;
     }
     internal static unsafe Acad.ErrorStatus jew(CEntidadPla* a, AcGeMatrix3d* matrix)
     {
-        Acad.ErrorStatus result = Acad.ErrorStatus.eOk;
-        return result;
+        return Acad.ErrorStatus.eOk;
     }
     internal static unsafe Acad.ErrorStatus jez(CEntidadPla* a, AcDbDxfFiler* filer)
     {
         pjm((AcDbObject*)a);
-        Acad.ErrorStatus result = Acad.ErrorStatus.eOk;
-        return result;
+        return Acad.ErrorStatus.eOk;
     }
     internal static unsafe Acad.ErrorStatus jfa(CEntidadPla* a, AcDbDxfFiler* filer)
     {
         pjn((AcDbObject*)a, 1, 1);
-        Acad.ErrorStatus result = Acad.ErrorStatus.eOk;
-        return result;
+        return Acad.ErrorStatus.eOk;
     }
     internal static unsafe void jfb(CEntidadPla* a)
     {
@@ -1277,8 +1254,7 @@ internal partial class Module1
     }
     internal static unsafe bool jfg(CEntidadPla* a)
     {
-        bool result = true;
-        return result;
+        return true;
     }
     internal static unsafe void jfl(CMDTEdicionDinamica* a)
     {
@@ -1289,8 +1265,7 @@ internal partial class Module1
     }
     internal static unsafe AFX_MSGMAP* jfn(CMDTEdicionDinamica* a)
     {
-        AFX_MSGMAP* result = jfo();
-        return result;
+        return jfo();
     }
     internal static unsafe void jft(CMDTEdicionDinamica* a)
     {
@@ -1304,8 +1279,7 @@ internal partial class Module1
     }
     internal static unsafe AFX_MSGMAP* jgd(CAcercaDe* a)
     {
-        AFX_MSGMAP* result = jge();
-        return result;
+        return jge();
     }
     internal static unsafe void jgk(CAcercaDeTopoWin* a)
     {
@@ -1316,8 +1290,7 @@ internal partial class Module1
     }
     internal static unsafe AFX_MSGMAP* jgm(CAcercaDeTopoWin* a)
     {
-        AFX_MSGMAP* result = jgn();
-        return result;
+        return jgn();
     }
     internal static unsafe void jgu(CCrearDirectorio* a, CDataExchange* pDX)
     {
@@ -1329,8 +1302,7 @@ internal partial class Module1
     }
     internal static unsafe AFX_MSGMAP* jgv(CCrearDirectorio* a)
     {
-        AFX_MSGMAP* result = jgw();
-        return result;
+        return jgw();
     }
     internal static unsafe void jhm(CViewPro* a)
     {
@@ -1338,8 +1310,7 @@ internal partial class Module1
     }
     internal static unsafe CRuntimeClass* jhn()
     {
-        CRuntimeClass* result = pes();
-        return result;
+        return pes();
     }
     internal static unsafe void jhp(CViewPro* a, int idNewValue)
     {

@@ -71,8 +71,7 @@ unsafe partial class Module1
     {
         // The dialog and both arguments are ignored. The result depends only on the global
         // ConservarFocus and is always 0 or 1.
-        int num = (ConservarFocus != 0) ? 1 : 0;
-        return num;
+        return (ConservarFocus != 0) ? 1 : 0;
     }
     internal static void jky(CCalculoSeccionTipoDlg* a)
     {

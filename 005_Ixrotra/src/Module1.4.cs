@@ -113,8 +113,7 @@ internal partial class Module1
 
     internal unsafe static AFX_MSGMAP* EditarPeraltesGetMessageMap(CEditarPeraltes* dialog)
     {
-        AFX_MSGMAP* result = jop();
-        return result;
+        return jop();
     }
 
     internal unsafe static void TableSeccionTipo4ControlDestructor(Microsoft.VisualC.MFC.jy* control)
@@ -174,8 +173,7 @@ internal partial class Module1
                 jpb(dialog);
                 break;
         }
-        int result = 0;
-        return result;
+        return 0;
     }
 
     internal unsafe static void EditarPeraltesOnActivate(CEditarPeraltes* dialog, uint nState, CWnd* pWndOther, int bMinimized)
@@ -232,8 +230,7 @@ internal partial class Module1
 
     internal unsafe static AFX_MSGMAP* EditarTramosGetMessageMap(CEditarTramos* dialog)
     {
-        AFX_MSGMAP* result = jpv();
-        return result;
+        return jpv();
     }
 
     /// <summary>
@@ -316,8 +313,7 @@ internal partial class Module1
 
     internal unsafe static AFX_MSGMAP* GraficoSeccionTipoGetMessageMap(CGraficoSeccionTipo* view)
     {
-        AFX_MSGMAP* result = jre();
-        return result;
+        return jre();
     }
 
     internal unsafe static void PeraltesImprimirDoDataExchange(CPeraltesImprimir* dialog, CDataExchange* pDX)
@@ -327,8 +323,7 @@ internal partial class Module1
 
     internal unsafe static AFX_MSGMAP* PeraltesImprimirGetMessageMap(CPeraltesImprimir* dialog)
     {
-        AFX_MSGMAP* result = jrp();
-        return result;
+        return jrp();
     }
 
     internal unsafe static void PeraltesImprimirOnOK(CPeraltesImprimir* dialog)
@@ -351,8 +346,7 @@ internal partial class Module1
 
     internal unsafe static AFX_MSGMAP* AgregarManualmentePeraltesGetMessageMap(CSTPAgregarManualmentePeraltes* dialog)
     {
-        AFX_MSGMAP* result = jsg();
-        return result;
+        return jsg();
     }
 
     internal unsafe static void AgregarManualmentePeraltesOnCancel(CSTPAgregarManualmentePeraltes* dialog)
@@ -369,8 +363,7 @@ internal partial class Module1
 
     internal unsafe static AFX_MSGMAP* AgregarPeraltesPorIncrementosGetMessageMap(CSTPAgregarPeraltesPorIncrementos* dialog)
     {
-        AFX_MSGMAP* result = jsm();
-        return result;
+        return jsm();
     }
 
     internal unsafe static void StpEscalarDlgDoDataExchange(CStpEscalarDlg* dialog, CDataExchange* pDX)
@@ -390,8 +383,7 @@ internal partial class Module1
 
     internal unsafe static AFX_MSGMAP* StpEscalarDlgGetMessageMap(CStpEscalarDlg* dialog)
     {
-        AFX_MSGMAP* result = jsr();
-        return result;
+        return jsr();
     }
 
     internal unsafe static void TablaDePeraltesDoDataExchange(CTablaDePeraltes* dialog, CDataExchange* pDX)
@@ -401,8 +393,7 @@ internal partial class Module1
 
     internal unsafe static AFX_MSGMAP* TablaDePeraltesGetMessageMap(CTablaDePeraltes* dialog)
     {
-        AFX_MSGMAP* result = jsw();
-        return result;
+        return jsw();
     }
 
     internal unsafe static void TablaDePeraltesEmptyHandler(CTablaDePeraltes* dialog)
@@ -569,8 +560,7 @@ internal partial class Module1
                 TablaDePeraltesAddRow(dialog);
                 break;
         }
-        int result = 0;
-        return result;
+        return 0;
     }
 
     internal unsafe static void TablaDePeraltesOnActivate(CTablaDePeraltes* dialog, uint nState, CWnd* pWndOther, int bMinimized)
@@ -608,8 +598,7 @@ internal partial class Module1
 
     internal unsafe static AFX_MSGMAP* TipoConfiguracionGetMessageMap(CTipoConfiguracion* dialog)
     {
-        AFX_MSGMAP* result = juc();
-        return result;
+        return juc();
     }
 
     internal unsafe static void VerErroresSeccionTipoDoDataExchange(CVerErroresSeccionTipo* dialog, CDataExchange* pDX)
@@ -619,8 +608,7 @@ internal partial class Module1
 
     internal unsafe static AFX_MSGMAP* VerErroresSeccionTipoGetMessageMap(CVerErroresSeccionTipo* dialog)
     {
-        AFX_MSGMAP* result = juj();
-        return result;
+        return juj();
     }
 
     internal unsafe static void DdxTableVerErroresControl(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.jl* control)
@@ -640,8 +628,7 @@ internal partial class Module1
 
     internal unsafe static CRuntimeClass* VerErroresSeccionTipoGetBaseClass()
     {
-        CRuntimeClass* result = oyz();
-        return result;
+        return oyz();
     }
 
     internal unsafe static void BuscarInterseccionesAddPages(CBuscarIntersecciones* sheet)
@@ -654,8 +641,7 @@ internal partial class Module1
 
     internal unsafe static AFX_MSGMAP* BuscarInterseccionesGetMessageMap(CBuscarIntersecciones* sheet)
     {
-        AFX_MSGMAP* result = jvc();
-        return result;
+        return jvc();
     }
 
     internal unsafe static void CalculoVolumenDoDataExchange(CCalculoVolumen* dialog, CDataExchange* pDX)
@@ -666,8 +652,7 @@ internal partial class Module1
 
     internal unsafe static AFX_MSGMAP* CalculoVolumenGetMessageMap(CCalculoVolumen* dialog)
     {
-        AFX_MSGMAP* result = jvi();
-        return result;
+        return jvi();
     }
 
     internal unsafe static void CapaTransversalesDestructor(CCapaTransversales* dialog)
@@ -681,8 +666,7 @@ internal partial class Module1
 
     internal unsafe static AFX_MSGMAP* CapaTransversalesGetMessageMap(CCapaTransversales* dialog)
     {
-        AFX_MSGMAP* result = jvv();
-        return result;
+        return jvv();
     }
 
     internal unsafe static void ConfigurarVolumenDestructor(CConfigurarVolumen* dialog)
@@ -696,8 +680,7 @@ internal partial class Module1
 
     internal unsafe static AFX_MSGMAP* ConfigurarVolumenGetMessageMap(CConfigurarVolumen* dialog)
     {
-        AFX_MSGMAP* result = jwd();
-        return result;
+        return jwd();
     }
 
     internal unsafe static void CopiarCapaDoDataExchange(CCopiarCapa* dialog, CDataExchange* pDX)
@@ -708,8 +691,7 @@ internal partial class Module1
 
     internal unsafe static AFX_MSGMAP* CopiarCapaGetMessageMap(CCopiarCapa* dialog)
     {
-        AFX_MSGMAP* result = jwm();
-        return result;
+        return jwm();
     }
 
     internal unsafe static void CualCapaDestructor(CCualCapa* dialog)
@@ -723,26 +705,22 @@ internal partial class Module1
 
     internal unsafe static AFX_MSGMAP* CualCapaGetMessageMap(CCualCapa* dialog)
     {
-        AFX_MSGMAP* result = jwu();
-        return result;
+        return jwu();
     }
 
     internal unsafe static CRuntimeClass* DibLinGetBaseClass()
     {
-        CRuntimeClass* result = oyz();
-        return result;
+        return oyz();
     }
 
     internal unsafe static AFX_MSGMAP* DibLinGetMessageMap(CDibLin* dialog)
     {
-        AFX_MSGMAP* result = jxn();
-        return result;
+        return jxn();
     }
 
     internal unsafe static CRuntimeClass* DibLin1GetBaseClass()
     {
-        CRuntimeClass* result = pah();
-        return result;
+        return pah();
     }
 
     internal unsafe static void DibLin1DoDataExchange(CDibLin1* page, CDataExchange* pDX)
@@ -751,8 +729,7 @@ internal partial class Module1
 
     internal unsafe static AFX_MSGMAP* DibLin1GetMessageMap(CDibLin1* page)
     {
-        AFX_MSGMAP* result = jyb();
-        return result;
+        return jyb();
     }
 
     internal unsafe static void DibLin1OnOK(CDibLin1* page)
@@ -763,8 +740,7 @@ internal partial class Module1
 
     internal unsafe static CRuntimeClass* DibLin2GetBaseClass()
     {
-        CRuntimeClass* result = pah();
-        return result;
+        return pah();
     }
 
     internal unsafe static void DibLin2DoDataExchange(CDibLin2* page, CDataExchange* pDX)
@@ -774,8 +750,7 @@ internal partial class Module1
 
     internal unsafe static AFX_MSGMAP* DibLin2GetMessageMap(CDibLin2* page)
     {
-        AFX_MSGMAP* result = jyw();
-        return result;
+        return jyw();
     }
 
     internal unsafe static void DibLin2Recalculate(CDibLin2* page)

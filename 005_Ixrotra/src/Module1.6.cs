@@ -4,8 +4,7 @@ internal unsafe partial class Module1
 {
     internal static AFX_MSGMAP* ksg(CVolumenConfigurarTransporte4* pThis)
     {
-        AFX_MSGMAP* messageMap = ksh();
-        return messageMap;
+        return ksh();
     }
     internal static void ksj(CVolumenConfigurarTransporte4* pThis)
     {
@@ -13,8 +12,7 @@ internal unsafe partial class Module1
     }
     internal static CRuntimeClass* kuq()
     {
-        CRuntimeClass* runtimeClass = pah();
-        return runtimeClass;
+        return pah();
     }
     internal static void kuv(CVolumenConfigurarTransporte5* pThis, CDataExchange* pDX)
     {
@@ -22,8 +20,7 @@ internal unsafe partial class Module1
     }
     internal static AFX_MSGMAP* kuw(CVolumenConfigurarTransporte5* pThis)
     {
-        AFX_MSGMAP* messageMap = kux();
-        return messageMap;
+        return kux();
     }
     internal static void kvf(CVolumenEstadisticasDlg* pThis)
     {
@@ -34,8 +31,7 @@ internal unsafe partial class Module1
     }
     internal static AFX_MSGMAP* kvh(CVolumenEstadisticasDlg* pThis)
     {
-        AFX_MSGMAP* messageMap = kvi();
-        return messageMap;
+        return kvi();
     }
     /// <summary>
     /// The chart control with ID 9216 is looked up and kept at +388 before a device context is
@@ -100,8 +96,7 @@ internal unsafe partial class Module1
     }
     internal static AFX_MSGMAP* kvt(CCalcularPKCota* pThis)
     {
-        AFX_MSGMAP* messageMap = kvu();
-        return messageMap;
+        return kvu();
     }
     /// <summary>
     /// Ignores both arguments and reports only whether the global ConservarFocus is set.
@@ -149,13 +144,11 @@ internal unsafe partial class Module1
     }
     internal static CRuntimeClass* kwd()
     {
-        CRuntimeClass* runtimeClass = oyz();
-        return runtimeClass;
+        return oyz();
     }
     internal static AFX_MSGMAP* kwi(CConfigurarDibujarLongitudinales* pThis)
     {
-        AFX_MSGMAP* messageMap = kwj();
-        return messageMap;
+        return kwj();
     }
     internal static void kwq(CConfigurarEdicionDinamica* pThis)
     {
@@ -166,8 +159,7 @@ internal unsafe partial class Module1
     }
     internal static AFX_MSGMAP* kws(CConfigurarEdicionDinamica* pThis)
     {
-        AFX_MSGMAP* messageMap = kwt();
-        return messageMap;
+        return kwt();
     }
     /// <summary>
     /// kxd runs before the dialog handles 3025.
@@ -215,8 +207,7 @@ internal unsafe partial class Module1
     }
     internal static AFX_MSGMAP* kxl(CConfigurarGrafico* pThis)
     {
-        AFX_MSGMAP* messageMap = kxm();
-        return messageMap;
+        return kxm();
     }
     /// <summary>
     /// Toggles the byte flag at +176 between 0 and 1, then enables or disables the pair of controls
@@ -307,8 +298,7 @@ internal unsafe partial class Module1
     }
     internal static AFX_MSGMAP* kzc(CGraficoLongitudinal* pThis)
     {
-        AFX_MSGMAP* messageMap = kzd();
-        return messageMap;
+        return kzd();
     }
     internal static void kzk(CImportarLongitudinalDibujado* pThis)
     {
@@ -319,16 +309,14 @@ internal unsafe partial class Module1
     }
     internal static AFX_MSGMAP* kzm(CImportarLongitudinalDibujado* pThis)
     {
-        AFX_MSGMAP* messageMap = kzn();
-        return messageMap;
+        return kzn();
     }
     internal static void kzv(CInterseccionEje* pThis, CDataExchange* pDX)
     {
     }
     internal static AFX_MSGMAP* kzw(CInterseccionEje* pThis)
     {
-        AFX_MSGMAP* messageMap = kzx();
-        return messageMap;
+        return kzx();
     }
     internal static void lak(CLonAddPKs* pThis, CDataExchange* pDX)
     {
@@ -344,8 +332,7 @@ internal unsafe partial class Module1
     }
     internal static AFX_MSGMAP* lal(CLonAddPKs* pThis)
     {
-        AFX_MSGMAP* messageMap = lam();
-        return messageMap;
+        return lam();
     }
     /// <summary>
     /// Enables all eight controls first, then disables the subset for the given mode, so each call
@@ -409,13 +396,11 @@ internal unsafe partial class Module1
     }
     internal static AFX_MSGMAP* lay(CLonCopiarPKs* pThis)
     {
-        AFX_MSGMAP* messageMap = laz();
-        return messageMap;
+        return laz();
     }
     internal static CRuntimeClass* lbe()
     {
-        CRuntimeClass* runtimeClass = pah();
-        return runtimeClass;
+        return pah();
     }
     /// <summary>
     /// The upper limits differ between the two fields: 100000000 for the first and 10000000 for the
@@ -430,21 +415,18 @@ internal unsafe partial class Module1
     }
     internal static AFX_MSGMAP* lbk(CLonDibujarDiagramas* pThis)
     {
-        AFX_MSGMAP* messageMap = lbl();
-        return messageMap;
+        return lbl();
     }
     internal static CRuntimeClass* lcb()
     {
-        CRuntimeClass* runtimeClass = pah();
-        return runtimeClass;
+        return pah();
     }
     internal static void lcg(CLonDibujarGeneral* pThis, CDataExchange* pDX)
     {
     }
     internal static AFX_MSGMAP* lch(CLonDibujarGeneral* pThis)
     {
-        AFX_MSGMAP* messageMap = lci();
-        return messageMap;
+        return lci();
     }
     /// <summary>
     /// ldc runs before the parent sheet is notified with 3025.
@@ -479,8 +461,7 @@ internal unsafe partial class Module1
     }
     internal static CRuntimeClass* ldh()
     {
-        CRuntimeClass* runtimeClass = pah();
-        return runtimeClass;
+        return pah();
     }
     internal static void ldl(Microsoft.VisualC.MFC.ol* aa)
     {
@@ -493,8 +474,7 @@ internal unsafe partial class Module1
     }
     internal static AFX_MSGMAP* ldo(CLonDibujarGuitarra* pThis)
     {
-        AFX_MSGMAP* messageMap = ldp();
-        return messageMap;
+        return ldp();
     }
     /// <summary>
     /// Enables the grid and its related controls when the field at +332 is non-zero, and disables
@@ -908,13 +888,11 @@ internal unsafe partial class Module1
         TableDibujarGuitarra tabla = null;
         Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)pThis + 80);
         tabla = site != null ? (TableDibujarGuitarra)iun(site) : null;
-        HWND__* hWnd = (HWND__*)tabla.Handle.ToPointer();
-        return hWnd;
+        return (HWND__*)tabla.Handle.ToPointer();
     }
     internal static CRuntimeClass* lff()
     {
-        CRuntimeClass* runtimeClass = pah();
-        return runtimeClass;
+        return pah();
     }
     /// <summary>
     /// The first value is capped at 100000 and the second at 10000000, and both must be at least
@@ -929,13 +907,11 @@ internal unsafe partial class Module1
     }
     internal static AFX_MSGMAP* lfl(CLonDibujarParabolas* pThis)
     {
-        AFX_MSGMAP* messageMap = lfm();
-        return messageMap;
+        return lfm();
     }
     internal static CRuntimeClass* lgl()
     {
-        CRuntimeClass* runtimeClass = pah();
-        return runtimeClass;
+        return pah();
     }
     /// <summary>
     /// All three float fields must lie from 0.001 to 1000000.
@@ -951,13 +927,11 @@ internal unsafe partial class Module1
     }
     internal static AFX_MSGMAP* lgr(CLonDibujarPKsCotas* pThis)
     {
-        AFX_MSGMAP* messageMap = lgs();
-        return messageMap;
+        return lgs();
     }
     internal static CRuntimeClass* lgy()
     {
-        CRuntimeClass* runtimeClass = pah();
-        return runtimeClass;
+        return pah();
     }
     internal static void lhc(Microsoft.VisualC.MFC.ou* aa)
     {
@@ -969,7 +943,6 @@ internal unsafe partial class Module1
     }
     internal static AFX_MSGMAP* lhf(CLonDibujarTextos* pThis)
     {
-        AFX_MSGMAP* messageMap = lhg();
-        return messageMap;
+        return lhg();
     }
 }

@@ -50,8 +50,7 @@ internal partial class Module1
 			tabla.dataGridView1.Rows[fila].HeaderCell.Value = titulos[fila];
 		}
 		Module1.lhi(a);
-		int result = 1;
-		return result;
+		return 1;
 	}
 
 	internal unsafe static void lhk(CLonDibujarTextos* a)
@@ -63,8 +62,7 @@ internal partial class Module1
 	internal unsafe static int lhl(CLonDibujarTextos* a)
 	{
 		Module1.lhi(a);
-		int result = Module1.pan((CPropertyPage*)a);
-		return result;
+		return Module1.pan((CPropertyPage*)a);
 	}
 
 	internal unsafe static void lho(CLonDibujarTextos* a, uint nState, CWnd* pWndOther, int bMinimized)
@@ -134,8 +132,7 @@ internal partial class Module1
 		{
 			tabla = (TableTextosGuitarra)Module1.iun(ctl);
 		}
-		TableTextosGuitarra result = tabla;
-		return result;
+		return tabla;
 	}
 
 	internal unsafe static HWND__* lhu(ou* a)
@@ -147,8 +144,7 @@ internal partial class Module1
 			tabla = (TableTextosGuitarra)Module1.iun(ctl);
 		}
 		// Needs the site at +80 to be non-null, since tabla.Handle is read without a check.
-		HWND__* result = (HWND__*)tabla.Handle.ToPointer();
-		return result;
+		return (HWND__*)tabla.Handle.ToPointer();
 	}
 
 	internal unsafe static void lhz(CLonEscalaVertical* a, CDataExchange* pDX)
@@ -161,8 +157,7 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* lia(CLonEscalaVertical* a)
 	{
-		AFX_MSGMAP* result = Module1.lib();
-		return result;
+		return Module1.lib();
 	}
 
 	internal unsafe static void lih(CLonImportarEjeTransversal* a, CDataExchange* pDX)
@@ -171,8 +166,7 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* lii(CLonImportarEjeTransversal* a)
 	{
-		AFX_MSGMAP* result = Module1.lij();
-		return result;
+		return Module1.lij();
 	}
 
 	internal unsafe static void lir(CLonImprimir* a, CDataExchange* pDX)
@@ -182,8 +176,7 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* lis(CLonImprimir* a)
 	{
-		AFX_MSGMAP* result = Module1.lit();
-		return result;
+		return Module1.lit();
 	}
 
 	internal unsafe static void ljc(CLonImprimir* a)
@@ -214,8 +207,7 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* ljl(CLonSumarZeta* a)
 	{
-		AFX_MSGMAP* result = Module1.ljm();
-		return result;
+		return Module1.ljm();
 	}
 
 	internal unsafe static void ljq(CPKInicialDlg* a)
@@ -232,8 +224,7 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* ljs(CPKInicialDlg* a)
 	{
-		AFX_MSGMAP* result = Module1.ljt();
-		return result;
+		return Module1.ljt();
 	}
 
 	internal unsafe static void ljx(CPolilineaDinamica* a)
@@ -247,14 +238,12 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* ljz(CPolilineaDinamica* a)
 	{
-		AFX_MSGMAP* result = Module1.lka();
-		return result;
+		return Module1.lka();
 	}
 
 	internal unsafe static CRuntimeClass* lkt()
 	{
-		CRuntimeClass* result = Module1.pku();
-		return result;
+		return Module1.pku();
 	}
 
 	internal unsafe static void lkx(pj* a)
@@ -264,8 +253,7 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* lkz(CCalculoPlanta* a)
 	{
-		AFX_MSGMAP* result = Module1.lla();
-		return result;
+		return Module1.lla();
 	}
 
 	internal unsafe static void llb(CCalculoPlanta* a, CDataExchange* pDX)
@@ -750,8 +738,7 @@ internal partial class Module1
 		{
 			tabla = (TablePlanta)Module1.iun(ctl);
 		}
-		TablePlanta result = tabla;
-		return result;
+		return tabla;
 	}
 
 	internal unsafe static HWND__* lnz(pj* a)
@@ -762,8 +749,7 @@ internal partial class Module1
 		{
 			tabla = (TablePlanta)Module1.iun(ctl);
 		}
-		HWND__* result = (HWND__*)tabla.Handle.ToPointer();
-		return result;
+		return (HWND__*)tabla.Handle.ToPointer();
 	}
 
 	internal unsafe static void lof(qh* a)
@@ -782,8 +768,7 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* loi(CEditorDlg* a)
 	{
-		AFX_MSGMAP* result = Module1.loj();
-		return result;
+		return Module1.loj();
 	}
 
 	/// <summary>

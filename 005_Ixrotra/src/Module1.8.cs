@@ -327,8 +327,7 @@ tablaDestino.dataGridView1.CurrentCell = tablaOrigen.dataGridView1.Rows[0].Cells
 *(int*)((nint)dlg + 816) = 0;
 lzh(dlg);
 }
-int resultado = 1;
-return resultado;
+return 1;
 }
 
 internal static void mbc(CNotificadorPolilineaLon* notificador)
@@ -480,8 +479,7 @@ lzh(dlg);
 *(sbyte*)((nint)dlg + 889) = 1;
 *(int*)((nint)dlg + 816) = 0;
 InvalidateRect((HWND__*)*(int*)((nint)dlg + 704 + 32), null, 1);
-int resultado = 1;
-return resultado;
+return 1;
 }
 
 internal static void mcl(CLongitudinalDlg* dlg)
@@ -789,8 +787,7 @@ if (sitio != null)
 {
 tabla = (Transversales.TableLongitudinal)iun(sitio);
 }
-Transversales.TableLongitudinal resultado = tabla;
-return resultado;
+return tabla;
 }
 
 /// <summary>
@@ -805,8 +802,7 @@ if (sitio != null)
 {
 tabla = (Transversales.TableLongitudinal)iun(sitio);
 }
-HWND__* resultado = (HWND__*)tabla.Handle.ToPointer();
-return resultado;
+return (HWND__*)tabla.Handle.ToPointer();
 }
 
 internal static void mdg(CMD5Checksum* checksum, uint* A, uint B, uint C, uint D, uint X, uint S, uint T)
@@ -855,14 +851,12 @@ indice = indice + 1;
 [return: MarshalAs(UnmanagedType.U1)]
 internal static bool mdn(CMD5Checksum* checksum, sbyte* st)
 {
-bool resultado = true;
-return resultado;
+return true;
 }
 
 internal static CRuntimeClass* mds()
 {
-CRuntimeClass* clase = pku();
-return clase;
+return pku();
 }
 
 internal static void mdx(Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TableTransversales>* control)
@@ -885,8 +879,7 @@ mhb(pDX, 9536, (Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TablePKs>*)((nint
 
 internal static AFX_MSGMAP* meb(CTransversales* trans)
 {
-AFX_MSGMAP* mapa = mec();
-return mapa;
+return mec();
 }
 
 /// <summary>
@@ -903,8 +896,7 @@ else
 {
 conservar = 0;
 }
-int resultado = conservar;
-return resultado;
+return conservar;
 }
 
 internal static void mef(CTransversales* trans)

@@ -187,8 +187,7 @@ internal static void CVerVolumen_DoDataExchange(ref CVerVolumen _this, ref CData
 
 internal static unsafe AFX_MSGMAP* CVerVolumen_GetMessageMap(ref CVerVolumen _this)
 {
-	AFX_MSGMAP* messageMap = CVerVolumen_GetThisMessageMap();
-	return messageMap;
+	return CVerVolumen_GetThisMessageMap();
 }
 
 internal static void CVerVolumen_OnBnClickedRestaurar(ref CVerVolumen _this)
@@ -217,8 +216,7 @@ internal static unsafe HWND__* GetControlHandle(ref CWinFormsControl<TableVerVol
 
 internal static unsafe AFX_MSGMAP* CGraficoMDT_GetMessageMap(ref CGraficoMDT _this)
 {
-	AFX_MSGMAP* messageMap = CGraficoMDT_GetThisMessageMap();
-	return messageMap;
+	return CGraficoMDT_GetThisMessageMap();
 }
 
 internal static void CCodigosDlg_DoDataExchange(ref CCodigosDlg _this, ref CDataExchange pDX)
@@ -229,8 +227,7 @@ internal static void CCodigosDlg_DoDataExchange(ref CCodigosDlg _this, ref CData
 
 internal static unsafe AFX_MSGMAP* CCodigosDlg_GetMessageMap(ref CCodigosDlg _this)
 {
-	AFX_MSGMAP* messageMap = CCodigosDlg_GetThisMessageMap();
-	return messageMap;
+	return CCodigosDlg_GetThisMessageMap();
 }
 
 internal static void CCodigosDlg_OnBnClickedEditarCodigos(ref CCodigosDlg _this)
@@ -348,8 +345,7 @@ internal static unsafe HWND__* GetControlHandle(ref CWinFormsControl<TableCodigo
 
 internal static unsafe CRuntimeClass* CConfigurarFechaImpresion_GetBaseClass()
 {
-	CRuntimeClass* baseClass = CPropertyPage_GetThisClass();
-	return baseClass;
+	return CPropertyPage_GetThisClass();
 }
 
 internal static void CConfigurarFechaImpresion_DoDataExchange(ref CConfigurarFechaImpresion _this, ref CDataExchange pDX)
@@ -359,8 +355,7 @@ internal static void CConfigurarFechaImpresion_DoDataExchange(ref CConfigurarFec
 
 internal static unsafe AFX_MSGMAP* CConfigurarFechaImpresion_GetMessageMap(ref CConfigurarFechaImpresion _this)
 {
-	AFX_MSGMAP* messageMap = CConfigurarFechaImpresion_GetThisMessageMap();
-	return messageMap;
+	return CConfigurarFechaImpresion_GetThisMessageMap();
 }
 
 internal static void CDibujarConfigurarDlg_DoDataExchange(ref CDibujarConfigurarDlg _this, ref CDataExchange pDX)
@@ -374,14 +369,12 @@ internal static void CDibujarConfigurarDlg_DoDataExchange(ref CDibujarConfigurar
 
 internal static unsafe AFX_MSGMAP* CDibujarConfigurarDlg_GetMessageMap(ref CDibujarConfigurarDlg _this)
 {
-	AFX_MSGMAP* messageMap = CDibujarConfigurarDlg_GetThisMessageMap();
-	return messageMap;
+	return CDibujarConfigurarDlg_GetThisMessageMap();
 }
 
 internal static unsafe CRuntimeClass* CEditorBorrarIgualesDlg_GetBaseClass()
 {
-	CRuntimeClass* baseClass = CDialogEx_GetThisClass();
-	return baseClass;
+	return CDialogEx_GetThisClass();
 }
 
 internal static void CEditorBorrarIgualesDlg_DoDataExchange(ref CEditorBorrarIgualesDlg _this, ref CDataExchange pDX)
@@ -390,8 +383,7 @@ internal static void CEditorBorrarIgualesDlg_DoDataExchange(ref CEditorBorrarIgu
 
 internal static unsafe AFX_MSGMAP* CEditorBorrarIgualesDlg_GetMessageMap(ref CEditorBorrarIgualesDlg _this)
 {
-	AFX_MSGMAP* messageMap = CEditorBorrarIgualesDlg_GetThisMessageMap();
-	return messageMap;
+	return CEditorBorrarIgualesDlg_GetThisMessageMap();
 }
 
 internal static void CEditorBuscarDlg_DoDataExchange(ref CEditorBuscarDlg _this, ref CDataExchange pDX)
@@ -406,8 +398,7 @@ internal static void CEditorBuscarDlg_DoDataExchange(ref CEditorBuscarDlg _this,
 
 internal static unsafe AFX_MSGMAP* CEditorBuscarDlg_GetMessageMap(ref CEditorBuscarDlg _this)
 {
-	AFX_MSGMAP* messageMap = CEditorBuscarDlg_GetThisMessageMap();
-	return messageMap;
+	return CEditorBuscarDlg_GetThisMessageMap();
 }
 
 internal static void CEditorBuscarReemplazar_DoDataExchange(ref CEditorBuscarReemplazar _this, ref CDataExchange pDX)
@@ -423,8 +414,7 @@ internal static void CEditorBuscarReemplazar_DoDataExchange(ref CEditorBuscarRee
 
 internal static unsafe AFX_MSGMAP* CEditorBuscarReemplazar_GetMessageMap(ref CEditorBuscarReemplazar _this)
 {
-	AFX_MSGMAP* messageMap = CEditorBuscarReemplazar_GetThisMessageMap();
-	return messageMap;
+	return CEditorBuscarReemplazar_GetThisMessageMap();
 }
 
 internal static void CEditorCalcularCotaMDT_DoDataExchange(ref CEditorCalcularCotaMDT _this, ref CDataExchange pDX)
@@ -433,8 +423,7 @@ internal static void CEditorCalcularCotaMDT_DoDataExchange(ref CEditorCalcularCo
 
 internal static unsafe AFX_MSGMAP* CEditorCalcularCotaMDT_GetMessageMap(ref CEditorCalcularCotaMDT _this)
 {
-	AFX_MSGMAP* messageMap = CEditorCalcularCotaMDT_GetThisMessageMap();
-	return messageMap;
+	return CEditorCalcularCotaMDT_GetThisMessageMap();
 }
 
 internal static void CEditorCodigosImprimirDlg_DoDataExchange(ref CEditorCodigosImprimirDlg _this, ref CDataExchange pDX)
@@ -447,8 +436,7 @@ internal static void CEditorCodigosImprimirDlg_DoDataExchange(ref CEditorCodigos
 
 internal static unsafe AFX_MSGMAP* CEditorCodigosImprimirDlg_GetMessageMap(ref CEditorCodigosImprimirDlg _this)
 {
-	AFX_MSGMAP* messageMap = CEditorCodigosImprimirDlg_GetThisMessageMap();
-	return messageMap;
+	return CEditorCodigosImprimirDlg_GetThisMessageMap();
 }
 
 internal static void CEditorCodigosPosicionBloque_DoDataExchange(ref CEditorCodigosPosicionBloque _this, ref CDataExchange pDX)
@@ -466,8 +454,7 @@ internal static void CEditorCodigosPosicionBloque_DoDataExchange(ref CEditorCodi
 
 internal static unsafe AFX_MSGMAP* CEditorCodigosPosicionBloque_GetMessageMap(ref CEditorCodigosPosicionBloque _this)
 {
-	AFX_MSGMAP* messageMap = CEditorCodigosPosicionBloque_GetThisMessageMap();
-	return messageMap;
+	return CEditorCodigosPosicionBloque_GetThisMessageMap();
 }
 
 internal static void CEditorConfigurarCruces_DoDataExchange(ref CEditorConfigurarCruces _this, ref CDataExchange pDX)
@@ -479,14 +466,12 @@ internal static void CEditorConfigurarCruces_DoDataExchange(ref CEditorConfigura
 
 internal static unsafe AFX_MSGMAP* CEditorConfigurarCruces_GetMessageMap(ref CEditorConfigurarCruces _this)
 {
-	AFX_MSGMAP* messageMap = CEditorConfigurarCruces_GetThisMessageMap();
-	return messageMap;
+	return CEditorConfigurarCruces_GetThisMessageMap();
 }
 
 internal static unsafe CRuntimeClass* CEditorConfigurarDatosDlg_GetBaseClass()
 {
-	CRuntimeClass* baseClass = CPropertyPage_GetThisClass();
-	return baseClass;
+	return CPropertyPage_GetThisClass();
 }
 
 /// <summary>
@@ -525,8 +510,7 @@ internal static void CEditorConfigurarDatosDlg_DoDataExchange(ref CEditorConfigu
 
 internal static unsafe AFX_MSGMAP* CEditorConfigurarDatosDlg_GetMessageMap(ref CEditorConfigurarDatosDlg _this)
 {
-	AFX_MSGMAP* messageMap = CEditorConfigurarDatosDlg_GetThisMessageMap();
-	return messageMap;
+	return CEditorConfigurarDatosDlg_GetThisMessageMap();
 }
 
 internal static void CEditorConfigurarDobleClickDlg_DoDataExchange(ref CEditorConfigurarDobleClickDlg _this, ref CDataExchange pDX)
@@ -539,8 +523,7 @@ internal static void CEditorConfigurarDobleClickDlg_DoDataExchange(ref CEditorCo
 
 internal static unsafe AFX_MSGMAP* CEditorConfigurarDobleClickDlg_GetMessageMap(ref CEditorConfigurarDobleClickDlg _this)
 {
-	AFX_MSGMAP* messageMap = CEditorConfigurarDobleClickDlg_GetThisMessageMap();
-	return messageMap;
+	return CEditorConfigurarDobleClickDlg_GetThisMessageMap();
 }
 
 internal static void CEditorConfigurarExplodeDlg_DoDataExchange(ref CEditorConfigurarExplodeDlg _this, ref CDataExchange pDX)
@@ -553,26 +536,22 @@ internal static void CEditorConfigurarExplodeDlg_DoDataExchange(ref CEditorConfi
 
 internal static unsafe AFX_MSGMAP* CEditorConfigurarExplodeDlg_GetMessageMap(ref CEditorConfigurarExplodeDlg _this)
 {
-	AFX_MSGMAP* messageMap = CEditorConfigurarExplodeDlg_GetThisMessageMap();
-	return messageMap;
+	return CEditorConfigurarExplodeDlg_GetThisMessageMap();
 }
 
 internal static unsafe CRuntimeClass* CEditorConfigurarImprimir_GetBaseClass()
 {
-	CRuntimeClass* baseClass = CPropertySheet_GetThisClass();
-	return baseClass;
+	return CPropertySheet_GetThisClass();
 }
 
 internal static unsafe AFX_MSGMAP* CEditorConfigurarImprimir_GetMessageMap(ref CEditorConfigurarImprimir _this)
 {
-	AFX_MSGMAP* messageMap = CEditorConfigurarImprimir_GetThisMessageMap();
-	return messageMap;
+	return CEditorConfigurarImprimir_GetThisMessageMap();
 }
 
 internal static unsafe CRuntimeClass* CEditorConfigurarPaginaDlg_GetBaseClass()
 {
-	CRuntimeClass* baseClass = CPropertyPage_GetThisClass();
-	return baseClass;
+	return CPropertyPage_GetThisClass();
 }
 
 /// <summary>
@@ -613,26 +592,22 @@ internal static void CEditorConfigurarPaginaDlg_DoDataExchange(ref CEditorConfig
 
 internal static unsafe AFX_MSGMAP* CEditorConfigurarPaginaDlg_GetMessageMap(ref CEditorConfigurarPaginaDlg _this)
 {
-	AFX_MSGMAP* messageMap = CEditorConfigurarPaginaDlg_GetThisMessageMap();
-	return messageMap;
+	return CEditorConfigurarPaginaDlg_GetThisMessageMap();
 }
 
 internal static unsafe CRuntimeClass* CEditorConfigurarReplantear_GetBaseClass()
 {
-	CRuntimeClass* baseClass = CPropertySheet_GetThisClass();
-	return baseClass;
+	return CPropertySheet_GetThisClass();
 }
 
 internal static unsafe AFX_MSGMAP* CEditorConfigurarReplantear_GetMessageMap(ref CEditorConfigurarReplantear _this)
 {
-	AFX_MSGMAP* messageMap = CEditorConfigurarReplantear_GetThisMessageMap();
-	return messageMap;
+	return CEditorConfigurarReplantear_GetThisMessageMap();
 }
 
 internal static unsafe CRuntimeClass* CEditorConfigurarReplantear2_GetBaseClass()
 {
-	CRuntimeClass* baseClass = CPropertyPage_GetThisClass();
-	return baseClass;
+	return CPropertyPage_GetThisClass();
 }
 
 internal static void CEditorConfigurarReplantear2_DoDataExchange(ref CEditorConfigurarReplantear2 _this, ref CDataExchange pDX)
@@ -670,13 +645,11 @@ internal static void CEditorConfigurarReplantear2_DoDataExchange(ref CEditorConf
 
 internal static unsafe AFX_MSGMAP* CEditorConfigurarReplantear2_GetMessageMap(ref CEditorConfigurarReplantear2 _this)
 {
-	AFX_MSGMAP* messageMap = CEditorConfigurarReplantear2_GetThisMessageMap();
-	return messageMap;
+	return CEditorConfigurarReplantear2_GetThisMessageMap();
 }
 
 internal static unsafe CRuntimeClass* PropertyPage_GetBaseClass()
 {
-	CRuntimeClass* baseClass = CPropertyPage_GetThisClass();
-	return baseClass;
+	return CPropertyPage_GetThisClass();
 }
 }

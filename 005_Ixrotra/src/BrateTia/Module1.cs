@@ -323,8 +323,7 @@ using System.Runtime.InteropServices;
             {
                 section = ((_TRANSV*)*(int*)((byte*)section + 12));
             }
-            int count = nwf((CPerfill*)((byte*)library + 16), ((_PERFILL*)*(int*)((byte*)section + 8)));
-            return count;
+            return nwf((CPerfill*)((byte*)library + 16), ((_PERFILL*)*(int*)((byte*)section + 8)));
         }
 
         internal static unsafe short ogy(CLibTrans* library, _TRANSV** list)

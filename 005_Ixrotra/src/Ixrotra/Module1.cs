@@ -282,8 +282,7 @@ using Transversales;
                 tbl = (Ixrotra.TableEditor1)csite->Control;
             }
 
-            Ixrotra.TableEditor1 tb2 = (tbl);
-            return tb2;
+            return (tbl);
         }
 
         static public HWND__* ltf(Microsoft.VisualC.MFC.qh* control)
@@ -297,8 +296,7 @@ using Transversales;
                 tbl = (Ixrotra.TableEditor1)csite->Control;
             }
             IntPtr p = tbl.Handle;
-            HWND__* H = (HWND__*)p;
-            return H;
+            return (HWND__*)p;
         }
 
         #endregion
