@@ -350,14 +350,12 @@ internal partial class Module1
     //--------------------------------------------------------
     internal static unsafe double Distancia(CGeometria* geometria, double* origen, double* destino)
     {
-        double distancia = Math.Sqrt((*destino - *origen) * (*destino - *origen) + (*(double*)((byte*)destino + 8) - *(double*)((byte*)origen + 8)) * (*(double*)((byte*)destino + 8) - *(double*)((byte*)origen + 8)));
-        return distancia;
+        return Math.Sqrt((*destino - *origen) * (*destino - *origen) + (*(double*)((byte*)destino + 8) - *(double*)((byte*)origen + 8)) * (*(double*)((byte*)destino + 8) - *(double*)((byte*)origen + 8)));
     }
     //--------------------------------------------------------
     internal static unsafe double Distancia3D(CGeometria* geometria, double* origen, double* destino)
     {
-        double distancia = Math.Sqrt((*destino - *origen) * (*destino - *origen) + (*(double*)((byte*)destino + 8) - *(double*)((byte*)origen + 8)) * (*(double*)((byte*)destino + 8) - *(double*)((byte*)origen + 8)) + (*(double*)((byte*)destino + 16) - *(double*)((byte*)origen + 16)) * (*(double*)((byte*)destino + 16) - *(double*)((byte*)origen + 16)));
-        return distancia;
+        return Math.Sqrt((*destino - *origen) * (*destino - *origen) + (*(double*)((byte*)destino + 8) - *(double*)((byte*)origen + 8)) * (*(double*)((byte*)destino + 8) - *(double*)((byte*)origen + 8)) + (*(double*)((byte*)destino + 16) - *(double*)((byte*)origen + 16)) * (*(double*)((byte*)destino + 16) - *(double*)((byte*)origen + 16)));
     }
     //--------------------------------------------------------
     internal static unsafe double DistanciaRecta(CGeometria* geometria, double* origen, double* destino, double l, double o)

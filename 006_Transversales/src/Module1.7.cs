@@ -345,8 +345,7 @@ internal partial class Module1 {
             }
         }
         gke(geometry, result, center, absRadius, azimuth);
-        short status = (short)5100;
-        return status;
+        return (short)5100;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -534,8 +533,7 @@ internal partial class Module1 {
                 }
                 break;
         }
-        bool result = true;
-        return result;
+        return true;
     }
 
     /// <summary>
@@ -656,8 +654,7 @@ internal partial class Module1 {
             size = 0;
         }
         *(int*)((nint)array+8) = size;
-        kl* result = array;
-        return result;
+        return array;
     }
 
     internal static unsafe void ReleaseBuffer(di* array)
@@ -712,8 +709,7 @@ internal partial class Module1 {
             size = 0;
         }
         *(int*)((nint)array+8) = size;
-        di* result = array;
-        return result;
+        return array;
     }
 
     internal static unsafe sbyte* RightChars(CUsos* usos, sbyte* nombre, int caracteres)
@@ -782,8 +778,7 @@ internal partial class Module1 {
             node = (_PERFILL*)*(int*)((nint)node+36);
             count=count+1;
         }
-        int result = count;
-        return result;
+        return count;
     }
 
     internal static unsafe _PERFILL* AddProfilePoint(CPerfill* profile, _PERFILL** list, _PERFILL* position, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool insertar, double* point, double pk)
@@ -1235,8 +1230,7 @@ internal partial class Module1 {
             node = (_STPTALUDGRID*)*(int*)((nint)node+56);
             count=count+1;
         }
-        int result = count;
-        return result;
+        return count;
     }
 
     internal static unsafe int CountList(CTrans* trans, _STPTALUD* first)
@@ -1250,8 +1244,7 @@ internal partial class Module1 {
             node = (_STPTALUD*)*(int*)((nint)node+284);
             count=count+1;
         }
-        int result = count;
-        return result;
+        return count;
     }
 
     internal static unsafe int CountList(CTrans* trans, _PERF* first)
@@ -1265,8 +1258,7 @@ internal partial class Module1 {
             node = (_PERF*)*(int*)((nint)node+60);
             count=count+1;
         }
-        int result = count;
-        return result;
+        return count;
     }
 
     internal static unsafe int CountList(CTrans* trans, _TRANS* first)
@@ -1280,8 +1272,7 @@ internal partial class Module1 {
             node = (_TRANS*)*(int*)((nint)node+12);
             count=count+1;
         }
-        int result = count;
-        return result;
+        return count;
     }
 
     internal static unsafe int CountList(CTrans* trans, _PKTRANS* first)
@@ -1295,8 +1286,7 @@ internal partial class Module1 {
             node = (_PKTRANS*)*(int*)((nint)node+280);
             count=count+1;
         }
-        int result = count;
-        return result;
+        return count;
     }
 
     internal static unsafe int CountList(CTrans* trans, _CONFIGTRANS* first)
@@ -1310,7 +1300,6 @@ internal partial class Module1 {
             node = (_CONFIGTRANS*)*(int*)((nint)node+1056);
             count=count+1;
         }
-        int result = count;
-        return result;
+        return count;
     }
 }

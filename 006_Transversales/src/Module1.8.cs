@@ -24,8 +24,7 @@ internal partial class Module1
         *(int*)((byte*)planta + 108) = 0;
         *(int*)((byte*)planta + 104) = 0;
 
-        short result = 5100;
-        return result;
+        return 5100;
     }
 
     internal static unsafe int gqx(libreria* lib, Planta** inicio)
@@ -102,8 +101,7 @@ internal partial class Module1
             *(double*)((byte*)mdt + 56) = *(double*)((byte*)punto + 16);
         }
 
-        var resultado = cambiado;
-        return resultado;
+        return cambiado;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
