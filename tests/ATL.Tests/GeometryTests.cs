@@ -1,7 +1,7 @@
 using System;
 using Xunit;
 
-// Plane geometry of 004_ATL (Module1.cs, Module1.2.cs, Module1.3.cs) on points built in the low heap.
+// Plane geometry of 004_ATL (Module1.cs, Module1.Alignments.cs, Module1.PlaneGeometryHelpers.cs) on points built in the low heap.
 public unsafe class GeometryTests
 {
     internal static double* P(params double[] v)

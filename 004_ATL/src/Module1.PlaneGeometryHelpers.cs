@@ -1,7 +1,7 @@
 using System;
 
 // The part's own functions that its callers name but that are missing from its files. The plane-geometry
-// ones are the twins written out in 006_Transversales/src/Module1.5.cs (Acimut, PuntoPolar, Distancia,
+// ones are the twins written out in 006_Transversales/src/Module1.VolumeLists.cs (Acimut, PuntoPolar, Distancia,
 // DistanciaRecta); angles are in grads (400 to a turn), azimuths from +Y toward +X.
 unsafe partial class Module1
 {
