@@ -56,14 +56,14 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 228)] internal struct CVerVolumenDlg { }                // page 224
 [StructLayout(LayoutKind.Sequential, Size = 396)] internal struct CVolumenEstadisticasDlg { }       // series 392
 // property pages and sheets
-[StructLayout(LayoutKind.Sequential, Size = 5080)] internal struct CVolumenConfigurar { }             // pages 176-4856 (Module1.12.cs)
+[StructLayout(LayoutKind.Sequential, Size = 5080)] internal struct CVolumenConfigurar { }             // pages 176-4856 (Module1.PropertySheets.cs)
 [StructLayout(LayoutKind.Sequential, Size = 140)] internal struct CVolumenConfigurar1 { }
 [StructLayout(LayoutKind.Sequential, Size = 216)] internal struct CVolumenConfigurar2 { }
 [StructLayout(LayoutKind.Sequential, Size = 144)] internal struct CVolumenConfigurar3 { }
 [StructLayout(LayoutKind.Sequential, Size = 2084)] internal struct CVolumenConfigurar4 { }
 [StructLayout(LayoutKind.Sequential, Size = 2084)] internal struct CVolumenConfigurar5 { }
 [StructLayout(LayoutKind.Sequential, Size = 224)] internal struct CVolumenConfigurar6 { }
-[StructLayout(LayoutKind.Sequential, Size = 2376)] internal struct CVolumenConfigurarTransporte { }   // pages 176-2152 (Module1.12.cs)
+[StructLayout(LayoutKind.Sequential, Size = 2376)] internal struct CVolumenConfigurarTransporte { }   // pages 176-2152 (Module1.PropertySheets.cs)
 [StructLayout(LayoutKind.Sequential, Size = 240)] internal struct CVolumenConfigurarTransporte1 { }
 [StructLayout(LayoutKind.Sequential, Size = 216)] internal struct CVolumenConfigurarTransporte2 { }
 [StructLayout(LayoutKind.Sequential, Size = 140)] internal struct CVolumenConfigurarTransporte3 { }

@@ -5,7 +5,7 @@ using Transversales;
 
 // The property sheets' constructors, which the code lacks, and their commands: the sheet record (zeroed),
 // CPropertySheet's constructor and the sheet's class (its map; CPropertySheet's OnInitDialog / OnOK), its pages
-// constructed in place by their own constructors (Module1.10.cs) at the offsets the sheet's code passes to AddPage,
+// constructed in place by their own constructors (Module1.DialogMessageMaps.cs) at the offsets the sheet's code passes to AddPage,
 // then the code's own AddPage function (DibujarTransversalesAddPages). CDibujarTransversales' offsets leave room for
 // its pages in the order of their classes in the code (General 228 bytes at 176, Grid 144 at 404, Guitarra 152 at
 // 552, Hoja 144 at 704, Transversal1 152 at 848, Volumen 232 at 1000). CVolumenConfigurar and
