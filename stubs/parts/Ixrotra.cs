@@ -1,5 +1,5 @@
 // This part's names for the stand-in functions of stubs.dll (C runtime, Win32, MFC, CAD API), each forwarding there:
-// the names 005's computing files call (Module1.11 .. Module1.15, Ixrotra/Module1.2, BrateTia, the grids).
+// the names 005's computing files call (Module1.ChartAndToolDialogs, GeometryCalculations, ArraysAndProfileVertices, ProfileTerrainLists and LibraryClassHelpers, Ixrotra/Module1.GeometryIntersections, Module1.CrossSectionLists, the grids).
 internal unsafe partial class Module1
 {
     // C runtime heap (in place of the msvcrt and empty-library imports): one heap.

@@ -8,7 +8,7 @@ using Ixrotra;
 using Xunit;
 
 // 005_Ixrotra, computing half: plane geometry, clothoid, vertical profile, terrain-model lists, UTM, the survey code
-// parser, the point-property list, BrateTia's cross-section and volume lists, and the nine grids.
+// parser, the point-property list, Module1.CrossSectionLists' cross-section and volume lists, and the nine grids.
 public unsafe class ComputeTests
 {
     static double* P(double x, double y, double z = 0) { var p = (double*)Crt.malloc(24); p[0] = x; p[1] = y; p[2] = z; return p; }

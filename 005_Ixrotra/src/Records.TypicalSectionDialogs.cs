@@ -1,4 +1,4 @@
-// Native records of 005_Ixrotra's dialog files Module1.cs to Module1.5.cs (x86 layouts, read by offset): the types
+// Native records of 005_Ixrotra's dialog files Module1.cs, Module1.TabsAndRecordLists.cs, Module1.SectionTypeCalcDialog.cs, Module1.SuperelevationDialogs.cs and Module1.CrossSectionDialogs.cs (x86 layouts, read by offset): the types
 // their code names. Sizes from the furthest offset the code reads; no field is read by name.
 using System.Runtime.InteropServices;
 
@@ -21,7 +21,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 124)] internal struct CCrearDirectorio { }
 [StructLayout(LayoutKind.Sequential, Size = 84)] internal struct CCuadroColorRGB { }
 [StructLayout(LayoutKind.Sequential, Size = 116)] internal struct CCualCapa { }
-[StructLayout(LayoutKind.Sequential, Size = 4600)] internal struct CDibLin { } // pages 172, 312 (Module1.21.cs)
+[StructLayout(LayoutKind.Sequential, Size = 4600)] internal struct CDibLin { } // pages 172, 312 (Module1.DibLinSheet.cs)
 [StructLayout(LayoutKind.Sequential, Size = 136)] internal struct CDibLin1 { }
 [StructLayout(LayoutKind.Sequential, Size = 4284)] internal struct CDibLin2 { }
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CDibTrans { }
@@ -108,7 +108,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 200)] internal struct CVerErroresSeccionTipo { }
 [StructLayout(LayoutKind.Sequential, Size = 84)] internal struct CViewPro { }
 [StructLayout(LayoutKind.Sequential, Size = 116)] internal struct CVolCapas { }
-[StructLayout(LayoutKind.Sequential, Size = 2344)] internal struct CVolumenConfigurarTransporte { } // pages 176-2120 (Module1.20.cs)
+[StructLayout(LayoutKind.Sequential, Size = 2344)] internal struct CVolumenConfigurarTransporte { } // pages 176-2120 (Module1.PropertySheetConstructors.cs)
 [StructLayout(LayoutKind.Sequential, Size = 232)] internal struct CVolumenConfigurarTransporte1 { }
 [StructLayout(LayoutKind.Sequential, Size = 208)] internal struct CVolumenConfigurarTransporte2 { }
 [StructLayout(LayoutKind.Sequential, Size = 136)] internal struct CVolumenConfigurarTransporte3 { }

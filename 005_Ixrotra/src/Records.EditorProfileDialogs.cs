@@ -1,4 +1,4 @@
-// Native records of 005_Ixrotra's dialog files Module1.6.cs to Module1.10.cs and Ixrotra/Module1.cs (x86 layouts, read
+// Native records of 005_Ixrotra's dialog files Module1.LongitudinalDrawDialogs.cs, Module1.PlanCalculationDialog.cs, Module1.LongitudinalDialog.cs, Module1.EditorConfigDialogs.cs, Module1.PointEditorDialogs.cs and Ixrotra/Module1.cs (x86 layouts, read
 // by offset): the types their code names. Sizes from the furthest offset the code reads; fields only where the code
 // reads them by name, at the offsets the pointer code uses.
 using System.Runtime.InteropServices;
@@ -8,7 +8,7 @@ using Ixrotra;
 [StructLayout(LayoutKind.Sequential, Size = 980)] internal struct CAcotarManualmente { }
 [StructLayout(LayoutKind.Sequential, Size = 148)] internal struct CCalcularPKCota { }
 [StructLayout(LayoutKind.Sequential, Size = 484)] internal struct CCalculoPlanta { }
-[StructLayout(LayoutKind.Sequential, Size = 1392)] internal struct CConfigurarDibujarLongitudinales { } // pages 176-1168 (Module1.20.cs)
+[StructLayout(LayoutKind.Sequential, Size = 1392)] internal struct CConfigurarDibujarLongitudinales { } // pages 176-1168 (Module1.PropertySheetConstructors.cs)
 [StructLayout(LayoutKind.Sequential, Size = 116)] internal struct CConfigurarEdicionDinamica { }
 [StructLayout(LayoutKind.Sequential, Size = 180)] internal struct CConfigurarGrafico { }
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CDefectoLongitudinal { }
@@ -226,7 +226,7 @@ internal unsafe struct CDialogEx
     public void OnCancel() { fixed (CDialogEx* p = &this) Mfc.VirtualOnCancel((CDialog*)p); }
 }
 
-// The dialogs of Module1.9 that the code reads by named members (offsets after the base: CDialog 116, page 136).
+// The dialogs of Module1.EditorConfigDialogs that the code reads by named members (offsets after the base: CDialog 116, page 136).
 [StructLayout(LayoutKind.Explicit, Size = 204)]
 internal unsafe struct CVerVolumen
 {

@@ -239,7 +239,7 @@ internal unsafe partial class Module1
     internal static void nor(CCalculoRadialesDlg* self) => Mfc.Invalidate((CWnd*)self, 1);
     internal static void nos(CCalculoRadialesDlg* self) => Mfc.Invalidate((CWnd*)self, 1);
 
-    // Message maps of the dialogs and windows of Module1.11 .. Module1.15: each built once, on its base class's map.
+    // Message maps of the dialogs and windows of Module1.ChartAndToolDialogs, GeometryCalculations, ArraysAndProfileVertices, ProfileTerrainLists and LibraryClassHelpers: each built once, on its base class's map.
     // A handler is bound where the code shows the control it serves (njm reads combo box 9099's selection).
     static AFX_MSGMAP* mapCalcularPuntos, mapCuadricula, mapLineasTaludes, mapPonerElevacion, mapProyectarPolilinea,
         mapUnir, mapGraph, mapAadirPREAL, mapAcercaDe, mapCalculoRadiales, mapConfigurarOpciones, mapGeograficas,
@@ -274,7 +274,7 @@ internal unsafe partial class Module1
     internal static AFX_MSGMAP* oot() => WindowMap(ref mapInternet);
     internal static AFX_MSGMAP* opx() => Mapa(ref mapMensajes);
 
-    // CCuadricula (drawing a coordinate grid, BrateTia ofd / ofh): the user's picks. The selection set is kept at 816
+    // CCuadricula (drawing a coordinate grid, Module1.CrossSectionLists ofd / ofh): the user's picks. The selection set is kept at 816
     // (ofd frees it after ofc); the two corners of the grid's window at 824 and 848 (x y z). Each step answers the
     // CAD program's status: 5100 (RTNORM) goes on, anything else ends the command.
     /// <summary>Selects the entities to draw the grid over.</summary>

@@ -1,7 +1,7 @@
 using Microsoft.VisualC.MFC;
 
 // CDibLin, the sheet whose code adds no page: its pages are CDibLin1 and CDibLin2 (CDibLin2 sends "its parent
-// property sheet" 10001), built in place after the sheet as Module1.20.cs builds the others: CDibLin1 at 172, CDibLin2
+// property sheet" 10001), built in place after the sheet as Module1.PropertySheetConstructors.cs builds the others: CDibLin1 at 172, CDibLin2
 // (a double at 248) 8-aligned at 312, added in that order. CEditorConfigurarImprimir and CEditorConfigurarReplantear
 // are sheets too, but no code names their pages, so they get no command.
 internal unsafe partial class Module1

@@ -6,7 +6,7 @@ using Microsoft.VisualC.MFC;
 // of the part constructs a dialog or calls DoModal; the property pages are opened by their sheets (AddPage), so every
 // other dialog is top-level: its command is its class name without the leading C and a trailing Dlg, in capitals
 // (CIniDlg: INI). The sheets (CControlPref, CBuscarIntersecciones, CDibujarTransversales, ...) are top-level too:
-// their constructors and commands are in Module1.20.cs.
+// their constructors and commands are in Module1.PropertySheetConstructors.cs.
 internal unsafe partial class Module1
 {
     const string GrupoComandos = "IXROTRA";

@@ -3,9 +3,9 @@ using System.IO;
 using System.Text;
 using Xunit;
 
-// 005_Ixrotra, dialog files Module1.cs to Module1.5.cs: the profile and plan file dialogs (CLON / CPla), the
+// 005_Ixrotra, dialog files Module1.cs, Module1.TabsAndRecordLists.cs, Module1.SectionTypeCalcDialog.cs, Module1.SuperelevationDialogs.cs and Module1.CrossSectionDialogs.cs: the profile and plan file dialogs (CLON / CPla), the
 // typical-section lists, the superelevation lookup, the cross-section text import and CEditarPeraltes' message map.
-public unsafe class DialogTests1
+public unsafe class AlignmentDialogTests
 {
     static void* Zeroed(int size) { void* p = Crt.malloc((uint)size); Crt.memset(p, 0, (uint)size); return p; }
     static int At(void* p, int offset) => *(int*)((byte*)p + offset);

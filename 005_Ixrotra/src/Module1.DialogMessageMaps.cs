@@ -2,7 +2,7 @@ using System;
 using Microsoft.VisualC.MFC;
 
 /// <summary>
-/// Missing own code of 005's dialog files Module1.cs to Module1.5.cs: the module state the start-up code at the head of
+/// Missing own code of 005's dialog files Module1.cs, Module1.TabsAndRecordLists.cs, Module1.SectionTypeCalcDialog.cs, Module1.SuperelevationDialogs.cs and Module1.CrossSectionDialogs.cs: the module state the start-up code at the head of
 /// Module1.cs keeps, the typical-section list helpers, the cross-section import's point store, the dialogs' classes
 /// (constructors) and message maps.
 /// </summary>
@@ -705,7 +705,7 @@ internal unsafe partial class Module1
     internal static int iyh(CPla* a) => -5001;
     internal static int iyi(CPla* a) => -5001;
     internal static int iyj(CPla* a) => -5001;
-    /// <summary>CCalculoSeccionTipoDlg's tree editor steps (refresh jmk / jlg, edit jmf, checks jms / jmz; jmb / jme in Module1.25.cs).</summary>
+    /// <summary>CCalculoSeccionTipoDlg's tree editor steps (refresh jmk / jlg, edit jmf, checks jms / jmz; jmb / jme in Module1.SectionTypeTree.cs).</summary>
     internal static void jlg(CCalculoSeccionTipoDlg* a, int b, int c, int d) { }
     internal static void jmf(CCalculoSeccionTipoDlg* a, bool b) { }
     internal static void jmk(CCalculoSeccionTipoDlg* a) { }

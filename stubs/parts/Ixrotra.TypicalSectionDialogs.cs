@@ -1,5 +1,5 @@
 // This part's names for the stand-in functions of stubs.dll (C runtime, Win32, MFC, CAD API), each forwarding there:
-// the names 005's dialog files Module1.cs to Module1.5.cs call (the C++/CLI start-up support, MFC dialogs, pages and
+// the names 005's dialog files Module1.cs, Module1.TabsAndRecordLists.cs, Module1.SectionTypeCalcDialog.cs, Module1.SuperelevationDialogs.cs and Module1.CrossSectionDialogs.cs call (the C++/CLI start-up support, MFC dialogs, pages and
 // sheets, menus, ActiveX properties, DDX / DDV, the hosting of the grids they show).
 using System;
 using Microsoft.VisualC.MFC;

@@ -96,7 +96,7 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// CConfigurarDibujarLongitudinales: CLonDibujarDiagramas 176, General 336 (its OnOK, OnSetActive, OnKillActive),
-    /// Guitarra 472 (its OnOK, OnKillActive; OnInitDialog in Module1.22.cs; its settings record at 332), PKsCotas 816, Parabolas 992, Textos 1168 (its OnInitDialog, OnOK, OnSetActive).
+    /// Guitarra 472 (its OnOK, OnKillActive; OnInitDialog in Module1.GuitarPageInit.cs; its settings record at 332), PKsCotas 816, Parabolas 992, Textos 1168 (its OnInitDialog, OnOK, OnSetActive).
     /// </summary>
     internal static CConfigurarDibujarLongitudinales* NuevoConfigurarDibujarLongitudinales(CWnd* pParent)
     {

@@ -1,5 +1,5 @@
 // This part's names for the stand-in functions of stubs.dll (C runtime, Win32, MFC, CAD API), each forwarding there:
-// the names 005's dialog files Module1.6.cs to Module1.10.cs and Ixrotra/Module1.cs call.
+// the names 005's dialog files Module1.LongitudinalDrawDialogs.cs, Module1.PlanCalculationDialog.cs, Module1.LongitudinalDialog.cs, Module1.EditorConfigDialogs.cs, Module1.PointEditorDialogs.cs and Ixrotra/Module1.cs call.
 using System;
 using Microsoft.VisualC.MFC;
 
@@ -39,7 +39,7 @@ internal unsafe partial class Module1
     /// <summary>DDX_Radio.</summary>
     internal static void qcu(CDataExchange* pDX, int nIDC, int* value) => Mfc.DDX_Radio(pDX, nIDC, value);
 
-    // device contexts, windows, pages (Module1.6)
+    // device contexts, windows, pages (Module1.LongitudinalDrawDialogs)
     internal static HDC__* GetDC(int hWnd) => Win32.GetDC((HWND__*)hWnd);
     internal static int ReleaseDC(int hWnd, int hDC) => Win32.ReleaseDC((HWND__*)hWnd, (HDC__*)hDC);
     /// <summary>CDC::FromHandle.</summary>

@@ -4,9 +4,9 @@ using System.Windows.Forms;
 using Ixrotra;
 using Xunit;
 
-// 005_Ixrotra, dialog files Module1.6.cs to Module1.10.cs and Ixrotra/Module1.cs: the point editor's commands through
+// 005_Ixrotra, dialog files Module1.LongitudinalDrawDialogs.cs, Module1.PlanCalculationDialog.cs, Module1.LongitudinalDialog.cs, Module1.EditorConfigDialogs.cs, Module1.PointEditorDialogs.cs and Ixrotra/Module1.cs: the point editor's commands through
 // lso (reached by TableEditor1's message 2050), the profile editor's row insert / append / delete.
-public unsafe class DialogTests2
+public unsafe class EditorGridTests
 {
     static int At(void* p, int offset) => *(int*)((byte*)p + offset);
 

@@ -5,7 +5,7 @@ using Microsoft.VisualC.MFC;
 using Ixrotra;
 using Transversales;
 
-// The part's own functions that Module1.6 to Module1.10 and Ixrotra/Module1.cs call and that no file holds: the point
+// The part's own functions that Module1.LongitudinalDrawDialogs.cs, Module1.PlanCalculationDialog.cs, Module1.LongitudinalDialog.cs, Module1.EditorConfigDialogs.cs, Module1.PointEditorDialogs.cs and Ixrotra/Module1.cs call and that no file holds: the point
 // editor's commands (CEditorDlg, dispatched by lso), the profile editor's grid and view (CLongitudinalDlg), the profile
 // file (obe / obf), and the dialogs' constructors and message maps.
 internal unsafe partial class Module1
@@ -427,7 +427,7 @@ internal unsafe partial class Module1
         return 5100;
     }
 
-    // ---------------------------------------------------------------- profile pages, plan, printing (Module1.7)
+    // ---------------------------------------------------------------- profile pages, plan, printing (Module1.PlanCalculationDialog)
 
     /// <summary>Shows the guitar texts page's grid again (its rows hold the settings; nothing else is kept).</summary>
     internal static void lhi(CLonDibujarTextos* a) => lhs((ou*)((byte*)a + 140)).Invalidate();
@@ -678,7 +678,7 @@ internal unsafe partial class Module1
         Mfc.OnMessage(0x0202 /* WM_LBUTTONUP */, (delegate*<ref CTransversales, uint, CPoint, void>)&CTransversales_OnLButtonUp, Mfc.Sig_vwp),
         Mfc.OnMessage(0x7101 /* WM_ACAD_KEEPFOCUS */, (delegate*<CTransversales*, uint, int, int>)&med)));
 
-    // ---------------------------------------------------------------- survey point dialogs (Module1.10)
+    // ---------------------------------------------------------------- survey point dialogs (Module1.PointEditorDialogs)
 
     /// <summary>CSCom::get_PortOpen (DISPID 24): nonzero while the port is open.</summary>
     internal static int nkj(CSCom* self)
@@ -742,7 +742,7 @@ internal unsafe partial class Module1
         Mfc.OnCommand(9136, (delegate*<CBorrarAreaDlg*, void>)&nho),
         Mfc.OnCommand(9137, (delegate*<CBorrarAreaDlg*, void>)&nhp));
 
-    // ---------------------------------------------------------------- profile drawing pages, volume chart (Module1.6)
+    // ---------------------------------------------------------------- profile drawing pages, volume chart (Module1.LongitudinalDrawDialogs)
 
     /// <summary>CGraphSeries::~CGraphSeries: its label and its list of data sets.</summary>
     internal static void nna(CGraphSeries* series)
@@ -906,7 +906,7 @@ internal unsafe partial class Module1
     internal static AFX_MSGMAP* lfm() => Mapa(ref mapParabolas);
     internal static AFX_MSGMAP* lgs() => Mapa(ref mapPKsCotas);
 
-    // ---------------------------------------------------------------- cross sections, codes, volumes (Module1.9)
+    // ---------------------------------------------------------------- cross sections, codes, volumes (Module1.EditorConfigDialogs)
 
     /// <summary>CWinFormsControl&lt;T&gt;::CreateManagedControl for the grids held by value.</summary>
     internal static int CreateManagedControl<T>(ref CWinFormsControl<T> control, uint dwStyle, int nID, CWnd* pParentWnd) where T : Control
