@@ -22,31 +22,31 @@ unsafe internal partial class Module1
     internal static unsafe void bnt(CAcercaDe* e, CDataExchange* pDX) { }
     internal static unsafe AFX_MSGMAP* bnu(CAcercaDe* e) { return bnv(); }
 
-    internal static unsafe CRuntimeClass* bnx() { return cqu(); }
+    internal static unsafe CRuntimeClass* bnx() { return Mfc.CDialog_GetThisClass(); }
     internal static unsafe void boc(CAcercaDeCalrivia* e, CDataExchange* pDX) { }
     internal static unsafe AFX_MSGMAP* bod(CAcercaDeCalrivia* e) { return boe(); }
 
-    internal static unsafe CRuntimeClass* bog() { return cqu(); }
+    internal static unsafe CRuntimeClass* bog() { return Mfc.CDialog_GetThisClass(); }
     internal static unsafe void bol(CAcercaDeCalvino* e, CDataExchange* pDX) { }
     internal static unsafe AFX_MSGMAP* bom(CAcercaDeCalvino* e) { return bon(); }
 
-    internal static unsafe sbyte* strchr(sbyte* _Str, int _Ch) { return dhu(_Str, _Ch); }
-    internal static unsafe void bop(CWnd* e) { cnz(e); }
+    internal static unsafe sbyte* strchr(sbyte* _Str, int _Ch) { return Crt.strchr(_Str, _Ch); }
+    internal static unsafe void bop(CWnd* e) { Mfc.Default(e); }
 
     internal static unsafe void boq(CButton* e, int nCheck) { SendMessageW(e->m_hWnd, 0x00F1, (uint)nCheck, 0); }
 
-    internal static unsafe void bot(CConfig_Capas_Acotar* e) { cpd((CDialog*)e); }
+    internal static unsafe void bot(CConfig_Capas_Acotar* e) { Mfc.CDialog_OnOK((CDialog*)e); }
     internal static unsafe void bou(CConfig_Capas_Acotar* e, CDataExchange* pDX) { }
     internal static unsafe AFX_MSGMAP* bov(CConfig_Capas_Acotar* e) { return bow(); }
 
-    internal static unsafe void boy(CConfig_Capas_Acotar* e) { cnz((CWnd*)e); }
+    internal static unsafe void boy(CConfig_Capas_Acotar* e) { Mfc.Default((CWnd*)e); }
 
-    internal static unsafe void bpa(CConfig_Capas_Acotar* e) { cpc((CDialog*)e); }
+    internal static unsafe void bpa(CConfig_Capas_Acotar* e) { Mfc.CDialog_OnCancel((CDialog*)e); }
 
     internal static unsafe void bpf(CConfiguracion1Dlg* e, CDataExchange* pDX) { }
     internal static unsafe AFX_MSGMAP* bpg(CConfiguracion1Dlg* e) { return bph(); }
 
-    internal static unsafe void bpk(CConfiguracion1Dlg* e) { cpc((CDialog*)e); }
+    internal static unsafe void bpk(CConfiguracion1Dlg* e) { Mfc.CDialog_OnCancel((CDialog*)e); }
 
     internal static unsafe void bpq(CDATOS_GENER* e, CDataExchange* pDX) { DDX_Control(pDX, 10019, (CWnd*)&e->m_EditInfra); }
     internal static unsafe AFX_MSGMAP* bpr(CDATOS_GENER* e) { return bps(); }
@@ -142,44 +142,44 @@ unsafe internal partial class Module1
 
     internal static unsafe void bqy(CDibujarDlg* e) { bqz(e); }
 
-    internal static unsafe void bra(CPantalla_Config_Capas* e) { cpd((CDialog*)e); }
+    internal static unsafe void bra(CPantalla_Config_Capas* e) { Mfc.CDialog_OnOK((CDialog*)e); }
 
     internal static unsafe void brb(CDibujarDlg* e)
     {
-        if (SendMessageW(clz((CWnd*)e, 10069)->m_hWnd, 0x00F0 /* BM_GETCHECK */, 0, 0) != 0)
+        if (SendMessageW(Mfc.GetDlgItem((CWnd*)e, 10069)->m_hWnd, 0x00F0 /* BM_GETCHECK */, 0, 0) != 0)
         {
-            cra(clz((CWnd*)e, 10073), 1);
-            cra(clz((CWnd*)e, 10076), 1);
-            cra(clz((CWnd*)e, 10081), 1);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10073), 1);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10076), 1);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10081), 1);
         }
         else
         {
-            cra(clz((CWnd*)e, 10073), 0);
-            cra(clz((CWnd*)e, 10076), 0);
-            cra(clz((CWnd*)e, 10081), 0);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10073), 0);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10076), 0);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10081), 0);
         }
     }
 
     internal static unsafe void brc(CDibujarDlg* e)
     {
-        if (SendMessageW(clz((CWnd*)e, 10083)->m_hWnd, 0x00F0 /* BM_GETCHECK */, 0, 0) != 0)
+        if (SendMessageW(Mfc.GetDlgItem((CWnd*)e, 10083)->m_hWnd, 0x00F0 /* BM_GETCHECK */, 0, 0) != 0)
         {
-            cra(clz((CWnd*)e, 10085), 1);
-            cra(clz((CWnd*)e, 10087), 1);
-            cra(clz((CWnd*)e, 10096), 1);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10085), 1);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10087), 1);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10096), 1);
         }
         else
         {
-            cra(clz((CWnd*)e, 10085), 0);
-            cra(clz((CWnd*)e, 10087), 0);
-            cra(clz((CWnd*)e, 10096), 0);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10085), 0);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10087), 0);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10096), 0);
         }
     }
 
     internal static unsafe void brd(CDibujarDlg* e)
     {
         bre(e);
-        cqt((CDialog*)e);
+        Mfc.CDialog_OnOK((CDialog*)e);
     }
 
     internal static unsafe void bri(CDibujarFichasDlg* e, CDataExchange* pDX)
@@ -191,39 +191,39 @@ unsafe internal partial class Module1
 
     internal static unsafe void brm(CDibujarFichasDlg* e)
     {
-        if (SendMessageW(clz((CWnd*)e, 10069)->m_hWnd, 0x00F0 /* BM_GETCHECK */, 0, 0) != 0)
+        if (SendMessageW(Mfc.GetDlgItem((CWnd*)e, 10069)->m_hWnd, 0x00F0 /* BM_GETCHECK */, 0, 0) != 0)
         {
-            cra(clz((CWnd*)e, 10073), 1);
-            cra(clz((CWnd*)e, 10076), 1);
-            cra(clz((CWnd*)e, 10081), 1);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10073), 1);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10076), 1);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10081), 1);
         }
         else
         {
-            cra(clz((CWnd*)e, 10073), 0);
-            cra(clz((CWnd*)e, 10076), 0);
-            cra(clz((CWnd*)e, 10081), 0);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10073), 0);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10076), 0);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10081), 0);
         }
     }
 
     internal static unsafe void bro(CDibujarFichasDlg* e)
     {
         brn(e);
-        coz((CDialog*)e, 3000);
+        Mfc.EndDialog((CDialog*)e, 3000);
     }
 
     internal static unsafe void brp(CDibujarFichasDlg* e)
     {
         brn(e);
-        cqt((CDialog*)e);
+        Mfc.CDialog_OnOK((CDialog*)e);
     }
 
-    internal static unsafe void brt(CPantalla_Config_Capas_Fichas* e) { cpd((CDialog*)e); }
+    internal static unsafe void brt(CPantalla_Config_Capas_Fichas* e) { Mfc.CDialog_OnOK((CDialog*)e); }
 
-    internal static unsafe CRuntimeClass* brx() { return cqu(); }
+    internal static unsafe CRuntimeClass* brx() { return Mfc.CDialog_GetThisClass(); }
 
     internal static unsafe void bsc(CDibujarPPuntosCoordenadas* e, CDataExchange* pDX) { }
     internal static unsafe AFX_MSGMAP* bsd(CDibujarPPuntosCoordenadas* e) { return bse(); }
-    internal static unsafe CRuntimeClass* bsi() { return cqu(); }
+    internal static unsafe CRuntimeClass* bsi() { return Mfc.CDialog_GetThisClass(); }
 
     internal static unsafe void bsn(CDibujarPPuntosParcelas* e, CDataExchange* pDX) { DDX_Control(pDX, 10117, (CWnd*)&e->m_EditInfra2); }
     internal static unsafe AFX_MSGMAP* bso(CDibujarPPuntosParcelas* e) { return bsp(); }
@@ -232,17 +232,17 @@ unsafe internal partial class Module1
     internal static unsafe AFX_MSGMAP* bsx(CDibujarPtosCotasDlg* e) { return bsy(); }
 
 
-    internal static unsafe void btc(CDibujarPtosCotasDlg* e){ btb(e);coz((CDialog*)e, 1000); }  
+    internal static unsafe void btc(CDibujarPtosCotasDlg* e){ btb(e);Mfc.EndDialog((CDialog*)e, 1000); }  
 
     internal static unsafe void bte(CDibujarPtosCotasDlg* e)
     {
-        if (SendMessageW(clz((CWnd*)e, 10073)->m_hWnd, 0x00F0 /* BM_GETCHECK */, 0, 0) != 0)
+        if (SendMessageW(Mfc.GetDlgItem((CWnd*)e, 10073)->m_hWnd, 0x00F0 /* BM_GETCHECK */, 0, 0) != 0)
         {
-            cra(clz((CWnd*)e, 10053), 1);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10053), 1);
         }
         else
         {
-            cra(clz((CWnd*)e, 10053), 0);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10053), 0);
         }
     }
 
@@ -254,11 +254,11 @@ unsafe internal partial class Module1
     {
     }
 
-    internal static unsafe void btj(CDibujarPtosCotasDlg* e) { cpc((CDialog*)e); }
+    internal static unsafe void btj(CDibujarPtosCotasDlg* e) { Mfc.CDialog_OnCancel((CDialog*)e); }
 
-    internal static unsafe CRuntimeClass* btl() { return cqu(); }
+    internal static unsafe CRuntimeClass* btl() { return Mfc.CDialog_GetThisClass(); }
 
-    internal static unsafe void btp(hm* e) { cod((CWnd*)e); }
+    internal static unsafe void btp(hm* e) { Mfc.CWnd_Destruct((CWnd*)e); }
   
     internal static unsafe void btr(CDivisionParcelas* e, CDataExchange* pDX)
     {
@@ -288,7 +288,7 @@ unsafe internal partial class Module1
                 i = 0;
             Table.dataGridView1.CurrentCell = Table.dataGridView1.Rows[Table.dataGridView1.CurrentCell.RowIndex].Cells[i];
         }
-        cnz((CWnd*)e);
+        Mfc.Default((CWnd*)e);
     }
     internal static unsafe TableDividir bur(hm* e)
     {
@@ -305,8 +305,8 @@ unsafe internal partial class Module1
     /// </summary>
     internal static unsafe void bus(CDataExchange* pDX, int nIDC, hm* control)
     {
-        if (control->m_hWnd == null && clv((CWnd*)control) == null &&
-            buu(control, 0u, nIDC, pDX->m_pDlgWnd) == 0)
+        if (control->m_hWnd == null && Mfc.GetControlUnknown((CWnd*)control) == null &&
+            CreateManagedControl(control, 0u, nIDC, pDX->m_pDlgWnd) == 0)
         {
             AfxThrowNotSupportedException();
         }
@@ -329,7 +329,7 @@ unsafe internal partial class Module1
     /// </summary>
     internal static unsafe int bvb(CExportarCoordDlg* e)
     {
-        cpa((CDialog*)e);
+        Mfc.CDialog_OnInitDialog((CDialog*)e);
 
         PARCELA* grafo = e->pph_raiz;
         int i = 0;
@@ -348,7 +348,7 @@ unsafe internal partial class Module1
         return 1;
     }
 
-    internal static unsafe CRuntimeClass* bvi() { return cry(); }
+    internal static unsafe CRuntimeClass* bvi() { return Mfc.CWnd_GetThisClass(); }
 
     internal static unsafe AFX_MSGMAP* bvn(CGraficoDividir* e) { return bvo(); }
 
@@ -362,7 +362,7 @@ unsafe internal partial class Module1
     {
         HWND__* hWndCtrl = e->m_EditInfra.m_hWnd;
         e->icapa = SendMessageW(hWndCtrl, 0x0147 /* CB_GETCURSEL */, 0, 0);
-        if (SendMessageW(clz((CWnd*)e, 10069)->m_hWnd, 0x00F0 /* BM_GETCHECK */, 0, 0) != 0)
+        if (SendMessageW(Mfc.GetDlgItem((CWnd*)e, 10069)->m_hWnd, 0x00F0 /* BM_GETCHECK */, 0, 0) != 0)
         {
             e->mVect = 1;
         }
@@ -370,14 +370,14 @@ unsafe internal partial class Module1
         {
             e->mVect = 0;
         }
-        cqt((CDialog*)e);
+        Mfc.CDialog_OnOK((CDialog*)e);
     }
-    internal static unsafe void bwa(CImportarPolilineasDlg* e) { cpc((CDialog*)e); }
+    internal static unsafe void bwa(CImportarPolilineasDlg* e) { Mfc.CDialog_OnCancel((CDialog*)e); }
 
     internal static unsafe void bwd(CNombreCampoDlg* e, CDataExchange* pDX) { }
     internal static unsafe AFX_MSGMAP* bwe(CNombreCampoDlg* e) { return bwf(); }
 
-    internal static unsafe CRuntimeClass* bwh() { return cqu(); }
+    internal static unsafe CRuntimeClass* bwh() { return Mfc.CDialog_GetThisClass(); }
 
     /// <summary>
     /// Both decimal counts are limited to 0..16. On a save, a value outside that range makes the
@@ -399,7 +399,7 @@ unsafe internal partial class Module1
     {
     }
 
-    internal static unsafe void bwy(CPant_CalculoRef_ParcelasDlg* e) { cpc((CDialog*)e); }
+    internal static unsafe void bwy(CPant_CalculoRef_ParcelasDlg* e) { Mfc.CDialog_OnCancel((CDialog*)e); }
 
     internal static unsafe void bwz(CPant_CalculoRef_ParcelasDlg* e)
     {
@@ -411,61 +411,61 @@ unsafe internal partial class Module1
     /// </summary>
     internal static unsafe void bxa(CPant_CalculoRef_ParcelasDlg* e)
     {
-        if (SendMessageW(clz((CWnd*)e, 10141)->m_hWnd, 0x00F0, 0, 0) != 0)
+        if (SendMessageW(Mfc.GetDlgItem((CWnd*)e, 10141)->m_hWnd, 0x00F0, 0, 0) != 0)
         {
-            cra(clz((CWnd*)e, 10030), 1);
-            cra(clz((CWnd*)e, 10161), 1);
-            cra(clz((CWnd*)e, 10055), 0);
-            cra(clz((CWnd*)e, 10038), 0);
-            cra(clz((CWnd*)e, 10051), 0);
-            cra(clz((CWnd*)e, 10027), 0);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10030), 1);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10161), 1);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10055), 0);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10038), 0);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10051), 0);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10027), 0);
         }
     }
     internal static unsafe void bxb(CPant_CalculoRef_ParcelasDlg* e)
     {
-        if (SendMessageW(clz((CWnd*)e, 10142)->m_hWnd, 0x00F0, 0, 0) != 0)
+        if (SendMessageW(Mfc.GetDlgItem((CWnd*)e, 10142)->m_hWnd, 0x00F0, 0, 0) != 0)
         {
-            cra(clz((CWnd*)e, 10030), 0);
-            cra(clz((CWnd*)e, 10161), 0);
-            cra(clz((CWnd*)e, 10055), 1);
-            cra(clz((CWnd*)e, 10038), 1);
-            cra(clz((CWnd*)e, 10051), 1);
-            cra(clz((CWnd*)e, 10027), 1);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10030), 0);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10161), 0);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10055), 1);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10038), 1);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10051), 1);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10027), 1);
         }
     }
     internal static unsafe void bxc(CPant_CalculoRef_ParcelasDlg* e)
     {
-        if (SendMessageW(clz((CWnd*)e, 10144)->m_hWnd, 0x00F0, 0, 0) != 0)
+        if (SendMessageW(Mfc.GetDlgItem((CWnd*)e, 10144)->m_hWnd, 0x00F0, 0, 0) != 0)
         {
-            cra(clz((CWnd*)e, 10030), 0);
-            cra(clz((CWnd*)e, 10161), 0);
-            cra(clz((CWnd*)e, 10055), 0);
-            cra(clz((CWnd*)e, 10038), 0);
-            cra(clz((CWnd*)e, 10051), 1);
-            cra(clz((CWnd*)e, 10027), 1);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10030), 0);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10161), 0);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10055), 0);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10038), 0);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10051), 1);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10027), 1);
         }
     }
 
     internal static unsafe void bxe(CPant_CalculoRef_ParcelasDlg* e)
     {
         bxh(e);
-        coz((CDialog*)e, 1000);
+        Mfc.EndDialog((CDialog*)e, 1000);
 
     }
 
     internal static unsafe void bxf(CPant_CalculoRef_ParcelasDlg* e)
     {
-        if (SendMessageW(clz((CWnd*)e, 10058)->m_hWnd, 0x00F0, 0, 0) != 0)
+        if (SendMessageW(Mfc.GetDlgItem((CWnd*)e, 10058)->m_hWnd, 0x00F0, 0, 0) != 0)
         {
-            cra(clz((CWnd*)e, 10084), 0);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10084), 0);
         }
     }
 
     internal static unsafe void bxg(CPant_CalculoRef_ParcelasDlg* e)
     {
-        if (SendMessageW(clz((CWnd*)e, 10067)->m_hWnd, 0x00F0, 0, 0) != 0)
+        if (SendMessageW(Mfc.GetDlgItem((CWnd*)e, 10067)->m_hWnd, 0x00F0, 0, 0) != 0)
         {
-            cra(clz((CWnd*)e, 10084), 1);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)e, 10084), 1);
         }
     }
 
@@ -473,7 +473,7 @@ unsafe internal partial class Module1
     {
         bxh(e);
 
-        coz((CDialog*)e, 2000);
+        Mfc.EndDialog((CDialog*)e, 2000);
 
     }
 
@@ -484,7 +484,7 @@ unsafe internal partial class Module1
     internal static unsafe void bxw(CPantalla_Config_Capas_Fichas* e, CDataExchange* pDX) { }
     internal static unsafe AFX_MSGMAP* bxx(CPantalla_Config_Capas_Fichas* e) { return bxy(); }
 
-    internal static unsafe void byb(CPantalla_Config_Capas_Fichas* e) { cpc((CDialog*)e); }
+    internal static unsafe void byb(CPantalla_Config_Capas_Fichas* e) { Mfc.CDialog_OnCancel((CDialog*)e); }
 
     internal static unsafe void byi(CPantalla_Ref_ManzanaDlg* e, CDataExchange* pDX)
     {
@@ -496,12 +496,12 @@ unsafe internal partial class Module1
     internal static unsafe void bym(CPantalla_Ref_ManzanaDlg* e)
     {
     }
-    internal static unsafe void byo(CPantalla_Ref_ManzanaDlg* e) { cpc((CDialog*)e); }
+    internal static unsafe void byo(CPantalla_Ref_ManzanaDlg* e) { Mfc.CDialog_OnCancel((CDialog*)e); }
 
     internal static unsafe void byr(CPantallaNuevoPuntoDlg* e, CDataExchange* pDX) { }
     internal static unsafe AFX_MSGMAP* bys(CPantallaNuevoPuntoDlg* e) { return byt(); }
 
-    internal static unsafe void byw(CPantallaNuevoPuntoDlg* e) { cpc((CDialog*)e); }
+    internal static unsafe void byw(CPantallaNuevoPuntoDlg* e) { Mfc.CDialog_OnCancel((CDialog*)e); }
 
     internal static unsafe void bza(CSeleccionarCapa* e, CDataExchange* pDX)
     {
@@ -518,17 +518,17 @@ unsafe internal partial class Module1
     internal static unsafe void bzm(CSumarParcelasDlg* e)
     {
         bzo(e);
-        cqt((CDialog*)e);
+        Mfc.CDialog_OnOK((CDialog*)e);
     }
 
-    internal static unsafe void bzn(CSumarParcelasDlg* e) { cpc((CDialog*)e); }
+    internal static unsafe void bzn(CSumarParcelasDlg* e) { Mfc.CDialog_OnCancel((CDialog*)e); }
 
 
     internal static unsafe void bzp(CSumarParcelasDlg* e)
     {
         bzo(e); 
        
-        coz((CDialog*)e, 1000);
+        Mfc.EndDialog((CDialog*)e, 1000);
     }
     /// <summary>
     /// Copies the leading part of path o into p: any leading backslashes, then two components, each

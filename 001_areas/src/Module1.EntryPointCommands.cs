@@ -66,7 +66,7 @@ internal unsafe partial class Module1
                 CerrarGestor();
                 BorrarLista(&gestorParcelas->dxfParcelario, (PARCELA**)&gestorParcelas->dxfParcelario.parcelas);
                 BorrarLista(&gestorParcelas->dxfParcelario, (_EDITOR**)&gestorParcelas->dxfParcelario.puntos);
-                cod((CWnd*)gestorParcelas);
+                Mfc.CWnd_Destruct((CWnd*)gestorParcelas);
                 free(gestorParcelas);
                 free(defectoDivision);
                 free(defectoImportar);
@@ -143,7 +143,7 @@ internal unsafe partial class Module1
     }
     static void Borrar<T>(T* d) where T : unmanaged
     {
-        cod((CWnd*)d);
+        Mfc.CWnd_Destruct((CWnd*)d);
         free(d);
     }
 
@@ -260,7 +260,7 @@ internal unsafe partial class Module1
     /// <summary>The manager: the grids answer to it; the tree holds the root and a node per parcel; the root is selected.</summary>
     internal static int OnInitDialogGestor(CGestorParcelas* __this)
     {
-        cpa((CDialog*)__this);
+        Mfc.CDialog_OnInitDialog((CDialog*)__this);
         GetTableGestor(&__this->tableGestorParcelas).Papa = (CWnd*)__this;
         GetTablePuntos(&__this->tablePuntosMapaGestorParcelas).Papa = (CWnd*)__this;
         __this->nodoGestorActivo = __this->ultimoNodoGestorActivo = 0;
@@ -283,40 +283,40 @@ internal unsafe partial class Module1
 
     internal static int OnInitDialogDivision(CDivisionParcelas* e)
     {
-        cpa((CDialog*)e);
+        Mfc.CDialog_OnInitDialog((CDialog*)e);
         bur(&e->m_Table).Papa = (CWnd*)e;
         LlenarCapas(&e->m_EditInfra);
         return 1;
     }
     internal static int OnInitDialogDibujar(CDibujarDlg* e)
     {
-        cpa((CDialog*)e);
+        Mfc.CDialog_OnInitDialog((CDialog*)e);
         LlenarCapas(&e->m_EditInfra);
         LlenarCapas(&e->m_EditInfra2);
         return 1;
     }
     internal static int OnInitDialogFichas(CDibujarFichasDlg* e)
     {
-        cpa((CDialog*)e);
+        Mfc.CDialog_OnInitDialog((CDialog*)e);
         LlenarCapas(&e->m_EditInfra);
         LlenarCapas(&e->m_EditInfra2);
         return 1;
     }
     internal static int OnInitDialogCalculoRef(CPant_CalculoRef_ParcelasDlg* e)
     {
-        cpa((CDialog*)e);
+        Mfc.CDialog_OnInitDialog((CDialog*)e);
         LlenarCapas(&e->m_EditInfra);
         return 1;
     }
     internal static int OnInitDialogImportar(CImportarPolilineasDlg* e)
     {
-        cpa((CDialog*)e);
+        Mfc.CDialog_OnInitDialog((CDialog*)e);
         LlenarCapas(&e->m_EditInfra);
         return 1;
     }
     internal static int OnInitDialogPtosCotas(CDibujarPtosCotasDlg* e)
     {
-        cpa((CDialog*)e);
+        Mfc.CDialog_OnInitDialog((CDialog*)e);
         LlenarCapas(&e->m_EditInfra);
         return 1;
     }

@@ -647,7 +647,7 @@ internal unsafe partial class Module1
     {
         if (memory != null)
         {
-            cxw(memory);
+            Crt.free(memory);
         }
     }
 
@@ -655,7 +655,7 @@ internal unsafe partial class Module1
     {
         if ((void*)*(int*)self != null)
         {
-            cpl((void*)*(int*)self);
+            Crt.free((void*)*(int*)self);
         }
     }
 
@@ -1056,7 +1056,7 @@ internal unsafe partial class Module1
     {
         if ((void*)*(int*)self != null)
         {
-            cpl((void*)*(int*)self);
+            Crt.free((void*)*(int*)self);
         }
     }
 

@@ -29,7 +29,7 @@ internal unsafe partial class Module1
         if (*(int*)self != 0)
         {
             Crt.memcpy(data, (void*)*(int*)self, (uint)(*(int*)((byte*)self + 8) * 24));
-            cpl((void*)*(int*)self);
+            Crt.free((void*)*(int*)self);
         }
         *(int*)self = (int)data;
         *(int*)((byte*)self + 4) = newCapacity;
@@ -142,7 +142,7 @@ internal unsafe partial class Module1
 
     // ---- dialogs' apply steps: the controls' values go to the dialog's record before it closes ----
     static int Seleccion(CComboBox* combo) => SendMessageW(combo->m_hWnd, 0x0147 /* CB_GETCURSEL */, 0, 0);
-    static int Marcado(CWnd* dlg, int id) => SendMessageW(clz(dlg, id)->m_hWnd, 0x00F0 /* BM_GETCHECK */, 0, 0) != 0 ? 1 : 0;
+    static int Marcado(CWnd* dlg, int id) => SendMessageW(Mfc.GetDlgItem(dlg, id)->m_hWnd, 0x00F0 /* BM_GETCHECK */, 0, 0) != 0 ? 1 : 0;
 
     internal static void bqz(CDibujarDlg* e)
     {

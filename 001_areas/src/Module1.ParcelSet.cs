@@ -757,19 +757,19 @@ internal partial class Module1
 
     internal static unsafe void ComprobarLectura(AcDbEntity* entidad)
     {
-        dfi((AcDbObject*)entidad);
+        AcDbObject.assertReadEnabled((AcDbObject*)entidad);
     }
 
     internal static unsafe int DibujarPunto(CEntidadPunto* entidad, AcGiWorldDraw* dibujo)
     {
-        dfw((AcDbObject*)entidad);
+        AcDbObject.assertReadEnabled((AcDbObject*)entidad);
         return 0;
     }
 
     internal static unsafe Acad.ErrorStatus TransformarPunto(CEntidadPunto* entidad, AcGeMatrix3d* matriz)
     {
-        dfx((AcDbObject*)entidad, 1, 1);
-        dbv((AcGePoint3d*)((nint)entidad + 8), matriz);
+        assertWriteEnabled((AcDbObject*)entidad, 1, 1);
+        AcGePoint3d.transformBy((AcGePoint3d*)((nint)entidad + 8), matriz);
         return Acad.ErrorStatus.eOk;
     }
 

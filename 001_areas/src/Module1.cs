@@ -20,7 +20,7 @@ return 0;
 }
 internal static bool NeedsInitialization()
 {
-    return (bgi() && !jk || bgj() && !jm && __native_startup_state == __enative_startup_state.__uninitialized ? 1 : 0) != 0;
+    return (HasPerProcess() && !jk || HasNative() && !jm && __native_startup_state == __enative_startup_state.__uninitialized ? 1 : 0) != 0;
 }
 internal static void ResetInitialized()
 {
@@ -58,7 +58,7 @@ internal static unsafe void InitializeDefaultAppDomain(LanguageSupport* e)
 [DebuggerStepThrough()]internal static unsafe void InitializeUninitializer(LanguageSupport* e)
 {
     SetHandleTarget((GCRootString*)e,"The C++ module failed to load during registration for the unload events.\n");
-    cku((EventHandler) DomainUnload);
+    CppCli.RegisterModuleUninitializer((EventHandler) DomainUnload);
 }
 internal static void UninitializeAppDomain()
 {
@@ -105,10 +105,10 @@ return 0;
             bhc();
     }catch(Exception ex)
     {
-        ckt(innerException,ex);
+        CppCli.ThrowNestedModuleLoadException(innerException,ex);
     }catch
     {
-        ckt(innerException,null);
+        CppCli.ThrowNestedModuleLoadException(innerException,null);
     }
 }
 /// <summary>
@@ -131,17 +131,17 @@ return 0;
             Interlocked.Increment(ref jn);
             addedWork =true;
         }
-        bgz(e);
+        _Initialize(e);
     }catch(Exception ex)
     {
         if(addedWork)
             Cleanup(e,ex);
-        ckr(GetHandleTarget((GCRootString*)e),ex);
+        CppCli.ThrowModuleLoadException(GetHandleTarget((GCRootString*)e),ex);
     }catch
     {
         if(addedWork)
             Cleanup(e,null);
-        ckr(GetHandleTarget((GCRootString*)e),null);
+        CppCli.ThrowModuleLoadException(GetHandleTarget((GCRootString*)e),null);
     }
 }
 internal static unsafe LanguageSupport* ConstructLanguageSupport(LanguageSupport* e)
@@ -308,7 +308,7 @@ internal static unsafe AcDbObjectId* CopyObjectId(AcDbObjectId* pThis, AcDbObjec
     return pThis;
 }
 internal static unsafe sbyte* strstr(sbyte* _Str, sbyte* _SubStr)
-{	return dht(_Str, _SubStr); }
+{	return Crt.strstr(_Str, _SubStr); }
 internal static unsafe void SerializeObject(CObject* __this, CArchive* ar)
 {
 
@@ -322,7 +322,7 @@ internal static unsafe void DumpObject(CObject* __this, CDumpContext* dc)
 
 }
 internal static unsafe int ShowMessageBox(CWnd* __this, char* lpszText, char* lpszCaption, uint nType)
-{	return cml(__this, lpszText, lpszCaption, nType); }
+{	return Mfc.MessageBox(__this, lpszText, lpszCaption, nType); }
 internal static unsafe void DoDataExchangeWindow(CWnd* __this, CDataExchange* pDX)
 {
 
@@ -336,7 +336,7 @@ internal static unsafe int bit(CDialog* __this, uint nIDTemplate, CWnd* pParentW
 internal static double pow(double _X, int _Y)
 {	return IntegerPower(_X, _Y); }
 internal static unsafe int SetTreeItemText(CTreeCtrl* __this, _TREEITEM* hItem, char* lpszItem)
-{	return cqp(__this, hItem, 1u, lpszItem, 0, 0, 0u, 0u, 0); }
+{	return SetItem(__this, hItem, 1u, lpszItem, 0, 0, 0u, 0u, 0); }
 internal static unsafe Control GetControl(CWinFormsControlSite* __this)
 {
     GCHandle helperHandle =(GCHandle)new IntPtr(__this->m_pDataEventsHelper);
@@ -354,11 +354,11 @@ internal static unsafe void FreeTempControlHandle(CControlCreationInfoEx* __this
 }
 internal static unsafe void DestroyTableGestor(ft* p)
 {
-    cod((CWnd*)p);
+    Mfc.CWnd_Destruct((CWnd*)p);
 }
 internal static unsafe void DestroyTablePuntos(fu* p)
 {
-    cod((CWnd*)p);
+    Mfc.CWnd_Destruct((CWnd*)p);
 }
 internal static unsafe void DoDataExchangeGestor(CGestorParcelas* __this, CDataExchange* pDX)
 {
@@ -379,7 +379,7 @@ internal static unsafe void EmptyHandler1(CGestorParcelas* __this)
 }
 internal static unsafe void OnOkConfiguracion(CConfiguracion1Dlg* __this)
 {
-    cpd((CDialog*)__this);
+    Mfc.CDialog_OnOK((CDialog*)__this);
 }
 internal static unsafe void EmptyHandler2(CGestorParcelas* __this)
 {
@@ -462,7 +462,7 @@ internal static unsafe void OnRowCommandWhenActive(CGestorParcelas* __this)
 }
 internal static unsafe void OnOkSumarParcelas(CSumarParcelasDlg* __this)
 {
-    cpd((CDialog*)__this);
+    Mfc.CDialog_OnOK((CDialog*)__this);
 }
 /// <summary>
 /// Leaving a parcel node (state 1) first runs blg for the previous parcel. The new state is then 0
@@ -525,14 +525,14 @@ internal static unsafe void OnNodoSeleccionado(CGestorParcelas* __this)
 }
 internal static unsafe void HabilitarControles(CGestorParcelas* __this)
 {
-    cmi(clz((CWnd*)__this, 10006), 0);
-    cmi(clz((CWnd*)__this, 10008), 1);
-    cmi(clz((CWnd*)__this, 10012), 1);
-    cmi(clz((CWnd*)__this, 10015), 1);
-    cmi(clz((CWnd*)__this, 10010), 1);
-    cmi(clz((CWnd*)__this, 10017), 1);
-    cmi(clz((CWnd*)__this, 10020), 1);
-    cmi(clz((CWnd*)__this, 10023), 1);
+    Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)__this, 10006), 0);
+    Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)__this, 10008), 1);
+    Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)__this, 10012), 1);
+    Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)__this, 10015), 1);
+    Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)__this, 10010), 1);
+    Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)__this, 10017), 1);
+    Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)__this, 10020), 1);
+    Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)__this, 10023), 1);
 }
 /// <summary>
 /// Returns the bearing from point 1 to point 2 in grads (400 per full circle), clockwise from
@@ -674,15 +674,15 @@ internal static unsafe double CalcularDistanciaMinima(CGestorParcelas* __this, P
 }
 internal static unsafe void OnOkAcercaDe(CAcercaDe* __this)
 {
-    cpd((CDialog*)__this);
+    Mfc.CDialog_OnOK((CDialog*)__this);
 }
 internal static unsafe void OnOkNuevoPunto(CPantallaNuevoPuntoDlg* __this)
 {
-    cpd((CDialog*)__this);
+    Mfc.CDialog_OnOK((CDialog*)__this);
 }
 internal static unsafe void OnOkNombreCampo(CNombreCampoDlg* __this)
 {
-    cpd((CDialog*)__this);
+    Mfc.CDialog_OnOK((CDialog*)__this);
 }
 /// <summary>
 /// While editando is 0 or more, the current cell moves within the same row: to column 1 when
@@ -692,7 +692,7 @@ internal static unsafe void OnActivateGestor(CGestorParcelas* __this, uint nStat
 {
     if (((GetTableGestor(&__this->tableGestorParcelas).editando >= 0 ? 1 : 0) != 0) && GetTableGestor(&__this->tableGestorParcelas).dataGridView1.CurrentCell != null)
         GetTableGestor(&__this->tableGestorParcelas).dataGridView1.CurrentCell = GetTableGestor(&__this->tableGestorParcelas).dataGridView1.Rows[(int)GetTableGestor(&__this->tableGestorParcelas).dataGridView1.CurrentCell.RowIndex].Cells[(int)((GetTableGestor(&__this->tableGestorParcelas).editando == 0 ? 1 : 0))];
-    cnz((CWnd*)__this);
+    Mfc.Default((CWnd*)__this);
 }
 /// <summary>
 /// Computes the power by repeated squaring, so it takes O(log |_Y|) multiplications. For example,
@@ -731,12 +731,12 @@ internal static unsafe areas.TableGestor GetTableGestor(ft* pTable)
 /// </summary>
 internal static unsafe void DdxTableGestor(CDataExchange* pDX, int nIDC, ft* control)
 {
-    if(control->m_hWnd == null && clv((CWnd*)control) == null && bnm(control, 0u, nIDC, pDX->m_pDlgWnd) == 0)
+    if(control->m_hWnd == null && Mfc.GetControlUnknown((CWnd*)control) == null && CreateManagedControl(control, 0u, nIDC, pDX->m_pDlgWnd) == 0)
         AfxThrowNotSupportedException();
 }
 internal static unsafe void DdxTablePuntos(CDataExchange* pDX, int nIDC, fu* control)
 {
-    if(control->m_hWnd == null && clv((CWnd*)control) == null && bnn(control, 0u, nIDC, pDX->m_pDlgWnd) == 0)
+    if(control->m_hWnd == null && Mfc.GetControlUnknown((CWnd*)control) == null && CreateManagedControl(control, 0u, nIDC, pDX->m_pDlgWnd) == 0)
         AfxThrowNotSupportedException();
 }
 internal static unsafe HWND__* GetTableGestorHwnd(ft* __this)

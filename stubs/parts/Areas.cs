@@ -16,13 +16,7 @@ internal unsafe partial class Module1
     internal static void* malloc(uint size) => Crt.malloc(size);
     internal static void free(void* p) => Crt.free(p);
     internal static void delete(void* p) => Crt.delete(p);
-    /// <summary>The growable arrays' buffer release (cdecl import).</summary>
-    internal static void cpl(void* p) => Crt.free(p);
-    /// <summary>A memory release (stdcall import).</summary>
-    internal static void cxw(void* p) => Crt.free(p);
     internal static int atoi(sbyte* s) => Crt.atoi(s);
-    internal static sbyte* dht(sbyte* s, sbyte* sub) => Crt.strstr(s, sub);
-    internal static sbyte* dhu(sbyte* s, int c) => Crt.strchr(s, c);
     internal static int _open(sbyte* filename, int oflag, int pmode) => Crt._open(filename, oflag, pmode);
     internal static int _read(int fd, void* buffer, uint count) => Crt._read(fd, buffer, count);
     internal static int _write(int fd, void* buffer, uint count) => Crt._write(fd, buffer, count);
@@ -38,43 +32,15 @@ internal unsafe partial class Module1
     internal static int EnableWindow(HWND__* hWnd, int bEnable) => Win32.EnableWindow(hWnd, bEnable);
 
     // ---- MFC ----
-    /// <summary>CWnd::GetDlgItem</summary>
-    internal static CWnd* clz(CWnd* wnd, int nID) => Mfc.GetDlgItem(wnd, nID);
-    /// <summary>CWnd::EnableWindow</summary>
-    internal static int cmi(CWnd* wnd, int bEnable) => Mfc.EnableWindow(wnd, bEnable);
-    /// <summary>CWnd::ShowWindow</summary>
-    internal static int cra(CWnd* wnd, int nCmdShow) => Mfc.ShowWindow(wnd, nCmdShow);
-    /// <summary>CWnd::MessageBox</summary>
-    internal static int cml(CWnd* wnd, char* text, char* caption, uint type) => Mfc.MessageBox(wnd, text, caption, type);
-    /// <summary>CWnd::Default</summary>
-    internal static int cnz(CWnd* wnd) => Mfc.Default(wnd);
-    /// <summary>CWnd::~CWnd</summary>
-    internal static void cod(CWnd* wnd) => Mfc.CWnd_Destruct(wnd);
-    /// <summary>CWnd::GetControlUnknown</summary>
-    internal static void* clv(CWnd* wnd) => Mfc.GetControlUnknown(wnd);
-    /// <summary>CDialog::EndDialog</summary>
-    internal static void coz(CDialog* dlg, int nResult) => Mfc.EndDialog(dlg, nResult);
-    /// <summary>CDialog::OnInitDialog</summary>
-    internal static int cpa(CDialog* dlg) => Mfc.CDialog_OnInitDialog(dlg);
-    /// <summary>CDialog::OnCancel</summary>
-    internal static void cpc(CDialog* dlg) => Mfc.CDialog_OnCancel(dlg);
-    /// <summary>CDialog::OnOK (the part's OnOK overrides call it)</summary>
-    internal static void cpd(CDialog* dlg) => Mfc.CDialog_OnOK(dlg);
-    /// <summary>CDialog::OnOK</summary>
-    internal static void cqt(CDialog* dlg) => Mfc.CDialog_OnOK(dlg);
     /// <summary>CTreeCtrl::SetItem</summary>
-    internal static int cqp(CTreeCtrl* tree, _TREEITEM* hItem, uint nMask, char* lpszItem, int nImage, int nSelectedImage, uint nState, uint nStateMask, int lParam)
+    internal static int SetItem(CTreeCtrl* tree, _TREEITEM* hItem, uint nMask, char* lpszItem, int nImage, int nSelectedImage, uint nState, uint nStateMask, int lParam)
         => Mfc.CTreeCtrl_SetItem(tree, hItem, nMask, lpszItem, nImage, nSelectedImage, nState, nStateMask, lParam);
-    /// <summary>CDialog::GetThisClass</summary>
-    internal static CRuntimeClass* cqu() => Mfc.CDialog_GetThisClass();
-    /// <summary>CWnd::GetThisClass</summary>
-    internal static CRuntimeClass* cry() => Mfc.CWnd_GetThisClass();
     /// <summary>CWinFormsControl&lt;TableGestor&gt;::CreateManagedControl</summary>
-    internal static int bnm(ft* ctl, uint dwStyle, int nID, CWnd* parent) => Mfc.CreateManagedControl((CWnd*)ctl, typeof(areas.TableGestor), dwStyle, nID, parent);
+    internal static int CreateManagedControl(ft* ctl, uint dwStyle, int nID, CWnd* parent) => Mfc.CreateManagedControl((CWnd*)ctl, typeof(areas.TableGestor), dwStyle, nID, parent);
     /// <summary>CWinFormsControl&lt;TablePuntos&gt;::CreateManagedControl</summary>
-    internal static int bnn(fu* ctl, uint dwStyle, int nID, CWnd* parent) => Mfc.CreateManagedControl((CWnd*)ctl, typeof(areas.TablePuntos), dwStyle, nID, parent);
+    internal static int CreateManagedControl(fu* ctl, uint dwStyle, int nID, CWnd* parent) => Mfc.CreateManagedControl((CWnd*)ctl, typeof(areas.TablePuntos), dwStyle, nID, parent);
     /// <summary>CWinFormsControl&lt;TableDividir&gt;::CreateManagedControl</summary>
-    internal static int buu(hm* ctl, uint dwStyle, int nID, CWnd* parent) => Mfc.CreateManagedControl((CWnd*)ctl, typeof(areas.TableDividir), dwStyle, nID, parent);
+    internal static int CreateManagedControl(hm* ctl, uint dwStyle, int nID, CWnd* parent) => Mfc.CreateManagedControl((CWnd*)ctl, typeof(areas.TableDividir), dwStyle, nID, parent);
     internal static void DDX_Control(CDataExchange* pDX, int nIDC, CWnd* rControl) => Mfc.DDX_Control(pDX, nIDC, rControl);
     internal static void DDX_Text(CDataExchange* pDX, int nIDC, int* value) => Mfc.DDX_Text(pDX, nIDC, value);
     internal static void DDV_MinMaxInt(CDataExchange* pDX, int value, int minVal, int maxVal) => Mfc.DDV_MinMaxInt(pDX, value, minVal, maxVal);
@@ -84,14 +50,8 @@ internal unsafe partial class Module1
     internal static void AfxThrowInvalidArgException() => Mfc.AfxThrowInvalidArgException();
 
     // ---- CAD API ----
-    /// <summary>AcGePoint3d::transformBy</summary>
-    internal static AcGePoint3d* dbv(AcGePoint3d* p, AcGeMatrix3d* m) => AcGePoint3d.transformBy(p, m);
-    /// <summary>AcDbObject::assertReadEnabled</summary>
-    internal static void dfi(AcDbObject* o) => AcDbObject.assertReadEnabled(o);
-    /// <summary>AcDbObject::assertReadEnabled (from worldDraw)</summary>
-    internal static void dfw(AcDbObject* o) => AcDbObject.assertReadEnabled(o);
     /// <summary>AcDbObject::assertWriteEnabled(autoUndo, recordModified)</summary>
-    internal static void dfx(AcDbObject* o, int autoUndo, int recordModified) => AcDbObject.assertWriteEnabled(o, autoUndo != 0, recordModified != 0);
+    internal static void assertWriteEnabled(AcDbObject* o, int autoUndo, int recordModified) => AcDbObject.assertWriteEnabled(o, autoUndo != 0, recordModified != 0);
 
     // ---- C++/CLI start-up support (module state and the generated names of msvcm's functions) ----
     internal static uint __native_dllmain_reason = uint.MaxValue, __native_vcclrit_reason = uint.MaxValue;
@@ -117,17 +77,17 @@ internal unsafe partial class Module1
     internal static uint __exit_list_size_app_domain;
 
     /// <summary>HasPerProcess: the module has per-process native initialisers (none here).</summary>
-    internal static bool bgi() => false;
+    internal static bool HasPerProcess() => false;
     /// <summary>HasNative: the module has native initialisers (none here).</summary>
-    internal static bool bgj() => false;
+    internal static bool HasNative() => false;
     /// <summary>The default domain's initialisation: registers the default-domain uninitialiser.</summary>
     internal static void bgl()
     {
-        if (bgi()) jk = true;
-        if (bgj()) jm = true;
+        if (HasPerProcess()) jk = true;
+        if (HasNative()) jm = true;
     }
     /// <summary>LanguageSupport::_Initialize: each stage in order, then the unload registration.</summary>
-    internal static void bgz(LanguageSupport* e)
+    internal static void _Initialize(LanguageSupport* e)
     {
         ix = AppDomain.CurrentDomain.IsDefaultAppDomain();
         if (ix && NeedsInitialization()) InitializeDefaultAppDomain(e);
@@ -149,9 +109,6 @@ internal unsafe partial class Module1
     internal static void bho(object lockObject) => jx = (void*)CppCli.NewLockHandle(lockObject);
     internal static object bhp() => CppCli.LockObject((int)jx);
     internal static void bhq() { CppCli.FreeLockHandle((int)jx); jx = null; }
-    internal static void ckr(string errorMessage, Exception innerException) => CppCli.ThrowModuleLoadException(errorMessage, innerException);
-    internal static void ckt(Exception innerException, Exception nestedException) => CppCli.ThrowNestedModuleLoadException(innerException, nestedException);
-    internal static void cku(EventHandler handler) => CppCli.RegisterModuleUninitializer(handler);
     internal static void* _encode_pointer(void* p) => CppCli.EncodePointer(p);
     internal static void _app_exit_callback()
     {
