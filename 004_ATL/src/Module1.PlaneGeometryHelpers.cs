@@ -58,7 +58,7 @@ unsafe partial class Module1
         if (n == list[1])
             return (Point2dList*)list;
         byte* old = (byte*)list[0];
-        byte* data = n > 0 ? (byte*)awm((uint)(n * size)) : null;
+        byte* data = n > 0 ? (byte*)Crt.newArray((uint)(n * size)) : null;
         list[0] = (int)data;
         list[1] = n;
         if (n < list[2])
@@ -66,7 +66,7 @@ unsafe partial class Module1
         for (int i = 0; i < list[2] * size; i++)
             data[i] = old[i];
         if (old != null)
-            auc(old);
+            Crt.deleteArray(old);
         return (Point2dList*)list;
     }
 

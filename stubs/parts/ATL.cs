@@ -5,17 +5,11 @@ internal unsafe partial class Module1
     public static void* malloc(uint bytes) => Crt.malloc(bytes);
     public static void free(void* p) => Crt.free(p);
     internal static void delete(void* p) => Crt.delete(p);
-    internal static void aut(void* p) => Crt.delete(p);
-    internal static void* awm(uint size) => Crt.newArray(size);
-    internal static void auc(void* p) => Crt.deleteArray(p);
 
     // ATL CString (the 4-byte ATL.NativeHandle): assignment and destructor.
-    internal static void aua(ATL.NativeHandle* target, ATL.NativeHandle* source) => Mfc.CString_Assign((CString*)target, ((CString*)source)->Chars);
-    internal static void aub(ATL.NativeHandle* handle) => Mfc.CString_Destruct((CString*)handle);
+    internal static void CString_Assign(ATL.NativeHandle* target, ATL.NativeHandle* source) => Mfc.CString_Assign((CString*)target, ((CString*)source)->Chars);
+    internal static void CString_Destruct(ATL.NativeHandle* handle) => Mfc.CString_Destruct((CString*)handle);
 
     // CAD API.
-    internal static AcGePoint3d* bch(AcGePoint3d* point, AcGeMatrix3d* matrix) => AcGePoint3d.transformBy(point, matrix);
-    internal static void bgi(AcDbObject* obj) => AcDbObject.assertReadEnabled(obj);
-    internal static void bgj(AcDbObject* obj, int autoUndo, int recordModified) => AcDbObject.assertWriteEnabled(obj, autoUndo != 0, recordModified != 0);
-    internal static void bfu(AcDbObject* obj) => AcDbObject.assertNotifyEnabled(obj);
+    internal static void assertWriteEnabled(AcDbObject* obj, int autoUndo, int recordModified) => AcDbObject.assertWriteEnabled(obj, autoUndo != 0, recordModified != 0);
 }

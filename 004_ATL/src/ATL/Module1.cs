@@ -11,7 +11,7 @@ unsafe partial class Module1
     {
         if (pointer != null)
         {
-            aut(pointer);
+            Crt.delete(pointer);
         }
     }
 
@@ -221,7 +221,7 @@ unsafe partial class Module1
             // buffer that is too small.
             if (count <= ((uint)268435455)) { byteCount = (count * 16); }
             else { byteCount = ((uint)4294967295); }
-            buffer = ((AcGePoint2d*)(awm(byteCount)));
+            buffer = ((AcGePoint2d*)(Crt.newArray(byteCount)));
             bool completed = false;
             AcGePoint2d* data;
             try
@@ -250,7 +250,7 @@ unsafe partial class Module1
             finally
             {
                 // If zeroing throws, the buffer is released here so that it is not leaked.
-                if (!completed) { auc(((void*)(buffer))); }
+                if (!completed) { Crt.deleteArray(((void*)(buffer))); }
             }
             *(int*)list = ((int)(data));
             // A failed allocation leaves capacity 0, so that later growth treats the list as
@@ -268,7 +268,7 @@ unsafe partial class Module1
 
     internal static void FreePoint2dList(Point2dList* list)
     {
-        if (*(int*)list != 0) { auc((void*)(*(int*)list)); }
+        if (*(int*)list != 0) { Crt.deleteArray((void*)(*(int*)list)); }
     }
 
 
@@ -328,7 +328,7 @@ unsafe partial class Module1
             // the byte count saturates so the allocation fails.
             if (count <= ((uint)178956970)) { byteCount = (count * 24); }
             else { byteCount = ((uint)4294967295); }
-            buffer = ((AcGePoint3d*)(awm(byteCount)));
+            buffer = ((AcGePoint3d*)(Crt.newArray(byteCount)));
             bool completed = false;
             AcGePoint3d* data;
             try
@@ -358,7 +358,7 @@ unsafe partial class Module1
             finally
             {
                 // Releases the buffer when the zeroing loop did not complete.
-                if (!completed) { auc(((void*)(buffer))); }
+                if (!completed) { Crt.deleteArray(((void*)(buffer))); }
             }
             *(int*)list = ((int)(data));
             // A null allocation forces capacity 0, which keeps the capacity consistent with the
@@ -376,7 +376,7 @@ unsafe partial class Module1
 
     internal static void FreePoint3dList(Point3dList* list)
     {
-        if (*(int*)list != 0) { auc((void*)(*(int*)list)); }
+        if (*(int*)list != 0) { Crt.deleteArray((void*)(*(int*)list)); }
     }
 
 
@@ -776,13 +776,13 @@ unsafe partial class Module1
 
     internal static void CloseEntityObject(AcDbEntity* entity)
     {
-        bfu(((AcDbObject*)(entity)));
+        AcDbObject.assertNotifyEnabled(((AcDbObject*)(entity)));
     }
 
 
     internal static int WorldDrawPoint(CEntidadPunto* pointEntity, AcGiWorldDraw* worldDraw)
     {
-        bgi(((AcDbObject*)(pointEntity)));
+        AcDbObject.assertReadEnabled(((AcDbObject*)(pointEntity)));
         int result;
         result = 0;
         return result;
@@ -794,8 +794,8 @@ unsafe partial class Module1
     /// </summary>
     internal static Acad.ErrorStatus TransformPointEntity(CEntidadPunto* pointEntity, AcGeMatrix3d* transform)
     {
-        bgj(((AcDbObject*)(pointEntity)), 1, 1);
-        bch(((AcGePoint3d*)((nint)pointEntity + 8)), transform);
+        assertWriteEnabled(((AcDbObject*)(pointEntity)), 1, 1);
+        AcGePoint3d.transformBy(((AcGePoint3d*)((nint)pointEntity + 8)), transform);
         Acad.ErrorStatus status;
         status = Acad.ErrorStatus.eOk;
         return status;
@@ -1286,13 +1286,13 @@ namespace ATL
         [System.Runtime.CompilerServices.SpecialName()]
         public static void CopyFrom(NativeHandle* target, NativeHandle* source)
         {
-            Module1.aua(target, source);
+            Module1.CString_Assign(target, source);
         }
 
         [System.Runtime.CompilerServices.SpecialName()]
         public static void Release(NativeHandle* handle)
         {
-            Module1.aub(handle);
+            Module1.CString_Destruct(handle);
         }
     }
 
