@@ -151,7 +151,7 @@ internal unsafe partial class Module1
             {
                 size = 4294967295;
             }
-            AcDbObjectId* buffer = (AcDbObjectId*)(Module1.pix(size));
+            AcDbObjectId* buffer = (AcDbObjectId*)(Crt.newArray(size));
             bool constructed = false;
             AcDbObjectId* items;
             try
@@ -181,7 +181,7 @@ internal unsafe partial class Module1
                 // The buffer is released only if zero-filling did not finish.
                 if (!constructed)
                 {
-                    Module1.oxn(buffer);
+                    Crt.deleteArray(buffer);
                 }
             }
             *((int*)array) = (int)items;
@@ -198,7 +198,7 @@ internal unsafe partial class Module1
     {
         if (*((int*)array) != 0)
         {
-            Module1.oxn((void*)*((int*)array));
+            Crt.deleteArray((void*)*((int*)array));
         }
     }
     internal static xo* nza(xo* array, int initPhysicalLength, int initGrowLength)
@@ -219,7 +219,7 @@ internal unsafe partial class Module1
             {
                 size = 4294967295;
             }
-            AcGePoint2d* buffer = (AcGePoint2d*)(Module1.pix(size));
+            AcGePoint2d* buffer = (AcGePoint2d*)(Crt.newArray(size));
             bool constructed = false;
             AcGePoint2d* items;
             try
@@ -249,7 +249,7 @@ internal unsafe partial class Module1
             {
                 if (!constructed)
                 {
-                    Module1.oxn(buffer);
+                    Crt.deleteArray(buffer);
                 }
             }
             *((int*)array) = (int)items;
@@ -264,7 +264,7 @@ internal unsafe partial class Module1
     {
         if (*((int*)array) != 0)
         {
-            Module1.oxn((void*)*((int*)array));
+            Crt.deleteArray((void*)*((int*)array));
         }
     }
     /// <summary>
@@ -332,7 +332,7 @@ internal unsafe partial class Module1
             {
                 size = 4294967295;
             }
-            AcGePoint3d* buffer = (AcGePoint3d*)(Module1.pix(size));
+            AcGePoint3d* buffer = (AcGePoint3d*)(Crt.newArray(size));
             bool constructed = false;
             AcGePoint3d* items;
             try
@@ -363,7 +363,7 @@ internal unsafe partial class Module1
             {
                 if (!constructed)
                 {
-                    Module1.oxn(buffer);
+                    Crt.deleteArray(buffer);
                 }
             }
             *((int*)array) = (int)items;
@@ -378,7 +378,7 @@ internal unsafe partial class Module1
     {
         if (*((int*)array) != 0)
         {
-            Module1.oxn((void*)*((int*)array));
+            Crt.deleteArray((void*)*((int*)array));
         }
     }
     /// <summary>
@@ -446,7 +446,7 @@ internal unsafe partial class Module1
             {
                 size = 4294967295;
             }
-            double* buffer = (double*)(Module1.pix(size));
+            double* buffer = (double*)(Crt.newArray(size));
             *((int*)array) = (int)buffer;
             if (*((int*)array) == 0)
             {
@@ -459,7 +459,7 @@ internal unsafe partial class Module1
     {
         if (*((int*)array) != 0)
         {
-            Module1.oxn((void*)*((int*)array));
+            Crt.deleteArray((void*)*((int*)array));
         }
     }
     /// <summary>

@@ -10,13 +10,13 @@ internal partial class Module1
 		switch (*(int*)((byte*)self + 2208))
 		{
 			case 0: 
-				SendMessageW(*((int*)oul((CWnd*)self, 9023) + 8), 241u, 1u, 0);
+				SendMessageW(*((int*)GetDlgItem((CWnd*)self, 9023) + 8), 241u, 1u, 0);
 				break;
 			case 1: 
-				SendMessageW(*((int*)oul((CWnd*)self, 9024) + 8), 241u, 1u, 0);
+				SendMessageW(*((int*)GetDlgItem((CWnd*)self, 9024) + 8), 241u, 1u, 0);
 				break;
 			case 2: 
-				SendMessageW(*((int*)oul((CWnd*)self, 9025) + 8), 241u, 1u, 0);
+				SendMessageW(*((int*)GetDlgItem((CWnd*)self, 9025) + 8), 241u, 1u, 0);
 				break;
 		}
 		int radioId, enable1;
@@ -28,7 +28,7 @@ internal partial class Module1
 		{
 			radioId = 9027;
 		}
-		SendMessageW(*((int*)oul((CWnd*)self, (uint)radioId) + 8), 241u, 1u, 0);
+		SendMessageW(*((int*)GetDlgItem((CWnd*)self, (uint)radioId) + 8), 241u, 1u, 0);
 		// The flag was just cleared above, so every control below ends up enabled.
 		if (*((byte*)self + 2476) != 0)
 		{
@@ -38,7 +38,7 @@ internal partial class Module1
 		{
 			enable1 = 1;
 		}
-		our(oul((CWnd*)self, 9186), enable1);
+		Mfc.EnableWindow(GetDlgItem((CWnd*)self, 9186), enable1);
 		int enable2;
 		if (*((byte*)self + 2476) != 0)
 		{
@@ -48,7 +48,7 @@ internal partial class Module1
 		{
 			enable2 = 1;
 		}
-		our(oul((CWnd*)self, 9187), enable2);
+		Mfc.EnableWindow(GetDlgItem((CWnd*)self, 9187), enable2);
 		int enable3;
 		if (*((byte*)self + 2476) != 0)
 		{
@@ -58,7 +58,7 @@ internal partial class Module1
 		{
 			enable3 = 1;
 		}
-		our(oul((CWnd*)self, 9043), enable3);
+		Mfc.EnableWindow(GetDlgItem((CWnd*)self, 9043), enable3);
 		int enable4;
 		if (*((byte*)self + 2476) != 0)
 		{
@@ -68,7 +68,7 @@ internal partial class Module1
 		{
 			enable4 = 1;
 		}
-		our(oul((CWnd*)self, 9045), enable4);
+		Mfc.EnableWindow(GetDlgItem((CWnd*)self, 9045), enable4);
 		int enable5;
 		if (*((byte*)self + 2476) != 0)
 		{
@@ -78,7 +78,7 @@ internal partial class Module1
 		{
 			enable5 = 1;
 		}
-		our(oul((CWnd*)self, 8682), enable5);
+		Mfc.EnableWindow(GetDlgItem((CWnd*)self, 8682), enable5);
 		int enable6;
 		if (*((byte*)self + 2476) != 0)
 		{
@@ -88,9 +88,9 @@ internal partial class Module1
 		{
 			enable6 = 1;
 		}
-		our(oul((CWnd*)self, 8717), enable6);
+		Mfc.EnableWindow(GetDlgItem((CWnd*)self, 8717), enable6);
 		// Unchecks control 9136.
-		SendMessageW(*((int*)oul((CWnd*)self, 9136) + 8), 241u, 0u, 0);
+		SendMessageW(*((int*)GetDlgItem((CWnd*)self, 9136) + 8), 241u, 0u, 0);
 	}
 	
 	internal static unsafe void nht(CCalcularPuntosAPartirDeCodigosDlg* self, CDataExchange* pDX) {  }
@@ -144,7 +144,7 @@ internal partial class Module1
 	internal static unsafe void nir(CLineasTaludesDlg* self)
 	{
 		niq(self);
-		oxd((CDialog*)self);
+		Mfc.CDialog_OnCancel((CDialog*)self);
 	}
 	
 	internal static unsafe void niy(CPonerElevacionDlg* self, CDataExchange* pDX)
@@ -179,7 +179,7 @@ internal partial class Module1
 		{
 			enable = 1;
 		}
-		our(oul((CWnd*)self, 8383), enable);
+		Mfc.EnableWindow(GetDlgItem((CWnd*)self, 8383), enable);
 	}
 	
 	internal static unsafe void njg(CProyectarPolilineaDlg* self, CDataExchange* pDX)
@@ -198,7 +198,7 @@ internal partial class Module1
 		int selected;
 		// Message 327 is CB_GETCURSEL. A nonzero index sets the flag, and the two control groups
 		// below are enabled opposite to each other.
-		if (SendMessageW(*((int*)oul((CWnd*)self, 9099) + 8), 327u, 0u, 0) != 0)
+		if (SendMessageW(*((int*)GetDlgItem((CWnd*)self, 9099) + 8), 327u, 0u, 0) != 0)
 		{
 			selected = 1;
 		}
@@ -216,7 +216,7 @@ internal partial class Module1
 		{
 			enableFirst = 1;
 		}
-		our(oul((CWnd*)self, 9189), enableFirst);
+		Mfc.EnableWindow(GetDlgItem((CWnd*)self, 9189), enableFirst);
 		int enableSecond;
 		if (*((byte*)self + 136) != 0)
 		{
@@ -226,9 +226,9 @@ internal partial class Module1
 		{
 			enableSecond = 1;
 		}
-		our(oul((CWnd*)self, 8682), enableSecond);
-		our(oul((CWnd*)self, 9190), *((byte*)self + 136));
-		our(oul((CWnd*)self, 8703), *((byte*)self + 136));
+		Mfc.EnableWindow(GetDlgItem((CWnd*)self, 8682), enableSecond);
+		Mfc.EnableWindow(GetDlgItem((CWnd*)self, 9190), *((byte*)self + 136));
+		Mfc.EnableWindow(GetDlgItem((CWnd*)self, 8703), *((byte*)self + 136));
 	}
 	
 	internal static unsafe void njr(CProyectarPolilineaDlg* self)
@@ -243,77 +243,77 @@ internal partial class Module1
 			toggled = 1;
 		}
 		*((sbyte*)self + 1208) = (sbyte)toggled;
-		our(oul((CWnd*)self, 9043), *((byte*)self + 1208));
+		Mfc.EnableWindow(GetDlgItem((CWnd*)self, 9043), *((byte*)self + 1208));
 	}
 	
 	internal static unsafe CRuntimeClass* nju()
 	{
-		return pes();
+		return Mfc.CWnd_GetThisClass();
 	}
 	
 	internal static unsafe void njw(CSCom* self, short n)
 	{
-		peq((CWnd*)self, 6, 2, n);
+		SetProperty((CWnd*)self, 6, 2, n);
 	}
 	
 	internal static unsafe void njx(CSCom* self, short n)
 	{
-		peq((CWnd*)self, 12, 2, n);
+		SetProperty((CWnd*)self, 12, 2, n);
 	}
 	
 	internal static unsafe void njy(CSCom* self, short n)
 	{
-		peq((CWnd*)self, 13, 2, n);
+		SetProperty((CWnd*)self, 13, 2, n);
 	}
 	
 	internal static unsafe void njz(CSCom* self, short n)
 	{
-		peq((CWnd*)self, 14, 2, n);
+		SetProperty((CWnd*)self, 14, 2, n);
 	}
 	
 	internal static unsafe void nka(CSCom* self, short n)
 	{
-		peq((CWnd*)self, 15, 2, n);
+		SetProperty((CWnd*)self, 15, 2, n);
 	}
 	
 	internal static unsafe void nkb(CSCom* self, short n)
 	{
-		peq((CWnd*)self, 16, 2, n);
+		SetProperty((CWnd*)self, 16, 2, n);
 	}
 	
 	internal static unsafe void nkc(CSCom* self, char* str)
 	{
-		peq((CWnd*)self, 19, 8, (ushort*)str);
+		SetProperty((CWnd*)self, 19, 8, (ushort*)str);
 	}
 	
 	internal static unsafe void nkd(CSCom* self, int n)
 	{
-		peq((CWnd*)self, 24, 11, n);
+		SetProperty((CWnd*)self, 24, 11, n);
 	}
 	
 	internal static unsafe void nke(CSCom* self, short n)
 	{
-		peq((CWnd*)self, 28, 2, n);
+		SetProperty((CWnd*)self, 28, 2, n);
 	}
 	
 	internal static unsafe void nkf(CSCom* self, char* str)
 	{
-		peq((CWnd*)self, 35, 8, (ushort*)str);
+		SetProperty((CWnd*)self, 35, 8, (ushort*)str);
 	}
 	
 	internal static unsafe void nkh(CSCom* self, int n)
 	{
-		peq((CWnd*)self, 37, 11, n);
+		SetProperty((CWnd*)self, 37, 11, n);
 	}
 	
 	internal static unsafe void nki(CSCom* self, int n)
 	{
-		peq((CWnd*)self, 38, 11, n);
+		SetProperty((CWnd*)self, 38, 11, n);
 	}
 	
 	internal static unsafe void nkk(CSCom* self, int n)
 	{
-		peq((CWnd*)self, 39, 11, n);
+		SetProperty((CWnd*)self, 39, 11, n);
 	}
 	
 	internal static unsafe void nko(CUnirDlg* self, CDataExchange* pDX)
@@ -333,7 +333,7 @@ internal partial class Module1
 		{
 			return;
 		}
-		oxd((CDialog*)self);
+		Mfc.CDialog_OnCancel((CDialog*)self);
 	}
 	
 	internal static unsafe AFX_MSGMAP* nla(CGraph* self)
@@ -389,7 +389,7 @@ internal partial class Module1
 		{
 			*(int*)((byte*)self + 160) = count;
 		}
-		ppq(*(int*)((byte*)self + 88), (CObject*)dataSet);
+		AddTail(*(int*)((byte*)self + 88), (CObject*)dataSet);
 	}
 	
 	internal static unsafe void nlp(CGraph* self, int hasGridLines)
@@ -519,17 +519,17 @@ internal partial class Module1
 	
 	internal static unsafe void nmv(CGraphLegendSet* self)
 	{
-		ouc((ATL.bo*)((byte*)self + 4));
+		CString_Destruct((ATL.bo*)((byte*)self + 4));
 	}
 	
 	internal static unsafe void nmy(CGraphPieLabel* self)
 	{
-		ouc((ATL.bo*)((byte*)self + 28));
+		CString_Destruct((ATL.bo*)((byte*)self + 28));
 	}
 	
 	internal static unsafe CRuntimeClass* nni()
 	{
-		return pku();
+		return Mfc.CDialog_GetThisClass();
 	}
 	
 	internal static unsafe void nnn(CAadirPREALDlg* self, CDataExchange* pDX) {  }
@@ -541,7 +541,7 @@ internal partial class Module1
 	
 	internal static unsafe CRuntimeClass* nnt()
 	{
-		return pku();
+		return Mfc.CDialog_GetThisClass();
 	}
 	
 	internal static unsafe void nny(CAcercaDeInsteLUX1* self, CDataExchange* pDX) {  }
@@ -553,7 +553,7 @@ internal partial class Module1
 	
 	internal static unsafe CRuntimeClass* noe()
 	{
-		return pku();
+		return Mfc.CDialog_GetThisClass();
 	}
 	
 	internal static unsafe void noj(CCalculoRadialesDlg* self, CDataExchange* pDX) {  }
@@ -583,7 +583,7 @@ internal partial class Module1
 	
 	internal static unsafe CRuntimeClass* npc()
 	{
-		return pku();
+		return Mfc.CDialog_GetThisClass();
 	}
 	
 	internal static unsafe void nph(CEditorConfigurarOpcionesDlg* self, CDataExchange* pDX)
@@ -601,7 +601,7 @@ internal partial class Module1
 	
 	internal static unsafe CRuntimeClass* npm()
 	{
-		return pku();
+		return Mfc.CDialog_GetThisClass();
 	}
 	
 	internal static unsafe void npr(CImportarFicheroGeograficasDlg* self, CDataExchange* pDX) {  }
@@ -613,7 +613,7 @@ internal partial class Module1
 	
 	internal static unsafe CRuntimeClass* npx()
 	{
-		return pku();
+		return Mfc.CDialog_GetThisClass();
 	}
 	
 	internal static unsafe void nqc(CImportarFicheroKMLGoogleDlg* self, CDataExchange* pDX) {  }
@@ -625,7 +625,7 @@ internal partial class Module1
 	
 	internal static unsafe CRuntimeClass* nqi()
 	{
-		return pku();
+		return Mfc.CDialog_GetThisClass();
 	}
 	
 	internal static unsafe void nqn(CImportarFicheroRejillaDlg* self, CDataExchange* pDX) {  }
@@ -637,7 +637,7 @@ internal partial class Module1
 	
 	internal static unsafe CRuntimeClass* nqx()
 	{
-		return pku();
+		return Mfc.CDialog_GetThisClass();
 	}
 	
 	internal static unsafe void nrc(CInsertarAcuerdos* self, CDataExchange* pDX) {  }
@@ -649,7 +649,7 @@ internal partial class Module1
 	
 	internal static unsafe CRuntimeClass* nrk()
 	{
-		return pku();
+		return Mfc.CDialog_GetThisClass();
 	}
 	
 	internal static unsafe void nrp(CInsertarPuntoPinchado* self, CDataExchange* pDX) {  }
@@ -661,7 +661,7 @@ internal partial class Module1
 	
 	internal static unsafe CRuntimeClass* nsc()
 	{
-		return pku();
+		return Mfc.CDialog_GetThisClass();
 	}
 	
 	internal static unsafe void nsh(CInsterAlineacionesDlg* self, CDataExchange* pDX) {  }
@@ -673,12 +673,12 @@ internal partial class Module1
 	
 	internal static unsafe bool LeeString(uint nID, ATL.bo* str, int seccion, int linea)
 	{
-		return pbh(str, nID) != 0;
+		return LoadString(str, nID) != 0;
 	}
 	
 	internal static unsafe bool LoadStringIdioma(ATL.bo* strin, uint nID)
 	{
-		return pbh(strin, nID) != 0;
+		return LoadString(strin, nID) != 0;
 	}
 	
 	internal static unsafe _RPKS* nsw(_RPKS* self)

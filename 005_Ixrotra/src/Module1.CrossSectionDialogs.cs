@@ -23,7 +23,7 @@ internal partial class Module1 {
 
     internal static unsafe CRuntimeClass* kab() {
         CRuntimeClass* runtimeClass;
-        runtimeClass = pah();
+        runtimeClass = Mfc.CPropertyPage_GetThisClass();
         return runtimeClass;
     }
 
@@ -38,7 +38,7 @@ internal partial class Module1 {
 
     internal static unsafe CRuntimeClass* kav() {
         CRuntimeClass* runtimeClass;
-        runtimeClass = pah();
+        runtimeClass = Mfc.CPropertyPage_GetThisClass();
         return runtimeClass;
     }
 
@@ -53,7 +53,7 @@ internal partial class Module1 {
 
     internal static unsafe CRuntimeClass* kbi() {
         CRuntimeClass* runtimeClass;
-        runtimeClass = pah();
+        runtimeClass = Mfc.CPropertyPage_GetThisClass();
         return runtimeClass;
     }
 
@@ -70,7 +70,7 @@ internal partial class Module1 {
 
     internal static unsafe CRuntimeClass* kbx() {
         CRuntimeClass* runtimeClass;
-        runtimeClass = pah();
+        runtimeClass = Mfc.CPropertyPage_GetThisClass();
         return runtimeClass;
     }
 
@@ -85,7 +85,7 @@ internal partial class Module1 {
 
     internal static unsafe CRuntimeClass* kcm() {
         CRuntimeClass* runtimeClass;
-        runtimeClass = pah();
+        runtimeClass = Mfc.CPropertyPage_GetThisClass();
         return runtimeClass;
     }
 
@@ -100,7 +100,7 @@ internal partial class Module1 {
 
     internal static unsafe CRuntimeClass* kdf() {
         CRuntimeClass* runtimeClass;
-        runtimeClass = pah();
+        runtimeClass = Mfc.CPropertyPage_GetThisClass();
         return runtimeClass;
     }
 
@@ -115,18 +115,18 @@ internal partial class Module1 {
 
     internal static unsafe CRuntimeClass* kdu() {
         CRuntimeClass* runtimeClass;
-        runtimeClass = oyz();
+        runtimeClass = Mfc.CPropertySheet_GetThisClass();
         return runtimeClass;
     }
 
     internal static unsafe void kdz(CDibujarTransversales* sheet) {
-        ozd((CPropertySheet*)sheet, (CPropertyPage*)((nint)sheet + 176));
-        ozd((CPropertySheet*)sheet, (CPropertyPage*)((nint)sheet + 788));
-        ozd((CPropertySheet*)sheet, (CPropertyPage*)((nint)sheet + 948));
-        ozd((CPropertySheet*)sheet, (CPropertyPage*)((nint)sheet + 648));
-        ozd((CPropertySheet*)sheet, (CPropertyPage*)((nint)sheet + 1088));
-        ozd((CPropertySheet*)sheet, (CPropertyPage*)((nint)sheet + 480));
-        ozd((CPropertySheet*)sheet, (CPropertyPage*)((nint)sheet + 336));
+        Mfc.CPropertySheet_AddPage((CPropertySheet*)sheet, (CPropertyPage*)((nint)sheet + 176));
+        Mfc.CPropertySheet_AddPage((CPropertySheet*)sheet, (CPropertyPage*)((nint)sheet + 788));
+        Mfc.CPropertySheet_AddPage((CPropertySheet*)sheet, (CPropertyPage*)((nint)sheet + 948));
+        Mfc.CPropertySheet_AddPage((CPropertySheet*)sheet, (CPropertyPage*)((nint)sheet + 648));
+        Mfc.CPropertySheet_AddPage((CPropertySheet*)sheet, (CPropertyPage*)((nint)sheet + 1088));
+        Mfc.CPropertySheet_AddPage((CPropertySheet*)sheet, (CPropertyPage*)((nint)sheet + 480));
+        Mfc.CPropertySheet_AddPage((CPropertySheet*)sheet, (CPropertyPage*)((nint)sheet + 336));
     }
 
     internal static unsafe AFX_MSGMAP* kea(CDibujarTransversales* sheet) {
@@ -137,7 +137,7 @@ internal partial class Module1 {
 
     internal static unsafe CRuntimeClass* kef() {
         CRuntimeClass* runtimeClass;
-        runtimeClass = pah();
+        runtimeClass = Mfc.CPropertyPage_GetThisClass();
         return runtimeClass;
     }
 
@@ -225,7 +225,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void khb(CImportarTransversales* dialog) {
-        oxd((CDialog*)dialog);
+        Mfc.CDialog_OnCancel((CDialog*)dialog);
     }
 
     internal static unsafe int khe(CImportarTransversales* dialog, sbyte* line) {
@@ -352,11 +352,11 @@ internal partial class Module1 {
     }
 
     internal static unsafe void khw(CImprimirTransporteTierrasDlg* dialog) {
-        oxe((CDialog*)dialog);
+        Mfc.CDialog_OnOK((CDialog*)dialog);
     }
 
     internal static unsafe void khx(CImprimirTransporteTierrasDlg* dialog) {
-        oxd((CDialog*)dialog);
+        Mfc.CDialog_OnCancel((CDialog*)dialog);
     }
 
     internal static unsafe void kib(CImprimirTransporteTierrasDlg* dialog) {
@@ -400,12 +400,12 @@ internal partial class Module1 {
     }
 
     internal static unsafe void kij(CEditorImprimirExportarDlg* dialog) {
-        oxf((CDialog*)dialog);
+        Mfc.CDialog_Destruct((CDialog*)dialog);
     }
 
     internal static unsafe CRuntimeClass* kim() {
         CRuntimeClass* runtimeClass;
-        runtimeClass = pah();
+        runtimeClass = Mfc.CPropertyPage_GetThisClass();
         return runtimeClass;
     }
 
@@ -426,13 +426,13 @@ internal partial class Module1 {
 
     internal static unsafe int kiy(CInterseccion1* dialog) {
         int result;
-        result = pan((CPropertyPage*)dialog);
+        result = Mfc.CPropertyPage_OnSetActive((CPropertyPage*)dialog);
         return result;
     }
 
     internal static unsafe CRuntimeClass* kjd() {
         CRuntimeClass* runtimeClass;
-        runtimeClass = pah();
+        runtimeClass = Mfc.CPropertyPage_GetThisClass();
         return runtimeClass;
     }
 
@@ -452,12 +452,12 @@ internal partial class Module1 {
     }
 
     internal static unsafe void kjz(CTRNCambiarLongitudDlg* dialog) {
-        oxf((CDialog*)dialog);
+        Mfc.CDialog_Destruct((CDialog*)dialog);
     }
 
     internal static unsafe CRuntimeClass* kkb() {
         CRuntimeClass* runtimeClass;
-        runtimeClass = pah();
+        runtimeClass = Mfc.CPropertyPage_GetThisClass();
         return runtimeClass;
     }
 
@@ -473,7 +473,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void kkt(CNombresCapa* dialog) {
-        oxf((CDialog*)dialog);
+        Mfc.CDialog_Destruct((CDialog*)dialog);
     }
 
     internal static unsafe void kku(CNombresCapa* dialog, CDataExchange* pDX) {
@@ -545,7 +545,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void kmr(CSeleccionCapasDlg* dialog) {
-        oxf((CDialog*)dialog);
+        Mfc.CDialog_Destruct((CDialog*)dialog);
     }
 
     internal static unsafe void kms(CSeleccionCapasDlg* dialog, CDataExchange* pDX) {
@@ -617,21 +617,21 @@ internal partial class Module1 {
 
     internal static unsafe int kny(CTRNCambiarLongitudDlg* dialog) {
         int result;
-        oxb((CDialog*)dialog);
-        our(oul((CWnd*)dialog, 9042), *(int*)((nint)dialog + 136));
-        our(oul((CWnd*)dialog, 9043), *(int*)((nint)dialog + 140));
+        Mfc.CDialog_OnInitDialog((CDialog*)dialog);
+        Mfc.EnableWindow(GetDlgItem((CWnd*)dialog, 9042), *(int*)((nint)dialog + 136));
+        Mfc.EnableWindow(GetDlgItem((CWnd*)dialog, 9043), *(int*)((nint)dialog + 140));
         result = 1;
         return result;
     }
 
     internal static unsafe void knz(CTRNCambiarLongitudDlg* dialog) {
-        pmb((CWnd*)dialog, 1);
-        our(oul((CWnd*)dialog, 9042), *(int*)((nint)dialog + 136));
+        Mfc.UpdateData((CWnd*)dialog, 1);
+        Mfc.EnableWindow(GetDlgItem((CWnd*)dialog, 9042), *(int*)((nint)dialog + 136));
     }
 
     internal static unsafe void koa(CTRNCambiarLongitudDlg* dialog) {
-        pmb((CWnd*)dialog, 1);
-        our(oul((CWnd*)dialog, 9043), *(int*)((nint)dialog + 140));
+        Mfc.UpdateData((CWnd*)dialog, 1);
+        Mfc.EnableWindow(GetDlgItem((CWnd*)dialog, 9043), *(int*)((nint)dialog + 140));
     }
 
     internal static unsafe void koe(CTRNImportarPolilineas3D* dialog, CDataExchange* pDX) {
@@ -698,7 +698,7 @@ internal partial class Module1 {
 
     internal static unsafe CRuntimeClass* kqe() {
         CRuntimeClass* runtimeClass;
-        runtimeClass = oyz();
+        runtimeClass = Mfc.CPropertySheet_GetThisClass();
         return runtimeClass;
     }
 
@@ -710,7 +710,7 @@ internal partial class Module1 {
 
     internal static unsafe CRuntimeClass* kqm() {
         CRuntimeClass* runtimeClass;
-        runtimeClass = pah();
+        runtimeClass = Mfc.CPropertyPage_GetThisClass();
         return runtimeClass;
     }
 
@@ -759,7 +759,7 @@ internal partial class Module1 {
 
     internal static unsafe CRuntimeClass* kqx() {
         CRuntimeClass* runtimeClass;
-        runtimeClass = pah();
+        runtimeClass = Mfc.CPropertyPage_GetThisClass();
         return runtimeClass;
     }
 
@@ -800,7 +800,7 @@ internal partial class Module1 {
 
     internal static unsafe CRuntimeClass* kri() {
         CRuntimeClass* runtimeClass;
-        runtimeClass = pah();
+        runtimeClass = Mfc.CPropertyPage_GetThisClass();
         return runtimeClass;
     }
 
@@ -815,7 +815,7 @@ internal partial class Module1 {
 
     internal static unsafe CRuntimeClass* ksa() {
         CRuntimeClass* runtimeClass;
-        runtimeClass = pah();
+        runtimeClass = Mfc.CPropertyPage_GetThisClass();
         return runtimeClass;
     }
 

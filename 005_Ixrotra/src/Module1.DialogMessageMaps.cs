@@ -624,19 +624,19 @@ internal unsafe partial class Module1
     /// <summary>OnInitDialog of the three section-grid dialogs: the grid answers to the dialog (Papa); CTablaDePeraltes' shows its list (jta).</summary>
     internal static int EditarPeraltesOnInitDialog(CEditarPeraltes* dialog)
     {
-        oxb((CDialog*)dialog);
+        Mfc.CDialog_OnInitDialog((CDialog*)dialog);
         EditarPeraltesTable(dialog).Papa = (CWnd*)dialog;
         return 1;
     }
     internal static int EditarTramosOnInitDialog(CEditarTramos* dialog)
     {
-        oxb((CDialog*)dialog);
+        Mfc.CDialog_OnInitDialog((CDialog*)dialog);
         GetTableSeccionTipo2((Microsoft.VisualC.MFC.jj*)((byte*)dialog + 116)).Papa = (CWnd*)dialog;
         return 1;
     }
     internal static int TablaDePeraltesOnInitDialog(CTablaDePeraltes* dialog)
     {
-        oxb((CDialog*)dialog);
+        Mfc.CDialog_OnInitDialog((CDialog*)dialog);
         TablaDePeraltesTable(dialog).Papa = (CWnd*)dialog;
         jta(dialog);
         return 1;

@@ -14,7 +14,7 @@ internal unsafe partial class Module1
         var h = NuevaHoja<CDibLin>(ref claseDibLin, pParent, "CDibLin", (delegate*<CDibLin*, AFX_MSGMAP*>)&DibLinGetMessageMap);
         Pagina(h, 172, ref claseDibLin1, "CDibLin1", (delegate*<CDibLin1*, CDataExchange*, void>)&DibLin1DoDataExchange, (delegate*<CDibLin1*, AFX_MSGMAP*>)&DibLin1GetMessageMap, onOK: (delegate*<CDibLin1*, void>)&DibLin1OnOK);
         Pagina(h, 312, ref claseDibLin2, "CDibLin2", (delegate*<CDibLin2*, CDataExchange*, void>)&DibLin2DoDataExchange, (delegate*<CDibLin2*, AFX_MSGMAP*>)&DibLin2GetMessageMap);
-        foreach (int offset in new[] { 172, 312 }) ozd((CPropertySheet*)h, (CPropertyPage*)((byte*)h + offset));
+        foreach (int offset in new[] { 172, 312 }) Mfc.CPropertySheet_AddPage((CPropertySheet*)h, (CPropertyPage*)((byte*)h + offset));
         return h;
     }
 

@@ -103,7 +103,7 @@ internal unsafe partial class Module1
             if (fila >= 0 && fila < tabla.dataGridView3.RowCount) tabla.dataGridView3.CurrentCell = tabla.dataGridView3.Rows[fila].Cells[0];
         };
         if (tabla.IsHandleCreated) tabla.BeginInvoke(mover); else mover();
-        paf((CWnd*)&dlg->editor);
+        Mfc.SetFocus((CWnd*)&dlg->editor);
     }
 
     /// <summary>Command 0 (Insert): an empty point above the current row.</summary>
@@ -189,7 +189,7 @@ internal unsafe partial class Module1
     static int Buscar(CEditorDlg* dlg)
     {
         TableEditor1 tabla = ltd(&dlg->editor);
-        string texto = TextoDe(oul((CWnd*)dlg, 9042));
+        string texto = TextoDe(GetDlgItem((CWnd*)dlg, 9042));
         int total = tabla.dataGridView3.RowCount;
         if (texto.Length == 0 || total == 0) return -1;
         int desde = FilaActual(tabla);
@@ -433,10 +433,10 @@ internal unsafe partial class Module1
     internal static void lhi(CLonDibujarTextos* a) => lhs((ou*)((byte*)a + 140)).Invalidate();
 
     /// <summary>Takes the page's values from its controls (UpdateData).</summary>
-    internal static void lhj(CLonDibujarTextos* a) => pmb((CWnd*)a, 1);
+    internal static void lhj(CLonDibujarTextos* a) => Mfc.UpdateData((CWnd*)a, 1);
 
     /// <summary>Takes the print dialog's values from its controls (UpdateData).</summary>
-    internal static void ljb(CLonImprimir* a) => pmb((CWnd*)a, 1);
+    internal static void ljb(CLonImprimir* a) => Mfc.UpdateData((CWnd*)a, 1);
 
     /// <summary>CWinFormsControl&lt;TableTextosGuitarra&gt;::CreateManagedControl.</summary>
     internal static int lht(ou* control, uint dwStyle, int nID, int pParentWnd) =>
@@ -516,7 +516,7 @@ internal unsafe partial class Module1
     internal static void lvr(CIniDlg* dlg) => lvq(dlg);
 
     /// <summary>Auto-save on activation: the dialog's values are taken from its controls.</summary>
-    internal static void lup(CIniDlg* dlg) => pmb((CWnd*)dlg, 1);
+    internal static void lup(CIniDlg* dlg) => Mfc.UpdateData((CWnd*)dlg, 1);
 
     /// <summary>After closing: the child process is forgotten.</summary>
     internal static void lvd(CIniDlg* dlg) => dlg->pI.hProcess = 0;
@@ -600,7 +600,7 @@ internal unsafe partial class Module1
     /// <summary>CEditorDlg::OnInitDialog: the grid is made (DDX), answers to the dialog, takes the default layout and the list.</summary>
     internal static int EditorOnInitDialog(CEditorDlg* dlg)
     {
-        oxb((CDialog*)dlg);
+        Mfc.CDialog_OnInitDialog((CDialog*)dlg);
         TableEditor1 tabla = ltd(&dlg->editor);
         tabla.Papa = (CWnd*)dlg;
         lry(dlg);
@@ -628,7 +628,7 @@ internal unsafe partial class Module1
     /// <summary>CLongitudinalDlg::OnInitDialog: the grid is made (DDX), answers to the dialog, and shows the profile.</summary>
     internal static int LongitudinalOnInitDialog(CLongitudinalDlg* dlg)
     {
-        oxb((CDialog*)dlg);
+        Mfc.CDialog_OnInitDialog((CDialog*)dlg);
         mdb(&dlg->bEditor).Papa = (CWnd*)dlg;
         OrdenesPerfil(dlg);
         mcv(dlg);
@@ -688,7 +688,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>CMarcadoEspecialDlg: takes the marking values from the controls.</summary>
-    internal static void neh(CMarcadoEspecialDlg* dialog) => pmb((CWnd*)dialog, 1);
+    internal static void neh(CMarcadoEspecialDlg* dialog) => Mfc.UpdateData((CWnd*)dialog, 1);
 
     static AFX_MSGMAP* mapReplantear3, mapReplantear4, mapXYZ, mapReplantear1, mapDatos, mapBloques, mapPPuntos, mapPuntos, mapCasio,
         mapImportarDibujo, mapASCII, mapImportarExportar, mapImprimirCoordenadas, mapImprimirExportar, mapRenumerar, mapReplantear,
@@ -762,14 +762,14 @@ internal unsafe partial class Module1
     internal static void kvk(CVolumenEstadisticasDlg* dlg) { }
 
     /// <summary>Takes the dialog's values from its controls (UpdateData) after the combo's choice (128) changed.</summary>
-    internal static void kvz(CCalcularPKCota* dlg) => pmb((CWnd*)dlg, 1);
+    internal static void kvz(CCalcularPKCota* dlg) => Mfc.UpdateData((CWnd*)dlg, 1);
 
     /// <summary>Takes the dialog's values from its controls before it ends with 3025.</summary>
-    internal static void kxd(CConfigurarEdicionDinamica* dlg) => pmb((CWnd*)dlg, 1);
+    internal static void kxd(CConfigurarEdicionDinamica* dlg) => Mfc.UpdateData((CWnd*)dlg, 1);
 
     /// <summary>The general page's values from its controls (ldc) and into them (ldd).</summary>
-    internal static void ldc(CLonDibujarGeneral* page) => pmb((CWnd*)page, 1);
-    internal static void ldd(CLonDibujarGeneral* page) => pmb((CWnd*)page, 0);
+    internal static void ldc(CLonDibujarGeneral* page) => Mfc.UpdateData((CWnd*)page, 1);
+    internal static void ldd(CLonDibujarGeneral* page) => Mfc.UpdateData((CWnd*)page, 0);
 
     /// <summary>CWinFormsControl&lt;TableDibujarGuitarra&gt;::CreateManagedControl.</summary>
     internal static int lfb(Microsoft.VisualC.MFC.ol* control, uint dwStyle, int nID, int pParentWnd) =>

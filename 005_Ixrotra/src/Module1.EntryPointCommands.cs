@@ -186,7 +186,7 @@ internal unsafe partial class Module1
     static void Abrir<T>(T* d) where T : unmanaged
     {
         ultimoResultado = Mfc.DoModal((CDialog*)d);
-        oxf((CDialog*)d);
+        Mfc.CDialog_Destruct((CDialog*)d);
         free(d);
     }
 
@@ -326,7 +326,7 @@ internal unsafe partial class Module1
     /// <summary>CCalculoPlanta::OnInitDialog: the grid answers to the dialog and gets a row per element of the plan's list (llh).</summary>
     internal static int PlantaOnInitDialog(CCalculoPlanta* dlg)
     {
-        oxb((CDialog*)dlg);
+        Mfc.CDialog_OnInitDialog((CDialog*)dlg);
         lnx((pj*)((byte*)dlg + 128)).Papa = (CWnd*)dlg;
         OrdenesPlanta(dlg, lnx((pj*)((byte*)dlg + 128)));
         llh(dlg);
@@ -340,7 +340,7 @@ internal unsafe partial class Module1
     /// <summary>CTransversales::OnInitDialog: the chainage grid (the one that sends to its Papa) answers to the dialog and shows the session's sections.</summary>
     internal static int TransversalesOnInitDialog(CTransversales* dlg)
     {
-        oxb((CDialog*)dlg);
+        Mfc.CDialog_OnInitDialog((CDialog*)dlg);
         ((Ixrotra.TablePKs)Mfc.GetControl((CWnd*)&dlg->pTablePKs)).Papa = (CWnd*)dlg;
         TransversalesMostrarSecciones(dlg);
         return 1;

@@ -8,7 +8,7 @@ internal unsafe partial class Module1
 {
     internal static int GuitarraOnInitDialog(CLonDibujarGuitarra* page)
     {
-        oxb((CDialog*)page);
+        Mfc.CDialog_OnInitDialog((CDialog*)page);
         TableDibujarGuitarra tabla = Guitarra(page);
         tabla.Papa = (CWnd*)page;
         int registro = *(int*)((byte*)page + 332);

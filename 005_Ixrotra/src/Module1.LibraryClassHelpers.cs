@@ -151,7 +151,7 @@ internal partial class Module1 {
         return n + 1;
     }
     internal static unsafe CRuntimeClass* olf() {
-        return pku();
+        return Mfc.CDialog_GetThisClass();
     }
     /// <summary>
     /// Binds the five colour controls and the numeric field, which the check limits to the range 0
@@ -334,7 +334,7 @@ internal partial class Module1 {
         *(double*)((nint)punto + 8) = radioPlano * Math.Cos(lonrd);
     }
     internal static unsafe CRuntimeClass* omg() {
-        return pku();
+        return Mfc.CDialog_GetThisClass();
     }
     internal static unsafe void oml(CSepararPuntosIgualesDlg* self, CDataExchange* pDX) {
     }
@@ -408,7 +408,7 @@ internal partial class Module1 {
         return true;
     }
     internal static unsafe CRuntimeClass* onl() {
-        return qae();
+        return CStatic_GetThisClass();
     }
     internal static unsafe AFX_MSGMAP* onq(CLibCuadroColor* self) {
         return onr();
@@ -417,7 +417,7 @@ internal partial class Module1 {
         return onx();
     }
     internal static unsafe CRuntimeClass* oon() {
-        return pes();
+        return Mfc.CWnd_GetThisClass();
     }
     internal static unsafe AFX_MSGMAP* oos(CInternet* self) {
         return oot();
@@ -464,7 +464,7 @@ internal partial class Module1 {
         return Acad.ErrorStatus.eNotApplicable;
     }
     internal static unsafe CRuntimeClass* opq() {
-        return pku();
+        return Mfc.CDialog_GetThisClass();
     }
     internal static unsafe void opv(CLibMensajes* self, CDataExchange* pDX) {
         DDX_Text(pDX, 51300, (ATL.bo*)((nint)self + 116));
@@ -480,7 +480,7 @@ internal partial class Module1 {
     /// expects.
     /// </summary>
     internal static unsafe int oqa(CLibMensajes* self) {
-        oxb((CDialog*)self);
+        Mfc.CDialog_OnInitDialog((CDialog*)self);
         LibTraducirVentana((CDialog*)self);
         return 1;
     }
@@ -679,15 +679,15 @@ internal partial class Module1 {
         return resultado;
     }
     internal static unsafe int orm(CEntidadPunto* self, AcGiWorldDraw* worldDraw) {
-        pjm((AcDbObject*)self);
+        AcDbObject.assertReadEnabled((AcDbObject*)self);
         return 0;
     }
     /// <summary>
     /// Opens the entity for writing before transforming the point stored at offset 8.
     /// </summary>
     internal static unsafe Acad.ErrorStatus orr(CEntidadPunto* self, AcGeMatrix3d* xform) {
-        pjn((AcDbObject*)self, 1, 1);
-        qbr((AcGePoint3d*)((nint)self + 8), xform);
+        assertWriteEnabled((AcDbObject*)self, 1, 1);
+        AcGePoint3d.transformBy((AcGePoint3d*)((nint)self + 8), xform);
         return Acad.ErrorStatus.eOk;
     }
     internal static unsafe _STPTALUDGRID* osl(_STPTALUDGRID* self) {

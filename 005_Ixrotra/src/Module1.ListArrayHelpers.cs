@@ -97,7 +97,7 @@ internal unsafe partial class Module1
         byte* items = null;
         if (physical > 0)
         {
-            items = (byte*)pix((uint)(physical * itemSize));
+            items = (byte*)Crt.newArray((uint)(physical * itemSize));
         }
         int kept = array[2] < physical ? array[2] : physical;
         if (kept > 0 && items != null)
@@ -106,7 +106,7 @@ internal unsafe partial class Module1
         }
         if (array[0] != 0)
         {
-            oxn((void*)array[0]);
+            Crt.deleteArray((void*)array[0]);
         }
         array[0] = (int)items;
         array[1] = items != null ? physical : 0;

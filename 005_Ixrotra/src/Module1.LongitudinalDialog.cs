@@ -266,7 +266,7 @@ internal static void mau(CNotificadorEntidadLon* notificador)
 /// </summary>
 internal static void maw(CLongitudinalDlg* dlg, CMenu* pPopupMenu, uint nIndex, int bSysMenu)
 {
-pbo((CWnd*)dlg);
+Mfc.Default((CWnd*)dlg);
 if (nIndex == 3u)
 {
 int marcaPrimera;
@@ -337,7 +337,7 @@ internal static void mbc(CNotificadorPolilineaLon* notificador)
 internal static void mbl(CLongitudinalDlg* dlg, uint nFlags, CPoint point)
 {
 *(sbyte*)((nint)dlg + 889) = 1;
-pbo((CWnd*)dlg);
+Mfc.Default((CWnd*)dlg);
 }
 
 /// <summary>
@@ -485,7 +485,7 @@ return 1;
 internal static void mcl(CLongitudinalDlg* dlg)
 {
 // Message 327 is CB_GETCURSEL, so this stores the selected combo index, which may be -1 (CB_ERR).
-HWND__* combo = (HWND__*)*(int*)((nint)oul((CWnd*)dlg, 9098) + 32);
+HWND__* combo = (HWND__*)*(int*)((nint)GetDlgItem((CWnd*)dlg, 9098) + 32);
 *(int*)((nint)dlg + 18304) = SendMessageW(combo, 327u, 0u, 0);
 *(sbyte*)((nint)dlg + 18904) = 1;
 }
@@ -614,7 +614,7 @@ tablaDestino = (Transversales.TableLongitudinal)iun(sitioDestino);
 tablaDestino.dataGridView1.CurrentCell = tablaFilas.dataGridView1.Rows[tablaCelda.dataGridView1.CurrentCell.RowIndex].Cells[columna];
 }
 }
-pbo((CWnd*)dlg);
+Mfc.Default((CWnd*)dlg);
 }
 
 internal static void mcq(CLongitudinalDlg* dlg)
@@ -772,7 +772,7 @@ oaw((CLongitudinal*)((nint)dlg + 1360), (_PERFILES**)((nint)dlg + 1724 + estado 
 /// </summary>
 internal static void mcz(CDataExchange* pDX, int nIDC, ry* control)
 {
-if (*(int*)((nint)control + 32) == 0 && pbm((CWnd*)control) == null && mdc(control, 0u, nIDC, (CWnd*)*(int*)((nint)pDX + 4)) == 0)
+if (*(int*)((nint)control + 32) == 0 && Mfc.GetControlUnknown((CWnd*)control) == null && mdc(control, 0u, nIDC, (CWnd*)*(int*)((nint)pDX + 4)) == 0)
 {
 AfxThrowNotSupportedException();
 }
@@ -856,17 +856,17 @@ return true;
 
 internal static CRuntimeClass* mds()
 {
-return pku();
+return Mfc.CDialog_GetThisClass();
 }
 
 internal static void mdx(Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TableTransversales>* control)
 {
-owj((CWnd*)control);
+Mfc.CWnd_Destruct((CWnd*)control);
 }
 
 internal static void mdy(Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TablePKs>* control)
 {
-owj((CWnd*)control);
+Mfc.CWnd_Destruct((CWnd*)control);
 }
 
 internal static void mea(CTransversales* trans, CDataExchange* pDX)

@@ -8,11 +8,11 @@ internal unsafe partial class Module1
     }
     internal static void ksj(CVolumenConfigurarTransporte4* pThis)
     {
-        pal((CPropertyPage*)pThis);
+        Mfc.CPropertyPage_OnOK((CPropertyPage*)pThis);
     }
     internal static CRuntimeClass* kuq()
     {
-        return pah();
+        return Mfc.CPropertyPage_GetThisClass();
     }
     internal static void kuv(CVolumenConfigurarTransporte5* pThis, CDataExchange* pDX)
     {
@@ -24,7 +24,7 @@ internal unsafe partial class Module1
     }
     internal static void kvf(CVolumenEstadisticasDlg* pThis)
     {
-        oxf((CDialog*)pThis);
+        Mfc.CDialog_Destruct((CDialog*)pThis);
     }
     internal static void kvg(CVolumenEstadisticasDlg* pThis, CDataExchange* pDX)
     {
@@ -42,10 +42,10 @@ internal unsafe partial class Module1
     {
         kvl(pThis);
         kvk(pThis);
-        *(int*)((nint)pThis + 388) = (int)oul((CWnd*)pThis, 9216);
+        *(int*)((nint)pThis + 388) = (int)GetDlgItem((CWnd*)pThis, 9216);
         CDC* dc;
         CWnd* wnd = (CWnd*)*(int*)((nint)pThis + 388);
-        *(int*)((nint)pThis + 384) = (int)pcr(GetDC(*(int*)((nint)wnd + 32)));
+        *(int*)((nint)pThis + 384) = (int)Mfc.CDC_FromHandle(GetDC(*(int*)((nint)wnd + 32)));
         nlh(*(int*)((nint)pThis + 376), *(int*)((nint)pThis + 384));
         dc = (CDC*)*(int*)((nint)pThis + 384);
         // Every GetDC above is matched by this ReleaseDC, so each call of this method leaves no
@@ -85,11 +85,11 @@ internal unsafe partial class Module1
             current = next;
         }
         *(int*)((nint)pThis + 392) = 0;
-        oxe((CDialog*)pThis);
+        Mfc.CDialog_OnOK((CDialog*)pThis);
     }
     internal static void kvr(CCalcularPKCota* pThis)
     {
-        oxf((CDialog*)pThis);
+        Mfc.CDialog_Destruct((CDialog*)pThis);
     }
     internal static void kvs(CCalcularPKCota* pThis, CDataExchange* pDX)
     {
@@ -111,8 +111,8 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void kvy(CCalcularPKCota* pThis)
     {
-        paf(oul((CWnd*)pThis, 9042));
-        CEdit* edit = (CEdit*)oul((CWnd*)pThis, 9042);
+        Mfc.SetFocus(GetDlgItem((CWnd*)pThis, 9042));
+        CEdit* edit = (CEdit*)GetDlgItem((CWnd*)pThis, 9042);
         SendMessageW(*(int*)((nint)edit + 32), 177, 0, -1);
         SendMessageW(*(int*)((nint)edit + 32), 183, 0, 0);
     }
@@ -122,7 +122,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void kwa(CCalcularPKCota* pThis)
     {
-        HWND__* hWnd = (HWND__*)*(int*)((nint)oul((CWnd*)pThis, 9098) + 32);
+        HWND__* hWnd = (HWND__*)*(int*)((nint)GetDlgItem((CWnd*)pThis, 9098) + 32);
         *(int*)((nint)pThis + 128) = SendMessageW(hWnd, 327, 0, 0);
         kvz(pThis);
     }
@@ -132,19 +132,19 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void kwc(CCalcularPKCota* pThis, int x, int y)
     {
-        pbo((CWnd*)pThis);
+        Mfc.Default((CWnd*)pThis);
         if (x <= 0 || y <= 0)
         {
             return;
         }
         if (*(byte*)((nint)pThis + 144) == 0)
         {
-            pfa((CWnd*)pThis, *(int*)((nint)pThis + 136));
+            CenterWindow((CWnd*)pThis, *(int*)((nint)pThis + 136));
         }
     }
     internal static CRuntimeClass* kwd()
     {
-        return oyz();
+        return Mfc.CPropertySheet_GetThisClass();
     }
     internal static AFX_MSGMAP* kwi(CConfigurarDibujarLongitudinales* pThis)
     {
@@ -152,7 +152,7 @@ internal unsafe partial class Module1
     }
     internal static void kwq(CConfigurarEdicionDinamica* pThis)
     {
-        oxf((CDialog*)pThis);
+        Mfc.CDialog_Destruct((CDialog*)pThis);
     }
     internal static void kwr(CConfigurarEdicionDinamica* pThis, CDataExchange* pDX)
     {
@@ -167,11 +167,11 @@ internal unsafe partial class Module1
     internal static void kxf(CConfigurarEdicionDinamica* pThis)
     {
         kxd(pThis);
-        pmc((CDialog*)pThis, 3025);
+        Mfc.EndDialog((CDialog*)pThis, 3025);
     }
     internal static void kxj(CConfigurarGrafico* pThis)
     {
-        oxf((CDialog*)pThis);
+        Mfc.CDialog_Destruct((CDialog*)pThis);
     }
     /// <summary>
     /// The four scale values must lie from 0.001 to 1000000, which rules out zero and negative
@@ -225,8 +225,8 @@ internal unsafe partial class Module1
             estado = 0;
         }
         *(sbyte*)((nint)pThis + 176) = (sbyte)estado;
-        our(oul((CWnd*)pThis, 8934), *(byte*)((nint)pThis + 176));
-        our(oul((CWnd*)pThis, 8936), *(byte*)((nint)pThis + 176));
+        Mfc.EnableWindow(GetDlgItem((CWnd*)pThis, 8934), *(byte*)((nint)pThis + 176));
+        Mfc.EnableWindow(GetDlgItem((CWnd*)pThis, 8936), *(byte*)((nint)pThis + 176));
     }
     /// <summary>
     /// Same toggle as above, using the flag at +177 and controls 8935 and 8937.
@@ -243,8 +243,8 @@ internal unsafe partial class Module1
             estado = 0;
         }
         *(sbyte*)((nint)pThis + 177) = (sbyte)estado;
-        our(oul((CWnd*)pThis, 8935), *(byte*)((nint)pThis + 177));
-        our(oul((CWnd*)pThis, 8937), *(byte*)((nint)pThis + 177));
+        Mfc.EnableWindow(GetDlgItem((CWnd*)pThis, 8935), *(byte*)((nint)pThis + 177));
+        Mfc.EnableWindow(GetDlgItem((CWnd*)pThis, 8937), *(byte*)((nint)pThis + 177));
     }
     /// <summary>
     /// Same toggle as above, using the flag at +178 and controls 8932 and 8938.
@@ -261,8 +261,8 @@ internal unsafe partial class Module1
             estado = 0;
         }
         *(sbyte*)((nint)pThis + 178) = (sbyte)estado;
-        our(oul((CWnd*)pThis, 8932), *(byte*)((nint)pThis + 178));
-        our(oul((CWnd*)pThis, 8938), *(byte*)((nint)pThis + 178));
+        Mfc.EnableWindow(GetDlgItem((CWnd*)pThis, 8932), *(byte*)((nint)pThis + 178));
+        Mfc.EnableWindow(GetDlgItem((CWnd*)pThis, 8938), *(byte*)((nint)pThis + 178));
     }
     /// <summary>
     /// Same toggle as above, using the flag at +179 and controls 8933 and 8939.
@@ -279,8 +279,8 @@ internal unsafe partial class Module1
             estado = 0;
         }
         *(sbyte*)((nint)pThis + 179) = (sbyte)estado;
-        our(oul((CWnd*)pThis, 8933), *(byte*)((nint)pThis + 179));
-        our(oul((CWnd*)pThis, 8939), *(byte*)((nint)pThis + 179));
+        Mfc.EnableWindow(GetDlgItem((CWnd*)pThis, 8933), *(byte*)((nint)pThis + 179));
+        Mfc.EnableWindow(GetDlgItem((CWnd*)pThis, 8939), *(byte*)((nint)pThis + 179));
     }
     /// <summary>
     /// Counts the nodes of a singly linked list that is chained through the pointer at +220. A null
@@ -302,7 +302,7 @@ internal unsafe partial class Module1
     }
     internal static void kzk(CImportarLongitudinalDibujado* pThis)
     {
-        oxf((CDialog*)pThis);
+        Mfc.CDialog_Destruct((CDialog*)pThis);
     }
     internal static void kzl(CImportarLongitudinalDibujado* pThis, CDataExchange* pDX)
     {
@@ -341,51 +341,51 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void laq(CLonAddPKs* pThis, int modo)
     {
-        our((CWnd*)((nint)pThis + 368), 1);
-        our((CWnd*)((nint)pThis + 452), 1);
-        our((CWnd*)((nint)pThis + 536), 1);
-        our((CWnd*)((nint)pThis + 620), 1);
-        our((CWnd*)((nint)pThis + 704), 1);
-        our((CWnd*)((nint)pThis + 284), 1);
-        our((CWnd*)((nint)pThis + 200), 1);
-        our((CWnd*)((nint)pThis + 116), 1);
+        Mfc.EnableWindow((CWnd*)((nint)pThis + 368), 1);
+        Mfc.EnableWindow((CWnd*)((nint)pThis + 452), 1);
+        Mfc.EnableWindow((CWnd*)((nint)pThis + 536), 1);
+        Mfc.EnableWindow((CWnd*)((nint)pThis + 620), 1);
+        Mfc.EnableWindow((CWnd*)((nint)pThis + 704), 1);
+        Mfc.EnableWindow((CWnd*)((nint)pThis + 284), 1);
+        Mfc.EnableWindow((CWnd*)((nint)pThis + 200), 1);
+        Mfc.EnableWindow((CWnd*)((nint)pThis + 116), 1);
         switch (modo)
         {
         // Mode 0 leaves only the controls at +452 and +704 enabled.
         case 0:
-            our((CWnd*)((nint)pThis + 368), 0);
-            our((CWnd*)((nint)pThis + 536), 0);
-            our((CWnd*)((nint)pThis + 620), 0);
-            our((CWnd*)((nint)pThis + 284), 0);
-            our((CWnd*)((nint)pThis + 200), 0);
-            our((CWnd*)((nint)pThis + 116), 0);
+            Mfc.EnableWindow((CWnd*)((nint)pThis + 368), 0);
+            Mfc.EnableWindow((CWnd*)((nint)pThis + 536), 0);
+            Mfc.EnableWindow((CWnd*)((nint)pThis + 620), 0);
+            Mfc.EnableWindow((CWnd*)((nint)pThis + 284), 0);
+            Mfc.EnableWindow((CWnd*)((nint)pThis + 200), 0);
+            Mfc.EnableWindow((CWnd*)((nint)pThis + 116), 0);
             break;
         case 1:
         case 4:
-            our((CWnd*)((nint)pThis + 368), 0);
-            our((CWnd*)((nint)pThis + 452), 0);
-            our((CWnd*)((nint)pThis + 536), 0);
-            our((CWnd*)((nint)pThis + 620), 0);
-            our((CWnd*)((nint)pThis + 704), 0);
-            our((CWnd*)((nint)pThis + 284), 0);
-            our((CWnd*)((nint)pThis + 200), 0);
-            our((CWnd*)((nint)pThis + 116), 0);
+            Mfc.EnableWindow((CWnd*)((nint)pThis + 368), 0);
+            Mfc.EnableWindow((CWnd*)((nint)pThis + 452), 0);
+            Mfc.EnableWindow((CWnd*)((nint)pThis + 536), 0);
+            Mfc.EnableWindow((CWnd*)((nint)pThis + 620), 0);
+            Mfc.EnableWindow((CWnd*)((nint)pThis + 704), 0);
+            Mfc.EnableWindow((CWnd*)((nint)pThis + 284), 0);
+            Mfc.EnableWindow((CWnd*)((nint)pThis + 200), 0);
+            Mfc.EnableWindow((CWnd*)((nint)pThis + 116), 0);
             break;
         // Mode 2 leaves the controls at +536, +284, +200 and +116 enabled.
         case 2:
-            our((CWnd*)((nint)pThis + 368), 0);
-            our((CWnd*)((nint)pThis + 452), 0);
-            our((CWnd*)((nint)pThis + 620), 0);
-            our((CWnd*)((nint)pThis + 704), 0);
+            Mfc.EnableWindow((CWnd*)((nint)pThis + 368), 0);
+            Mfc.EnableWindow((CWnd*)((nint)pThis + 452), 0);
+            Mfc.EnableWindow((CWnd*)((nint)pThis + 620), 0);
+            Mfc.EnableWindow((CWnd*)((nint)pThis + 704), 0);
             break;
         // Mode 3 leaves the controls at +368 and +620 enabled.
         case 3:
-            our((CWnd*)((nint)pThis + 452), 0);
-            our((CWnd*)((nint)pThis + 536), 0);
-            our((CWnd*)((nint)pThis + 704), 0);
-            our((CWnd*)((nint)pThis + 284), 0);
-            our((CWnd*)((nint)pThis + 200), 0);
-            our((CWnd*)((nint)pThis + 116), 0);
+            Mfc.EnableWindow((CWnd*)((nint)pThis + 452), 0);
+            Mfc.EnableWindow((CWnd*)((nint)pThis + 536), 0);
+            Mfc.EnableWindow((CWnd*)((nint)pThis + 704), 0);
+            Mfc.EnableWindow((CWnd*)((nint)pThis + 284), 0);
+            Mfc.EnableWindow((CWnd*)((nint)pThis + 200), 0);
+            Mfc.EnableWindow((CWnd*)((nint)pThis + 116), 0);
             break;
         }
     }
@@ -400,7 +400,7 @@ internal unsafe partial class Module1
     }
     internal static CRuntimeClass* lbe()
     {
-        return pah();
+        return Mfc.CPropertyPage_GetThisClass();
     }
     /// <summary>
     /// The upper limits differ between the two fields: 100000000 for the first and 10000000 for the
@@ -419,7 +419,7 @@ internal unsafe partial class Module1
     }
     internal static CRuntimeClass* lcb()
     {
-        return pah();
+        return Mfc.CPropertyPage_GetThisClass();
     }
     internal static void lcg(CLonDibujarGeneral* pThis, CDataExchange* pDX)
     {
@@ -435,7 +435,7 @@ internal unsafe partial class Module1
     {
         ldc(pThis);
         HWND__* hWnd = (HWND__*)*(int*)((nint)pThis + 32);
-        plp((CPropertySheet*)oyy(GetParent(hWnd)), 3025);
+        EndDialog((CPropertySheet*)Mfc.FromHandle(GetParent(hWnd)), 3025);
     }
     /// <summary>
     /// ldc also runs before the base page handler on this path.
@@ -443,7 +443,7 @@ internal unsafe partial class Module1
     internal static void lcu(CLonDibujarGeneral* pThis)
     {
         ldc(pThis);
-        pal((CPropertyPage*)pThis);
+        Mfc.CPropertyPage_OnOK((CPropertyPage*)pThis);
     }
     /// <summary>
     /// Unlike the other handlers on this page, this one calls ldd instead of ldc before deferring
@@ -452,20 +452,20 @@ internal unsafe partial class Module1
     internal static int ldb(CLonDibujarGeneral* pThis)
     {
         ldd(pThis);
-        return pan((CPropertyPage*)pThis);
+        return Mfc.CPropertyPage_OnSetActive((CPropertyPage*)pThis);
     }
     internal static int lde(CLonDibujarGeneral* pThis)
     {
         ldc(pThis);
-        return pao((CPropertyPage*)pThis);
+        return Mfc.CPropertyPage_OnKillActive((CPropertyPage*)pThis);
     }
     internal static CRuntimeClass* ldh()
     {
-        return pah();
+        return Mfc.CPropertyPage_GetThisClass();
     }
     internal static void ldl(Microsoft.VisualC.MFC.ol* aa)
     {
-        owj((CWnd*)aa);
+        Mfc.CWnd_Destruct((CWnd*)aa);
     }
     internal static void ldn(CLonDibujarGuitarra* pThis, CDataExchange* pDX)
     {
@@ -507,7 +507,7 @@ internal unsafe partial class Module1
         {
             habilitar0 = 0;
         }
-        our(oul((CWnd*)pThis, 10383), habilitar0);
+        Mfc.EnableWindow(GetDlgItem((CWnd*)pThis, 10383), habilitar0);
         if (*(int*)((nint)pThis + 332) != 0)
         {
             habilitar1 = 1;
@@ -516,7 +516,7 @@ internal unsafe partial class Module1
         {
             habilitar1 = 0;
         }
-        our(oul((CWnd*)pThis, 8691), habilitar1);
+        Mfc.EnableWindow(GetDlgItem((CWnd*)pThis, 8691), habilitar1);
         if (*(int*)((nint)pThis + 332) != 0)
         {
             habilitar2 = 1;
@@ -525,7 +525,7 @@ internal unsafe partial class Module1
         {
             habilitar2 = 0;
         }
-        our(oul((CWnd*)pThis, 8699), habilitar2);
+        Mfc.EnableWindow(GetDlgItem((CWnd*)pThis, 8699), habilitar2);
         if (*(int*)((nint)pThis + 332) != 0)
         {
             habilitar3 = 1;
@@ -534,7 +534,7 @@ internal unsafe partial class Module1
         {
             habilitar3 = 0;
         }
-        our(oul((CWnd*)pThis, 8382), habilitar3);
+        Mfc.EnableWindow(GetDlgItem((CWnd*)pThis, 8382), habilitar3);
         if (*(int*)((nint)pThis + 332) != 0)
         {
             habilitar4 = 1;
@@ -543,7 +543,7 @@ internal unsafe partial class Module1
         {
             habilitar4 = 0;
         }
-        our(oul((CWnd*)pThis, 8383), habilitar4);
+        Mfc.EnableWindow(GetDlgItem((CWnd*)pThis, 8383), habilitar4);
         if (*(int*)((nint)pThis + 332) != 0)
         {
             habilitar5 = 1;
@@ -552,7 +552,7 @@ internal unsafe partial class Module1
         {
             habilitar5 = 0;
         }
-        our(oul((CWnd*)pThis, 8384), habilitar5);
+        Mfc.EnableWindow(GetDlgItem((CWnd*)pThis, 8384), habilitar5);
         if (*(int*)((nint)pThis + 332) != 0)
         {
             habilitar6 = 1;
@@ -561,7 +561,7 @@ internal unsafe partial class Module1
         {
             habilitar6 = 0;
         }
-        our(oul((CWnd*)pThis, 8385), habilitar6);
+        Mfc.EnableWindow(GetDlgItem((CWnd*)pThis, 8385), habilitar6);
         if (*(int*)((nint)pThis + 332) != 0)
         {
             habilitar7 = 1;
@@ -570,7 +570,7 @@ internal unsafe partial class Module1
         {
             habilitar7 = 0;
         }
-        our(oul((CWnd*)pThis, 8386), habilitar7);
+        Mfc.EnableWindow(GetDlgItem((CWnd*)pThis, 8386), habilitar7);
         if (*(int*)((nint)pThis + 332) != 0)
         {
             habilitar8 = 1;
@@ -579,7 +579,7 @@ internal unsafe partial class Module1
         {
             habilitar8 = 0;
         }
-        our(oul((CWnd*)pThis, 8487), habilitar8);
+        Mfc.EnableWindow(GetDlgItem((CWnd*)pThis, 8487), habilitar8);
         if (*(int*)((nint)pThis + 332) != 0)
         {
             habilitar9 = 1;
@@ -588,7 +588,7 @@ internal unsafe partial class Module1
         {
             habilitar9 = 0;
         }
-        our(oul((CWnd*)pThis, 8410), habilitar9);
+        Mfc.EnableWindow(GetDlgItem((CWnd*)pThis, 8410), habilitar9);
         if (*(int*)((nint)pThis + 332) != 0)
         {
             habilitar10 = 1;
@@ -597,7 +597,7 @@ internal unsafe partial class Module1
         {
             habilitar10 = 0;
         }
-        our(oul((CWnd*)pThis, 9042), habilitar10);
+        Mfc.EnableWindow(GetDlgItem((CWnd*)pThis, 9042), habilitar10);
         if (*(int*)((nint)pThis + 332) != 0)
         {
             habilitar11 = 1;
@@ -606,7 +606,7 @@ internal unsafe partial class Module1
         {
             habilitar11 = 0;
         }
-        our(oul((CWnd*)pThis, 9043), habilitar11);
+        Mfc.EnableWindow(GetDlgItem((CWnd*)pThis, 9043), habilitar11);
         if (*(int*)((nint)pThis + 332) != 0)
         {
             habilitar12 = 1;
@@ -615,7 +615,7 @@ internal unsafe partial class Module1
         {
             habilitar12 = 0;
         }
-        our(oul((CWnd*)pThis, 9044), habilitar12);
+        Mfc.EnableWindow(GetDlgItem((CWnd*)pThis, 9044), habilitar12);
         if (*(int*)((nint)pThis + 332) != 0)
         {
             habilitar13 = 1;
@@ -624,7 +624,7 @@ internal unsafe partial class Module1
         {
             habilitar13 = 0;
         }
-        our(oul((CWnd*)pThis, 9045), habilitar13);
+        Mfc.EnableWindow(GetDlgItem((CWnd*)pThis, 9045), habilitar13);
         if (*(int*)((nint)pThis + 332) != 0)
         {
             habilitar14 = 1;
@@ -633,7 +633,7 @@ internal unsafe partial class Module1
         {
             habilitar14 = 0;
         }
-        our(oul((CWnd*)pThis, 9046), habilitar14);
+        Mfc.EnableWindow(GetDlgItem((CWnd*)pThis, 9046), habilitar14);
         if (*(int*)((nint)pThis + 332) != 0)
         {
             habilitar15 = 1;
@@ -642,17 +642,17 @@ internal unsafe partial class Module1
         {
             habilitar15 = 0;
         }
-        our(oul((CWnd*)pThis, 8660), habilitar15);
+        Mfc.EnableWindow(GetDlgItem((CWnd*)pThis, 8660), habilitar15);
     }
     internal static void led(CLonDibujarGuitarra* pThis)
     {
         ldv(pThis);
-        pal((CPropertyPage*)pThis);
+        Mfc.CPropertyPage_OnOK((CPropertyPage*)pThis);
     }
     internal static int len(CLonDibujarGuitarra* pThis)
     {
         ldv(pThis);
-        return pao((CPropertyPage*)pThis);
+        return Mfc.CPropertyPage_OnKillActive((CPropertyPage*)pThis);
     }
     /// <summary>
     /// Appends an empty row and makes its first cell current, so the user can type into the new row
@@ -865,7 +865,7 @@ internal unsafe partial class Module1
                 tabla.dataGridView1.CurrentCell = tablaFilas.dataGridView1.Rows[tablaFila.dataGridView1.CurrentCell.RowIndex].Cells[columna];
             }
         }
-        pbo((CWnd*)pThis);
+        Mfc.Default((CWnd*)pThis);
     }
     /// <summary>
     /// Binds the hosted Windows Forms grid to the dialog's control ID. An exception is thrown only
@@ -874,7 +874,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void lez(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.ol* control)
     {
-        if (*(int*)((nint)control + 32) == 0 && pbm((CWnd*)control) == null && lfb(control, 0, nIDC, *(int*)((nint)pDX + 4)) == 0)
+        if (*(int*)((nint)control + 32) == 0 && Mfc.GetControlUnknown((CWnd*)control) == null && lfb(control, 0, nIDC, *(int*)((nint)pDX + 4)) == 0)
         {
             AfxThrowNotSupportedException();
         }
@@ -892,7 +892,7 @@ internal unsafe partial class Module1
     }
     internal static CRuntimeClass* lff()
     {
-        return pah();
+        return Mfc.CPropertyPage_GetThisClass();
     }
     /// <summary>
     /// The first value is capped at 100000 and the second at 10000000, and both must be at least
@@ -911,7 +911,7 @@ internal unsafe partial class Module1
     }
     internal static CRuntimeClass* lgl()
     {
-        return pah();
+        return Mfc.CPropertyPage_GetThisClass();
     }
     /// <summary>
     /// All three float fields must lie from 0.001 to 1000000.
@@ -931,11 +931,11 @@ internal unsafe partial class Module1
     }
     internal static CRuntimeClass* lgy()
     {
-        return pah();
+        return Mfc.CPropertyPage_GetThisClass();
     }
     internal static void lhc(Microsoft.VisualC.MFC.ou* aa)
     {
-        owj((CWnd*)aa);
+        Mfc.CWnd_Destruct((CWnd*)aa);
     }
     internal static void lhe(CLonDibujarTextos* pThis, CDataExchange* pDX)
     {

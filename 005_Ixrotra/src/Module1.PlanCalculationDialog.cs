@@ -30,7 +30,7 @@ internal partial class Module1
 			"Rayitas de la guitarra"
 		};
 
-		Module1.oxb((CDialog*)a);
+		Mfc.CDialog_OnInitDialog((CDialog*)a);
 		CWinFormsControlSite* ctl = (CWinFormsControlSite*)*(int*)((byte*)a + 140 + 80);
 		TableTextosGuitarra tabla = null;
 		if (ctl != null)
@@ -56,13 +56,13 @@ internal partial class Module1
 	internal unsafe static void lhk(CLonDibujarTextos* a)
 	{
 		Module1.lhj(a);
-		Module1.pal((CPropertyPage*)a);
+		Mfc.CPropertyPage_OnOK((CPropertyPage*)a);
 	}
 
 	internal unsafe static int lhl(CLonDibujarTextos* a)
 	{
 		Module1.lhi(a);
-		return Module1.pan((CPropertyPage*)a);
+		return Mfc.CPropertyPage_OnSetActive((CPropertyPage*)a);
 	}
 
 	internal unsafe static void lho(CLonDibujarTextos* a, uint nState, CWnd* pWndOther, int bMinimized)
@@ -111,14 +111,14 @@ internal partial class Module1
 				tablaDestino.dataGridView1.CurrentCell = tablaCeldas.dataGridView1.Rows[tablaFila.dataGridView1.CurrentCell.RowIndex].Cells[columna];
 			}
 		}
-		Module1.pbo((CWnd*)a);
+		Mfc.Default((CWnd*)a);
 	}
 
 	internal unsafe static void lhq(CDataExchange* pDX, int nIDC, ou* control)
 	{
 		// All three tests must fail before the exception is thrown. lht is tried only when the int
 		// at +32 is zero and pbm returns null.
-		if (*(int*)((byte*)control + 32) == 0 && Module1.pbm((CWnd*)control) == null && Module1.lht(control, 0U, nIDC, *(int*)((byte*)pDX + 4)) == 0)
+		if (*(int*)((byte*)control + 32) == 0 && Mfc.GetControlUnknown((CWnd*)control) == null && Module1.lht(control, 0U, nIDC, *(int*)((byte*)pDX + 4)) == 0)
 		{
 			Module1.AfxThrowNotSupportedException();
 		}
@@ -182,18 +182,18 @@ internal partial class Module1
 	internal unsafe static void ljc(CLonImprimir* a)
 	{
 		Module1.ljb(a);
-		Module1.pcu((CWnd*)a);
+		Module1.OnClose((CWnd*)a);
 	}
 
 	internal unsafe static void ljd(CLonImprimir* a)
 	{
 		Module1.ljb(a);
-		Module1.oxe((CDialog*)a);
+		Mfc.CDialog_OnOK((CDialog*)a);
 	}
 
 	internal unsafe static void ljj(CLonSumarZeta* a)
 	{
-		Module1.oxf((CDialog*)a);
+		Mfc.CDialog_Destruct((CDialog*)a);
 	}
 
 	internal unsafe static void ljk(CLonSumarZeta* a, CDataExchange* pDX)
@@ -212,7 +212,7 @@ internal partial class Module1
 
 	internal unsafe static void ljq(CPKInicialDlg* a)
 	{
-		Module1.oxf((CDialog*)a);
+		Mfc.CDialog_Destruct((CDialog*)a);
 	}
 
 	internal unsafe static void ljr(CPKInicialDlg* a, CDataExchange* pDX)
@@ -229,7 +229,7 @@ internal partial class Module1
 
 	internal unsafe static void ljx(CPolilineaDinamica* a)
 	{
-		Module1.oxf((CDialog*)a);
+		Mfc.CDialog_Destruct((CDialog*)a);
 	}
 
 	internal unsafe static void ljy(CPolilineaDinamica* a, CDataExchange* pDX)
@@ -243,12 +243,12 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* lkt()
 	{
-		return Module1.pku();
+		return Mfc.CDialog_GetThisClass();
 	}
 
 	internal unsafe static void lkx(pj* a)
 	{
-		Module1.owj((CWnd*)a);
+		Mfc.CWnd_Destruct((CWnd*)a);
 	}
 
 	internal unsafe static AFX_MSGMAP* lkz(CCalculoPlanta* a)
@@ -588,7 +588,7 @@ internal partial class Module1
 
 	internal unsafe static void lmy(CCalculoPlanta* a, CMenu* pPopupMenu, uint nIndex, int bSysMenu)
 	{
-		Module1.pbo((CWnd*)a);
+		Mfc.Default((CWnd*)a);
 		// Menu index 7 toggles item 9577 from VerNombreLargo, and index 3 toggles item 9958 from
 		// byte 420. The value 8 is MF_CHECKED and 0 is MF_UNCHECKED.
 		if (nIndex == 7U)
@@ -717,14 +717,14 @@ internal partial class Module1
 				tablaDestino.dataGridView1.CurrentCell = tablaCeldas.dataGridView1.Rows[tablaFila.dataGridView1.CurrentCell.RowIndex].Cells[columna];
 			}
 		}
-		Module1.pbo((CWnd*)a);
+		Mfc.Default((CWnd*)a);
 	}
 
 	internal unsafe static void lnv(CDataExchange* pDX, int nIDC, pj* control)
 	{
 		// AfxThrowNotSupportedException is reached only when +32 is zero, pbm gives null and lny
 		// returns 0.
-		if (*(int*)((byte*)control + 32) == 0 && Module1.pbm((CWnd*)control) == null && Module1.lny(control, 0U, nIDC, *(int*)((byte*)pDX + 4)) == 0)
+		if (*(int*)((byte*)control + 32) == 0 && Mfc.GetControlUnknown((CWnd*)control) == null && Module1.lny(control, 0U, nIDC, *(int*)((byte*)pDX + 4)) == 0)
 		{
 			Module1.AfxThrowNotSupportedException();
 		}
@@ -754,7 +754,7 @@ internal partial class Module1
 
 	internal unsafe static void lof(qh* a)
 	{
-		Module1.owj((CWnd*)a);
+		Mfc.CWnd_Destruct((CWnd*)a);
 	}
 
 	internal unsafe static void loh(CEditorDlg* a, CDataExchange* pDX)
@@ -794,7 +794,7 @@ internal partial class Module1
 
 	internal unsafe static void lox(CEditorDlg* a, CMenu* pPopupMenu, uint nIndex, int bSysMenu)
 	{
-		Module1.pbo((CWnd*)a);
+		Mfc.Default((CWnd*)a);
 		// Only popup index 2 is updated; item 9967 is checked from byte 27856.
 		if (nIndex == 2U)
 		{
@@ -835,12 +835,12 @@ internal partial class Module1
 
 	internal unsafe static void lpx(CEditorConfigurarDobleClickDlg* a)
 	{
-		Module1.oxf((CDialog*)a);
+		Mfc.CDialog_Destruct((CDialog*)a);
 	}
 
 	internal unsafe static void lpz(CEditorImportarDibujoDlg* a)
 	{
-		Module1.oxf((CDialog*)a);
+		Mfc.CDialog_Destruct((CDialog*)a);
 	}
 
 	internal unsafe static void lqc(_PUNTOPROP* a)
@@ -850,7 +850,7 @@ internal partial class Module1
 
 	internal unsafe static void lqe(CEditorRenumerarDlg* a)
 	{
-		Module1.oxf((CDialog*)a);
+		Mfc.CDialog_Destruct((CDialog*)a);
 	}
 
 	internal unsafe static void lqk(CEditorDlg* a)
@@ -885,27 +885,27 @@ internal partial class Module1
 
 	internal unsafe static void lqn(CEditorSumarDlg* a)
 	{
-		Module1.oxf((CDialog*)a);
+		Mfc.CDialog_Destruct((CDialog*)a);
 	}
 
 	internal unsafe static void lqp(CEditorSumarTextosDlg* a)
 	{
-		Module1.oxf((CDialog*)a);
+		Mfc.CDialog_Destruct((CDialog*)a);
 	}
 
 	internal unsafe static void lqs(qi* a)
 	{
-		Module1.owj((CWnd*)a);
+		Mfc.CWnd_Destruct((CWnd*)a);
 	}
 
 	internal unsafe static void lqy(CEditorDibujarBloquesDlg* a)
 	{
-		Module1.oxf((CDialog*)a);
+		Mfc.CDialog_Destruct((CDialog*)a);
 	}
 
 	internal unsafe static void lre(CEditorCalcularCotaMDT* a)
 	{
-		Module1.oxf((CDialog*)a);
+		Mfc.CDialog_Destruct((CDialog*)a);
 	}
 
 	internal unsafe static void lrl(CEditorDlg* a)
@@ -913,7 +913,7 @@ internal partial class Module1
 		int[] controles = new int[] { 8703, 8717, 8689, 9186, 9044 };
 		// Message 327 is CB_GETCURSEL. It returns the zero-based selection, or -1 when nothing is
 		// selected, and the result is stored at +27880 for later use.
-		HWND__* combo = (HWND__*)*(int*)((byte*)Module1.oul((CWnd*)a, 9098) + 32);
+		HWND__* combo = (HWND__*)*(int*)((byte*)Module1.GetDlgItem((CWnd*)a, 9098) + 32);
 		*(int*)((byte*)a + 27864 + 16) = Module1.SendMessageW(combo, 327U, 0U, 0);
 		foreach (int control in controles)
 		{
@@ -928,13 +928,13 @@ internal partial class Module1
 			{
 				habilitar = 0;
 			}
-			Module1.our(Module1.oul((CWnd*)a, control), habilitar);
+			Mfc.EnableWindow(Module1.GetDlgItem((CWnd*)a, control), habilitar);
 		}
 	}
 
 	internal unsafe static void lrr(CEditorCodigosPosicionBloque* a)
 	{
-		Module1.oxf((CDialog*)a);
+		Mfc.CDialog_Destruct((CDialog*)a);
 	}
 
 	internal unsafe static void lru(CEditorDlg* a)
@@ -944,16 +944,16 @@ internal partial class Module1
 
 	internal unsafe static void lrw(CEditorDlg* a)
 	{
-		Module1.oun(Module1.oul((CWnd*)a, 9042), (ATL.bo*)((byte*)a + 27864 + 12));
+		Module1.GetWindowText(Module1.GetDlgItem((CWnd*)a, 9042), (ATL.bo*)((byte*)a + 27864 + 12));
 	}
 
 	internal unsafe static void lrx(CEditorDlg* a)
 	{
 		// pls runs first so that the edit box receives the value after pls has worked on it.
-		Module1.pls((ATL.bp*)((byte*)a + 27864 + 12));
-		Module1.oum(Module1.oul((CWnd*)a, 9042), Module1.oua((ATL.bp*)((byte*)a + 27864 + 12)));
-		Module1.paf(Module1.oul((CWnd*)a, 9042));
-		CEdit* pWnd = (CEdit*)Module1.oul((CWnd*)a, 9042);
+		Module1.Empty((ATL.bp*)((byte*)a + 27864 + 12));
+		Mfc.SetWindowTextW(Module1.GetDlgItem((CWnd*)a, 9042), Module1.GetString((ATL.bp*)((byte*)a + 27864 + 12)));
+		Mfc.SetFocus(Module1.GetDlgItem((CWnd*)a, 9042));
+		CEdit* pWnd = (CEdit*)Module1.GetDlgItem((CWnd*)a, 9042);
 		// 177 is EM_SETSEL with 0 and -1, which selects all the text. 183 is EM_SCROLLCARET, which
 		// scrolls the caret into view.
 		Module1.SendMessageW((HWND__*)*(int*)((byte*)pWnd + 32), 177U, 0U, -1);

@@ -111,7 +111,7 @@ internal partial class Module1
 	
 	internal static unsafe CRuntimeClass* mrd()
 	{
-		return Module1.pah();
+		return Mfc.CPropertyPage_GetThisClass();
 	}
 	
 	internal static unsafe void mri(CEditorConfigurarReplantear4* dialog, CDataExchange* pDX)
@@ -136,7 +136,7 @@ internal partial class Module1
 	
 	internal static unsafe CRuntimeClass* msd()
 	{
-		return Module1.pah();
+		return Mfc.CPropertyPage_GetThisClass();
 	}
 	
 	/// <summary>
@@ -151,8 +151,8 @@ internal partial class Module1
 		Module1.DDV_MaxChars(pDX, (ATL.bo*)((byte*)page + 140), 14);
 		Module1.DDX_Text(pDX, 8636, (double*)((byte*)page + 144));
 		Module1.DDV_MinMaxDouble(pDX, (double*)((byte*)page + 144), -399.9999, 399.9999);
-		Module1.qcu(pDX, 9051, (int*)((byte*)page + 152));
-		Module1.qcu(pDX, 9054, (int*)((byte*)page + 156));
+		Mfc.DDX_Radio(pDX, 9051, (int*)((byte*)page + 152));
+		Mfc.DDX_Radio(pDX, 9054, (int*)((byte*)page + 156));
 	}
 	
 	internal static unsafe AFX_MSGMAP* msj(CEditorConfReplantear1* page)
@@ -162,12 +162,12 @@ internal partial class Module1
 	
 	internal static unsafe void msm(CEditorConfReplantear1* page)
 	{
-		Module1.pal((CPropertyPage*)page);
+		Mfc.CPropertyPage_OnOK((CPropertyPage*)page);
 	}
 	
 	internal static unsafe void mtl(CSCom* control)
 	{
-		Module1.owj((CWnd*)control);
+		Mfc.CWnd_Destruct((CWnd*)control);
 	}
 	
 	internal static unsafe void mto(CEditorDatos* dialog, CDataExchange* pDX)
@@ -205,7 +205,7 @@ internal partial class Module1
 		{
 			Module1.nkd((CSCom*)((byte*)dialog + 116), 0);
 		}
-		Module1.pbo((CWnd*)dialog);
+		Mfc.Default((CWnd*)dialog);
 	}
 	
 	/// <summary>
@@ -232,12 +232,12 @@ internal partial class Module1
 		{
 			Module1.nkd((CSCom*)((byte*)dialog + 116), 0);
 		}
-		Module1.pcu((CWnd*)dialog);
+		Module1.OnClose((CWnd*)dialog);
 	}
 	
 	internal static unsafe void mtu(CEditorDatos* dialog)
 	{
-		Module1.oxe((CDialog*)dialog);
+		Mfc.CDialog_OnOK((CDialog*)dialog);
 	}
 	
 	/// <summary>
@@ -285,7 +285,7 @@ internal partial class Module1
 	
 	internal static unsafe void mvq(CEditorFicherosCasio* dialog)
 	{
-		Module1.oxf((CDialog*)dialog);
+		Mfc.CDialog_Destruct((CDialog*)dialog);
 	}
 	
 	internal static unsafe void mvr(CEditorFicherosCasio* dialog, CDataExchange* pDX)
@@ -308,7 +308,7 @@ internal partial class Module1
 	
 	internal static unsafe void mwl(CEditorImportarExportarASCII* dialog)
 	{
-		Module1.oxf((CDialog*)dialog);
+		Mfc.CDialog_Destruct((CDialog*)dialog);
 	}
 	
 	internal static unsafe void mwm(CEditorImportarExportarASCII* dialog, CDataExchange* pDX)
@@ -368,7 +368,7 @@ internal partial class Module1
 	
 	internal static unsafe void nak(CEditorImprimirCoordenadas* dialog)
 	{
-		Module1.oxd((CDialog*)dialog);
+		Mfc.CDialog_OnCancel((CDialog*)dialog);
 	}
 	
 	/// <summary>
@@ -394,7 +394,7 @@ internal partial class Module1
 	internal static unsafe void nax(CEditorImprimirExportarDlg* dialog)
 	{
 		*(sbyte*)((byte*)dialog + 124) = 1;
-		CWnd* fromControl = Module1.oul((CWnd*)dialog, 9120);
+		CWnd* fromControl = Module1.GetDlgItem((CWnd*)dialog, 9120);
 		int num;
 		if (*(byte*)((byte*)dialog + 124) == 0)
 		{
@@ -404,8 +404,8 @@ internal partial class Module1
 		{
 			num = 0;
 		}
-		Module1.our(fromControl, num);
-		CWnd* toControl = Module1.oul((CWnd*)dialog, 9121);
+		Mfc.EnableWindow(fromControl, num);
+		CWnd* toControl = Module1.GetDlgItem((CWnd*)dialog, 9121);
 		int num2;
 		if (*(byte*)((byte*)dialog + 124) == 0)
 		{
@@ -415,7 +415,7 @@ internal partial class Module1
 		{
 			num2 = 0;
 		}
-		Module1.our(toControl, num2);
+		Mfc.EnableWindow(toControl, num2);
 	}
 	
 	/// <summary>
@@ -424,7 +424,7 @@ internal partial class Module1
 	internal static unsafe void nay(CEditorImprimirExportarDlg* dialog)
 	{
 		*(sbyte*)((byte*)dialog + 124) = 0;
-		CWnd* fromControl = Module1.oul((CWnd*)dialog, 9120);
+		CWnd* fromControl = Module1.GetDlgItem((CWnd*)dialog, 9120);
 		int num;
 		if (*(byte*)((byte*)dialog + 124) == 0)
 		{
@@ -434,8 +434,8 @@ internal partial class Module1
 		{
 			num = 0;
 		}
-		Module1.our(fromControl, num);
-		CWnd* toControl = Module1.oul((CWnd*)dialog, 9121);
+		Mfc.EnableWindow(fromControl, num);
+		CWnd* toControl = Module1.GetDlgItem((CWnd*)dialog, 9121);
 		int num2;
 		if (*(byte*)((byte*)dialog + 124) == 0)
 		{
@@ -445,7 +445,7 @@ internal partial class Module1
 		{
 			num2 = 0;
 		}
-		Module1.our(toControl, num2);
+		Mfc.EnableWindow(toControl, num2);
 	}
 	
 	/// <summary>
@@ -477,12 +477,12 @@ internal partial class Module1
 	
 	internal static unsafe void nbl(CEditorReplantear* dialog)
 	{
-		Module1.oxe((CDialog*)dialog);
+		Mfc.CDialog_OnOK((CDialog*)dialog);
 	}
 	
 	internal static unsafe void nbx(CEditorReplantear* dialog)
 	{
-		Module1.oxd((CDialog*)dialog);
+		Mfc.CDialog_OnCancel((CDialog*)dialog);
 	}
 	
 	internal static unsafe void nch(CEditorSumarDlg* dialog, CDataExchange* pDX)
@@ -516,7 +516,7 @@ internal partial class Module1
 	
 	internal static unsafe CRuntimeClass* nde()
 	{
-		return Module1.pku();
+		return Mfc.CDialog_GetThisClass();
 	}
 	
 	internal static unsafe void ndj(CGeograficasUTMDlg* dialog, CDataExchange* pDX)
@@ -566,7 +566,7 @@ internal partial class Module1
 	internal static unsafe void nej(CMarcadoEspecialDlg* dialog)
 	{
 		Module1.neh(dialog);
-		Module1.pmc((CDialog*)dialog, 2035);
+		Mfc.EndDialog((CDialog*)dialog, 2035);
 	}
 	
 	/// <summary>
@@ -597,7 +597,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int net(CProtocoloDlg* dialog)
 	{
-		Module1.oxb((CDialog*)dialog);
+		Mfc.CDialog_OnInitDialog((CDialog*)dialog);
 		int num;
 		int num2 = *(int*)((byte*)dialog + 116);
 		Module1.SendMessageW((HWND__*)*(int*)((byte*)dialog + 208 + 32), 334u, (uint)num2, 0);
@@ -617,12 +617,12 @@ internal partial class Module1
 		*(int*)((byte*)dialog + 116) = (int)Module1.SendMessageW(firstCombo, 327u, 0u, 0);
 		HWND__* secondCombo = (HWND__*)*(int*)((byte*)dialog + 124 + 32);
 		*(int*)((byte*)dialog + 120) = (int)Module1.SendMessageW(secondCombo, 327u, 0u, 0);
-		Module1.oxd((CDialog*)dialog);
+		Mfc.CDialog_OnCancel((CDialog*)dialog);
 	}
 	
 	internal static unsafe CRuntimeClass* nev()
 	{
-		return Module1.pku();
+		return Mfc.CDialog_GetThisClass();
 	}
 	
 	internal static unsafe void nfb(CSustituirCodigosDlg* dialog, CDataExchange* pDX)
@@ -698,21 +698,21 @@ internal partial class Module1
 		switch (mode)
 		{
 			case 0:
-				Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.oul((CWnd*)dialog, 9023) + 32), 241u, 1u, 0);
+				Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.GetDlgItem((CWnd*)dialog, 9023) + 32), 241u, 1u, 0);
 				break;
 			case 1:
-				Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.oul((CWnd*)dialog, 9024) + 32), 241u, 1u, 0);
+				Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.GetDlgItem((CWnd*)dialog, 9024) + 32), 241u, 1u, 0);
 				break;
 			case 2:
-				Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.oul((CWnd*)dialog, 9025) + 32), 241u, 1u, 0);
+				Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.GetDlgItem((CWnd*)dialog, 9025) + 32), 241u, 1u, 0);
 				break;
 		}
 		int selected = *(byte*)((byte*)dialog + 2476);
-		Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.oul((CWnd*)dialog, 9136) + 32), 241u, (uint)selected, 0);
+		Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.GetDlgItem((CWnd*)dialog, 9136) + 32), 241u, (uint)selected, 0);
 		int notSelected = *(byte*)((byte*)dialog + 2476) == 0 ? 1 : 0;
-		Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.oul((CWnd*)dialog, 9137) + 32), 241u, (uint)notSelected, 0);
+		Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.GetDlgItem((CWnd*)dialog, 9137) + 32), 241u, (uint)notSelected, 0);
 		int enable = *(byte*)((byte*)dialog + 2204) == 0 ? 1 : 0;
-		Module1.our(Module1.oul((CWnd*)dialog, 8419), enable);
+		Mfc.EnableWindow(Module1.GetDlgItem((CWnd*)dialog, 8419), enable);
 	}
 	
 	/// <summary>
@@ -725,21 +725,21 @@ internal partial class Module1
 		switch (mode)
 		{
 			case 0:
-				Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.oul((CWnd*)dialog, 9023) + 32), 241u, 1u, 0);
+				Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.GetDlgItem((CWnd*)dialog, 9023) + 32), 241u, 1u, 0);
 				break;
 			case 1:
-				Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.oul((CWnd*)dialog, 9024) + 32), 241u, 1u, 0);
+				Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.GetDlgItem((CWnd*)dialog, 9024) + 32), 241u, 1u, 0);
 				break;
 			case 2:
-				Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.oul((CWnd*)dialog, 9025) + 32), 241u, 1u, 0);
+				Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.GetDlgItem((CWnd*)dialog, 9025) + 32), 241u, 1u, 0);
 				break;
 		}
 		int selected = *(byte*)((byte*)dialog + 2476);
-		Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.oul((CWnd*)dialog, 9136) + 32), 241u, (uint)selected, 0);
+		Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.GetDlgItem((CWnd*)dialog, 9136) + 32), 241u, (uint)selected, 0);
 		int notSelected = *(byte*)((byte*)dialog + 2476) == 0 ? 1 : 0;
-		Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.oul((CWnd*)dialog, 9137) + 32), 241u, (uint)notSelected, 0);
+		Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.GetDlgItem((CWnd*)dialog, 9137) + 32), 241u, (uint)notSelected, 0);
 		int enable = *(byte*)((byte*)dialog + 2204) == 0 ? 1 : 0;
-		Module1.our(Module1.oul((CWnd*)dialog, 8419), enable);
+		Mfc.EnableWindow(Module1.GetDlgItem((CWnd*)dialog, 8419), enable);
 	}
 	
 	/// <summary>
@@ -750,33 +750,33 @@ internal partial class Module1
 	{
 		*(int*)((byte*)dialog + 2208) = 0;
 		int sideControl = *(byte*)((byte*)dialog + 2204) != 0 ? 9026 : 9027;
-		Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.oul((CWnd*)dialog, sideControl) + 32), 241u, 1u, 0);
+		Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.GetDlgItem((CWnd*)dialog, sideControl) + 32), 241u, 1u, 0);
 		int selected = *(byte*)((byte*)dialog + 2476);
-		Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.oul((CWnd*)dialog, 9136) + 32), 241u, (uint)selected, 0);
+		Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.GetDlgItem((CWnd*)dialog, 9136) + 32), 241u, (uint)selected, 0);
 		int notSelected = *(byte*)((byte*)dialog + 2476) == 0 ? 1 : 0;
-		Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.oul((CWnd*)dialog, 9137) + 32), 241u, (uint)notSelected, 0);
+		Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.GetDlgItem((CWnd*)dialog, 9137) + 32), 241u, (uint)notSelected, 0);
 	}
 	
 	internal static unsafe void nhg(CBorrarAreaDlg* dialog)
 	{
 		*(int*)((byte*)dialog + 2208) = 1;
 		int sideControl = *(byte*)((byte*)dialog + 2204) != 0 ? 9026 : 9027;
-		Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.oul((CWnd*)dialog, sideControl) + 32), 241u, 1u, 0);
+		Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.GetDlgItem((CWnd*)dialog, sideControl) + 32), 241u, 1u, 0);
 		int selected = *(byte*)((byte*)dialog + 2476);
-		Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.oul((CWnd*)dialog, 9136) + 32), 241u, (uint)selected, 0);
+		Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.GetDlgItem((CWnd*)dialog, 9136) + 32), 241u, (uint)selected, 0);
 		int notSelected = *(byte*)((byte*)dialog + 2476) == 0 ? 1 : 0;
-		Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.oul((CWnd*)dialog, 9137) + 32), 241u, (uint)notSelected, 0);
+		Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.GetDlgItem((CWnd*)dialog, 9137) + 32), 241u, (uint)notSelected, 0);
 	}
 	
 	internal static unsafe void nhh(CBorrarAreaDlg* dialog)
 	{
 		*(int*)((byte*)dialog + 2208) = 2;
 		int sideControl = *(byte*)((byte*)dialog + 2204) != 0 ? 9026 : 9027;
-		Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.oul((CWnd*)dialog, sideControl) + 32), 241u, 1u, 0);
+		Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.GetDlgItem((CWnd*)dialog, sideControl) + 32), 241u, 1u, 0);
 		int selected = *(byte*)((byte*)dialog + 2476);
-		Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.oul((CWnd*)dialog, 9136) + 32), 241u, (uint)selected, 0);
+		Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.GetDlgItem((CWnd*)dialog, 9136) + 32), 241u, (uint)selected, 0);
 		int notSelected = *(byte*)((byte*)dialog + 2476) == 0 ? 1 : 0;
-		Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.oul((CWnd*)dialog, 9137) + 32), 241u, (uint)notSelected, 0);
+		Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.GetDlgItem((CWnd*)dialog, 9137) + 32), 241u, (uint)notSelected, 0);
 	}
 	
 	/// <summary>
@@ -787,12 +787,12 @@ internal partial class Module1
 	internal static unsafe void nhi(CBorrarAreaDlg* dialog)
 	{
 		*(sbyte*)((byte*)dialog + 2205) = (sbyte)(*(byte*)((byte*)dialog + 2205) == 0 ? 1 : 0);
-		Module1.our(Module1.oul((CWnd*)dialog, 9023), *(byte*)((byte*)dialog + 2205));
-		Module1.our(Module1.oul((CWnd*)dialog, 9024), *(byte*)((byte*)dialog + 2205));
-		Module1.our(Module1.oul((CWnd*)dialog, 9025), *(byte*)((byte*)dialog + 2205));
-		Module1.our(Module1.oul((CWnd*)dialog, 8424), *(byte*)((byte*)dialog + 2205));
-		Module1.our(Module1.oul((CWnd*)dialog, 9042), *(byte*)((byte*)dialog + 2205));
-		Module1.our(Module1.oul((CWnd*)dialog, 8675), *(byte*)((byte*)dialog + 2205));
+		Mfc.EnableWindow(Module1.GetDlgItem((CWnd*)dialog, 9023), *(byte*)((byte*)dialog + 2205));
+		Mfc.EnableWindow(Module1.GetDlgItem((CWnd*)dialog, 9024), *(byte*)((byte*)dialog + 2205));
+		Mfc.EnableWindow(Module1.GetDlgItem((CWnd*)dialog, 9025), *(byte*)((byte*)dialog + 2205));
+		Mfc.EnableWindow(Module1.GetDlgItem((CWnd*)dialog, 8424), *(byte*)((byte*)dialog + 2205));
+		Mfc.EnableWindow(Module1.GetDlgItem((CWnd*)dialog, 9042), *(byte*)((byte*)dialog + 2205));
+		Mfc.EnableWindow(Module1.GetDlgItem((CWnd*)dialog, 8675), *(byte*)((byte*)dialog + 2205));
 		if (*(byte*)((byte*)dialog + 2205) != 0)
 		{
 			*(sbyte*)((byte*)dialog + 2219) = (sbyte)(*(byte*)((byte*)dialog + 2219) == 0 ? 1 : 0);
@@ -806,8 +806,8 @@ internal partial class Module1
 	internal static unsafe void nhm(CBorrarAreaDlg* dialog)
 	{
 		*(sbyte*)((byte*)dialog + 2219) = (sbyte)(*(byte*)((byte*)dialog + 2219) == 0 ? 1 : 0);
-		Module1.our(Module1.oul((CWnd*)dialog, 9042), *(byte*)((byte*)dialog + 2219));
-		Module1.our(Module1.oul((CWnd*)dialog, 8675), *(byte*)((byte*)dialog + 2219));
+		Mfc.EnableWindow(Module1.GetDlgItem((CWnd*)dialog, 9042), *(byte*)((byte*)dialog + 2219));
+		Mfc.EnableWindow(Module1.GetDlgItem((CWnd*)dialog, 8675), *(byte*)((byte*)dialog + 2219));
 	}
 	
 	/// <summary>
@@ -821,23 +821,23 @@ internal partial class Module1
 		switch (mode)
 		{
 			case 0:
-				Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.oul((CWnd*)dialog, 9023) + 32), 241u, 1u, 0);
+				Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.GetDlgItem((CWnd*)dialog, 9023) + 32), 241u, 1u, 0);
 				break;
 			case 1:
-				Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.oul((CWnd*)dialog, 9024) + 32), 241u, 1u, 0);
+				Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.GetDlgItem((CWnd*)dialog, 9024) + 32), 241u, 1u, 0);
 				break;
 			case 2:
-				Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.oul((CWnd*)dialog, 9025) + 32), 241u, 1u, 0);
+				Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.GetDlgItem((CWnd*)dialog, 9025) + 32), 241u, 1u, 0);
 				break;
 		}
 		int sideControl = *(byte*)((byte*)dialog + 2204) != 0 ? 9026 : 9027;
-		Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.oul((CWnd*)dialog, sideControl) + 32), 241u, 1u, 0);
-		Module1.our(Module1.oul((CWnd*)dialog, 9186), *(byte*)((byte*)dialog + 2476) == 0 ? 1 : 0);
-		Module1.our(Module1.oul((CWnd*)dialog, 9187), *(byte*)((byte*)dialog + 2476) == 0 ? 1 : 0);
-		Module1.our(Module1.oul((CWnd*)dialog, 9043), *(byte*)((byte*)dialog + 2476) == 0 ? 1 : 0);
-		Module1.our(Module1.oul((CWnd*)dialog, 9045), *(byte*)((byte*)dialog + 2476) == 0 ? 1 : 0);
-		Module1.our(Module1.oul((CWnd*)dialog, 8682), *(byte*)((byte*)dialog + 2476) == 0 ? 1 : 0);
-		Module1.our(Module1.oul((CWnd*)dialog, 8717), *(byte*)((byte*)dialog + 2476) == 0 ? 1 : 0);
-		Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.oul((CWnd*)dialog, 9137) + 32), 241u, 0u, 0);
+		Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.GetDlgItem((CWnd*)dialog, sideControl) + 32), 241u, 1u, 0);
+		Mfc.EnableWindow(Module1.GetDlgItem((CWnd*)dialog, 9186), *(byte*)((byte*)dialog + 2476) == 0 ? 1 : 0);
+		Mfc.EnableWindow(Module1.GetDlgItem((CWnd*)dialog, 9187), *(byte*)((byte*)dialog + 2476) == 0 ? 1 : 0);
+		Mfc.EnableWindow(Module1.GetDlgItem((CWnd*)dialog, 9043), *(byte*)((byte*)dialog + 2476) == 0 ? 1 : 0);
+		Mfc.EnableWindow(Module1.GetDlgItem((CWnd*)dialog, 9045), *(byte*)((byte*)dialog + 2476) == 0 ? 1 : 0);
+		Mfc.EnableWindow(Module1.GetDlgItem((CWnd*)dialog, 8682), *(byte*)((byte*)dialog + 2476) == 0 ? 1 : 0);
+		Mfc.EnableWindow(Module1.GetDlgItem((CWnd*)dialog, 8717), *(byte*)((byte*)dialog + 2476) == 0 ? 1 : 0);
+		Module1.SendMessageW((HWND__*)*(int*)((byte*)Module1.GetDlgItem((CWnd*)dialog, 9137) + 32), 241u, 0u, 0);
 	}
 }

@@ -69,7 +69,7 @@ internal unsafe partial class Module1
                 Aviso("The profile file " + new string((sbyte*)*(int*)((byte*)perfilSesion + 8)) + " could not be written.");
         }
         for (int k = 0; k < 5; k++) oaw(&dlg->pLongitudinal, (_PERFILES**)&dlg->pLongitudinal.registroPerfiles[k].head);
-        oxf((CDialog*)dlg);
+        Mfc.CDialog_Destruct((CDialog*)dlg);
         free(dlg);
     }
 
@@ -90,7 +90,7 @@ internal unsafe partial class Module1
         *(int*)((byte*)dlg + 468) = *(int*)((byte*)plantaSesion + 12);
         ultimoResultado = Mfc.DoModal((CDialog*)dlg);
         *(int*)((byte*)plantaSesion + 12) = *(int*)((byte*)dlg + 468);
-        oxf((CDialog*)dlg);
+        Mfc.CDialog_Destruct((CDialog*)dlg);
         free(dlg);
     }
 

@@ -90,7 +90,7 @@ internal unsafe partial class Module1
         Pagina(h, 616, ref claseTransporte3, "CVolumenConfigurarTransporte3", (delegate*<CVolumenConfigurarTransporte3*, CDataExchange*, void>)&krn, (delegate*<CVolumenConfigurarTransporte3*, AFX_MSGMAP*>)&kro);
         Pagina(h, 752, ref claseTransporte4, "CVolumenConfigurarTransporte4", (delegate*<CVolumenConfigurarTransporte4*, CDataExchange*, void>)&ksf, (delegate*<CVolumenConfigurarTransporte4*, AFX_MSGMAP*>)&ksg, onOK: (delegate*<CVolumenConfigurarTransporte4*, void>)&ksj);
         Pagina(h, 2120, ref claseTransporte5, "CVolumenConfigurarTransporte5", (delegate*<CVolumenConfigurarTransporte5*, CDataExchange*, void>)&kuv, (delegate*<CVolumenConfigurarTransporte5*, AFX_MSGMAP*>)&kuw);
-        foreach (int offset in new[] { 176, 408, 616, 752, 2120 }) ozd((CPropertySheet*)h, (CPropertyPage*)((byte*)h + offset));
+        foreach (int offset in new[] { 176, 408, 616, 752, 2120 }) Mfc.CPropertySheet_AddPage((CPropertySheet*)h, (CPropertyPage*)((byte*)h + offset));
         return h;
     }
 
@@ -110,7 +110,7 @@ internal unsafe partial class Module1
         Pagina(h, 992, ref claseLonParabolas, "CLonDibujarParabolas", (delegate*<CLonDibujarParabolas*, CDataExchange*, void>)&lfk, (delegate*<CLonDibujarParabolas*, AFX_MSGMAP*>)&lfl);
         Pagina(h, 1168, ref claseLonTextos, "CLonDibujarTextos", (delegate*<CLonDibujarTextos*, CDataExchange*, void>)&lhe, (delegate*<CLonDibujarTextos*, AFX_MSGMAP*>)&lhf,
             onSetActive: (delegate*<CLonDibujarTextos*, int>)&lhl, onOK: (delegate*<CLonDibujarTextos*, void>)&lhk, onInit: (delegate*<CLonDibujarTextos*, int>)&lhh);
-        foreach (int offset in new[] { 176, 336, 472, 816, 992, 1168 }) ozd((CPropertySheet*)h, (CPropertyPage*)((byte*)h + offset));
+        foreach (int offset in new[] { 176, 336, 472, 816, 992, 1168 }) Mfc.CPropertySheet_AddPage((CPropertySheet*)h, (CPropertyPage*)((byte*)h + offset));
         *(int*)((byte*)h + 472 + 332) = (int)Crt.calloc(1, 220); // the settings record the guitar page reads: its texts' list at 216
         return h;
     }
@@ -119,7 +119,7 @@ internal unsafe partial class Module1
     static void AbrirHoja<T>(T* h) where T : unmanaged
     {
         ultimoResultado = Mfc.CPropertySheet_DoModal((CPropertySheet*)h);
-        oxf((CDialog*)h);
+        Mfc.CDialog_Destruct((CDialog*)h);
         free(h);
     }
 

@@ -8,41 +8,41 @@ unsafe partial class Module1
     /// the view and the value. The id and code pairs must stay matched to the argument type: 2 with
     /// short, 3 with int, 8 with a string pointer, 11 with int.
     /// </summary>
-    internal static void jhw(CViewPro* a, short b) => peq((CWnd*)a, 99u, 2u, b);
-    internal static void jhx(CViewPro* a, int b) => peq((CWnd*)a, 101u, 3u, b);
-    internal static void jhz(CViewPro* a, int b) => peq((CWnd*)a, 102u, 3u, b);
-    internal static void jia(CViewPro* a, int b) => peq((CWnd*)a, 16u, 3u, b);
-    internal static void jid(CViewPro* a, int b) => peq((CWnd*)a, 20u, 3u, b);
-    internal static void jie(CViewPro* a, int b) => peq((CWnd*)a, 23u, 3u, b);
-    internal static void jif(CViewPro* a, int b) => peq((CWnd*)a, 24u, 3u, b);
-    internal static void jih(CViewPro* a, int b) => peq((CWnd*)a, 25u, 3u, b);
+    internal static void jhw(CViewPro* a, short b) => SetProperty((CWnd*)a, 99u, 2u, b);
+    internal static void jhx(CViewPro* a, int b) => SetProperty((CWnd*)a, 101u, 3u, b);
+    internal static void jhz(CViewPro* a, int b) => SetProperty((CWnd*)a, 102u, 3u, b);
+    internal static void jia(CViewPro* a, int b) => SetProperty((CWnd*)a, 16u, 3u, b);
+    internal static void jid(CViewPro* a, int b) => SetProperty((CWnd*)a, 20u, 3u, b);
+    internal static void jie(CViewPro* a, int b) => SetProperty((CWnd*)a, 23u, 3u, b);
+    internal static void jif(CViewPro* a, int b) => SetProperty((CWnd*)a, 24u, 3u, b);
+    internal static void jih(CViewPro* a, int b) => SetProperty((CWnd*)a, 25u, 3u, b);
     /// <summary>
     /// The id is written as an unsigned literal that wraps from a negative int. Keep it as is; peq
     /// receives the same 32-bit pattern.
     /// </summary>
-    internal static void jii(CViewPro* a, char* b) => peq((CWnd*)a, 4294966779u, 8u, (ushort*)b);
-    internal static void jij(CViewPro* a, int b) => peq((CWnd*)a, 28u, 11u, b);
-    internal static void jik(CViewPro* a, short b) => peq((CWnd*)a, 31u, 2u, b);
-    internal static void jil(CViewPro* a, char* b) => peq((CWnd*)a, 36u, 8u, (ushort*)b);
-    internal static void jim(CViewPro* a, int b) => peq((CWnd*)a, 43u, 3u, b);
-    internal static void jin(CViewPro* a, char* b) => peq((CWnd*)a, 44u, 8u, (ushort*)b);
-    internal static void jio(CViewPro* a, char* b) => peq((CWnd*)a, 45u, 8u, (ushort*)b);
-    internal static void jir(CViewPro* a, short b) => peq((CWnd*)a, 115u, 2u, b);
-    internal static void jis(CViewPro* a, short b) => peq((CWnd*)a, 116u, 2u, b);
-    internal static void jit(CViewPro* a, short b) => peq((CWnd*)a, 117u, 2u, b);
-    internal static void jiu(CViewPro* a, char* b) => peq((CWnd*)a, 63u, 8u, (ushort*)b);
-    internal static void jiv(CViewPro* a, char* b) => peq((CWnd*)a, 85u, 8u, (ushort*)b);
-    internal static void jiw(CViewPro* a, char* b) => peq((CWnd*)a, 87u, 8u, (ushort*)b);
+    internal static void jii(CViewPro* a, char* b) => SetProperty((CWnd*)a, 4294966779u, 8u, (ushort*)b);
+    internal static void jij(CViewPro* a, int b) => SetProperty((CWnd*)a, 28u, 11u, b);
+    internal static void jik(CViewPro* a, short b) => SetProperty((CWnd*)a, 31u, 2u, b);
+    internal static void jil(CViewPro* a, char* b) => SetProperty((CWnd*)a, 36u, 8u, (ushort*)b);
+    internal static void jim(CViewPro* a, int b) => SetProperty((CWnd*)a, 43u, 3u, b);
+    internal static void jin(CViewPro* a, char* b) => SetProperty((CWnd*)a, 44u, 8u, (ushort*)b);
+    internal static void jio(CViewPro* a, char* b) => SetProperty((CWnd*)a, 45u, 8u, (ushort*)b);
+    internal static void jir(CViewPro* a, short b) => SetProperty((CWnd*)a, 115u, 2u, b);
+    internal static void jis(CViewPro* a, short b) => SetProperty((CWnd*)a, 116u, 2u, b);
+    internal static void jit(CViewPro* a, short b) => SetProperty((CWnd*)a, 117u, 2u, b);
+    internal static void jiu(CViewPro* a, char* b) => SetProperty((CWnd*)a, 63u, 8u, (ushort*)b);
+    internal static void jiv(CViewPro* a, char* b) => SetProperty((CWnd*)a, 85u, 8u, (ushort*)b);
+    internal static void jiw(CViewPro* a, char* b) => SetProperty((CWnd*)a, 87u, 8u, (ushort*)b);
     /// <summary>
     /// The arguments to pep are fixed, so every call sends the same request.
     /// </summary>
-    internal static void jjb(CViewPro* a) => pep((CWnd*)a, 230u, 1L, 0u, 0u, 0L);
-    internal static void jjg(CAsociarSeccionTipo* a) => oxf((CDialog*)a);
+    internal static void jjb(CViewPro* a) => InvokeHelper((CWnd*)a, 230u, 1L, 0u, 0u, 0L);
+    internal static void jjg(CAsociarSeccionTipo* a) => Mfc.CDialog_Destruct((CDialog*)a);
     internal static void jjh(CAsociarSeccionTipo* a, CDataExchange* pDX)
     {
     }
     internal static AFX_MSGMAP* jji(CAsociarSeccionTipo* a) => jjj();
-    internal static void jjm(CQuePerfilLon* a) => oxf((CDialog*)a);
+    internal static void jjm(CQuePerfilLon* a) => Mfc.CDialog_Destruct((CDialog*)a);
     internal static void jjs(CCalcularSTP* a, CDataExchange* pDX) => DDX_Control(pDX, 8372, (CWnd*)((long)a + 116L));
     internal static AFX_MSGMAP* jjt(CCalcularSTP* a) => jju();
     internal static void jjy(CCalcularSTP* a, tagNMHDR* pNMHDR, int* pResult)
@@ -50,14 +50,14 @@ unsafe partial class Module1
         jjw(a);
         *pResult = 0;
     }
-    internal static void jkd(CCalcularSTP* a) => oxe((CDialog*)a);
+    internal static void jkd(CCalcularSTP* a) => Mfc.CDialog_OnOK((CDialog*)a);
     /// <summary>
     /// The menu resource is looked up in the module that owns the id before it is loaded, so menus
     /// stored in a separate resource module are still found.
     /// </summary>
-    internal static int jkm(CMenu* a, uint nIDResource) => plc(a, LoadMenuW(AfxFindResourceHandle((ushort)nIDResource, 4L), (ushort)nIDResource));
-    internal static CRuntimeClass* jkn() => pku();
-    internal static void jkr(ji* a) => owj((CWnd*)a);
+    internal static int jkm(CMenu* a, uint nIDResource) => Mfc.CMenu_Attach(a, LoadMenuW(AfxFindResourceHandle((ushort)nIDResource, 4L), (ushort)nIDResource));
+    internal static CRuntimeClass* jkn() => Mfc.CDialog_GetThisClass();
+    internal static void jkr(ji* a) => Mfc.CWnd_Destruct((CWnd*)a);
     internal static void jkt(CCalculoSeccionTipoDlg* a, CDataExchange* pDX)
     {
         DDX_Control(pDX, 10396, (CWnd*)((long)a + 3428L));
@@ -99,64 +99,64 @@ unsafe partial class Module1
         switch (b)
         {
             case 0:
-                pky(oul((CWnd*)a, (uint)10395), 0);
-                pky(oul((CWnd*)a, (uint)9042), 0);
-                pky(oul((CWnd*)a, (uint)10393), 0);
-                pky(oul((CWnd*)a, (uint)9043), 0);
-                pky(oul((CWnd*)a, (uint)10394), 0);
-                pky(oul((CWnd*)a, (uint)9044), 0);
-                pky(oul((CWnd*)a, (uint)10391), 0);
-                pky(oul((CWnd*)a, (uint)10389), 0);
-                pky(oul((CWnd*)a, (uint)10390), 0);
-                pky(oul((CWnd*)a, (uint)10398), 0);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10395), 0);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)9042), 0);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10393), 0);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)9043), 0);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10394), 0);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)9044), 0);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10391), 0);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10389), 0);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10390), 0);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10398), 0);
                 break;
             case 1:
-                pky(oul((CWnd*)a, (uint)10395), 0);
-                pky(oul((CWnd*)a, (uint)9042), 0);
-                pky(oul((CWnd*)a, (uint)10393), 5);
-                pky(oul((CWnd*)a, (uint)9043), 5);
-                pky(oul((CWnd*)a, (uint)10394), 5);
-                pky(oul((CWnd*)a, (uint)9044), 5);
-                pky(oul((CWnd*)a, (uint)10391), 0);
-                pky(oul((CWnd*)a, (uint)10389), 0);
-                pky(oul((CWnd*)a, (uint)10390), 0);
-                pky(oul((CWnd*)a, (uint)10398), 0);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10395), 0);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)9042), 0);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10393), 5);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)9043), 5);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10394), 5);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)9044), 5);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10391), 0);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10389), 0);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10390), 0);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10398), 0);
                 break;
             case 2:
-                pky(oul((CWnd*)a, (uint)10395), 5);
-                pky(oul((CWnd*)a, (uint)9042), 5);
-                pky(oul((CWnd*)a, (uint)10393), 5);
-                pky(oul((CWnd*)a, (uint)9043), 5);
-                pky(oul((CWnd*)a, (uint)10394), 5);
-                pky(oul((CWnd*)a, (uint)9044), 5);
-                pky(oul((CWnd*)a, (uint)10391), 0);
-                pky(oul((CWnd*)a, (uint)10389), 0);
-                pky(oul((CWnd*)a, (uint)10390), 0);
-                pky(oul((CWnd*)a, (uint)10398), 0);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10395), 5);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)9042), 5);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10393), 5);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)9043), 5);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10394), 5);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)9044), 5);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10391), 0);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10389), 0);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10390), 0);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10398), 0);
                 break;
             case 3:
-                pky(oul((CWnd*)a, (uint)10395), 0);
-                pky(oul((CWnd*)a, (uint)9042), 0);
-                pky(oul((CWnd*)a, (uint)10393), 0);
-                pky(oul((CWnd*)a, (uint)9043), 0);
-                pky(oul((CWnd*)a, (uint)10394), 0);
-                pky(oul((CWnd*)a, (uint)9044), 0);
-                pky(oul((CWnd*)a, (uint)10391), 5);
-                pky(oul((CWnd*)a, (uint)10389), 0);
-                pky(oul((CWnd*)a, (uint)10390), 0);
-                pky(oul((CWnd*)a, (uint)10398), 0);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10395), 0);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)9042), 0);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10393), 0);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)9043), 0);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10394), 0);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)9044), 0);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10391), 5);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10389), 0);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10390), 0);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10398), 0);
                 break;
             case 4:
-                pky(oul((CWnd*)a, (uint)10395), 5);
-                pky(oul((CWnd*)a, (uint)9042), 5);
-                pky(oul((CWnd*)a, (uint)10393), 5);
-                pky(oul((CWnd*)a, (uint)9043), 5);
-                pky(oul((CWnd*)a, (uint)10394), 5);
-                pky(oul((CWnd*)a, (uint)9044), 5);
-                pky(oul((CWnd*)a, (uint)10391), 5);
-                pky(oul((CWnd*)a, (uint)10389), 5);
-                pky(oul((CWnd*)a, (uint)10390), 5);
-                pky(oul((CWnd*)a, (uint)10398), 5);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10395), 5);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)9042), 5);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10393), 5);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)9043), 5);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10394), 5);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)9044), 5);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10391), 5);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10389), 5);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10390), 5);
+                Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10398), 5);
                 break;
         }
     }
@@ -194,7 +194,7 @@ unsafe partial class Module1
             *(sbyte*)((long)a + 2816L) = 1;
         }
     }
-    internal static void jma(jj* a) => owj((CWnd*)a);
+    internal static void jma(jj* a) => Mfc.CWnd_Destruct((CWnd*)a);
     /// <summary>
     /// Every reference to segment b is cleared, so no interval keeps a pointer to a segment that
     /// has been removed. Each interval holds ten slots, at +8 to +44, and the next link at +48.
@@ -361,7 +361,7 @@ unsafe partial class Module1
     internal static void jmn(CCalculoSeccionTipoDlg* a, CMenu* pPopupMenu, uint nIndex, int bSysMenu)
     {
         // pbo runs before the bSysMenu check, so it also runs for the system menu.
-        pbo((CWnd*)a);
+        Mfc.Default((CWnd*)a);
         _TREEITEM* item = (_TREEITEM*)(void*)SendMessageW((void*)(*(int*)((long)a + 3832L)), 4362u, 9uL, 0L);
         if (bSysMenu != 0)
         {
@@ -506,28 +506,28 @@ unsafe partial class Module1
     {
         *(sbyte*)((long)a + 3724L) = 0;
         *(sbyte*)((long)a + 2940L) = 1;
-        pky(oul((CWnd*)a, (uint)10395), 0);
-        pky(oul((CWnd*)a, (uint)9042), 0);
-        pky(oul((CWnd*)a, (uint)10393), 0);
-        pky(oul((CWnd*)a, (uint)9043), 0);
-        pky(oul((CWnd*)a, (uint)10394), 0);
-        pky(oul((CWnd*)a, (uint)9044), 0);
-        pky(oul((CWnd*)a, (uint)10391), 5);
-        pky(oul((CWnd*)a, (uint)10389), 0);
-        pky(oul((CWnd*)a, (uint)10390), 0);
-        pky(oul((CWnd*)a, (uint)10398), 0);
+        Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10395), 0);
+        Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)9042), 0);
+        Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10393), 0);
+        Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)9043), 0);
+        Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10394), 0);
+        Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)9044), 0);
+        Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10391), 5);
+        Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10389), 0);
+        Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10390), 0);
+        Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10398), 0);
         if (!jms(a, 7))
         {
-            pky(oul((CWnd*)a, (uint)10395), 5);
-            pky(oul((CWnd*)a, (uint)9042), 5);
-            pky(oul((CWnd*)a, (uint)10393), 5);
-            pky(oul((CWnd*)a, (uint)9043), 5);
-            pky(oul((CWnd*)a, (uint)10394), 5);
-            pky(oul((CWnd*)a, (uint)9044), 5);
-            pky(oul((CWnd*)a, (uint)10391), 5);
-            pky(oul((CWnd*)a, (uint)10389), 5);
-            pky(oul((CWnd*)a, (uint)10390), 5);
-            pky(oul((CWnd*)a, (uint)10398), 5);
+            Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10395), 5);
+            Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)9042), 5);
+            Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10393), 5);
+            Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)9043), 5);
+            Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10394), 5);
+            Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)9044), 5);
+            Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10391), 5);
+            Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10389), 5);
+            Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10390), 5);
+            Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10398), 5);
             *(sbyte*)((long)a + 2940L) = 0;
         }
     }
@@ -579,16 +579,16 @@ unsafe partial class Module1
     /// </summary>
     internal static void jmy(CCalculoSeccionTipoDlg* a)
     {
-        pky(oul((CWnd*)a, (uint)10395), 5);
-        pky(oul((CWnd*)a, (uint)9042), 5);
-        pky(oul((CWnd*)a, (uint)10393), 5);
-        pky(oul((CWnd*)a, (uint)9043), 5);
-        pky(oul((CWnd*)a, (uint)10394), 5);
-        pky(oul((CWnd*)a, (uint)9044), 5);
-        pky(oul((CWnd*)a, (uint)10391), 5);
-        pky(oul((CWnd*)a, (uint)10389), 5);
-        pky(oul((CWnd*)a, (uint)10390), 5);
-        pky(oul((CWnd*)a, (uint)10398), 5);
+        Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10395), 5);
+        Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)9042), 5);
+        Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10393), 5);
+        Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)9043), 5);
+        Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10394), 5);
+        Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)9044), 5);
+        Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10391), 5);
+        Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10389), 5);
+        Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10390), 5);
+        Mfc.ShowWindow(GetDlgItem((CWnd*)a, (uint)10398), 5);
         *(sbyte*)((long)a + 2940L) = 0;
         *(int*)((long)a + 3232L) = *(int*)((long)a + 2944L);
         *(sbyte*)((long)a + 3724L) = 1;

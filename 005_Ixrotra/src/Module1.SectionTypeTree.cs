@@ -36,7 +36,7 @@ internal unsafe partial class Module1
     /// <summary>CCalculoSeccionTipoDlg::OnInitDialog: the section record into the tree.</summary>
     internal static int CalculoSeccionTipoOnInitDialog(CCalculoSeccionTipoDlg* a)
     {
-        oxb((CDialog*)a);
+        Mfc.CDialog_OnInitDialog((CDialog*)a);
         int raiz = *(int*)((byte*)a + 2828) = ItemSeccion(a, 0, "Sección tipo", 0);
         for (int n = 0; n < 4; n++)
         {

@@ -17,8 +17,8 @@ internal unsafe partial class Module1
     /// <summary>CImportarTransversales::OnInitDialog: the file name field (8828) offers the file last imported.</summary>
     internal static int ImportarTransversalesOnInitDialog(CImportarTransversales* dialog)
     {
-        oxb((CDialog*)dialog);
-        fixed (char* nombre = ficheroTransversales) oum((CWnd*)((byte*)dialog + 116), nombre);
+        Mfc.CDialog_OnInitDialog((CDialog*)dialog);
+        fixed (char* nombre = ficheroTransversales) Mfc.SetWindowTextW((CWnd*)((byte*)dialog + 116), nombre);
         return 1;
     }
 
@@ -49,7 +49,7 @@ internal unsafe partial class Module1
         seccionesLeidas = (_TRANSV*)*(int*)((byte*)dialog + 484);
         *(int*)((byte*)dialog + 484) = 0;
         fixed (_TRANSV** secciones = &seccionesLeidas) ogz(null, secciones);
-        oxe((CDialog*)dialog);
+        Mfc.CDialog_OnOK((CDialog*)dialog);
     }
 
     /// <summary>The session's section at a row of the chainage grid (rows count from 0), or null past the end.</summary>
@@ -175,7 +175,7 @@ internal unsafe partial class Module1
     /// <summary>CVerVolumen::OnInitDialog: the volume table shows the session's volumes (Actualizar).</summary>
     internal static int VerVolumenOnInitDialog(CVerVolumen* dlg)
     {
-        oxb((CDialog*)dlg);
+        Mfc.CDialog_OnInitDialog((CDialog*)dlg);
         dlg->Actualizar(0, 0);
         return 1;
     }
@@ -183,12 +183,12 @@ internal unsafe partial class Module1
     /// <summary>CCalculoVolumen::OnInitDialog: 8619 and 8613 show the cut and fill volumes oie computes from the session's sections.</summary>
     internal static int CalculoVolumenOnInitDialog(CCalculoVolumen* dialog)
     {
-        oxb((CDialog*)dialog);
+        Mfc.CDialog_OnInitDialog((CDialog*)dialog);
         CVolumen* volumen = VolumenSecciones();
         double sumaSd, sumaSt, volumenSd, volumenSt;
         oie(volumen, &sumaSd, &sumaSt, &volumenSd, &volumenSt);
-        fixed (char* texto = "Desmonte " + Numero(volumenSd)) oum((CWnd*)((byte*)dialog + 116), texto);
-        fixed (char* texto = "Terraplén " + Numero(volumenSt)) oum((CWnd*)((byte*)dialog + 200), texto);
+        fixed (char* texto = "Desmonte " + Numero(volumenSd)) Mfc.SetWindowTextW((CWnd*)((byte*)dialog + 116), texto);
+        fixed (char* texto = "Terraplén " + Numero(volumenSt)) Mfc.SetWindowTextW((CWnd*)((byte*)dialog + 200), texto);
         oia(volumen);
         free(volumen);
         return 1;

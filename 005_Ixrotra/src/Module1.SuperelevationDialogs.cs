@@ -64,29 +64,29 @@ internal partial class Module1
 
     internal unsafe static void TableSeccionTipo3ControlDestructor(Microsoft.VisualC.MFC.jk* control)
     {
-        owj((CWnd*)control);
+        Mfc.CWnd_Destruct((CWnd*)control);
     }
 
     internal unsafe static void TipoConfiguracionDestructor(CTipoConfiguracion* dialog)
     {
-        oxf((CDialog*)dialog);
+        Mfc.CDialog_Destruct((CDialog*)dialog);
     }
 
     internal unsafe static void TableVerErroresControlDestructor(Microsoft.VisualC.MFC.jl* control)
     {
-        owj((CWnd*)control);
+        Mfc.CWnd_Destruct((CWnd*)control);
     }
 
     internal unsafe static void StpEscalarDlgDestructor(CStpEscalarDlg* dialog)
     {
-        oxf((CDialog*)dialog);
+        Mfc.CDialog_Destruct((CDialog*)dialog);
     }
 
     internal unsafe static void DdxTableSeccionTipo1Control(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.ji* control)
     {
         // The control is created and bound only when it has no window yet. If creation fails, an
         // MFC not-supported exception is thrown and the data exchange stops.
-        if (*(int*)((nint)control + 32) == 0 && pbm((CWnd*)control) == null && joc(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0)
+        if (*(int*)((nint)control + 32) == 0 && Mfc.GetControlUnknown((CWnd*)control) == null && CreateManagedControl(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0)
             AfxThrowNotSupportedException();
     }
 
@@ -118,7 +118,7 @@ internal partial class Module1
 
     internal unsafe static void TableSeccionTipo4ControlDestructor(Microsoft.VisualC.MFC.jy* control)
     {
-        owj((CWnd*)control);
+        Mfc.CWnd_Destruct((CWnd*)control);
     }
 
     /// <summary>
@@ -156,7 +156,7 @@ internal partial class Module1
 
     internal unsafe static void EditarPeraltesOnOK(CEditarPeraltes* dialog)
     {
-        oxe((CDialog*)dialog);
+        Mfc.CDialog_OnOK((CDialog*)dialog);
     }
 
     internal unsafe static int EditarPeraltesOnTableCommand(CEditarPeraltes* dialog, uint wParam, int lParam)
@@ -190,12 +190,12 @@ internal partial class Module1
             int columnIndex = ((table.editando == 0) ? 1 : 0);
             table.dataGridView1.CurrentCell = table.dataGridView1.Rows[table.dataGridView1.CurrentCell.RowIndex].Cells[columnIndex];
         }
-        pbo((CWnd*)dialog);
+        Mfc.Default((CWnd*)dialog);
     }
 
     internal unsafe static void DdxTableSeccionTipo3Control(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.jk* control)
     {
-        if (*(int*)((nint)control + 32) == 0 && pbm((CWnd*)control) == null && jpo(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0)
+        if (*(int*)((nint)control + 32) == 0 && Mfc.GetControlUnknown((CWnd*)control) == null && CreateManagedControl(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0)
             AfxThrowNotSupportedException();
     }
 
@@ -242,7 +242,7 @@ internal partial class Module1
         jpz(dialog);
         free((void*)*(int*)((byte*)dialog + 436));
         *(int*)((byte*)dialog + 436) = 0;
-        oxe((CDialog*)dialog);
+        Mfc.CDialog_OnOK((CDialog*)dialog);
     }
 
     internal unsafe static void EditarTramosOnCancel(CEditarTramos* dialog)
@@ -250,7 +250,7 @@ internal partial class Module1
         jpz(dialog);
         free((void*)*(int*)((byte*)dialog + 436));
         *(int*)((byte*)dialog + 436) = 0;
-        oxd((CDialog*)dialog);
+        Mfc.CDialog_OnCancel((CDialog*)dialog);
     }
 
     internal unsafe static void EditarTramosOnClose(CEditarTramos* dialog)
@@ -258,7 +258,7 @@ internal partial class Module1
         jpz(dialog);
         free((void*)*(int*)((byte*)dialog + 436));
         *(int*)((byte*)dialog + 436) = 0;
-        pcu((CWnd*)dialog);
+        OnClose((CWnd*)dialog);
     }
 
     internal unsafe static void EditarTramosRefresh(CEditarTramos* dialog)
@@ -284,12 +284,12 @@ internal partial class Module1
             int columnIndex = ((table.editando == 0) ? 1 : 0);
             table.dataGridView1.CurrentCell = table.dataGridView1.Rows[table.dataGridView1.CurrentCell.RowIndex].Cells[columnIndex];
         }
-        pbo((CWnd*)dialog);
+        Mfc.Default((CWnd*)dialog);
     }
 
     internal unsafe static void DdxTableSeccionTipo2Control(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.jj* control)
     {
-        if (*(int*)((nint)control + 32) == 0 && pbm((CWnd*)control) == null && jqx(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0)
+        if (*(int*)((nint)control + 32) == 0 && Mfc.GetControlUnknown((CWnd*)control) == null && CreateManagedControl(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0)
             AfxThrowNotSupportedException();
     }
 
@@ -329,12 +329,12 @@ internal partial class Module1
     internal unsafe static void PeraltesImprimirOnOK(CPeraltesImprimir* dialog)
     {
         ntv((CGeometria*)((byte*)dialog + 260), (_RPKS**)((byte*)dialog + 256));
-        oxe((CDialog*)dialog);
+        Mfc.CDialog_OnOK((CDialog*)dialog);
     }
 
     internal unsafe static void AgregarPeraltesPorIncrementosDestructor(CSTPAgregarPeraltesPorIncrementos* dialog)
     {
-        oxf((CDialog*)dialog);
+        Mfc.CDialog_Destruct((CDialog*)dialog);
     }
 
     internal unsafe static void AgregarManualmentePeraltesDoDataExchange(CSTPAgregarManualmentePeraltes* dialog, CDataExchange* pDX)
@@ -351,7 +351,7 @@ internal partial class Module1
 
     internal unsafe static void AgregarManualmentePeraltesOnCancel(CSTPAgregarManualmentePeraltes* dialog)
     {
-        oxd((CDialog*)dialog);
+        Mfc.CDialog_OnCancel((CDialog*)dialog);
     }
 
     internal unsafe static void AgregarPeraltesPorIncrementosDoDataExchange(CSTPAgregarPeraltesPorIncrementos* dialog, CDataExchange* pDX)
@@ -456,7 +456,7 @@ internal partial class Module1
     {
         // Close does not look at the result of this check, unlike OK, so the window always closes.
         jte(dialog, 4);
-        pcu((CWnd*)dialog);
+        OnClose((CWnd*)dialog);
     }
 
     internal unsafe static void TablaDePeraltesOnOK(CTablaDePeraltes* dialog)
@@ -467,7 +467,7 @@ internal partial class Module1
         {
             return;
         }
-        oxe((CDialog*)dialog);
+        Mfc.CDialog_OnOK((CDialog*)dialog);
     }
 
     internal unsafe static void TablaDePeraltesAddRow(CTablaDePeraltes* dialog)
@@ -574,12 +574,12 @@ internal partial class Module1
             int columnIndex = ((table.editando == 0) ? 1 : 0);
             table.dataGridView1.CurrentCell = table.dataGridView1.Rows[table.dataGridView1.CurrentCell.RowIndex].Cells[columnIndex];
         }
-        pbo((CWnd*)dialog);
+        Mfc.Default((CWnd*)dialog);
     }
 
     internal unsafe static void DdxTableSeccionTipo4Control(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.jy* control)
     {
-        if (*(int*)((nint)control + 32) == 0 && pbm((CWnd*)control) == null && jtv(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0)
+        if (*(int*)((nint)control + 32) == 0 && Mfc.GetControlUnknown((CWnd*)control) == null && CreateManagedControl(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0)
             AfxThrowNotSupportedException();
     }
 
@@ -613,7 +613,7 @@ internal partial class Module1
 
     internal unsafe static void DdxTableVerErroresControl(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.jl* control)
     {
-        if (*(int*)((nint)control + 32) == 0 && pbm((CWnd*)control) == null && jup(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0)
+        if (*(int*)((nint)control + 32) == 0 && Mfc.GetControlUnknown((CWnd*)control) == null && CreateManagedControl(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0)
             AfxThrowNotSupportedException();
     }
 
@@ -628,15 +628,15 @@ internal partial class Module1
 
     internal unsafe static CRuntimeClass* VerErroresSeccionTipoGetBaseClass()
     {
-        return oyz();
+        return Mfc.CPropertySheet_GetThisClass();
     }
 
     internal unsafe static void BuscarInterseccionesAddPages(CBuscarIntersecciones* sheet)
     {
         // Pages are added in this order, which sets their tab order on the sheet.
-        ozd((CPropertySheet*)sheet, (CPropertyPage*)((byte*)sheet + 176));
-        ozd((CPropertySheet*)sheet, (CPropertyPage*)((byte*)sheet + 608));
-        ozd((CPropertySheet*)sheet, (CPropertyPage*)((byte*)sheet + 40880));
+        Mfc.CPropertySheet_AddPage((CPropertySheet*)sheet, (CPropertyPage*)((byte*)sheet + 176));
+        Mfc.CPropertySheet_AddPage((CPropertySheet*)sheet, (CPropertyPage*)((byte*)sheet + 608));
+        Mfc.CPropertySheet_AddPage((CPropertySheet*)sheet, (CPropertyPage*)((byte*)sheet + 40880));
     }
 
     internal unsafe static AFX_MSGMAP* BuscarInterseccionesGetMessageMap(CBuscarIntersecciones* sheet)
@@ -657,7 +657,7 @@ internal partial class Module1
 
     internal unsafe static void CapaTransversalesDestructor(CCapaTransversales* dialog)
     {
-        oxf((CDialog*)dialog);
+        Mfc.CDialog_Destruct((CDialog*)dialog);
     }
 
     internal unsafe static void CapaTransversalesDoDataExchange(CCapaTransversales* dialog, CDataExchange* pDX)
@@ -671,7 +671,7 @@ internal partial class Module1
 
     internal unsafe static void ConfigurarVolumenDestructor(CConfigurarVolumen* dialog)
     {
-        oxf((CDialog*)dialog);
+        Mfc.CDialog_Destruct((CDialog*)dialog);
     }
 
     internal unsafe static void ConfigurarVolumenDoDataExchange(CConfigurarVolumen* dialog, CDataExchange* pDX)
@@ -696,7 +696,7 @@ internal partial class Module1
 
     internal unsafe static void CualCapaDestructor(CCualCapa* dialog)
     {
-        oxf((CDialog*)dialog);
+        Mfc.CDialog_Destruct((CDialog*)dialog);
     }
 
     internal unsafe static void CualCapaDoDataExchange(CCualCapa* dialog, CDataExchange* pDX)
@@ -710,7 +710,7 @@ internal partial class Module1
 
     internal unsafe static CRuntimeClass* DibLinGetBaseClass()
     {
-        return oyz();
+        return Mfc.CPropertySheet_GetThisClass();
     }
 
     internal unsafe static AFX_MSGMAP* DibLinGetMessageMap(CDibLin* dialog)
@@ -720,7 +720,7 @@ internal partial class Module1
 
     internal unsafe static CRuntimeClass* DibLin1GetBaseClass()
     {
-        return pah();
+        return Mfc.CPropertyPage_GetThisClass();
     }
 
     internal unsafe static void DibLin1DoDataExchange(CDibLin1* page, CDataExchange* pDX)
@@ -735,12 +735,12 @@ internal partial class Module1
     internal unsafe static void DibLin1OnOK(CDibLin1* page)
     {
         jyj(page);
-        pal((CPropertyPage*)page);
+        Mfc.CPropertyPage_OnOK((CPropertyPage*)page);
     }
 
     internal unsafe static CRuntimeClass* DibLin2GetBaseClass()
     {
-        return pah();
+        return Mfc.CPropertyPage_GetThisClass();
     }
 
     internal unsafe static void DibLin2DoDataExchange(CDibLin2* page, CDataExchange* pDX)
@@ -763,23 +763,23 @@ internal partial class Module1
 
     internal unsafe static void ValorIncrementoDestructor(CValorIncremento* dialog)
     {
-        oxf((CDialog*)dialog);
+        Mfc.CDialog_Destruct((CDialog*)dialog);
     }
 
     internal unsafe static void PonerPKDestructor(CPonerPK* dialog)
     {
-        oxf((CDialog*)dialog);
+        Mfc.CDialog_Destruct((CDialog*)dialog);
     }
 
     internal unsafe static void DibLin2CloseSheet(CDibLin2* page)
     {
         // Sends the parent property sheet the command 10001.
-        plp((CPropertySheet*)oyy(GetParent((HWND__*)*(int*)((nint)page + 32))), 10001);
+        EndDialog((CPropertySheet*)Mfc.FromHandle(GetParent((HWND__*)*(int*)((nint)page + 32))), 10001);
     }
 
     internal unsafe static void EditarPKDestructor(CEditarPK* dialog)
     {
-        oxf((CDialog*)dialog);
+        Mfc.CDialog_Destruct((CDialog*)dialog);
     }
 
     internal unsafe static void DibLin2AddTransversales(CDibLin2* page)

@@ -31,11 +31,11 @@ internal partial class Module1
                 // follows makes the change visible straight away.
                 if ((*(int*)((byte*)a + 88)) != 0)
                 {
-                    pbu((CWnd*)a, 0, 8192, 0);
+                    ModifyStyle((CWnd*)a, 0, 8192, 0);
                 }
                 else
                 {
-                    pbu((CWnd*)a, 8192, 0, 0);
+                    ModifyStyle((CWnd*)a, 8192, 0, 0);
                 }
                 InvalidateRect(*(int*)((byte*)a + 32), null, 1);
             }
@@ -66,10 +66,10 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ivw(CBaseTabCtrl* a)
     {
-        ouf((CWnd*)a);
+        PreSubclassWindow((CWnd*)a);
         if ((*(int*)((byte*)a + 88)) != 0)
         {
-            pbu((CWnd*)a, 0, 8192, 0);
+            ModifyStyle((CWnd*)a, 0, 8192, 0);
         }
     }
     /// <summary>
@@ -94,7 +94,7 @@ internal partial class Module1
     }
     internal static unsafe void iwn(CBuscarCampoDlg* a)
     {
-        oxf((CDialog*)a);
+        Mfc.CDialog_Destruct((CDialog*)a);
     }
     internal static unsafe void iwo(CBuscarCampoDlg* a, CDataExchange* pDX)
     {
@@ -107,7 +107,7 @@ internal partial class Module1
     {
         // Reads the handle at offset 32 of control 8963 and stores the message result at offset
         // 116.
-        HWND__* hWnd = (HWND__*)*(int*)((byte*)oul((CWnd*)a, 8963) + 32);
+        HWND__* hWnd = (HWND__*)*(int*)((byte*)GetDlgItem((CWnd*)a, 8963) + 32);
         *(int*)((byte*)a + 116) = (int)SendMessageW(hWnd, 327, 0, 0);
     }
     internal static unsafe AFX_MSGMAP* iww(CCuadroColorRGB* a)
@@ -320,7 +320,7 @@ internal partial class Module1
         ivw((CBaseTabCtrl*)a);
         if (asm != 0)
         {
-            pbu((CWnd*)a, 0, 8192, 0);
+            ModifyStyle((CWnd*)a, 0, 8192, 0);
         }
     }
     /// <summary>
@@ -1184,12 +1184,12 @@ internal partial class Module1
         // Null is skipped, so pew is never called with a null pointer.
         if (p != null)
         {
-            pew(p);
+            Crt.delete(p);
         }
     }
     internal static unsafe void jde(CEdicionDinamica* a)
     {
-        oxf((CDialog*)a);
+        Mfc.CDialog_Destruct((CDialog*)a);
     }
     internal static unsafe void jdf(CEdicionDinamica* a, CDataExchange* pDX)
     {
@@ -1223,7 +1223,7 @@ internal partial class Module1
     }
     internal static unsafe void jdq(AcDbEntity* a)
     {
-        piy((AcDbObject*)a);
+        list((AcDbObject*)a);
     }
     /// <summary>
     /// Returns eOk without touching the entity, so a transform request leaves this entity where it
@@ -1239,18 +1239,18 @@ internal partial class Module1
     }
     internal static unsafe Acad.ErrorStatus jez(CEntidadPla* a, AcDbDxfFiler* filer)
     {
-        pjm((AcDbObject*)a);
+        AcDbObject.assertReadEnabled((AcDbObject*)a);
         return Acad.ErrorStatus.eOk;
     }
     internal static unsafe Acad.ErrorStatus jfa(CEntidadPla* a, AcDbDxfFiler* filer)
     {
-        pjn((AcDbObject*)a, 1, 1);
+        assertWriteEnabled((AcDbObject*)a, 1, 1);
         return Acad.ErrorStatus.eOk;
     }
     internal static unsafe void jfb(CEntidadPla* a)
     {
-        pjm((AcDbObject*)a);
-        phu((AcDbEntity*)a);
+        AcDbObject.assertReadEnabled((AcDbObject*)a);
+        list((AcDbEntity*)a);
     }
     internal static unsafe bool jfg(CEntidadPla* a)
     {
@@ -1258,7 +1258,7 @@ internal partial class Module1
     }
     internal static unsafe void jfl(CMDTEdicionDinamica* a)
     {
-        oxf((CDialog*)a);
+        Mfc.CDialog_Destruct((CDialog*)a);
     }
     internal static unsafe void jfm(CMDTEdicionDinamica* a, CDataExchange* pDX)
     {
@@ -1272,7 +1272,7 @@ internal partial class Module1
     }
     internal static unsafe void jgb(CAcercaDe* a)
     {
-        oxf((CDialog*)a);
+        Mfc.CDialog_Destruct((CDialog*)a);
     }
     internal static unsafe void jgc(CAcercaDe* a, CDataExchange* pDX)
     {
@@ -1283,7 +1283,7 @@ internal partial class Module1
     }
     internal static unsafe void jgk(CAcercaDeTopoWin* a)
     {
-        oxf((CDialog*)a);
+        Mfc.CDialog_Destruct((CDialog*)a);
     }
     internal static unsafe void jgl(CAcercaDeTopoWin* a, CDataExchange* pDX)
     {
@@ -1306,34 +1306,34 @@ internal partial class Module1
     }
     internal static unsafe void jhm(CViewPro* a)
     {
-        owj((CWnd*)a);
+        Mfc.CWnd_Destruct((CWnd*)a);
     }
     internal static unsafe CRuntimeClass* jhn()
     {
-        return pes();
+        return Mfc.CWnd_GetThisClass();
     }
     internal static unsafe void jhp(CViewPro* a, int idNewValue)
     {
-        peq((CWnd*)a, 1, 3, idNewValue);
+        SetProperty((CWnd*)a, 1, 3, idNewValue);
     }
     internal static unsafe void jhr(CViewPro* a, short anNewValue)
     {
-        peq((CWnd*)a, 0x5d, 2, anNewValue);
+        SetProperty((CWnd*)a, 0x5d, 2, anNewValue);
     }
     internal static unsafe void jhs(CViewPro* a, int idNewValue)
     {
-        peq((CWnd*)a, 6, 3, idNewValue);
+        SetProperty((CWnd*)a, 6, 3, idNewValue);
     }
     internal static unsafe void jht(CViewPro* a, int idNewValue)
     {
-        peq((CWnd*)a, 7, 3, idNewValue);
+        SetProperty((CWnd*)a, 7, 3, idNewValue);
     }
     internal static unsafe void jhu(CViewPro* a, int idNewValue)
     {
-        peq((CWnd*)a, 8, 3, idNewValue);
+        SetProperty((CWnd*)a, 8, 3, idNewValue);
     }
     internal static unsafe void jhv(CViewPro* a, int idNewValue)
     {
-        peq((CWnd*)a, 9, 3, idNewValue);
+        SetProperty((CWnd*)a, 9, 3, idNewValue);
     }
 }

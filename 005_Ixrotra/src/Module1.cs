@@ -119,7 +119,7 @@ internal partial class Module1
     internal unsafe static void ijx(f.LanguageSupport* languageSupport)
     {
         ikj((j*)languageSupport, "The C++ module failed to load during registration for the unload events.\n");
-        oty(new System.EventHandler(ikc));
+        CppCli.RegisterModuleUninitializer(new System.EventHandler(ikc));
     }
 
     internal static void ijz()
@@ -169,11 +169,11 @@ internal partial class Module1
         }
         catch (System.Exception ex)
         {
-            otx(innerException, ex);
+            CppCli.ThrowNestedModuleLoadException(innerException, ex);
         }
         catch
         {
-            otx(innerException, null);
+            CppCli.ThrowNestedModuleLoadException(innerException, null);
         }
     }
 
@@ -202,7 +202,7 @@ internal partial class Module1
             {
                 ikd(languageSupport, ex);
             }
-            otv(ikk((j*)languageSupport), ex);
+            CppCli.ThrowModuleLoadException(ikk((j*)languageSupport), ex);
         }
         catch
         {
@@ -210,7 +210,7 @@ internal partial class Module1
             {
                 ikd(languageSupport, null);
             }
-            otv(ikk((j*)languageSupport), null);
+            CppCli.ThrowModuleLoadException(ikk((j*)languageSupport), null);
         }
     }
 
@@ -411,7 +411,7 @@ internal partial class Module1
 
     internal unsafe static int ilc(CWnd* cWnd, char* lpszText, char* lpszCaption, uint nType)
     {
-        return ouu(cWnd, lpszText, lpszCaption, nType);
+        return Mfc.MessageBox(cWnd, lpszText, lpszCaption, nType);
     }
 
     internal unsafe static void ild(CWnd* cWnd, CDataExchange* pDX)
@@ -451,43 +451,43 @@ internal partial class Module1
 
     internal unsafe static void ilt(CAddPK* cAddPK, int disabledPKControls)
     {
-        our((CWnd*)((byte*)cAddPK + 200L), 1);
-        our((CWnd*)((byte*)cAddPK + 284L), 1);
-        our((CWnd*)((byte*)cAddPK + 368L), 1);
-        our(oul((CWnd*)cAddPK, 9184), 1);
-        our((CWnd*)((byte*)cAddPK + 452L), 1);
-        our((CWnd*)((byte*)cAddPK + 536L), 1);
-        our((CWnd*)((byte*)cAddPK + 116L), 1);
+        Mfc.EnableWindow((CWnd*)((byte*)cAddPK + 200L), 1);
+        Mfc.EnableWindow((CWnd*)((byte*)cAddPK + 284L), 1);
+        Mfc.EnableWindow((CWnd*)((byte*)cAddPK + 368L), 1);
+        Mfc.EnableWindow(GetDlgItem((CWnd*)cAddPK, 9184), 1);
+        Mfc.EnableWindow((CWnd*)((byte*)cAddPK + 452L), 1);
+        Mfc.EnableWindow((CWnd*)((byte*)cAddPK + 536L), 1);
+        Mfc.EnableWindow((CWnd*)((byte*)cAddPK + 116L), 1);
         switch (disabledPKControls)
         {
             case 0:
-                our((CWnd*)((byte*)cAddPK + 200L), 0);
-                our((CWnd*)((byte*)cAddPK + 368L), 0);
-                our(oul((CWnd*)cAddPK, 9184), 0);
-                our((CWnd*)((byte*)cAddPK + 452L), 0);
-                our((CWnd*)((byte*)cAddPK + 116L), 0);
+                Mfc.EnableWindow((CWnd*)((byte*)cAddPK + 200L), 0);
+                Mfc.EnableWindow((CWnd*)((byte*)cAddPK + 368L), 0);
+                Mfc.EnableWindow(GetDlgItem((CWnd*)cAddPK, 9184), 0);
+                Mfc.EnableWindow((CWnd*)((byte*)cAddPK + 452L), 0);
+                Mfc.EnableWindow((CWnd*)((byte*)cAddPK + 116L), 0);
                 return;
             case 1:
-                our((CWnd*)((byte*)cAddPK + 200L), 0);
-                our((CWnd*)((byte*)cAddPK + 284L), 0);
-                our((CWnd*)((byte*)cAddPK + 368L), 0);
-                our(oul((CWnd*)cAddPK, 9184), 0);
-                our((CWnd*)((byte*)cAddPK + 452L), 0);
-                our((CWnd*)((byte*)cAddPK + 536L), 0);
-                our((CWnd*)((byte*)cAddPK + 116L), 0);
+                Mfc.EnableWindow((CWnd*)((byte*)cAddPK + 200L), 0);
+                Mfc.EnableWindow((CWnd*)((byte*)cAddPK + 284L), 0);
+                Mfc.EnableWindow((CWnd*)((byte*)cAddPK + 368L), 0);
+                Mfc.EnableWindow(GetDlgItem((CWnd*)cAddPK, 9184), 0);
+                Mfc.EnableWindow((CWnd*)((byte*)cAddPK + 452L), 0);
+                Mfc.EnableWindow((CWnd*)((byte*)cAddPK + 536L), 0);
+                Mfc.EnableWindow((CWnd*)((byte*)cAddPK + 116L), 0);
                 return;
             case 2:
-                our((CWnd*)((byte*)cAddPK + 200L), 0);
-                our((CWnd*)((byte*)cAddPK + 284L), 0);
-                our((CWnd*)((byte*)cAddPK + 452L), 0);
-                our((CWnd*)((byte*)cAddPK + 536L), 0);
+                Mfc.EnableWindow((CWnd*)((byte*)cAddPK + 200L), 0);
+                Mfc.EnableWindow((CWnd*)((byte*)cAddPK + 284L), 0);
+                Mfc.EnableWindow((CWnd*)((byte*)cAddPK + 452L), 0);
+                Mfc.EnableWindow((CWnd*)((byte*)cAddPK + 536L), 0);
                 return;
             case 3:
-                our((CWnd*)((byte*)cAddPK + 284L), 0);
-                our((CWnd*)((byte*)cAddPK + 368L), 0);
-                our(oul((CWnd*)cAddPK, 9184), 0);
-                our((CWnd*)((byte*)cAddPK + 536L), 0);
-                our((CWnd*)((byte*)cAddPK + 116L), 0);
+                Mfc.EnableWindow((CWnd*)((byte*)cAddPK + 284L), 0);
+                Mfc.EnableWindow((CWnd*)((byte*)cAddPK + 368L), 0);
+                Mfc.EnableWindow(GetDlgItem((CWnd*)cAddPK, 9184), 0);
+                Mfc.EnableWindow((CWnd*)((byte*)cAddPK + 536L), 0);
+                Mfc.EnableWindow((CWnd*)((byte*)cAddPK + 116L), 0);
                 return;
             default:
                 return;
@@ -496,28 +496,28 @@ internal partial class Module1
 
     internal unsafe static void ilx(CAddPK* cAddPK)
     {
-        oxe((CDialog*)cAddPK);
+        Mfc.CDialog_OnOK((CDialog*)cAddPK);
     }
 
     internal unsafe static void ime(CSiguiente* cSi)
     {
-        oxf((CDialog*)cSi);
+        Mfc.CDialog_Destruct((CDialog*)cSi);
     }
 
     internal unsafe static CRuntimeClass* imk()
     {
-        return oyz();
+        return Mfc.CPropertySheet_GetThisClass();
     }
 
     internal unsafe static void imp(CControlPref* cControlPref)
     {
-        ozd((CPropertySheet*)cControlPref, (CPropertyPage*)((byte*)cControlPref + 312L));
-        ozd((CPropertySheet*)cControlPref, (CPropertyPage*)((byte*)cControlPref + 172L));
-        ozd((CPropertySheet*)cControlPref, (CPropertyPage*)((byte*)cControlPref + 1068L));
-        ozd((CPropertySheet*)cControlPref, (CPropertyPage*)((byte*)cControlPref + 1432L));
-        ozd((CPropertySheet*)cControlPref, (CPropertyPage*)((byte*)cControlPref + 592L));
-        ozd((CPropertySheet*)cControlPref, (CPropertyPage*)((byte*)cControlPref + 452L));
-        ozd((CPropertySheet*)cControlPref, (CPropertyPage*)((byte*)cControlPref + 1208L));
+        Mfc.CPropertySheet_AddPage((CPropertySheet*)cControlPref, (CPropertyPage*)((byte*)cControlPref + 312L));
+        Mfc.CPropertySheet_AddPage((CPropertySheet*)cControlPref, (CPropertyPage*)((byte*)cControlPref + 172L));
+        Mfc.CPropertySheet_AddPage((CPropertySheet*)cControlPref, (CPropertyPage*)((byte*)cControlPref + 1068L));
+        Mfc.CPropertySheet_AddPage((CPropertySheet*)cControlPref, (CPropertyPage*)((byte*)cControlPref + 1432L));
+        Mfc.CPropertySheet_AddPage((CPropertySheet*)cControlPref, (CPropertyPage*)((byte*)cControlPref + 592L));
+        Mfc.CPropertySheet_AddPage((CPropertySheet*)cControlPref, (CPropertyPage*)((byte*)cControlPref + 452L));
+        Mfc.CPropertySheet_AddPage((CPropertySheet*)cControlPref, (CPropertyPage*)((byte*)cControlPref + 1208L));
     }
 
     internal unsafe static AFX_MSGMAP* imq(CControlPref* cControlPref)
@@ -643,11 +643,11 @@ internal partial class Module1
     internal unsafe static void ipo(CLongitudRecta* cLongitudRecta)
     {
         int num;
-        if (SendMessageW(*(int*)((byte*)oul((CWnd*)cLongitudRecta, 8571) + 32L), 240u, 0u, 0) != 0)
+        if (SendMessageW(*(int*)((byte*)GetDlgItem((CWnd*)cLongitudRecta, 8571) + 32L), 240u, 0u, 0) != 0)
         {
             num = 0;
         }
-        else if (SendMessageW(*(int*)((byte*)oul((CWnd*)cLongitudRecta, 8573) + 32L), 240u, 0u, 0) != 0)
+        else if (SendMessageW(*(int*)((byte*)GetDlgItem((CWnd*)cLongitudRecta, 8573) + 32L), 240u, 0u, 0) != 0)
         {
             num = 1;
         }
@@ -656,12 +656,12 @@ internal partial class Module1
             num = 2;
         }
         *(int*)((byte*)cLongitudRecta + 116L) = num;
-        oxd((CDialog*)cLongitudRecta);
+        Mfc.CDialog_OnCancel((CDialog*)cLongitudRecta);
     }
 
     internal unsafe static CRuntimeClass* ipt()
     {
-        return pah();
+        return Mfc.CPropertyPage_GetThisClass();
     }
 
     internal unsafe static void ipy(CPrefEjes* cPrefEjes, CDataExchange* pDX)
@@ -675,7 +675,7 @@ internal partial class Module1
 
     internal unsafe static CRuntimeClass* iqg()
     {
-        return pah();
+        return Mfc.CPropertyPage_GetThisClass();
     }
 
     internal unsafe static void iql(CPrefFecha* cPrefFecha, CDataExchange* pDX)
@@ -690,7 +690,7 @@ internal partial class Module1
 
     internal unsafe static CRuntimeClass* iqt()
     {
-        return pah();
+        return Mfc.CPropertyPage_GetThisClass();
     }
 
     internal unsafe static void iqy(CPrefGeneral* cPrefGeneral, CDataExchange* pDX)
@@ -704,7 +704,7 @@ internal partial class Module1
 
     internal unsafe static CRuntimeClass* ire()
     {
-        return pah();
+        return Mfc.CPropertyPage_GetThisClass();
     }
 
     internal unsafe static void irj(CPrefGrafico* cPrefGrafico, CDataExchange* pDX)
@@ -718,7 +718,7 @@ internal partial class Module1
 
     internal unsafe static CRuntimeClass* irp()
     {
-        return pah();
+        return Mfc.CPropertyPage_GetThisClass();
     }
 
     internal unsafe static void iru(CPrefImprimir* cPrefImprimir, CDataExchange* pDX)
@@ -732,7 +732,7 @@ internal partial class Module1
 
     internal unsafe static CRuntimeClass* isa()
     {
-        return pah();
+        return Mfc.CPropertyPage_GetThisClass();
     }
 
     internal unsafe static void isf(CPrefReplanteo* cPrefReplanteo, CDataExchange* pDX)
@@ -750,7 +750,7 @@ internal partial class Module1
 
     internal unsafe static CRuntimeClass* isl()
     {
-        return pah();
+        return Mfc.CPropertyPage_GetThisClass();
     }
 
     internal unsafe static void isq(CPrefTramos* cPrefTramos, CDataExchange* pDX)
@@ -764,7 +764,7 @@ internal partial class Module1
 
     internal unsafe static void isx(CProlongarRecortarRecta* cProlongarRecortarRecta)
     {
-        oxf((CDialog*)cProlongarRecortarRecta);
+        Mfc.CDialog_Destruct((CDialog*)cProlongarRecortarRecta);
     }
 
     internal unsafe static void isy(CProlongarRecortarRecta* cProlongarRecortarRecta, CDataExchange* pDX)
@@ -780,8 +780,8 @@ internal partial class Module1
 
     internal unsafe static void itc(CProlongarRecortarRecta* cProlongarRecortarRecta)
     {
-        *(int*)((byte*)cProlongarRecortarRecta + 116L) = SendMessageW(*(int*)((byte*)oul((CWnd*)cProlongarRecortarRecta, 8571) + 32L), 240u, 0u, 0);
-        oxd((CDialog*)cProlongarRecortarRecta);
+        *(int*)((byte*)cProlongarRecortarRecta + 116L) = SendMessageW(*(int*)((byte*)GetDlgItem((CWnd*)cProlongarRecortarRecta, 8571) + 32L), 240u, 0u, 0);
+        Mfc.CDialog_OnCancel((CDialog*)cProlongarRecortarRecta);
     }
 
     internal unsafe static void itg(CQuePerfil* cQuePerfil, CDataExchange* pDX)
@@ -841,7 +841,7 @@ internal partial class Module1
 
     internal unsafe static void iua(CReplanteo* cReplanteo)
     {
-        oxe((CDialog*)cReplanteo);
+        Mfc.CDialog_OnOK((CDialog*)cReplanteo);
     }
 
     internal unsafe static void iui(CSiguiente* cSiguiente, CDataExchange* pDX)
@@ -855,7 +855,7 @@ internal partial class Module1
 
     internal unsafe static void iul(CSiguiente* cSiguiente)
     {
-        oxd((CDialog*)cSiguiente);
+        Mfc.CDialog_OnCancel((CDialog*)cSiguiente);
     }
 
     internal unsafe static System.Windows.Forms.Control iun(Microsoft.VisualC.MFC.CWinFormsControlSite* this_)
@@ -878,7 +878,7 @@ internal partial class Module1
 
     internal unsafe static void iur(Microsoft.VisualC.MFC.fs* cWinFormsControl)
     {
-        owj((CWnd*)cWinFormsControl);
+        Mfc.CWnd_Destruct((CWnd*)cWinFormsControl);
     }
 
     internal unsafe static void iut(CValoresClotoide* cValoresClotoide, CDataExchange* pDX)
@@ -893,7 +893,7 @@ internal partial class Module1
 
     internal unsafe static void iuy(CValoresClotoide* cValoresClotoide)
     {
-        oxd((CDialog*)cValoresClotoide);
+        Mfc.CDialog_OnCancel((CDialog*)cValoresClotoide);
     }
 
     internal unsafe static void ivb(CValoresClotoide* cValoresClotoide, uint nState, CWnd* pWndOther, int bMinimized)
@@ -926,14 +926,14 @@ internal partial class Module1
                 target.dataGridView1.CurrentCell = cellSource.dataGridView1.Rows[rowSource.dataGridView1.CurrentCell.RowIndex].Cells[column];
             }
         }
-        pbo((CWnd*)cValoresClotoide);
+        Mfc.Default((CWnd*)cValoresClotoide);
     }
 
     internal unsafe static void ivd(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.fs* control)
     {
-        if (*(int*)((byte*)control + 32L) == 0 && pbm((CWnd*)control) == null)
+        if (*(int*)((byte*)control + 32L) == 0 && Mfc.GetControlUnknown((CWnd*)control) == null)
         {
-            if (ivg(control, 0u, nIDC, *(int*)((byte*)pDX + 4L)) == 0)
+            if (CreateManagedControl(control, 0u, nIDC, *(int*)((byte*)pDX + 4L)) == 0)
             {
                 AfxThrowNotSupportedException();
             }

@@ -13,41 +13,27 @@ internal unsafe partial class Module1
     internal static int TerminateProcess(int hProcess, uint uExitCode) => Win32.TerminateProcess(hProcess, uExitCode);
 
     // CWnd
-    internal static CWnd* oul(CWnd* wnd, int nID) => Mfc.GetDlgItem(wnd, nID);
-    /// <summary>CWnd::SetFocus.</summary>
-    internal static CWnd* paf(CWnd* wnd) => Mfc.SetFocus(wnd);
+    internal static CWnd* GetDlgItem(CWnd* wnd, int nID) => Mfc.GetDlgItem(wnd, nID);
     /// <summary>CWnd::Default with the message's parameters: the default window procedure.</summary>
-    internal static int ovz(CWnd* wnd, uint wParam, int lParam) => Mfc.Default(wnd);
+    internal static int Default(CWnd* wnd, uint wParam, int lParam) => Mfc.Default(wnd);
     /// <summary>CWnd::GetWindowText into a CString.</summary>
-    internal static void oun(CWnd* wnd, ATL.bo* text) => ((CString*)text)->Value = Win32.Get(wnd->m_hWnd)?.Text ?? "";
-    /// <summary>CWnd::SetWindowText.</summary>
-    internal static void oum(CWnd* wnd, char* text) => Mfc.SetWindowTextW(wnd, text);
+    internal static void GetWindowText(CWnd* wnd, ATL.bo* text) => ((CString*)text)->Value = Win32.Get(wnd->m_hWnd)?.Text ?? "";
 
     // CString (CSimpleStringT)
     /// <summary>operator PCXSTR: the characters.</summary>
-    internal static char* oua(ATL.bp* text) => ((CString*)text)->Chars;
+    internal static char* GetString(ATL.bp* text) => ((CString*)text)->Chars;
     /// <summary>CSimpleStringT::Empty.</summary>
-    internal static void pls(ATL.bp* text) => ((CString*)text)->Value = "";
-
-    // CDialog
-    /// <summary>CDialog::EndDialog.</summary>
-    internal static void pmc(CDialog* dlg, int nResult) => Mfc.EndDialog(dlg, nResult);
+    internal static void Empty(ATL.bp* text) => ((CString*)text)->Value = "";
 
     // DDX / DDV
     internal static void DDX_Text(CDataExchange* pDX, int nIDC, float* value) => Mfc.DDX_Text(pDX, nIDC, value);
     internal static void DDV_MinMaxFloat(CDataExchange* pDX, float* value, float minVal, float maxVal) => Mfc.DDV_MinMaxFloat(pDX, *value, minVal, maxVal);
-    /// <summary>DDX_Radio.</summary>
-    internal static void qcu(CDataExchange* pDX, int nIDC, int* value) => Mfc.DDX_Radio(pDX, nIDC, value);
 
     // device contexts, windows, pages (Module1.LongitudinalDrawDialogs)
     internal static HDC__* GetDC(int hWnd) => Win32.GetDC((HWND__*)hWnd);
     internal static int ReleaseDC(int hWnd, int hDC) => Win32.ReleaseDC((HWND__*)hWnd, (HDC__*)hDC);
-    /// <summary>CDC::FromHandle.</summary>
-    internal static CDC* pcr(HDC__* hDC) => Mfc.CDC_FromHandle(hDC);
     /// <summary>CWnd::CenterWindow: windows have no screen position here.</summary>
-    internal static void pfa(CWnd* wnd, int pAlternateOwner) { }
-    /// <summary>CPropertyPage::OnKillActive.</summary>
-    internal static int pao(CPropertyPage* page) => Mfc.CPropertyPage_OnKillActive(page);
+    internal static void CenterWindow(CWnd* wnd, int pAlternateOwner) { }
     internal static void DDX_Text(CDataExchange* pDX, int nIDC, byte* value)
     {
         int v = *value;

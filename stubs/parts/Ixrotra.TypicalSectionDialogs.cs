@@ -7,9 +7,6 @@ using Microsoft.VisualC.MFC;
 internal unsafe partial class Module1
 {
     // C++/CLI start-up support
-    internal static void otv(string errorMessage, Exception innerException) => CppCli.ThrowModuleLoadException(errorMessage, innerException);
-    internal static void otx(Exception innerException, Exception nestedException) => CppCli.ThrowNestedModuleLoadException(innerException, nestedException);
-    internal static void oty(EventHandler handler) => CppCli.RegisterModuleUninitializer(handler);
     internal static void* _encode_pointer(void* p) => CppCli.EncodePointer(p);
     internal static void* _decode_pointer(void* p) => CppCli.DecodePointer(p);
 
@@ -21,65 +18,42 @@ internal unsafe partial class Module1
     internal static int atoi(sbyte* s) => Crt.atoi(s);
 
     // CWnd, CDialog
-    internal static CWnd* oul(CWnd* wnd, uint nID) => Mfc.GetDlgItem(wnd, (int)nID);
-    internal static int our(CWnd* wnd, int bEnable) => Mfc.EnableWindow(wnd, bEnable);
-    internal static int pky(CWnd* wnd, int nCmdShow) => Mfc.ShowWindow(wnd, nCmdShow);
+    internal static CWnd* GetDlgItem(CWnd* wnd, uint nID) => Mfc.GetDlgItem(wnd, (int)nID);
     internal static int EnableWindow(int hWnd, int bEnable) => Win32.EnableWindow((HWND__*)hWnd, bEnable);
     internal static int InvalidateRect(int hWnd, void* rect, int bErase) => Win32.InvalidateRect((HWND__*)hWnd, rect, bErase);
     internal static int InvalidateRect(int hWnd, int rect, int bErase) => Win32.InvalidateRect((HWND__*)hWnd, (void*)rect, bErase);
     internal static HWND__* GetParent(HWND__* hWnd) => Win32.GetParent(hWnd);
-    internal static CWnd* oyy(HWND__* hWnd) => Mfc.FromHandle(hWnd);
     internal static uint GetSysColor(int nIndex) => Win32.GetSysColor(nIndex);
-    internal static int ouu(CWnd* wnd, char* lpszText, char* lpszCaption, uint nType) => Mfc.MessageBox(wnd, lpszText, lpszCaption, nType);
-    internal static int pbo(CWnd* wnd) => Mfc.Default(wnd);
-    internal static void* pbm(CWnd* wnd) => Mfc.GetControlUnknown(wnd);
-    internal static int pmb(CWnd* wnd, int bSaveAndValidate) => Mfc.UpdateData(wnd, bSaveAndValidate);
     /// <summary>CWnd::ModifyStyle (styles are not kept: nothing is drawn).</summary>
-    internal static int pbu(CWnd* wnd, uint dwRemove, uint dwAdd, uint nFlags) => 1;
+    internal static int ModifyStyle(CWnd* wnd, uint dwRemove, uint dwAdd, uint nFlags) => 1;
     /// <summary>CWnd::PreSubclassWindow.</summary>
-    internal static void ouf(CWnd* wnd) { }
+    internal static void PreSubclassWindow(CWnd* wnd) { }
     /// <summary>CWnd::OnClose: a dialog's default answer to WM_CLOSE is its OnCancel.</summary>
-    internal static void pcu(CWnd* wnd) => Mfc.VirtualOnCancel((CDialog*)wnd);
-    internal static void owj(CWnd* wnd) => Mfc.CWnd_Destruct(wnd);
-    internal static void oxf(CDialog* dlg) => Mfc.CDialog_Destruct(dlg);
-    internal static int oxb(CDialog* dlg) => Mfc.CDialog_OnInitDialog(dlg);
-    internal static void oxd(CDialog* dlg) => Mfc.CDialog_OnCancel(dlg);
-    internal static void oxe(CDialog* dlg) => Mfc.CDialog_OnOK(dlg);
+    internal static void OnClose(CWnd* wnd) => Mfc.VirtualOnCancel((CDialog*)wnd);
     internal static void AfxTryCleanup() { }
     internal static void AfxThrowNotSupportedException() => Mfc.AfxThrowNotSupportedException();
     internal static void AfxThrowInvalidArgException() => Mfc.AfxThrowInvalidArgException();
 
-    // runtime classes
-    internal static CRuntimeClass* pah() => Mfc.CPropertyPage_GetThisClass();
-    internal static CRuntimeClass* oyz() => Mfc.CPropertySheet_GetThisClass();
-    internal static CRuntimeClass* pes() => Mfc.CWnd_GetThisClass();
-    internal static CRuntimeClass* pku() => Mfc.CDialog_GetThisClass();
-
     // property sheets and pages
-    internal static void ozd(CPropertySheet* sheet, CPropertyPage* page) => Mfc.CPropertySheet_AddPage(sheet, page);
-    internal static void plp(CPropertySheet* sheet, int nEndID) => Mfc.EndDialog((CDialog*)sheet, nEndID);
-    internal static int pan(CPropertyPage* page) => Mfc.CPropertyPage_OnSetActive(page);
-    internal static void pal(CPropertyPage* page) => Mfc.CPropertyPage_OnOK(page);
+    internal static void EndDialog(CPropertySheet* sheet, int nEndID) => Mfc.EndDialog((CDialog*)sheet, nEndID);
 
     // menus
     internal static HINSTANCE__* AfxFindResourceHandle(ushort lpszName, long lpszType) => Mfc.AfxFindResourceHandle((char*)lpszName, (char*)lpszType);
     internal static HMENU__* LoadMenuW(HINSTANCE__* hInstance, ushort id) => Win32.LoadMenuW(hInstance, id);
-    internal static int plc(CMenu* menu, HMENU__* hMenu) => Mfc.CMenu_Attach(menu, hMenu);
     internal static uint GetMenuItemID(void* hMenu, uint nPos) => Win32.GetMenuItemID(hMenu, nPos);
     internal static uint EnableMenuItem(void* hMenu, uint nIDEnableItem, uint nEnable) => Win32.EnableMenuItem(hMenu, nIDEnableItem, nEnable);
 
     // ActiveX properties (CWnd::SetProperty) and methods (CWnd::InvokeHelper)
-    internal static void peq(CWnd* wnd, uint dwDispID, uint vtProp, int value) => Mfc.SetProperty(wnd, dwDispID, vtProp, value);
-    internal static void peq(CWnd* wnd, uint dwDispID, uint vtProp, short value) => Mfc.SetProperty(wnd, dwDispID, vtProp, value);
-    internal static void peq(CWnd* wnd, uint dwDispID, uint vtProp, ushort* value) => Mfc.SetProperty(wnd, dwDispID, vtProp, (char*)value);
-    internal static void pep(CWnd* wnd, uint dwDispID, long wFlags, uint vtRet, uint pvRet, long pbParamInfo) =>
+    internal static void SetProperty(CWnd* wnd, uint dwDispID, uint vtProp, int value) => Mfc.SetProperty(wnd, dwDispID, vtProp, value);
+    internal static void SetProperty(CWnd* wnd, uint dwDispID, uint vtProp, short value) => Mfc.SetProperty(wnd, dwDispID, vtProp, value);
+    internal static void SetProperty(CWnd* wnd, uint dwDispID, uint vtProp, ushort* value) => Mfc.SetProperty(wnd, dwDispID, vtProp, (char*)value);
+    internal static void InvokeHelper(CWnd* wnd, uint dwDispID, long wFlags, uint vtRet, uint pvRet, long pbParamInfo) =>
         Mfc.InvokeHelper(wnd, dwDispID, (ushort)wFlags, vtRet, (void*)pvRet, (byte*)pbParamInfo);
 
     // CAD entities
     /// <summary>AcDbObject::list / AcDbEntity::list: nothing is listed here.</summary>
-    internal static void piy(AcDbObject* obj) { }
-    internal static void phu(AcDbEntity* ent) { }
-    internal static void pew(void* p) => Crt.delete(p);
+    internal static void list(AcDbObject* obj) { }
+    internal static void list(AcDbEntity* ent) { }
 
     // DDX / DDV
     internal static void DDX_Control(CDataExchange* pDX, int nIDC, CWnd* rControl) => Mfc.DDX_Control(pDX, nIDC, rControl);
@@ -94,10 +68,10 @@ internal unsafe partial class Module1
     internal static void DDV_MinMaxInt(CDataExchange* pDX, int value, int minVal, int maxVal) => Mfc.DDV_MinMaxInt(pDX, value, minVal, maxVal);
 
     // CWinFormsControl<T>::CreateManagedControl of the grids these files host
-    internal static int ivg(fs* ctl, uint dwStyle, int nID, int pParentWnd) => Mfc.CreateManagedControl((CWnd*)ctl, typeof(Ixrotra.TableClotoide), dwStyle, nID, (CWnd*)pParentWnd);
-    internal static int joc(ji* ctl, uint dwStyle, int nID, int pParentWnd) => Mfc.CreateManagedControl((CWnd*)ctl, typeof(Ixrotra.TableSeccionTipo1), dwStyle, nID, (CWnd*)pParentWnd);
-    internal static int jqx(jj* ctl, uint dwStyle, int nID, int pParentWnd) => Mfc.CreateManagedControl((CWnd*)ctl, typeof(Ixrotra.TableSeccionTipo2), dwStyle, nID, (CWnd*)pParentWnd);
-    internal static int jpo(jk* ctl, uint dwStyle, int nID, int pParentWnd) => Mfc.CreateManagedControl((CWnd*)ctl, typeof(Ixrotra.TableSeccionTipo3), dwStyle, nID, (CWnd*)pParentWnd);
-    internal static int jup(jl* ctl, uint dwStyle, int nID, int pParentWnd) => Mfc.CreateManagedControl((CWnd*)ctl, typeof(Ixrotra.TableVerErroresSeccionTipo), dwStyle, nID, (CWnd*)pParentWnd);
-    internal static int jtv(jy* ctl, uint dwStyle, int nID, int pParentWnd) => Mfc.CreateManagedControl((CWnd*)ctl, typeof(Ixrotra.TableSeccionTipo4), dwStyle, nID, (CWnd*)pParentWnd);
+    internal static int CreateManagedControl(fs* ctl, uint dwStyle, int nID, int pParentWnd) => Mfc.CreateManagedControl((CWnd*)ctl, typeof(Ixrotra.TableClotoide), dwStyle, nID, (CWnd*)pParentWnd);
+    internal static int CreateManagedControl(ji* ctl, uint dwStyle, int nID, int pParentWnd) => Mfc.CreateManagedControl((CWnd*)ctl, typeof(Ixrotra.TableSeccionTipo1), dwStyle, nID, (CWnd*)pParentWnd);
+    internal static int CreateManagedControl(jj* ctl, uint dwStyle, int nID, int pParentWnd) => Mfc.CreateManagedControl((CWnd*)ctl, typeof(Ixrotra.TableSeccionTipo2), dwStyle, nID, (CWnd*)pParentWnd);
+    internal static int CreateManagedControl(jk* ctl, uint dwStyle, int nID, int pParentWnd) => Mfc.CreateManagedControl((CWnd*)ctl, typeof(Ixrotra.TableSeccionTipo3), dwStyle, nID, (CWnd*)pParentWnd);
+    internal static int CreateManagedControl(jl* ctl, uint dwStyle, int nID, int pParentWnd) => Mfc.CreateManagedControl((CWnd*)ctl, typeof(Ixrotra.TableVerErroresSeccionTipo), dwStyle, nID, (CWnd*)pParentWnd);
+    internal static int CreateManagedControl(jy* ctl, uint dwStyle, int nID, int pParentWnd) => Mfc.CreateManagedControl((CWnd*)ctl, typeof(Ixrotra.TableSeccionTipo4), dwStyle, nID, (CWnd*)pParentWnd);
 }

@@ -7,9 +7,6 @@ internal unsafe partial class Module1
     public static void free(void* p) => Crt.free(p);
     public static void* @new(uint size) => Crt.@new(size);
     public static void delete(void* p) => Crt.delete(p);
-    /// <summary>operator new[] / delete[].</summary>
-    public static void* pix(uint size) => Crt.newArray(size);
-    public static void oxn(void* p) => Crt.deleteArray(p);
 
     // C runtime files and strings
     public static int fgetc(_iobuf* stream) => Crt.fgetc(stream);
@@ -24,20 +21,18 @@ internal unsafe partial class Module1
 
     // MFC
     /// <summary>CString::LoadStringW.</summary>
-    internal static int pbh(ATL.bo* text, uint nID) => Mfc.CString_LoadString((CString*)text, nID);
+    internal static int LoadString(ATL.bo* text, uint nID) => Mfc.CString_LoadString((CString*)text, nID);
     /// <summary>CString::~CString.</summary>
-    internal static void ouc(ATL.bo* text) => Mfc.CString_Destruct((CString*)text);
+    internal static void CString_Destruct(ATL.bo* text) => Mfc.CString_Destruct((CString*)text);
     /// <summary>CObList::AddTail (the list's address is kept in an int slot).</summary>
-    internal static __POSITION* ppq(int list, CObject* obj) => Mfc.CObList_AddTail((CObList*)list, obj);
+    internal static __POSITION* AddTail(int list, CObject* obj) => Mfc.CObList_AddTail((CObList*)list, obj);
     /// <summary>CStatic::GetThisClass (the base of the colour box CLibCuadroColor).</summary>
-    internal static CRuntimeClass* qae() => Mfc.RuntimeClass("CStatic", 84, Mfc.CWnd_GetThisClass());
+    internal static CRuntimeClass* CStatic_GetThisClass() => Mfc.RuntimeClass("CStatic", 84, Mfc.CWnd_GetThisClass());
 
     // The product's translation library
     internal static void LibTraducirVentana(CDialog* dialog) => Lib.LibTraducirVentana((CWnd*)dialog);
 
     // CAD API
-    internal static void pjm(AcDbObject* obj) => AcDbObject.assertReadEnabled(obj);
-    internal static void pjn(AcDbObject* obj, int autoUndo, int recordModified) => AcDbObject.assertWriteEnabled(obj, autoUndo != 0, recordModified != 0);
-    internal static AcGePoint3d* qbr(AcGePoint3d* point, AcGeMatrix3d* xform) => AcGePoint3d.transformBy(point, xform);
+    internal static void assertWriteEnabled(AcDbObject* obj, int autoUndo, int recordModified) => AcDbObject.assertWriteEnabled(obj, autoUndo != 0, recordModified != 0);
     public static int acedSSFree(int* ss) => Cad.acedSSFree(ss);
 }

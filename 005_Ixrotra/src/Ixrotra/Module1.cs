@@ -78,13 +78,13 @@ using Transversales;
         #region CCalcularPuntosAPartirDeCodigosDlg1
         static public void lsc(CCalcularPuntosAPartirDeCodigosDlg* dlg)
         {
-            oxf((CDialog*)dlg);
+            Mfc.CDialog_Destruct((CDialog*)dlg);
         }
         #endregion
         #region CIntercambiarColumnasDlg1
         static public void lse(CIntercambiarColumnasDlg* dlg)
         {
-            oxf((CDialog*)dlg);
+            Mfc.CDialog_Destruct((CDialog*)dlg);
         }
         #endregion
         #region CEditorDlg1
@@ -130,7 +130,7 @@ using Transversales;
 
             dlg->hagoScrollEnX = (byte)1;
 
-            paf((CWnd*)&dlg->editor);
+            Mfc.SetFocus((CWnd*)&dlg->editor);
 
             uint itemFoco;
             // Afterwards the focus is moved to control 10380 by sending WM_NEXTDLGCTL (40) with
@@ -248,7 +248,7 @@ using Transversales;
                 }
             }
 
-            pbo((CWnd*)dlg);
+            Mfc.Default((CWnd*)dlg);
         }
         #endregion
         #region TableEditor2
@@ -260,7 +260,7 @@ using Transversales;
         {
             if (control->m_hWnd == null)
             {
-                if (pbm((CWnd*)control) == null)
+                if (Mfc.GetControlUnknown((CWnd*)control) == null)
                 {
                     if (lte(control, 0, nIDC, pDX->m_pDlgWnd) == 0)
                     {
@@ -354,7 +354,7 @@ using Transversales;
         /// </summary>
         static public void lun(CIniDlg* dlg, uint nState, CWnd* pWndOther, int bMinimized)
         {
-            pbo((CWnd*)dlg);
+            Mfc.Default((CWnd*)dlg);
 
             if (dlg->guardarAutomaticamente != 0)
             {
@@ -387,7 +387,7 @@ using Transversales;
         /// </summary>
         static public void luo(CIniDlg* dlg, CMenu* pPopupMenu, uint nIndex, int bSysMenu)
         {
-            pbo((CWnd*)dlg);
+            Mfc.Default((CWnd*)dlg);
             if (nIndex == 1)
             {
                 uint nFlags;
@@ -495,14 +495,14 @@ using Transversales;
             if (Module1.SendMessageW(dlg->cHlH.m_hWnd, 4362, 9, 0) != 0)
             {
                 int item = Module1.SendMessageW(dlg->cHlH.m_hWnd, 4362, 9, 0);
-                oyy((HWND__*)Module1.SendMessageW(dlg->cHlH.m_hWnd, 4417, 0, item));
+                Mfc.FromHandle((HWND__*)Module1.SendMessageW(dlg->cHlH.m_hWnd, 4417, 0, item));
             }
         }
         #endregion
         #region ki3
         static public void lvt(Microsoft.VisualC.MFC.rg* dlg)
         {
-            owj((CWnd*)dlg);
+            Mfc.CWnd_Destruct((CWnd*)dlg);
         }
         #endregion
         #region ki4
@@ -512,7 +512,7 @@ using Transversales;
         static public void lvu(CIniDlg* dlg)
         {
             TerminateProcess(dlg->pI.hProcess, 0);
-            pcu((CWnd*)dlg);
+            OnClose((CWnd*)dlg);
             lvd(dlg);
         }
         #endregion
@@ -543,13 +543,13 @@ using Transversales;
         #region cUn1
         static public void lyc(CUnirDlg* dlg)
         {
-            oxf((CDialog*)dlg);
+            Mfc.CDialog_Destruct((CDialog*)dlg);
         }
         #endregion
         #region ki9
         static public int lyj(CIniDlg* dlg, uint wParam, int lParam)
         {
-            return ovz((CWnd*)dlg, wParam, lParam);
+            return Default((CWnd*)dlg, wParam, lParam);
         }
         #endregion
         #region rxObject1
@@ -560,7 +560,7 @@ using Transversales;
         #region qy1
         static public void lyr(Microsoft.VisualC.MFC.ry* dlg)
         {
-            owj((CWnd*)dlg);
+            Mfc.CWnd_Destruct((CWnd*)dlg);
         }
         #endregion
         #region cL1
