@@ -49,7 +49,7 @@ internal partial class Module1
 
 	internal unsafe static void elm(CImprimirExportarDlg* b)
 	{
-		hdm((CDialog*)b);
+		Mfc.CDialog_Destruct((CDialog*)b);
 	}
 
 	internal unsafe static void eln(CImprimirExportarDlg* b, CDataExchange* pDX)
@@ -69,30 +69,30 @@ internal partial class Module1
 
 	internal unsafe static int elq(CImprimirExportarDlg* b)
 	{
-		hdi((CDialog*)b);
+		Mfc.CDialog_OnInitDialog((CDialog*)b);
 		byte b2 = *(byte*)((byte*)b + 124);
-		SendMessageW(*(int*)((byte*)hbf((CWnd*)b, 15015) + 32), 241U, (uint)((b2 == 0) ? 1 : 0), 0);
+		SendMessageW(*(int*)((byte*)Mfc.GetDlgItem((CWnd*)b, 15015) + 32), 241U, (uint)((b2 == 0) ? 1 : 0), 0);
 		return 1;
 	}
 
 	internal unsafe static void elr(CImprimirExportarDlg* b)
 	{
 		*((sbyte*)b + 124) = 1;
-		CWnd* b2 = hbf((CWnd*)b, 13000);
-		hbk(b2, 0);
+		CWnd* b2 = Mfc.GetDlgItem((CWnd*)b, 13000);
+		Mfc.EnableWindow(b2, 0);
 		byte b3 = *(byte*)((byte*)b + 124);
-		CWnd* b4 = hbf((CWnd*)b, 13001);
-		hbk(b4, (int)((b3 == 0) ? 1 : 0));
+		CWnd* b4 = Mfc.GetDlgItem((CWnd*)b, 13001);
+		Mfc.EnableWindow(b4, (int)((b3 == 0) ? 1 : 0));
 	}
 
 	internal unsafe static void els(CImprimirExportarDlg* b)
 	{
 		*((sbyte*)b + 124) = 0;
-		CWnd* b2 = hbf((CWnd*)b, 13000);
-		hbk(b2, 1);
+		CWnd* b2 = Mfc.GetDlgItem((CWnd*)b, 13000);
+		Mfc.EnableWindow(b2, 1);
 		byte b3 = *(byte*)((byte*)b + 124);
-		CWnd* b4 = hbf((CWnd*)b, 13001);
-		hbk(b4, (int)((b3 == 0) ? 1 : 0));
+		CWnd* b4 = Mfc.GetDlgItem((CWnd*)b, 13001);
+		Mfc.EnableWindow(b4, (int)((b3 == 0) ? 1 : 0));
 	}
 
 	internal unsafe static tagRECT* elu(CRect* b)
@@ -100,11 +100,11 @@ internal partial class Module1
 		return (tagRECT*)b;
 	}
 
-	internal unsafe static void elv(CWnd* b, tagRECT* lpRect, int bRepaint)
+	internal unsafe static void MoveWindow(CWnd* b, tagRECT* lpRect, int bRepaint)
 	{
 		int num = *(int*)((byte*)lpRect + 4);
 		int num2 = *(int*)lpRect;
-		elv(b, num2, num, *(int*)((byte*)lpRect + 8) - num2, *(int*)((byte*)lpRect + 12) - num, bRepaint);
+		MoveWindow(b, num2, num, *(int*)((byte*)lpRect + 8) - num2, *(int*)((byte*)lpRect + 12) - num, bRepaint);
 	}
 
 	internal unsafe static void elw(CWnd* b, tagRECT* lpRect)
@@ -114,7 +114,7 @@ internal partial class Module1
 
 	internal unsafe static void emf(CViewPro* b)
 	{
-		hev((CWnd*)b);
+		Mfc.CWnd_Destruct((CWnd*)b);
 	}
 
 	internal unsafe static void emi(CImprimirTransporteTierrasDlg* b, CDataExchange* pDX)
@@ -129,12 +129,12 @@ internal partial class Module1
 
 	internal unsafe static void emn(CImprimirTransporteTierrasDlg* b)
 	{
-		hdl((CDialog*)b);
+		Mfc.CDialog_OnCancel((CDialog*)b);
 	}
 
 	internal unsafe static void emo(CImprimirTransporteTierrasDlg* b)
 	{
-		hdk((CDialog*)b);
+		Mfc.CDialog_OnOK((CDialog*)b);
 	}
 
 	internal unsafe static void ems(CImprimirTransporteTierrasDlg* b)
@@ -184,7 +184,7 @@ internal partial class Module1
 
 	internal unsafe static void ene(CIncrementoCotaDlg* b)
 	{
-		hdm((CDialog*)b);
+		Mfc.CDialog_Destruct((CDialog*)b);
 	}
 
 	internal unsafe static void enf(CIncrementoCotaDlg* b, CDataExchange* pDX)
@@ -201,7 +201,7 @@ internal partial class Module1
 
 	internal unsafe static void enk(CIncrementoPK* b)
 	{
-		hdm((CDialog*)b);
+		Mfc.CDialog_Destruct((CDialog*)b);
 	}
 
 	internal unsafe static void enl(CIncrementoPK* b, CDataExchange* pDX)
@@ -217,8 +217,8 @@ internal partial class Module1
 
 	internal unsafe static int eno(CIncrementoPK* b)
 	{
-		hdi((CDialog*)b);
-		CWnd* b2 = hbf((CWnd*)b, 15013);
+		Mfc.CDialog_OnInitDialog((CDialog*)b);
+		CWnd* b2 = Mfc.GetDlgItem((CWnd*)b, 15013);
 		SendMessageW(*(int*)((byte*)b2 + 32), 241U, 1U, 0);
 		return 1;
 	}
@@ -245,12 +245,12 @@ internal partial class Module1
 
 	internal unsafe static void enz(CInsertarPKsInterpoladosDlg* b)
 	{
-		hgb((CDialog*)b, 1026);
+		Mfc.EndDialog((CDialog*)b, 1026);
 	}
 
 	internal unsafe static void eoc(CInsertarVerticePKsMarcadosDlg* b)
 	{
-		hdm((CDialog*)b);
+		Mfc.CDialog_Destruct((CDialog*)b);
 	}
 
 	internal unsafe static void eod(CInsertarVerticePKsMarcadosDlg* b, CDataExchange* pDX)
@@ -274,12 +274,12 @@ internal partial class Module1
 
 	internal unsafe static void eos(CInterseccionDlg* b)
 	{
-		hgb((CDialog*)b, 1026);
+		Mfc.EndDialog((CDialog*)b, 1026);
 	}
 
 	internal unsafe static CRuntimeClass* eov()
 	{
-		return heo();
+		return Mfc.CDialog_GetThisClass();
 	}
 
 	internal unsafe static void epa(CPasarTaludesLimites* b, CDataExchange* pDX)
@@ -293,7 +293,7 @@ internal partial class Module1
 
 	internal unsafe static void eph(CPegarPKDlg* b)
 	{
-		hdm((CDialog*)b);
+		Mfc.CDialog_Destruct((CDialog*)b);
 	}
 
 	internal unsafe static void epi(CPegarPKDlg* b, CDataExchange* pDX)
@@ -318,29 +318,29 @@ internal partial class Module1
 
 	internal unsafe static int epl(CPegarPKDlg* b)
 	{
-		hdi((CDialog*)b);
-		CWnd* b2 = hbf((CWnd*)b, 15141);
-		hbk(b2, 0);
-		CWnd* b3 = hbf((CWnd*)b, 13001);
-		hbk(b3, 0);
+		Mfc.CDialog_OnInitDialog((CDialog*)b);
+		CWnd* b2 = Mfc.GetDlgItem((CWnd*)b, 15141);
+		Mfc.EnableWindow(b2, 0);
+		CWnd* b3 = Mfc.GetDlgItem((CWnd*)b, 13001);
+		Mfc.EnableWindow(b3, 0);
 		return 1;
 	}
 
 	internal unsafe static void epm(CPegarPKDlg* b)
 	{
-		CWnd* b2 = hbf((CWnd*)b, 14033);
+		CWnd* b2 = Mfc.GetDlgItem((CWnd*)b, 14033);
 		int num = *(int*)((byte*)b2 + 32);
 		num = ((SendMessageW(num, 240U, 0U, 0) != 0) ? 1 : 0);
 		bool flag = (byte)num != 0;
-		CWnd* b3 = hbf((CWnd*)b, 15141);
-		hbk(b3, flag ? 1 : 0);
-		CWnd* b4 = hbf((CWnd*)b, 13001);
-		hbk(b4, flag ? 1 : 0);
+		CWnd* b3 = Mfc.GetDlgItem((CWnd*)b, 15141);
+		Mfc.EnableWindow(b3, flag ? 1 : 0);
+		CWnd* b4 = Mfc.GetDlgItem((CWnd*)b, 13001);
+		Mfc.EnableWindow(b4, flag ? 1 : 0);
 	}
 
 	internal unsafe static void epp(CPegarVerticesDlg* b)
 	{
-		hdm((CDialog*)b);
+		Mfc.CDialog_Destruct((CDialog*)b);
 	}
 
 	internal unsafe static void epq(CPegarVerticesDlg* b, CDataExchange* pDX)
@@ -360,28 +360,28 @@ internal partial class Module1
 
 	internal unsafe static int ept(CPegarVerticesDlg* b)
 	{
-		hdi((CDialog*)b);
-		CWnd* b2 = hbf((CWnd*)b, 15013);
+		Mfc.CDialog_OnInitDialog((CDialog*)b);
+		CWnd* b2 = Mfc.GetDlgItem((CWnd*)b, 15013);
 		SendMessageW(*(int*)((byte*)b2 + 32), 241U, 1U, 0);
 		bool flag = *((byte*)b + 137) != 0;
 		if (flag)
 		{
-			CWnd* b3 = hbf((CWnd*)b, 15013);
-			hbk(b3, 0);
-			CWnd* b4 = hbf((CWnd*)b, 15015);
-			hbk(b4, 0);
+			CWnd* b3 = Mfc.GetDlgItem((CWnd*)b, 15013);
+			Mfc.EnableWindow(b3, 0);
+			CWnd* b4 = Mfc.GetDlgItem((CWnd*)b, 15015);
+			Mfc.EnableWindow(b4, 0);
 		}
 		return 1;
 	}
 
 	internal unsafe static void epu(CPegarVerticesDlg* b)
 	{
-		CWnd* b2 = hbf((CWnd*)b, 15013);
+		CWnd* b2 = Mfc.GetDlgItem((CWnd*)b, 15013);
 		int num = *(int*)((byte*)b2 + 32);
 		num = ((SendMessageW(num, 240U, 0U, 0) != 0) ? 1 : 0);
 		int num3 = num;
 		*((sbyte*)b + 136) = (sbyte)num3;
-		hdk((CDialog*)b);
+		Mfc.CDialog_OnOK((CDialog*)b);
 	}
 
 	internal unsafe static void epz(CPegarVerticesPKsDlg* b, CDataExchange* pDX)
@@ -439,7 +439,7 @@ internal partial class Module1
 
 	internal unsafe static void era(CPreguntarOrigenDlg* b)
 	{
-		hdm((CDialog*)b);
+		Mfc.CDialog_Destruct((CDialog*)b);
 	}
 
 	internal unsafe static void erb(CPreguntarOrigenDlg* b, CDataExchange* pDX)
@@ -459,7 +459,7 @@ internal partial class Module1
 
 	internal unsafe static void erg(CProlongarDlg* b)
 	{
-		hdm((CDialog*)b);
+		Mfc.CDialog_Destruct((CDialog*)b);
 	}
 
 	internal unsafe static void erh(CProlongarDlg* b, CDataExchange* pDX)
@@ -476,18 +476,18 @@ internal partial class Module1
 
 	internal unsafe static void ern(CProlongarDlg* b)
 	{
-		CWnd* b2 = hbf((CWnd*)b, 12536);
-		hbk(b2, 0);
-		CWnd* b3 = hbf((CWnd*)b, 15138);
-		hbk(b3, 0);
+		CWnd* b2 = Mfc.GetDlgItem((CWnd*)b, 12536);
+		Mfc.EnableWindow(b2, 0);
+		CWnd* b3 = Mfc.GetDlgItem((CWnd*)b, 15138);
+		Mfc.EnableWindow(b3, 0);
 	}
 
 	internal unsafe static void ero(CProlongarDlg* b)
 	{
-		CWnd* b2 = hbf((CWnd*)b, 12536);
-		hbk(b2, 1);
-		CWnd* b3 = hbf((CWnd*)b, 15138);
-		hbk(b3, 1);
+		CWnd* b2 = Mfc.GetDlgItem((CWnd*)b, 12536);
+		Mfc.EnableWindow(b2, 1);
+		CWnd* b3 = Mfc.GetDlgItem((CWnd*)b, 15138);
+		Mfc.EnableWindow(b3, 1);
 	}
 
 	internal unsafe static void ert(CProyectarTransversalesDlg* b, CDataExchange* pDX)
@@ -505,7 +505,7 @@ internal partial class Module1
 
 	internal unsafe static void erz(CProyectarTransversalesDlg* b)
 	{
-		hgb((CDialog*)b, 1026);
+		Mfc.EndDialog((CDialog*)b, 1026);
 	}
 
 	internal unsafe static void esc(CQuePerfil* b, CDataExchange* pDX)
@@ -520,7 +520,7 @@ internal partial class Module1
 
 	internal unsafe static void esj(CRecortarDlg* b)
 	{
-		hdm((CDialog*)b);
+		Mfc.CDialog_Destruct((CDialog*)b);
 	}
 
 	internal unsafe static void esk(CRecortarDlg* b, CDataExchange* pDX)
@@ -575,7 +575,7 @@ internal partial class Module1
 
 	internal unsafe static void etc(gt* b)
 	{
-		hev((CWnd*)b);
+		Mfc.CWnd_Destruct((CWnd*)b);
 	}
 
 	internal unsafe static void ete(CTipoTaludesDlg* b, CDataExchange* pDX)
@@ -594,7 +594,7 @@ internal partial class Module1
 		int num = *(int*)((byte*)b + 292);
 		gob(num, (_STPTALUD**)((byte*)b + 304));
 		etm(b);
-		hdk((CDialog*)b);
+		Mfc.CDialog_OnOK((CDialog*)b);
 	}
 
 	internal unsafe static void etj(CTipoTaludesDlg* b)
@@ -602,7 +602,7 @@ internal partial class Module1
 		int num = *(int*)((byte*)b + 292);
 		gob(num, (_STPTALUD**)((byte*)b + 304));
 		etm(b);
-		hdl((CDialog*)b);
+		Mfc.CDialog_OnCancel((CDialog*)b);
 	}
 
 	internal unsafe static void etk(CTipoTaludesDlg* b)
@@ -643,8 +643,8 @@ internal partial class Module1
 			int num;
 			num = ((ptr6 != null) ? 1 : 0);
 			int num2 = num;
-			CWnd* b2 = hbf((CWnd*)b, 12539);
-			hbk(b2, num2);
+			CWnd* b2 = Mfc.GetDlgItem((CWnd*)b, 12539);
+			Mfc.EnableWindow(b2, num2);
 		}
 	}
 
@@ -801,8 +801,8 @@ internal partial class Module1
 		int num2;
 		num2 = ((ptr5 != null) ? 1 : 0);
 		int num3 = num2;
-		CWnd* b2 = hbf((CWnd*)b, 12539);
-		hbk(b2, num3);
+		CWnd* b2 = Mfc.GetDlgItem((CWnd*)b, 12539);
+		Mfc.EnableWindow(b2, num3);
 	}
 
 	internal unsafe static void etz(CTipoTaludesDlg* b)
@@ -904,7 +904,7 @@ internal partial class Module1
 
 	internal unsafe static void eud(CDataExchange* pDX, int nIDC, gt* control)
 	{
-		bool flag = *(int*)((byte*)control + 32) == 0 && hiv((CWnd*)control) == null && eug(control, 0U, nIDC, *(int*)((byte*)pDX + 4)) == 0;
+		bool flag = *(int*)((byte*)control + 32) == 0 && Mfc.GetControlUnknown((CWnd*)control) == null && eug(control, 0U, nIDC, *(int*)((byte*)pDX + 4)) == 0;
 		if (flag)
 		{
 			AfxThrowNotSupportedException();
@@ -935,7 +935,7 @@ internal partial class Module1
 
 	internal unsafe static void evd(CValorIncrementoDlg* b)
 	{
-		hdm((CDialog*)b);
+		Mfc.CDialog_Destruct((CDialog*)b);
 	}
 
 	internal unsafe static void eve(CValorIncrementoDlg* b, CDataExchange* pDX)
@@ -958,7 +958,7 @@ internal partial class Module1
 
 	internal unsafe static int evh(CValorIncrementoDlg* b)
 	{
-		hdi((CDialog*)b);
+		Mfc.CDialog_OnInitDialog((CDialog*)b);
 		return 1;
 	}
 
@@ -974,12 +974,12 @@ internal partial class Module1
 
 	internal unsafe static void evq(CVerVolumenDlg* b)
 	{
-		hdk((CDialog*)b);
+		Mfc.CDialog_OnOK((CDialog*)b);
 	}
 
 	internal unsafe static void evr(CVerVolumenDlg* b)
 	{
-		hdl((CDialog*)b);
+		Mfc.CDialog_OnCancel((CDialog*)b);
 	}
 
 	internal unsafe static void evw(CVerVolumenDlg* b)
@@ -1006,16 +1006,16 @@ internal partial class Module1
 
 	internal unsafe static void ewj(CVolumenEstadisticasDlg* b)
 	{
-		hdm((CDialog*)b);
+		Mfc.CDialog_Destruct((CDialog*)b);
 	}
 
 	internal unsafe static void ewm(CAcercaDe* b)
 	{
-		hdm((CDialog*)b);
+		Mfc.CDialog_Destruct((CDialog*)b);
 	}
 
 	internal unsafe static CRuntimeClass* ewn()
 	{
-		return hgc();
+		return Mfc.CPropertySheet_GetThisClass();
 	}
 }

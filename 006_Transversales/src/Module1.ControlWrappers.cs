@@ -5,28 +5,28 @@ internal unsafe partial class Module1 {
     /// </summary>
     internal static unsafe void fjk(CMacSliderCtrl* b) {
         if (*(int*)((nint)b + 96) != 0) {
-            hhc((CGdiObject*)((nint)b + 92));
+            Mfc.CGdiObject_DeleteObject((CGdiObject*)((nint)b + 92));
         }
         if (*(int*)((nint)b + 104) != 0) {
-            hhc((CGdiObject*)((nint)b + 100));
+            Mfc.CGdiObject_DeleteObject((CGdiObject*)((nint)b + 100));
         }
         if (*(int*)((nint)b + 88) != 0) {
-            hhc((CGdiObject*)((nint)b + 84));
+            Mfc.CGdiObject_DeleteObject((CGdiObject*)((nint)b + 84));
         }
         if (*(int*)((nint)b + 112) != 0) {
-            hhc((CGdiObject*)((nint)b + 108));
+            Mfc.CGdiObject_DeleteObject((CGdiObject*)((nint)b + 108));
         }
         if (*(int*)((nint)b + 120) != 0) {
-            hhc((CGdiObject*)((nint)b + 116));
+            Mfc.CGdiObject_DeleteObject((CGdiObject*)((nint)b + 116));
         }
         if (*(int*)((nint)b + 128) != 0) {
-            hhc((CGdiObject*)((nint)b + 124));
+            Mfc.CGdiObject_DeleteObject((CGdiObject*)((nint)b + 124));
         }
         if (*(int*)((nint)b + 136) != 0) {
-            hhc((CGdiObject*)((nint)b + 132));
+            Mfc.CGdiObject_DeleteObject((CGdiObject*)((nint)b + 132));
         }
         if (*(int*)((nint)b + 144) != 0) {
-            hhc((CGdiObject*)((nint)b + 140));
+            Mfc.CGdiObject_DeleteObject((CGdiObject*)((nint)b + 140));
         }
     }
     internal static unsafe void fjl(CMacSliderCtrl* b, uint crColor) {
@@ -51,10 +51,10 @@ internal unsafe partial class Module1 {
         return fjq();
     }
     internal static unsafe void fjr(CProcesoInterseccion* b, sbyte* e) {
-        hbg(hbf((CWnd*)b, 15252), chartowide(e));
+        Mfc.SetWindowTextW(Mfc.GetDlgItem((CWnd*)b, 15252), chartowide(e));
     }
     internal static unsafe void fjs(CProcesoInterseccion* b, sbyte* e) {
-        hbg(hbf((CWnd*)b, 15255), chartowide(e));
+        Mfc.SetWindowTextW(Mfc.GetDlgItem((CWnd*)b, 15255), chartowide(e));
     }
     /// <summary>
     /// Frees every node of the list and nulls the head, so a later call sees an empty list. It
@@ -100,7 +100,7 @@ internal unsafe partial class Module1 {
         return fko();
     }
     internal static unsafe void fks(CWnd* b, uint nFlags, CPoint point) {
-        hhy(b);
+        Mfc.Default(b);
     }
     internal static unsafe AFX_MSGMAP* fkw(CSeleccionarColor* b) {
         return fkx();
@@ -132,7 +132,7 @@ internal unsafe partial class Module1 {
         int e = (int)SendMessageW(*(int*)((nint)b + 152), 392U, 0U, (ATL.bf*)0);
         char* e2 = chartowide(*(int*)((nint)b + 116));
         SendMessageW(*(int*)((nint)b + 152), 393U, (uint)e, (ATL.bf*)e2);
-        hdk((CDialog*)b);
+        Mfc.CDialog_OnOK((CDialog*)b);
     }
     internal static unsafe _TREEITEM* fly(CTreeCtrl* b, _TREEITEM* hItem, uint nCode) {
         return (_TREEITEM*)SendMessageW(*(int*)((nint)b + 32), 4362U, nCode, (ATL.bf*)hItem);
@@ -144,38 +144,38 @@ internal unsafe partial class Module1 {
         return (_TREEITEM*)SendMessageW(*(int*)((nint)b + 32), 4362U, 9U, (ATL.bf*)0);
     }
     internal static unsafe int fma(CTreeCtrl* b, _TREEITEM* hItem, char* lpszItem) {
-        return hlj(b, hItem, 1U, lpszItem, 0, 0, 0U, 0U, 0);
+        return Mfc.CTreeCtrl_SetItem(b, hItem, 1U, lpszItem, 0, 0, 0U, 0U, 0);
     }
     internal static unsafe CRuntimeClass* fmb() {
-        return hld();
+        return TreeCtrlGetThisClass();
     }
     internal static unsafe AFX_MSGMAP* fmd(CTreeOptionsCtrl* b) {
         return fme();
     }
     internal static unsafe _TREEITEM* fmk(CTreeOptionsCtrl* b, char* lpszItem, int nImage, _TREEITEM* hParent) {
-        _TREEITEM* e = hlk((CTreeCtrl*)b, 35U, lpszItem, nImage, nImage, 0U, 0U, 0, hParent, -65534);
-        hlj((CTreeCtrl*)b, e, 4U, null, 0, 0, 0U, 0U, 0);
+        _TREEITEM* e = TreeCtrlInsertItem((CTreeCtrl*)b, 35U, lpszItem, nImage, nImage, 0U, 0U, 0, hParent, -65534);
+        Mfc.CTreeCtrl_SetItem((CTreeCtrl*)b, e, 4U, null, 0, 0, 0U, 0U, 0);
         return e;
     }
     internal static unsafe _TREEITEM* fml(CTreeOptionsCtrl* b, char* lpszItem, _TREEITEM* hParent, int bCheck) {
-        _TREEITEM* e = hlk((CTreeCtrl*)b, 35U, lpszItem, 0, 0, 0U, 0U, 0, hParent, -65534);
-        hlj((CTreeCtrl*)b, e, 4U, null, 0, 0, 0U, 0U, 0);
+        _TREEITEM* e = TreeCtrlInsertItem((CTreeCtrl*)b, 35U, lpszItem, 0, 0, 0U, 0U, 0, hParent, -65534);
+        Mfc.CTreeCtrl_SetItem((CTreeCtrl*)b, e, 4U, null, 0, 0, 0U, 0U, 0);
         fmo(b, e, bCheck);
         return e;
     }
     internal static unsafe int fmo(CTreeOptionsCtrl* b, _TREEITEM* hItem, int bCheck) {
         int e;
         if (bCheck != 0) {
-            e = hlj((CTreeCtrl*)b, hItem, 34U, null, 1, 1, 0U, 0U, 0);
+            e = Mfc.CTreeCtrl_SetItem((CTreeCtrl*)b, hItem, 34U, null, 1, 1, 0U, 0U, 0);
         } else {
-            e = hlj((CTreeCtrl*)b, hItem, 34U, null, 0, 0, 0U, 0U, 0);
+            e = Mfc.CTreeCtrl_SetItem((CTreeCtrl*)b, hItem, 34U, null, 0, 0, 0U, 0U, 0);
         }
         return e;
     }
     internal static unsafe void fmu(CTreeOptionsCtrl* b) {
-        haz((CWnd*)b);
+        Mfc.Default((CWnd*)b);
         CImageList* local = (CImageList*)((nint)b + 96);
-        hky(local, (uint)(*(int*)((nint)b + 104)), 16, 1, 16711935U);
+        Mfc.CImageList_Create(local, (uint)(*(int*)((nint)b + 104)), 16, 1, 16711935U);
         _IMAGELIST* e;
         if (local == null) {
             e = (_IMAGELIST*)0;
@@ -224,13 +224,13 @@ internal unsafe partial class Module1 {
             }
         } finally {
             if (!flag) {
-                ___CxxCallUnwindDelDtor((delegate*<void*,void>)(&dwx), b);
+                ___CxxCallUnwindDelDtor((delegate*<void*,void>)(&Crt.delete), b);
             }
         }
         return result;
     }
     internal static unsafe CRuntimeClass* fnh() {
-        return hkt();
+        return ComboBoxGetThisClass();
     }
     internal static unsafe AFX_MSGMAP* fnn(CTreeOptionsCombo* b) {
         return fno();
@@ -258,13 +258,13 @@ internal unsafe partial class Module1 {
             }
         } finally {
             if (!flag) {
-                ___CxxCallUnwindDelDtor((delegate*<void*,void>)(&dwx), b);
+                ___CxxCallUnwindDelDtor((delegate*<void*,void>)(&Crt.delete), b);
             }
         }
         return result;
     }
     internal static unsafe CRuntimeClass* fnt() {
-        return hku();
+        return EditGetThisClass();
     }
     internal static unsafe AFX_MSGMAP* fnz(CTreeOptionsEdit* b) {
         return foa();
@@ -276,7 +276,7 @@ internal unsafe partial class Module1 {
         return 100;
     }
     internal static unsafe bool fog(ATL.bf* str1, ATL.bf* str2) {
-        int b = hkf(str1, has((ATL.bg*)str2));
+        int b = CStringCompare(str1, GetString((ATL.bg*)str2));
         return (bool)(b != 0);
     }
     /// <summary>
@@ -376,79 +376,79 @@ internal unsafe partial class Module1 {
         return e3;
     }
     internal static unsafe CRuntimeClass* foq() {
-        return hlr();
+        return Mfc.CWnd_GetThisClass();
     }
     internal static unsafe void fot(CViewPro* b, int e) {
-        hls((CWnd*)b, 1, 3, e);
+        SetProperty((CWnd*)b, 1, 3, e);
     }
     internal static unsafe void fou(CViewPro* b, short e) {
-        hls((CWnd*)b, 93, 2, e);
+        SetProperty((CWnd*)b, 93, 2, e);
     }
     internal static unsafe void fov(CViewPro* b, int e) {
-        hls((CWnd*)b, 6, 3, e);
+        SetProperty((CWnd*)b, 6, 3, e);
     }
     internal static unsafe void fow(CViewPro* b, int e) {
-        hls((CWnd*)b, 7, 3, e);
+        SetProperty((CWnd*)b, 7, 3, e);
     }
     internal static unsafe void fox(CViewPro* b, int e) {
-        hls((CWnd*)b, 8, 3, e);
+        SetProperty((CWnd*)b, 8, 3, e);
     }
     internal static unsafe void foy(CViewPro* b, int e) {
-        hls((CWnd*)b, 9, 3, e);
+        SetProperty((CWnd*)b, 9, 3, e);
     }
     internal static unsafe void foz(CViewPro* b, short e) {
-        hls((CWnd*)b, 99, 2, e);
+        SetProperty((CWnd*)b, 99, 2, e);
     }
     internal static unsafe void fpa(CViewPro* b, int e) {
-        hls((CWnd*)b, 101, 3, e);
+        SetProperty((CWnd*)b, 101, 3, e);
     }
     internal static unsafe void fpc(CViewPro* b, int e) {
-        hls((CWnd*)b, 102, 3, e);
+        SetProperty((CWnd*)b, 102, 3, e);
     }
     internal static unsafe void fpd(CViewPro* b, int e) {
-        hls((CWnd*)b, 16, 3, e);
+        SetProperty((CWnd*)b, 16, 3, e);
     }
     internal static unsafe void fpf(CViewPro* b, int e) {
-        hls((CWnd*)b, 20, 3, e);
+        SetProperty((CWnd*)b, 20, 3, e);
     }
     internal static unsafe void fpg(CViewPro* b, int e) {
-        hls((CWnd*)b, 23, 3, e);
+        SetProperty((CWnd*)b, 23, 3, e);
     }
     internal static unsafe void fph(CViewPro* b, int e) {
-        hls((CWnd*)b, 24, 3, e);
+        SetProperty((CWnd*)b, 24, 3, e);
     }
     internal static unsafe void fpi(CViewPro* b, int e) {
-        hls((CWnd*)b, 25, 3, e);
+        SetProperty((CWnd*)b, 25, 3, e);
     }
     internal static unsafe void fpj(CViewPro* b, char* e) {
-        hls((CWnd*)b, -517, 8, (ushort*)e);
+        SetProperty((CWnd*)b, -517, 8, (ushort*)e);
     }
     internal static unsafe void fpk(CViewPro* b, int e) {
-        hls((CWnd*)b, 28, 11, e);
+        SetProperty((CWnd*)b, 28, 11, e);
     }
     internal static unsafe void fpl(CViewPro* b, short e) {
-        hls((CWnd*)b, 31, 2, e);
+        SetProperty((CWnd*)b, 31, 2, e);
     }
     internal static unsafe void fpm(CViewPro* b, char* e) {
-        hls((CWnd*)b, 36, 8, (ushort*)e);
+        SetProperty((CWnd*)b, 36, 8, (ushort*)e);
     }
     internal static unsafe void fpn(CViewPro* b, int e) {
-        hls((CWnd*)b, 43, 3, e);
+        SetProperty((CWnd*)b, 43, 3, e);
     }
     internal static unsafe void fpo(CViewPro* b, char* e) {
-        hls((CWnd*)b, 44, 8, (ushort*)e);
+        SetProperty((CWnd*)b, 44, 8, (ushort*)e);
     }
     internal static unsafe void fpp(CViewPro* b, char* e) {
-        hls((CWnd*)b, 45, 8, (ushort*)e);
+        SetProperty((CWnd*)b, 45, 8, (ushort*)e);
     }
     internal static unsafe void fpr(CViewPro* b, char* e) {
-        hls((CWnd*)b, 85, 8, (ushort*)e);
+        SetProperty((CWnd*)b, 85, 8, (ushort*)e);
     }
     internal static unsafe void fps(CViewPro* b, char* e) {
-        hls((CWnd*)b, 87, 8, (ushort*)e);
+        SetProperty((CWnd*)b, 87, 8, (ushort*)e);
     }
     internal static unsafe void fpx(CViewPro* b) {
-        hlq((CWnd*)b, 230, 1, null, null, null);
+        InvokeHelper((CWnd*)b, 230, 1, null, null, null);
     }
     /// <summary>
     /// The values are stored as given without normalizing, so r less than l yields a negative
@@ -493,7 +493,7 @@ internal unsafe partial class Module1 {
                                  int nOrientation, int nWeight, byte bItalic, byte bUnderline,
                                  byte cStrikeOut, byte nCharSet, byte nOutPrecision,
                                  byte nClipPrecision, byte nQuality, byte nPitchAndFamily, char* lpszFacename) {
-        return hhb((CGdiObject*)b, (void*)CreateFontW(nHeight, nWidth, nEscapement, nOrientation, nWeight,
+        return Mfc.CGdiObject_Attach((CGdiObject*)b, (void*)CreateFontW(nHeight, nWidth, nEscapement, nOrientation, nWeight,
                                                    bItalic, bUnderline, cStrikeOut, nCharSet, nOutPrecision,
                                                    nClipPrecision, nQuality, nPitchAndFamily, lpszFacename));
     }
@@ -543,7 +543,7 @@ internal unsafe partial class Module1 {
                 delete(e);
             }
         }
-        hmc(*(int*)((nint)b + 108), result);
+        ObListAddTail(*(int*)((nint)b + 108), result);
     }
     /// <summary>
     /// Shifts the value so the axis end nearest zero maps to zero, then scales. An axis starting
@@ -567,7 +567,7 @@ internal unsafe partial class Module1 {
         if (e > *(int*)((nint)b + 160)) {
             *(int*)((nint)b + 160) = e;
         }
-        hmc(*(int*)((nint)b + 88), (CObject*)dataSet);
+        ObListAddTail(*(int*)((nint)b + 88), (CObject*)dataSet);
     }
     internal static unsafe void frf(CGraph* b, int hasGridLines) {
         *(int*)((nint)b + 196) = hasGridLines;
@@ -677,7 +677,7 @@ internal unsafe partial class Module1 {
         CObList* e2;
         try {
             if (e != null) {
-                e2 = hmb(e, 10);
+                e2 = Mfc.CObList_Construct(e, 10);
                 flag = true;
             } else {
                 e2 = (CObList*)0;
@@ -685,7 +685,7 @@ internal unsafe partial class Module1 {
             }
         } finally {
             if (!flag) {
-                ___CxxCallUnwindDelDtor((delegate*<void*,void>)(&dwx), e);
+                ___CxxCallUnwindDelDtor((delegate*<void*,void>)(&Crt.delete), e);
             }
         }
         *(int*)((nint)b + 4) = (int)e2;
@@ -696,10 +696,10 @@ internal unsafe partial class Module1 {
         return *(int*)b;
     }
     internal static unsafe void fsk(CGraphLegendSet* b) {
-        hau((ATL.bf*)((nint)b + 4));
+        CStringDestruct((ATL.bf*)((nint)b + 4));
     }
     internal static unsafe void fsn(CGraphPieLabel* b) {
-        hau((ATL.bf*)((nint)b + 28));
+        CStringDestruct((ATL.bf*)((nint)b + 28));
     }
     internal static unsafe void fsr(CGraphSeries* b, int xValue, int yValue) {
         CGraphDataSet* b2 = (CGraphDataSet*)@new(8U);
@@ -720,7 +720,7 @@ internal unsafe partial class Module1 {
         }
         fsc(result, xValue);
         fsd(result, yValue);
-        hmc(*(int*)((nint)b + 4), (CObject*)result);
+        ObListAddTail(*(int*)((nint)b + 4), (CObject*)result);
     }
     /// <summary>
     /// MD5 round-one step using F = (B &amp; C) | (~B &amp; D). Additions wrap modulo 2^32 and the
@@ -811,7 +811,7 @@ internal unsafe partial class Module1 {
         ushort b2 = (ushort)nIDResource;
         // The ID is cut to 16 bits and passed as a resource name with type 4, which is RT_MENU.
         // IDs above 65535 lose their high bits.
-        return hmu(b, LoadMenuW(AfxFindResourceHandle((ushort*)(int)b2, 4), (ushort*)(int)b2));
+        return Mfc.CMenu_Attach(b, LoadMenuW(AfxFindResourceHandle((ushort*)(int)b2, 4), (ushort*)(int)b2));
     }
     /// <summary>
     /// Message 4354 is TVM_EXPAND, and nCode chooses expand, collapse or toggle.
@@ -832,7 +832,7 @@ internal unsafe partial class Module1 {
         return SendMessageW(*(int*)((nint)b + 32), 4363U, 9U, (ATL.bf*)hItem);
     }
     internal static unsafe int fua(CTreeCtrl* b, _TREEITEM* hItem, uint nState, uint nStateMask) {
-        return hlj(b, hItem, 8U, null, 0, 0, nState, nStateMask, 0);
+        return Mfc.CTreeCtrl_SetItem(b, hItem, 8U, null, 0, 0, nState, nStateMask, 0);
     }
     /// <summary>
     /// Message 4875 returns the selected tab index, or -1 when no tab is selected.

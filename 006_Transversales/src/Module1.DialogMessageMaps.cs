@@ -500,7 +500,7 @@ internal unsafe partial class Module1
     internal static void frq(CGraph* b, CDC* pDC) => DrawTicks(b, pDC, 1, 1);
 
     /// <summary>fmw: sets the text of a tree item (what the child edit or combo gives back).</summary>
-    internal static void fmw(CTreeOptionsCtrl* b, _TREEITEM* hItem, ATL.bf* text) => fma((CTreeCtrl*)b, hItem, has((ATL.bg*)text));
+    internal static void fmw(CTreeOptionsCtrl* b, _TREEITEM* hItem, ATL.bf* text) => fma((CTreeCtrl*)b, hItem, GetString((ATL.bg*)text));
 
     /// <summary>fmx: destroys the child edit / combo (at 116) if there is one.</summary>
     internal static void fmx(CTreeOptionsCtrl* b)
@@ -590,7 +590,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void gex(CSeleccionaCodigoDlg* b) => hdk((CDialog*)b);
+    internal static void gex(CSeleccionaCodigoDlg* b) => Mfc.CDialog_OnOK((CDialog*)b);
 
     /// <summary>gia: empties the two block lists (controls 15226 and 15152) before the dialog closes.</summary>
     internal static void gia(CTipoBloquesDlg* b)
@@ -613,14 +613,14 @@ internal unsafe partial class Module1
         int n = 0;
         if (lista != 0)
         {
-            SendMessageW(*(int*)((byte*)hbf((CWnd*)b, 15338) + 32), 0x0184, 0, 0);
+            SendMessageW(*(int*)((byte*)Mfc.GetDlgItem((CWnd*)b, 15338) + 32), 0x0184, 0, 0);
         }
         byte* chosen = null;
         for (; set != null; set = (byte*)*(int*)(set + 268), n++)
         {
             if (lista != 0)
             {
-                SendMessageW(*(int*)((byte*)hbf((CWnd*)b, 15338) + 32), 0x0180, 0, (int)chartowide((sbyte*)(set + 4)));
+                SendMessageW(*(int*)((byte*)Mfc.GetDlgItem((CWnd*)b, 15338) + 32), 0x0180, 0, (int)chartowide((sbyte*)(set + 4)));
             }
             if (n <= indice || chosen == null)
             {
@@ -629,7 +629,7 @@ internal unsafe partial class Module1
         }
         if (lista != 0 && n > 0)
         {
-            SendMessageW(*(int*)((byte*)hbf((CWnd*)b, 15338) + 32), 0x0186, (uint)Math.Min(Math.Max(indice, 0), n - 1), 0);
+            SendMessageW(*(int*)((byte*)Mfc.GetDlgItem((CWnd*)b, 15338) + 32), 0x0186, (uint)Math.Min(Math.Max(indice, 0), n - 1), 0);
         }
         if (tabla != 0)
         {
@@ -661,20 +661,20 @@ internal unsafe partial class Module1
     {
         byte* s = (byte*)sub;
         *((byte*)b + 35954) = 1;
-        SendMessageW(*(int*)((byte*)hbf((CWnd*)b, 15259) + 32), 241, s[80], 0);
-        SendMessageW(*(int*)((byte*)hbf((CWnd*)b, 15260) + 32), 241, s[44], 0);
-        SendMessageW(*(int*)((byte*)hbf((CWnd*)b, 15236) + 32), 0x014E, (uint)ConfigIndex(b, *(int*)(s + 32)), 0);
-        SendMessageW(*(int*)((byte*)hbf((CWnd*)b, 15242) + 32), 0x014E, (uint)ConfigIndex(b, *(int*)(s + 36)), 0);
-        SendMessageW(*(int*)((byte*)hbf((CWnd*)b, 15337) + 32), 0x014E, (uint)ConfigIndex(b, *(int*)(s + 40)), 0);
+        SendMessageW(*(int*)((byte*)Mfc.GetDlgItem((CWnd*)b, 15259) + 32), 241, s[80], 0);
+        SendMessageW(*(int*)((byte*)Mfc.GetDlgItem((CWnd*)b, 15260) + 32), 241, s[44], 0);
+        SendMessageW(*(int*)((byte*)Mfc.GetDlgItem((CWnd*)b, 15236) + 32), 0x014E, (uint)ConfigIndex(b, *(int*)(s + 32)), 0);
+        SendMessageW(*(int*)((byte*)Mfc.GetDlgItem((CWnd*)b, 15242) + 32), 0x014E, (uint)ConfigIndex(b, *(int*)(s + 36)), 0);
+        SendMessageW(*(int*)((byte*)Mfc.GetDlgItem((CWnd*)b, 15337) + 32), 0x014E, (uint)ConfigIndex(b, *(int*)(s + 40)), 0);
         *((byte*)b + 35954) = 0;
-        hbk(hbf((CWnd*)b, 15239), s[80] == 0 ? 1 : 0);
-        hbk(hbf((CWnd*)b, 15242), s[80] == 0 ? 1 : 0);
-        hbk(hbf((CWnd*)b, 15260), s[80] == 0 ? 1 : 0);
-        hbk(hbf((CWnd*)b, 15235), s[80] == 0 && s[44] != 0 ? 1 : 0);
-        hbk(hbf((CWnd*)b, 15337), s[80] == 0 && s[44] != 0 ? 1 : 0);
-        hbk(hbf((CWnd*)b, 15338), s[81] == 0 ? 1 : 0);
-        hbk(hbf((CWnd*)b, 15261), s[81] == 2 ? 1 : 0);
-        hbk(hbf((CWnd*)b, 15263), s[81] == 2 ? 1 : 0);
+        Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)b, 15239), s[80] == 0 ? 1 : 0);
+        Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)b, 15242), s[80] == 0 ? 1 : 0);
+        Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)b, 15260), s[80] == 0 ? 1 : 0);
+        Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)b, 15235), s[80] == 0 && s[44] != 0 ? 1 : 0);
+        Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)b, 15337), s[80] == 0 && s[44] != 0 ? 1 : 0);
+        Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)b, 15338), s[81] == 0 ? 1 : 0);
+        Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)b, 15261), s[81] == 2 ? 1 : 0);
+        Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)b, 15263), s[81] == 2 ? 1 : 0);
     }
 
     /// <summary>
@@ -688,7 +688,7 @@ internal unsafe partial class Module1
         {
             vol = (byte*)*(int*)(vol + 520);
         }
-        int list = *(int*)((byte*)hbf((CWnd*)b, 15336) + 32);
+        int list = *(int*)((byte*)Mfc.GetDlgItem((CWnd*)b, 15336) + 32);
         *((byte*)b + 35954) = 1;
         SendMessageW(list, 0x0184, 0, 0);
         int n = 0;
@@ -720,11 +720,11 @@ internal unsafe partial class Module1
         _TREEITEM* parent = item == null ? null : (_TREEITEM*)SendMessageW(tree, 4362, 3, (int)item);
         bool conjuntos = item != null && parent == null && (int)item == *(int*)((byte*)b + 33268);
         int pagina = conjuntos ? -1 : SendMessageW(*(int*)((byte*)b + 1312), 0x130B, 0, 0);
-        hml(hbf((CWnd*)b, 15338), conjuntos ? 1 : 0);
-        hml(hbf((CWnd*)b, 15346), conjuntos ? 1 : 0);
-        hml(hbf((CWnd*)b, 15161), conjuntos ? 0 : 1);
-        hml(hbf((CWnd*)b, 15345), pagina == 0 ? 1 : 0);
-        hml(hbf((CWnd*)b, 15344), pagina == 1 ? 1 : 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15338), conjuntos ? 1 : 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15346), conjuntos ? 1 : 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15161), conjuntos ? 0 : 1);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15345), pagina == 0 ? 1 : 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15344), pagina == 1 ? 1 : 0);
         int papa = -1, fila = -1;
         GetTreeSelectionIndices(b, 1, parent, item, &papa, &fila);
         TablePKsTransv table = GetControl((js*)((byte*)b + 2524));

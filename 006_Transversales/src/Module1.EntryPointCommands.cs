@@ -128,7 +128,7 @@ internal unsafe partial class Module1
     {
         T* d = NuevoDialogo<T>();
         ultimoResultado = Mfc.DoModal((CDialog*)d);
-        hdm((CDialog*)d);
+        Mfc.CDialog_Destruct((CDialog*)d);
         free(d);
     }
 
@@ -144,7 +144,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int OnInitDialogTransversales(CTransversalesDlg* b)
     {
-        hdi((CDialog*)b);
+        Mfc.CDialog_OnInitDialog((CDialog*)b);
         byte* d = (byte*)b;
         GetControl((jo*)(d + 2188)).Papa = (CWnd*)b;
         GetControl((jp*)(d + 2272)).Papa = (CWnd*)b;
@@ -204,7 +204,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int OnInitDialogTaludes(CTipoTaludesDlg* b)
     {
-        hdi((CDialog*)b);
+        Mfc.CDialog_OnInitDialog((CDialog*)b);
         euc((gt*)((byte*)b + 208)).Papa = (CWnd*)b;
         if (Sesion[4] == 0)
         {

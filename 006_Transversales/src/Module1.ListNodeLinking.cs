@@ -23,7 +23,7 @@ internal unsafe partial class Module1
         {
             int n = Math.Min(*(int*)(array + 8), nuevo);
             Buffer.MemoryCopy(viejos, datos, (long)nuevo * ancho, (long)n * ancho);
-            hdu(viejos);
+            Crt.free(viejos);
         }
         *(int*)array = (int)datos;
         *(int*)(array + 4) = nuevo;

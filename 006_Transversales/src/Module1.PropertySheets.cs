@@ -86,7 +86,7 @@ internal unsafe partial class Module1
     static void AbrirHoja<T>(T* h) where T : unmanaged
     {
         ultimoResultado = Mfc.CPropertySheet_DoModal((CPropertySheet*)h);
-        hdm((CDialog*)h);
+        Mfc.CDialog_Destruct((CDialog*)h);
         free(h);
     }
 

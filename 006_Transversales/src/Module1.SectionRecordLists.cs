@@ -590,7 +590,7 @@ internal partial class Module1 {
         // field is not cleared, so a second call would pass the same pointer again.
         if (*(int*)array != 0)
         {
-            hdu((void*)*(int*)array);
+            Crt.free((void*)*(int*)array);
         }
     }
 
@@ -598,7 +598,7 @@ internal partial class Module1 {
     {
         if (*(int*)array != 0)
         {
-            hdu((void*)*(int*)array);
+            Crt.free((void*)*(int*)array);
         }
     }
 
@@ -661,7 +661,7 @@ internal partial class Module1 {
     {
         if (*(int*)array != 0)
         {
-            hdu((void*)*(int*)array);
+            Crt.free((void*)*(int*)array);
         }
     }
 

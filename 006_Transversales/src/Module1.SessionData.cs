@@ -19,7 +19,7 @@ internal unsafe partial class Module1
         Buffer.MemoryCopy(Sesion, (byte*)d + 33320, 16, 16);
         ultimoResultado = Mfc.DoModal((CDialog*)d);
         Buffer.MemoryCopy((byte*)d + 33320, Sesion, 16, 16);
-        hdm((CDialog*)d);
+        Mfc.CDialog_Destruct((CDialog*)d);
         free(d);
     }
 
@@ -53,7 +53,7 @@ internal unsafe partial class Module1
         *(int*)((byte*)b + 136) = 0;
         if (leido == 5100)
         {
-            hdk((CDialog*)b);
+            Mfc.CDialog_OnOK((CDialog*)b);
         }
         else
         {
@@ -239,7 +239,7 @@ internal unsafe partial class Module1
     /// <summary>CVerVolumenDlg: the volume listing, at its first page (224).</summary>
     internal static int OnInitDialogVerVolumen(CVerVolumenDlg* b)
     {
-        hdi((CDialog*)b);
+        Mfc.CDialog_OnInitDialog((CDialog*)b);
         *(int*)((byte*)b + 224) = Paginar((CViewPro*)((byte*)b + 116), ListadoVolumenes().Count, 0);
         return 1;
     }
@@ -247,7 +247,7 @@ internal unsafe partial class Module1
     /// <summary>CImprimirTransporteTierrasDlg: the volume listing, then the page of the earth transport, at the first page (468).</summary>
     internal static int OnInitDialogTransporte(CImprimirTransporteTierrasDlg* b)
     {
-        hdi((CDialog*)b);
+        Mfc.CDialog_OnInitDialog((CDialog*)b);
         *(int*)((byte*)b + 468) = Paginar((CViewPro*)((byte*)b + 116), ListadoVolumenes().Count, 1);
         return 1;
     }

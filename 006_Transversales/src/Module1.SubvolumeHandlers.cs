@@ -34,7 +34,7 @@ internal partial class Module1
 		}
 		// LB_GETCURSEL returns -1 when no row is selected. The walk below can never reach -1, so
 		// it runs off the end and the null check returns.
-		int index = SendMessageW((HWND__*)*(int*)((nint)hbf((CWnd*)dlg, 15336) + 32), 392u, 0u, 0);
+		int index = SendMessageW((HWND__*)*(int*)((nint)Mfc.GetDlgItem((CWnd*)dlg, 15336) + 32), 392u, 0u, 0);
 		_SUBVOL* subvol = (_SUBVOL*)*(int*)((nint)vol + 512);
 		// This is the n-th subvolume of the volume, following the link at +112. List rows and list
 		// nodes must stay in the same order for the index to pick the right subvolume.
@@ -49,13 +49,13 @@ internal partial class Module1
 		*(sbyte*)((nint)subvol + 81) = 0;
 		// LB_RESETCONTENT, then one LB_ADDSTRING per station. The station list is rebuilt from the
 		// dialog's list at +33332, linked through +268.
-		SendMessageW((HWND__*)*(int*)((nint)hbf((CWnd*)dlg, 15338) + 32), 388u, 0u, 0);
+		SendMessageW((HWND__*)*(int*)((nint)Mfc.GetDlgItem((CWnd*)dlg, 15338) + 32), 388u, 0u, 0);
 		int count = 0;
 		for (_TRNRPKS* pks = (_TRNRPKS*)*(int*)((nint)dlg + 33332); pks != null; pks = (_TRNRPKS*)*(int*)((nint)pks + 268))
 		{
 			// Station text is stored narrow at +4 and widened before it is sent to the list box.
 			char* text = chartowide((sbyte*)((nint)pks + 4));
-			SendMessageW((HWND__*)*(int*)((nint)hbf((CWnd*)dlg, 15338) + 32), 384u, 0u, (int)text);
+			SendMessageW((HWND__*)*(int*)((nint)Mfc.GetDlgItem((CWnd*)dlg, 15338) + 32), 384u, 0u, (int)text);
 			count++;
 		}
 		if (count != 0)
@@ -71,12 +71,12 @@ internal partial class Module1
 			*(sbyte*)((nint)dlg + 35954) = 1;
 			// LB_SETCURSEL is sent with the guard byte set, so no selection handler writes the
 			// index back while it is being restored.
-			SendMessageW((HWND__*)*(int*)((nint)hbf((CWnd*)dlg, 15338) + 32), 390u, (uint)selection, 0);
+			SendMessageW((HWND__*)*(int*)((nint)Mfc.GetDlgItem((CWnd*)dlg, 15338) + 32), 390u, (uint)selection, 0);
 			*(sbyte*)((nint)dlg + 35954) = 0;
 		}
-		hbk(hbf((CWnd*)dlg, 15338), 1);
-		hbk(hbf((CWnd*)dlg, 15261), 0);
-		hbk(hbf((CWnd*)dlg, 15263), 0);
+		Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)dlg, 15338), 1);
+		Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)dlg, 15261), 0);
+		Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)dlg, 15263), 0);
 		*(sbyte*)((nint)dlg + 35952) = 1;
 	}
 
@@ -100,7 +100,7 @@ internal partial class Module1
 		{
 			return;
 		}
-		int index = SendMessageW((HWND__*)*(int*)((nint)hbf((CWnd*)dlg, 15336) + 32), 392u, 0u, 0);
+		int index = SendMessageW((HWND__*)*(int*)((nint)Mfc.GetDlgItem((CWnd*)dlg, 15336) + 32), 392u, 0u, 0);
 		_SUBVOL* subvol = (_SUBVOL*)*(int*)((nint)vol + 512);
 		for (int n = 0; subvol != null && n != index; n++)
 		{
@@ -111,9 +111,9 @@ internal partial class Module1
 			return;
 		}
 		*(sbyte*)((nint)subvol + 81) = 2;
-		hbk(hbf((CWnd*)dlg, 15338), 0);
-		hbk(hbf((CWnd*)dlg, 15261), 1);
-		hbk(hbf((CWnd*)dlg, 15263), 1);
+		Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)dlg, 15338), 0);
+		Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)dlg, 15261), 1);
+		Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)dlg, 15263), 1);
 		*(sbyte*)((nint)dlg + 35952) = 1;
 	}
 
@@ -137,7 +137,7 @@ internal partial class Module1
 		{
 			return;
 		}
-		int index = SendMessageW((HWND__*)*(int*)((nint)hbf((CWnd*)dlg, 15336) + 32), 392u, 0u, 0);
+		int index = SendMessageW((HWND__*)*(int*)((nint)Mfc.GetDlgItem((CWnd*)dlg, 15336) + 32), 392u, 0u, 0);
 		_SUBVOL* subvol = (_SUBVOL*)*(int*)((nint)vol + 512);
 		for (int n = 0; subvol != null && n != index; n++)
 		{
@@ -149,7 +149,7 @@ internal partial class Module1
 		}
 		// CB_GETCURSEL returns -1 with no selection. The walk then reaches null and nothing is
 		// written.
-		int configIndex = SendMessageW((HWND__*)*(int*)((nint)hbf((CWnd*)dlg, 15236) + 32), 327u, 0u, 0);
+		int configIndex = SendMessageW((HWND__*)*(int*)((nint)Mfc.GetDlgItem((CWnd*)dlg, 15236) + 32), 327u, 0u, 0);
 		_CONFIGTRANS* config = (_CONFIGTRANS*)*(int*)((nint)dlg + 33324);
 		for (int n = 0; config != null && n != configIndex; n++)
 		{
@@ -184,7 +184,7 @@ internal partial class Module1
 		{
 			return;
 		}
-		int index = SendMessageW((HWND__*)*(int*)((nint)hbf((CWnd*)dlg, 15336) + 32), 392u, 0u, 0);
+		int index = SendMessageW((HWND__*)*(int*)((nint)Mfc.GetDlgItem((CWnd*)dlg, 15336) + 32), 392u, 0u, 0);
 		_SUBVOL* subvol = (_SUBVOL*)*(int*)((nint)vol + 512);
 		for (int n = 0; subvol != null && n != index; n++)
 		{
@@ -194,7 +194,7 @@ internal partial class Module1
 		{
 			return;
 		}
-		int configIndex = SendMessageW((HWND__*)*(int*)((nint)hbf((CWnd*)dlg, 15242) + 32), 327u, 0u, 0);
+		int configIndex = SendMessageW((HWND__*)*(int*)((nint)Mfc.GetDlgItem((CWnd*)dlg, 15242) + 32), 327u, 0u, 0);
 		_CONFIGTRANS* config = (_CONFIGTRANS*)*(int*)((nint)dlg + 33324);
 		for (int n = 0; config != null && n != configIndex; n++)
 		{
@@ -227,7 +227,7 @@ internal partial class Module1
 		{
 			return;
 		}
-		int index = SendMessageW((HWND__*)*(int*)((nint)hbf((CWnd*)dlg, 15336) + 32), 392u, 0u, 0);
+		int index = SendMessageW((HWND__*)*(int*)((nint)Mfc.GetDlgItem((CWnd*)dlg, 15336) + 32), 392u, 0u, 0);
 		_SUBVOL* subvol = (_SUBVOL*)*(int*)((nint)vol + 512);
 		for (int n = 0; subvol != null && n != index; n++)
 		{
@@ -239,15 +239,15 @@ internal partial class Module1
 		}
 		// BM_GETCHECK returns nonzero for both checked and indeterminate, and both are stored as
 		// 1.
-		byte check = (byte)((SendMessageW((HWND__*)*(int*)((nint)hbf((CWnd*)dlg, 15259) + 32), 240u, 0u, 0) == 0) ? 0 : 1);
+		byte check = (byte)((SendMessageW((HWND__*)*(int*)((nint)Mfc.GetDlgItem((CWnd*)dlg, 15259) + 32), 240u, 0u, 0) == 0) ? 0 : 1);
 		byte* flag = (byte*)((nint)subvol + 80);
 		*flag = check;
-		hbk(hbf((CWnd*)dlg, 15239), (check == 0) ? 1 : 0);
-		hbk(hbf((CWnd*)dlg, 15242), (*flag == 0) ? 1 : 0);
-		hbk(hbf((CWnd*)dlg, 15260), (*flag == 0) ? 1 : 0);
+		Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)dlg, 15239), (check == 0) ? 1 : 0);
+		Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)dlg, 15242), (*flag == 0) ? 1 : 0);
+		Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)dlg, 15260), (*flag == 0) ? 1 : 0);
 		// These two controls depend on both the new flag at +80 and the subvolume byte at +44.
-		hbk(hbf((CWnd*)dlg, 15235), (*flag == 0 && *(byte*)((nint)subvol + 44) != 0) ? 1 : 0);
-		hbk(hbf((CWnd*)dlg, 15337), (*flag == 0 && *(byte*)((nint)subvol + 44) != 0) ? 1 : 0);
+		Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)dlg, 15235), (*flag == 0 && *(byte*)((nint)subvol + 44) != 0) ? 1 : 0);
+		Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)dlg, 15337), (*flag == 0 && *(byte*)((nint)subvol + 44) != 0) ? 1 : 0);
 		*(sbyte*)((nint)dlg + 35952) = 1;
 	}
 
@@ -267,7 +267,7 @@ internal partial class Module1
 		{
 			return;
 		}
-		int index = SendMessageW((HWND__*)*(int*)((nint)hbf((CWnd*)dlg, 15336) + 32), 392u, 0u, 0);
+		int index = SendMessageW((HWND__*)*(int*)((nint)Mfc.GetDlgItem((CWnd*)dlg, 15336) + 32), 392u, 0u, 0);
 		// The head pointer is passed by address so that gof can change the list's first node.
 		_SUBVOL** head = (_SUBVOL**)((nint)vol + 512);
 		_SUBVOL* subvol = (_SUBVOL*)*(int*)head;
@@ -284,7 +284,7 @@ internal partial class Module1
 		subvol = gof((CTrans*)((nint)dlg + 33312), head, subvol);
 		if (subvol != null)
 		{
-			SendMessageW((HWND__*)*(int*)((nint)hbf((CWnd*)dlg, 15336) + 32), 386u, (uint)index, 0);
+			SendMessageW((HWND__*)*(int*)((nint)Mfc.GetDlgItem((CWnd*)dlg, 15336) + 32), 386u, (uint)index, 0);
 			fzn(dlg, vol, subvol);
 		}
 		else
@@ -388,7 +388,7 @@ internal partial class Module1
 		{
 			return;
 		}
-		int index = SendMessageW((HWND__*)*(int*)((nint)hbf((CWnd*)dlg, 15336) + 32), 392u, 0u, 0);
+		int index = SendMessageW((HWND__*)*(int*)((nint)Mfc.GetDlgItem((CWnd*)dlg, 15336) + 32), 392u, 0u, 0);
 		_SUBVOL* subvol = (_SUBVOL*)*(int*)((nint)vol + 512);
 		for (int n = 0; subvol != null && n != index; n++)
 		{
@@ -396,14 +396,14 @@ internal partial class Module1
 		}
 		if (subvol != null)
 		{
-			HWND__* pkList = (HWND__*)*(int*)((nint)hbf((CWnd*)dlg, 15338) + 32);
+			HWND__* pkList = (HWND__*)*(int*)((nint)Mfc.GetDlgItem((CWnd*)dlg, 15338) + 32);
 			*(double*)((nint)subvol + 88) = SendMessageW(pkList, 392u, 0u, 0);
 		}
 	}
 
 	internal unsafe static void OnSysCommand(CTransversalesDlg* dlg, uint nID, int lParam)
 	{
-		hhy((CWnd*)dlg);
+		Mfc.Default((CWnd*)dlg);
 	}
 
 	internal unsafe static void OnActivate(CTransversalesDlg* dlg, uint nState, CWnd* pWndOther, int bMinimized)
@@ -418,7 +418,7 @@ internal partial class Module1
 		// dereferenced.
 		if (((TableCodigos)table).dataGridView1.CurrentCell == null)
 		{
-			hhy((CWnd*)dlg);
+			Mfc.Default((CWnd*)dlg);
 			return;
 		}
 		Microsoft.VisualC.MFC.CWinFormsControlSite* site2 = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)dlg + 2520);
@@ -459,7 +459,7 @@ internal partial class Module1
 			}
 			((TableCodigos)table6).dataGridView1.CurrentCell = table5.dataGridView1.Rows[rowIndex].Cells[column];
 		}
-		hhy((CWnd*)dlg);
+		Mfc.Default((CWnd*)dlg);
 	}
 
 	internal unsafe static int OnTableNotify(CTransversalesDlg* dlg, uint wParam, int lParam)
@@ -477,7 +477,7 @@ internal partial class Module1
 	internal unsafe static bool CStringEquals(ATL.bf* str1, ATL.bf* str2)
 	{
 		// Returns true only when hkf returns 0 for the two strings.
-		return hkf(str1, has((ATL.bg*)str2)) == 0;
+		return CStringCompare(str1, GetString((ATL.bg*)str2)) == 0;
 	}
 
 	/// <summary>
@@ -578,7 +578,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void DDX_ManagedControl(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.jo* control)
 	{
-		if (*(int*)((nint)control + 32) == 0 && hiv((CWnd*)control) == null && gdx(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0)
+		if (*(int*)((nint)control + 32) == 0 && Mfc.GetControlUnknown((CWnd*)control) == null && gdx(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0)
 		{
 			AfxThrowNotSupportedException();
 		}
@@ -586,7 +586,7 @@ internal partial class Module1
 
 	internal unsafe static void DDX_ManagedControl(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.jp* control)
 	{
-		if (*(int*)((nint)control + 32) == 0 && hiv((CWnd*)control) == null && gdy(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0)
+		if (*(int*)((nint)control + 32) == 0 && Mfc.GetControlUnknown((CWnd*)control) == null && gdy(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0)
 		{
 			AfxThrowNotSupportedException();
 		}
@@ -594,7 +594,7 @@ internal partial class Module1
 
 	internal unsafe static void DDX_ManagedControl(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.jq* control)
 	{
-		if (*(int*)((nint)control + 32) == 0 && hiv((CWnd*)control) == null && gdz(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0)
+		if (*(int*)((nint)control + 32) == 0 && Mfc.GetControlUnknown((CWnd*)control) == null && gdz(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0)
 		{
 			AfxThrowNotSupportedException();
 		}
@@ -602,7 +602,7 @@ internal partial class Module1
 
 	internal unsafe static void DDX_ManagedControl(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.jr* control)
 	{
-		if (*(int*)((nint)control + 32) == 0 && hiv((CWnd*)control) == null && gea(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0)
+		if (*(int*)((nint)control + 32) == 0 && Mfc.GetControlUnknown((CWnd*)control) == null && gea(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0)
 		{
 			AfxThrowNotSupportedException();
 		}
@@ -610,7 +610,7 @@ internal partial class Module1
 
 	internal unsafe static void DDX_ManagedControl(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.js* control)
 	{
-		if (*(int*)((nint)control + 32) == 0 && hiv((CWnd*)control) == null && geb(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0)
+		if (*(int*)((nint)control + 32) == 0 && Mfc.GetControlUnknown((CWnd*)control) == null && geb(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0)
 		{
 			AfxThrowNotSupportedException();
 		}
@@ -618,7 +618,7 @@ internal partial class Module1
 
 	internal unsafe static void DDX_ManagedControl(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.jt* control)
 	{
-		if (*(int*)((nint)control + 32) == 0 && hiv((CWnd*)control) == null && gec(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0)
+		if (*(int*)((nint)control + 32) == 0 && Mfc.GetControlUnknown((CWnd*)control) == null && gec(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0)
 		{
 			AfxThrowNotSupportedException();
 		}
@@ -626,7 +626,7 @@ internal partial class Module1
 
 	internal unsafe static void DDX_ManagedControl(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.ju* control)
 	{
-		if (*(int*)((nint)control + 32) == 0 && hiv((CWnd*)control) == null && ged(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0)
+		if (*(int*)((nint)control + 32) == 0 && Mfc.GetControlUnknown((CWnd*)control) == null && ged(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0)
 		{
 			AfxThrowNotSupportedException();
 		}
@@ -634,7 +634,7 @@ internal partial class Module1
 
 	internal unsafe static void DDX_ManagedControl(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.jv* control)
 	{
-		if (*(int*)((nint)control + 32) == 0 && hiv((CWnd*)control) == null && gee(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0)
+		if (*(int*)((nint)control + 32) == 0 && Mfc.GetControlUnknown((CWnd*)control) == null && gee(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0)
 		{
 			AfxThrowNotSupportedException();
 		}
@@ -731,7 +731,7 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* GetRuntimeClassSeleccionaCodigo()
 	{
-		return heo();
+		return Mfc.CDialog_GetThisClass();
 	}
 
 	internal unsafe static void DoDataExchange(CSeleccionaCodigoDlg* dlg, CDataExchange* pDX)
@@ -753,7 +753,7 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* GetRuntimeClassSeleccionarCapaCombo()
 	{
-		return heo();
+		return Mfc.CDialog_GetThisClass();
 	}
 
 	internal unsafe static void DoDataExchange(CSeleccionarCapaComboDlg* dlg, CDataExchange* pDX)
@@ -777,7 +777,7 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* GetRuntimeClassSeleccionarLimites()
 	{
-		return heo();
+		return Mfc.CDialog_GetThisClass();
 	}
 
 	internal unsafe static void DoDataExchange(CSeleccionarLimitesDlg* dlg, CDataExchange* pDX)
@@ -791,7 +791,7 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* GetRuntimeClassSeleccionarListaPKs()
 	{
-		return heo();
+		return Mfc.CDialog_GetThisClass();
 	}
 
 	internal unsafe static void DoDataExchange(CSeleccionarListaPKs* dlg, CDataExchange* pDX)
@@ -805,7 +805,7 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* GetRuntimeClassSeleccionarOperacion()
 	{
-		return heo();
+		return Mfc.CDialog_GetThisClass();
 	}
 
 	internal unsafe static void DoDataExchange(CSeleccionarOperacionDlg* dlg, CDataExchange* pDX)
@@ -823,31 +823,31 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void DisableOperacion(CSeleccionarOperacionDlg* dlg)
 	{
-		hbk(hbf((CWnd*)dlg, 12536), 0);
-		hbk(hbf((CWnd*)dlg, 15138), 0);
+		Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)dlg, 12536), 0);
+		Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)dlg, 15138), 0);
 	}
 
 	internal unsafe static void EnableOperacion(CSeleccionarOperacionDlg* dlg)
 	{
-		hbk(hbf((CWnd*)dlg, 12536), 1);
-		hbk(hbf((CWnd*)dlg, 15138), 1);
+		Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)dlg, 12536), 1);
+		Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)dlg, 15138), 1);
 	}
 
 	internal unsafe static void DisableRenovacion(CSeleccionarOperacionDlg* dlg)
 	{
-		hbk(hbf((CWnd*)dlg, 12537), 0);
-		hbk(hbf((CWnd*)dlg, 15141), 0);
+		Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)dlg, 12537), 0);
+		Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)dlg, 15141), 0);
 	}
 
 	internal unsafe static void EnableRenovacion(CSeleccionarOperacionDlg* dlg)
 	{
-		hbk(hbf((CWnd*)dlg, 12537), 1);
-		hbk(hbf((CWnd*)dlg, 15141), 1);
+		Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)dlg, 12537), 1);
+		Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)dlg, 15141), 1);
 	}
 
 	internal unsafe static CRuntimeClass* GetRuntimeClassTamanoTransversales()
 	{
-		return heo();
+		return Mfc.CDialog_GetThisClass();
 	}
 
 	internal unsafe static void DoDataExchange(CTamanoTransversales* dlg, CDataExchange* pDX)
@@ -861,7 +861,7 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* GetRuntimeClassTipoBloques()
 	{
-		return heo();
+		return Mfc.CDialog_GetThisClass();
 	}
 
 	internal unsafe static void DoDataExchange(CTipoBloquesDlg* dlg, CDataExchange* pDX)
@@ -879,7 +879,7 @@ internal partial class Module1
 	{
 		// gia runs before the base dialog call hdl, so it still acts on a live dialog.
 		gia(dlg);
-		hdl((CDialog*)dlg);
+		Mfc.CDialog_OnCancel((CDialog*)dlg);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -927,7 +927,7 @@ internal partial class Module1
 	internal unsafe static bool LeeString(uint nID, ATL.bf* str, int seccion, int linea)
 	{
 		// seccion and linea are not used. Only the resource ID is passed to haw.
-		return haw(str, nID) != 0;
+		return CStringLoadString(str, nID) != 0;
 	}
 
 	internal unsafe static _MOVIDO* InitMovido(_MOVIDO* movido)

@@ -4,14 +4,14 @@ internal partial class Module1
 {
     internal static unsafe Acad.ErrorStatus acdbOpenObject(AcDbEntity** pEnt, AcDbObjectId id, AcDb.OpenMode mode) => acdbOpenAcDbEntity(pEnt, id, mode, false);
 
-    internal static unsafe void fuj(Microsoft.VisualC.MFC.jo* b) => hev((CWnd*)b);
-    internal static unsafe void fuk(Microsoft.VisualC.MFC.jp* b) => hev((CWnd*)b);
-    internal static unsafe void ful(Microsoft.VisualC.MFC.jq* b) => hev((CWnd*)b);
-    internal static unsafe void fum(Microsoft.VisualC.MFC.jr* b) => hev((CWnd*)b);
-    internal static unsafe void fun(Microsoft.VisualC.MFC.js* b) => hev((CWnd*)b);
-    internal static unsafe void fuo(Microsoft.VisualC.MFC.jt* b) => hev((CWnd*)b);
-    internal static unsafe void fup(Microsoft.VisualC.MFC.ju* b) => hev((CWnd*)b);
-    internal static unsafe void fuq(Microsoft.VisualC.MFC.jv* b) => hev((CWnd*)b);
+    internal static unsafe void fuj(Microsoft.VisualC.MFC.jo* b) => Mfc.CWnd_Destruct((CWnd*)b);
+    internal static unsafe void fuk(Microsoft.VisualC.MFC.jp* b) => Mfc.CWnd_Destruct((CWnd*)b);
+    internal static unsafe void ful(Microsoft.VisualC.MFC.jq* b) => Mfc.CWnd_Destruct((CWnd*)b);
+    internal static unsafe void fum(Microsoft.VisualC.MFC.jr* b) => Mfc.CWnd_Destruct((CWnd*)b);
+    internal static unsafe void fun(Microsoft.VisualC.MFC.js* b) => Mfc.CWnd_Destruct((CWnd*)b);
+    internal static unsafe void fuo(Microsoft.VisualC.MFC.jt* b) => Mfc.CWnd_Destruct((CWnd*)b);
+    internal static unsafe void fup(Microsoft.VisualC.MFC.ju* b) => Mfc.CWnd_Destruct((CWnd*)b);
+    internal static unsafe void fuq(Microsoft.VisualC.MFC.jv* b) => Mfc.CWnd_Destruct((CWnd*)b);
     /// <summary>
     /// The pointer is offset by 4 bytes before being passed to ffp.
     /// </summary>
@@ -88,95 +88,95 @@ internal partial class Module1
                 }
             }
         }
-        hml(hbf((CWnd*)b, 15097), 0);
-        hml(hbf((CWnd*)b, 14016), 0);
-        hml(hbf((CWnd*)b, 14031), 0);
-        hml(hbf((CWnd*)b, 15175), 0);
-        hml(hbf((CWnd*)b, 15181), 0);
-        hml(hbf((CWnd*)b, 15101), 0);
-        hml(hbf((CWnd*)b, 14019), 0);
-        hml(hbf((CWnd*)b, 15184), 0);
-        hml(hbf((CWnd*)b, 15186), 0);
-        hml(hbf((CWnd*)b, 14021), 0);
-        hml(hbf((CWnd*)b, 14024), 0);
-        hml(hbf((CWnd*)b, 14017), 0);
-        hml(hbf((CWnd*)b, 14015), 0);
-        hml(hbf((CWnd*)b, 14018), 0);
-        hml(hbf((CWnd*)b, 14020), 0);
-        hml(hbf((CWnd*)b, 14022), 0);
-        hml(hbf((CWnd*)b, 14005), 0);
-        hml(hbf((CWnd*)b, 14006), 0);
-        hml(hbf((CWnd*)b, 15339), 0);
-        hml(hbf((CWnd*)b, 100001), 0);
-        hml(hbf((CWnd*)b, 15340), 0);
-        hml(hbf((CWnd*)b, 100005), 0);
-        hml(hbf((CWnd*)b, 100004), 0);
-        hml(hbf((CWnd*)b, 14009), 0);
-        hml(hbf((CWnd*)b, 14032), 0);
-        hml(hbf((CWnd*)b, 15008), 0);
-        hml(hbf((CWnd*)b, 14026), 0);
-        hml(hbf((CWnd*)b, 15023), 0);
-        hml(hbf((CWnd*)b, 15035), 0);
-        hml(hbf((CWnd*)b, 15341), 0);
-        hml(hbf((CWnd*)b, 15188), 0);
-        hml(hbf((CWnd*)b, 15191), 0);
-        hml(hbf((CWnd*)b, 15194), 0);
-        hml(hbf((CWnd*)b, 15202), 0);
-        hml(hbf((CWnd*)b, 15205), 0);
-        hml(hbf((CWnd*)b, 15197), 0);
-        hml(hbf((CWnd*)b, 15199), 0);
-        hml(hbf((CWnd*)b, 14029), 0);
-        hml(hbf((CWnd*)b, 14010), 0);
-        hml(hbf((CWnd*)b, 14011), 0);
-        hml(hbf((CWnd*)b, 15342), 0);
-        hml(hbf((CWnd*)b, 14030), 0);
-        hml(hbf((CWnd*)b, 15228), 0);
-        hml(hbf((CWnd*)b, 15264), 0);
-        hml(hbf((CWnd*)b, 15234), 0);
-        hml(hbf((CWnd*)b, 15239), 0);
-        hml(hbf((CWnd*)b, 15274), 0);
-        hml(hbf((CWnd*)b, 15338), 0);
-        hml(hbf((CWnd*)b, 15268), 0);
-        hml(hbf((CWnd*)b, 15231), 0);
-        hml(hbf((CWnd*)b, 15261), 0);
-        hml(hbf((CWnd*)b, 15263), 0);
-        hml(hbf((CWnd*)b, 15259), 0);
-        hml(hbf((CWnd*)b, 15262), 0);
-        hml(hbf((CWnd*)b, 15266), 0);
-        hml(hbf((CWnd*)b, 15267), 0);
-        hml(hbf((CWnd*)b, 15236), 0);
-        hml(hbf((CWnd*)b, 15242), 0);
-        hml(hbf((CWnd*)b, 15269), 0);
-        hml(hbf((CWnd*)b, 15271), 0);
-        hml(hbf((CWnd*)b, 15273), 0);
-        hml(hbf((CWnd*)b, 15275), 0);
-        hml(hbf((CWnd*)b, 15277), 0);
-        hml(hbf((CWnd*)b, 15279), 0);
-        hml(hbf((CWnd*)b, 15336), 0);
-        hml(hbf((CWnd*)b, 15232), 0);
-        hml(hbf((CWnd*)b, 15276), 0);
-        hml(hbf((CWnd*)b, 15260), 0);
-        hml(hbf((CWnd*)b, 15235), 0);
-        hml(hbf((CWnd*)b, 15337), 0);
-        hml(hbf((CWnd*)b, 15237), 0);
-        hml(hbf((CWnd*)b, 15238), 0);
-        hml(hbf((CWnd*)b, 15257), 0);
-        hml(hbf((CWnd*)b, 15258), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15097), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14016), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14031), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15175), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15181), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15101), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14019), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15184), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15186), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14021), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14024), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14017), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14015), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14018), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14020), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14022), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14005), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14006), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15339), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 100001), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15340), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 100005), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 100004), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14009), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14032), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15008), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14026), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15023), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15035), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15341), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15188), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15191), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15194), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15202), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15205), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15197), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15199), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14029), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14010), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14011), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15342), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14030), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15228), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15264), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15234), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15239), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15274), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15338), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15268), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15231), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15261), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15263), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15259), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15262), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15266), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15267), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15236), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15242), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15269), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15271), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15273), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15275), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15277), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15279), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15336), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15232), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15276), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15260), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15235), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15337), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15237), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15238), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15257), 0);
+        Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15258), 0);
         switch (tab)
         {
         case 0:
             {
-                hml(hbf((CWnd*)b, 15045), 1);
-                hml(hbf((CWnd*)b, 15049), 0);
-                hml(hbf((CWnd*)b, 15051), 0);
-                hml(hbf((CWnd*)b, 15161), 0);
-                hml(hbf((CWnd*)b, 15346), 0);
-                hml(hbf((CWnd*)b, 15345), 0);
-                hml(hbf((CWnd*)b, 15344), 0);
-                hml(hbf((CWnd*)b, 15017), 0);
-                hml(hbf((CWnd*)b, 15019), 0);
-                hml(hbf((CWnd*)b, 15024), 0);
-                hml(hbf((CWnd*)b, 15168), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15045), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15049), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15051), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15161), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15346), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15345), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15344), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15017), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15019), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15024), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15168), 0);
                 // Hides up to rows × columns graphic windows, with the counts at 3844 and 3840,
                 // following links at offset 24. For example, 2 rows and 3 columns hide at most six
                 // windows. The walk stops early if the list runs out.
@@ -187,7 +187,7 @@ internal partial class Module1
                     {
                         while (graphic != null)
                         {
-                            hml((CWnd*)*(int*)((IntPtr)graphic + 20), 0);
+                            Mfc.ShowWindow((CWnd*)*(int*)((IntPtr)graphic + 20), 0);
                             graphic = (_PGRAFICO*)*(int*)((IntPtr)graphic + 24);
                             column++;
                             if (column >= *(int*)((IntPtr)b + 3840))
@@ -203,11 +203,11 @@ internal partial class Module1
                         break;
                     }
                 }
-                hml(hbf((CWnd*)b, 15087), 0);
-                hml(hbf((CWnd*)b, 15090), 0);
-                hml(hbf((CWnd*)b, 15094), 0);
-                hml(hbf((CWnd*)b, 14023), 0);
-                hml(hbf((CWnd*)b, 14003), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15087), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15090), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15094), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14023), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14003), 0);
                 // parent stays null when no item is selected. The root comparisons below then rely
                 // on item also being null.
                 _TREEITEM* parent = null;
@@ -223,144 +223,144 @@ internal partial class Module1
                 if (((int)item == root && parent == null) || (int)parent == root)
                 {
                     int num = (((int)item != root) ? 1 : 0);
-                    hml(hbf((CWnd*)b, 15138), num);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15138), num);
                     num = (((int)item != root) ? 1 : 0);
-                    hml(hbf((CWnd*)b, 15141), num);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15141), num);
                     num = (((int)item != root) ? 1 : 0);
-                    hml(hbf((CWnd*)b, 15147), num);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15147), num);
                     num = (((int)item != root) ? 1 : 0);
-                    hml(hbf((CWnd*)b, 15152), num);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15152), num);
                     num = (((int)item != root) ? 1 : 0);
-                    hml(hbf((CWnd*)b, 15158), num);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15158), num);
                     num = (((int)item != root) ? 1 : 0);
-                    hml(hbf((CWnd*)b, 15178), num);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15178), num);
                     num = (((int)item != root) ? 1 : 0);
-                    hml(hbf((CWnd*)b, 15031), num);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15031), num);
                     num = (((int)item != root) ? 1 : 0);
-                    hml(hbf((CWnd*)b, 13000), num);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 13000), num);
                     num = (((int)item != root) ? 1 : 0);
-                    hml(hbf((CWnd*)b, 13001), num);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 13001), num);
                     num = (((int)item != root) ? 1 : 0);
-                    hml(hbf((CWnd*)b, 13002), num);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 13002), num);
                     num = (((int)item != root) ? 1 : 0);
-                    hml(hbf((CWnd*)b, 14033), num);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14033), num);
                     num = (((int)item != root) ? 1 : 0);
-                    hml(hbf((CWnd*)b, 14037), num);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14037), num);
                     num = (((int)item != root) ? 1 : 0);
-                    hml(hbf((CWnd*)b, 14038), num);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14038), num);
                     num = (((int)item != root) ? 1 : 0);
-                    hml(hbf((CWnd*)b, 12536), num);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 12536), num);
                     num = (((int)item != root) ? 1 : 0);
-                    hml(hbf((CWnd*)b, 15179), num);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15179), num);
                     num = (((int)item != root) ? 1 : 0);
-                    hml(hbf((CWnd*)b, 14034), num);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14034), num);
                     num = (((int)item != root) ? 1 : 0);
-                    hml(hbf((CWnd*)b, 13003), num);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 13003), num);
                     num = (((int)item != root) ? 1 : 0);
-                    hml(hbf((CWnd*)b, 15159), num);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15159), num);
                     num = (((int)item != root) ? 1 : 0);
-                    hml(hbf((CWnd*)b, 13004), num);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 13004), num);
                     num = (((int)item == root) ? 1 : 0);
-                    hml(hbf((CWnd*)b, 15343), num);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15343), num);
                 }
                 // Each stored tree-item handle, at offsets 33276 to 33300, selects the option
                 // group that is shown. Several of these tests can match at the same time, because
                 // they are separate ifs.
                 if ((int)item == *(int*)((IntPtr)b + 33276))
                 {
-                    hml(hbf((CWnd*)b, 15097), 1);
-                    hml(hbf((CWnd*)b, 14016), 1);
-                    hml(hbf((CWnd*)b, 14031), 1);
-                    hml(hbf((CWnd*)b, 15175), 1);
-                    hml(hbf((CWnd*)b, 15181), 1);
-                    hml(hbf((CWnd*)b, 15101), 1);
-                    hml(hbf((CWnd*)b, 14019), 1);
-                    hml(hbf((CWnd*)b, 15184), 1);
-                    hml(hbf((CWnd*)b, 15186), 1);
-                    hml(hbf((CWnd*)b, 14021), 1);
-                    hml(hbf((CWnd*)b, 14024), 1);
-                    hml(hbf((CWnd*)b, 14017), 1);
-                    hml(hbf((CWnd*)b, 14015), 1);
-                    hml(hbf((CWnd*)b, 14018), 1);
-                    hml(hbf((CWnd*)b, 14020), 1);
-                    hml(hbf((CWnd*)b, 14022), 1);
-                    hml(hbf((CWnd*)b, 14005), 1);
-                    hml(hbf((CWnd*)b, 14006), 1);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15097), 1);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14016), 1);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14031), 1);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15175), 1);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15181), 1);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15101), 1);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14019), 1);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15184), 1);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15186), 1);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14021), 1);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14024), 1);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14017), 1);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14015), 1);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14018), 1);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14020), 1);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14022), 1);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14005), 1);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14006), 1);
                 }
                 // For children of the item at 33276, each sub-item shows only its own controls.
                 // The visibility is 1 exactly when the selection equals that stored handle.
                 if ((int)parent == *(int*)((IntPtr)b + 33276))
                 {
                     int num = (((int)item == *(int*)((IntPtr)b + 33288)) ? 1 : 0);
-                    hml(hbf((CWnd*)b, 15339), num);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15339), num);
                     num = (((int)item == *(int*)((IntPtr)b + 33288)) ? 1 : 0);
-                    hml(hbf((CWnd*)b, 100001), num);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 100001), num);
                     num = (((int)item == *(int*)((IntPtr)b + 33292)) ? 1 : 0);
-                    hml(hbf((CWnd*)b, 15340), num);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15340), num);
                     num = (((int)item == *(int*)((IntPtr)b + 33292)) ? 1 : 0);
-                    hml(hbf((CWnd*)b, 100005), num);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 100005), num);
                     num = (((int)item == *(int*)((IntPtr)b + 33296)) ? 1 : 0);
-                    hml(hbf((CWnd*)b, 100004), num);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 100004), num);
                     num = (((int)item == *(int*)((IntPtr)b + 33300)) ? 1 : 0);
-                    hml(hbf((CWnd*)b, 14009), num);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14009), num);
                     num = (((int)item == *(int*)((IntPtr)b + 33300)) ? 1 : 0);
-                    hml(hbf((CWnd*)b, 14032), num);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14032), num);
                     num = (((int)item == *(int*)((IntPtr)b + 33300)) ? 1 : 0);
-                    hml(hbf((CWnd*)b, 15008), num);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15008), num);
                     num = (((int)item == *(int*)((IntPtr)b + 33300)) ? 1 : 0);
-                    hml(hbf((CWnd*)b, 14026), num);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14026), num);
                     num = (((int)item == *(int*)((IntPtr)b + 33300)) ? 1 : 0);
-                    hml(hbf((CWnd*)b, 15023), num);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15023), num);
                     num = (((int)item == *(int*)((IntPtr)b + 33300)) ? 1 : 0);
-                    hml(hbf((CWnd*)b, 15035), num);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15035), num);
                     num = (((int)item == *(int*)((IntPtr)b + 33300)) ? 1 : 0);
-                    hml(hbf((CWnd*)b, 15341), num);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15341), num);
                 }
                 if ((int)item == *(int*)((IntPtr)b + 33280))
                 {
-                    hml(hbf((CWnd*)b, 15188), 1);
-                    hml(hbf((CWnd*)b, 15191), 1);
-                    hml(hbf((CWnd*)b, 15194), 1);
-                    hml(hbf((CWnd*)b, 15202), 1);
-                    hml(hbf((CWnd*)b, 15205), 1);
-                    hml(hbf((CWnd*)b, 15197), 1);
-                    hml(hbf((CWnd*)b, 15199), 1);
-                    hml(hbf((CWnd*)b, 14029), 1);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15188), 1);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15191), 1);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15194), 1);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15202), 1);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15205), 1);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15197), 1);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15199), 1);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14029), 1);
                 }
                 if ((int)item == *(int*)((IntPtr)b + 33284))
                 {
-                    hml(hbf((CWnd*)b, 14010), 1);
-                    hml(hbf((CWnd*)b, 14011), 1);
-                    hml(hbf((CWnd*)b, 15342), 1);
-                    hml(hbf((CWnd*)b, 14030), 1);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14010), 1);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14011), 1);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15342), 1);
+                    Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14030), 1);
                 }
                 break;
             }
         case 1:
             {
-                hml(hbf((CWnd*)b, 15045), 0);
-                hml(hbf((CWnd*)b, 15049), 1);
-                hml(hbf((CWnd*)b, 15051), 0);
-                hml(hbf((CWnd*)b, 15138), 0);
-                hml(hbf((CWnd*)b, 15141), 0);
-                hml(hbf((CWnd*)b, 15147), 0);
-                hml(hbf((CWnd*)b, 15152), 0);
-                hml(hbf((CWnd*)b, 15158), 0);
-                hml(hbf((CWnd*)b, 15178), 0);
-                hml(hbf((CWnd*)b, 15031), 0);
-                hml(hbf((CWnd*)b, 13000), 0);
-                hml(hbf((CWnd*)b, 13001), 0);
-                hml(hbf((CWnd*)b, 13002), 0);
-                hml(hbf((CWnd*)b, 14033), 0);
-                hml(hbf((CWnd*)b, 14037), 0);
-                hml(hbf((CWnd*)b, 14038), 0);
-                hml(hbf((CWnd*)b, 12536), 0);
-                hml(hbf((CWnd*)b, 15343), 0);
-                hml(hbf((CWnd*)b, 15179), 0);
-                hml(hbf((CWnd*)b, 14034), 0);
-                hml(hbf((CWnd*)b, 13003), 0);
-                hml(hbf((CWnd*)b, 15159), 0);
-                hml(hbf((CWnd*)b, 13004), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15045), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15049), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15051), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15138), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15141), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15147), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15152), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15158), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15178), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15031), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 13000), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 13001), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 13002), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14033), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14037), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14038), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 12536), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15343), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15179), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14034), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 13003), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15159), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 13004), 0);
                 // When the second tree has no selection, the item at 33260 is expanded
                 // (TVM_EXPAND, TVE_EXPAND) and selected (TVM_SELECTITEM, TVGN_CARET). Otherwise
                 // the current selection is passed to fwp to refresh the dependent controls.
@@ -377,37 +377,37 @@ internal partial class Module1
             }
         case 2:
             {
-                hml(hbf((CWnd*)b, 15045), 0);
-                hml(hbf((CWnd*)b, 15049), 0);
-                hml(hbf((CWnd*)b, 15051), 1);
-                hml(hbf((CWnd*)b, 15138), 0);
-                hml(hbf((CWnd*)b, 15141), 0);
-                hml(hbf((CWnd*)b, 15147), 0);
-                hml(hbf((CWnd*)b, 15152), 0);
-                hml(hbf((CWnd*)b, 15158), 0);
-                hml(hbf((CWnd*)b, 15178), 0);
-                hml(hbf((CWnd*)b, 15031), 0);
-                hml(hbf((CWnd*)b, 13000), 0);
-                hml(hbf((CWnd*)b, 13001), 0);
-                hml(hbf((CWnd*)b, 13002), 0);
-                hml(hbf((CWnd*)b, 14033), 0);
-                hml(hbf((CWnd*)b, 14037), 0);
-                hml(hbf((CWnd*)b, 14038), 0);
-                hml(hbf((CWnd*)b, 12536), 0);
-                hml(hbf((CWnd*)b, 15343), 0);
-                hml(hbf((CWnd*)b, 15179), 0);
-                hml(hbf((CWnd*)b, 14034), 0);
-                hml(hbf((CWnd*)b, 13003), 0);
-                hml(hbf((CWnd*)b, 15159), 0);
-                hml(hbf((CWnd*)b, 13004), 0);
-                hml(hbf((CWnd*)b, 15161), 0);
-                hml(hbf((CWnd*)b, 15346), 0);
-                hml(hbf((CWnd*)b, 15345), 0);
-                hml(hbf((CWnd*)b, 15344), 0);
-                hml(hbf((CWnd*)b, 15017), 0);
-                hml(hbf((CWnd*)b, 15019), 0);
-                hml(hbf((CWnd*)b, 15168), 0);
-                hml(hbf((CWnd*)b, 15024), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15045), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15049), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15051), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15138), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15141), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15147), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15152), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15158), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15178), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15031), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 13000), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 13001), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 13002), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14033), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14037), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14038), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 12536), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15343), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15179), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14034), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 13003), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15159), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 13004), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15161), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15346), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15345), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15344), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15017), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15019), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15168), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15024), 0);
                 for (int row = 0; row < *(int*)((IntPtr)b + 3844); row++)
                 {
                     int column = 0;
@@ -415,7 +415,7 @@ internal partial class Module1
                     {
                         while (graphic != null)
                         {
-                            hml((CWnd*)*(int*)((IntPtr)graphic + 20), 0);
+                            Mfc.ShowWindow((CWnd*)*(int*)((IntPtr)graphic + 20), 0);
                             graphic = (_PGRAFICO*)*(int*)((IntPtr)graphic + 24);
                             column++;
                             if (column >= *(int*)((IntPtr)b + 3840))
@@ -429,11 +429,11 @@ internal partial class Module1
                         break;
                     }
                 }
-                hml(hbf((CWnd*)b, 15087), 0);
-                hml(hbf((CWnd*)b, 15090), 0);
-                hml(hbf((CWnd*)b, 15094), 0);
-                hml(hbf((CWnd*)b, 14023), 0);
-                hml(hbf((CWnd*)b, 14003), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15087), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15090), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15094), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14023), 0);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 14003), 0);
                 // On the third tab, the profile controls appear only when the selected tree item
                 // has a parent (TVGN_PARENT, 3). When either lookup returns null, the switch is
                 // left with every group still hidden.
@@ -447,12 +447,12 @@ internal partial class Module1
                 {
                     break;
                 }
-                hml(hbf((CWnd*)b, 15228), 1);
-                hml(hbf((CWnd*)b, 15264), 1);
-                hml(hbf((CWnd*)b, 15234), 1);
-                hml(hbf((CWnd*)b, 15239), 1);
-                hml(hbf((CWnd*)b, 15274), 1);
-                CWnd* profileList = hbf((CWnd*)b, 15338);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15228), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15264), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15234), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15239), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15274), 1);
+                CWnd* profileList = Mfc.GetDlgItem((CWnd*)b, 15338);
                 // The profile list is cleared (LB_RESETCONTENT) and refilled from the linked list
                 // at 33332. Each name is added with LB_ADDSTRING, and the count kept here sets the
                 // valid range of stored indices.
@@ -463,7 +463,7 @@ internal partial class Module1
                 {
                     do
                     {
-                        CWnd* profileListForAdd = hbf((CWnd*)b, 15338);
+                        CWnd* profileListForAdd = Mfc.GetDlgItem((CWnd*)b, 15338);
                         SendMessageW((HWND__*)*(int*)((IntPtr)profileListForAdd + 32), 384u, 0u, (int)chartowide((sbyte*)((IntPtr)profile + 4)));
                         profileCount++;
                         profile = (_TRNRPKS*)*(int*)((IntPtr)profile + 268);
@@ -480,7 +480,7 @@ internal partial class Module1
                         // list 15336 (LB_GETCURSEL). A selection of -1 matches no sub-volume.
                         if (*(int*)((IntPtr)volume + 516) == (int)volumeItem)
                         {
-                            CWnd* subVolumeList = hbf((CWnd*)b, 15336);
+                            CWnd* subVolumeList = Mfc.GetDlgItem((CWnd*)b, 15336);
                             int selection = SendMessageW((HWND__*)*(int*)((IntPtr)subVolumeList + 32), 392u, 0u, 0);
                             _SUBVOL* subVolume = (_SUBVOL*)*(int*)((IntPtr)volume + 512);
                             int index = 0;
@@ -504,7 +504,7 @@ internal partial class Module1
                                             {
                                                 *(double*)profileIndex = 0.0;
                                             }
-                                            CWnd* profileListForSelect = hbf((CWnd*)b, 15338);
+                                            CWnd* profileListForSelect = Mfc.GetDlgItem((CWnd*)b, 15338);
                                             // The stored index is a double that is truncated to an
                                             // integer for LB_SETCURSEL.
                                             SendMessageW((HWND__*)*(int*)((IntPtr)profileListForSelect + 32), 390u, (uint)(int)(*(double*)profileIndex), 0);
@@ -523,33 +523,33 @@ internal partial class Module1
                     }
                     while (volume != null);
                 }
-                hml(hbf((CWnd*)b, 15338), 1);
-                hml(hbf((CWnd*)b, 15268), 1);
-                hml(hbf((CWnd*)b, 15231), 1);
-                hml(hbf((CWnd*)b, 15261), 1);
-                hml(hbf((CWnd*)b, 15263), 1);
-                hml(hbf((CWnd*)b, 15259), 1);
-                hml(hbf((CWnd*)b, 15262), 1);
-                hml(hbf((CWnd*)b, 15266), 1);
-                hml(hbf((CWnd*)b, 15267), 1);
-                hml(hbf((CWnd*)b, 15236), 1);
-                hml(hbf((CWnd*)b, 15242), 1);
-                hml(hbf((CWnd*)b, 15269), 1);
-                hml(hbf((CWnd*)b, 15271), 1);
-                hml(hbf((CWnd*)b, 15273), 1);
-                hml(hbf((CWnd*)b, 15275), 1);
-                hml(hbf((CWnd*)b, 15277), 1);
-                hml(hbf((CWnd*)b, 15279), 1);
-                hml(hbf((CWnd*)b, 15336), 1);
-                hml(hbf((CWnd*)b, 15232), 1);
-                hml(hbf((CWnd*)b, 15276), 1);
-                hml(hbf((CWnd*)b, 15260), 1);
-                hml(hbf((CWnd*)b, 15235), 1);
-                hml(hbf((CWnd*)b, 15337), 1);
-                hml(hbf((CWnd*)b, 15237), 1);
-                hml(hbf((CWnd*)b, 15238), 1);
-                hml(hbf((CWnd*)b, 15257), 1);
-                hml(hbf((CWnd*)b, 15258), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15338), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15268), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15231), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15261), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15263), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15259), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15262), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15266), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15267), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15236), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15242), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15269), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15271), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15273), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15275), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15277), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15279), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15336), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15232), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15276), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15260), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15235), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15337), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15237), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15238), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15257), 1);
+                Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15258), 1);
                 break;
             }
         }
@@ -594,7 +594,7 @@ internal partial class Module1
                 }
                 // CB_GETCURSEL (327) returns -1 when nothing is chosen. The walk below then never
                 // moves, so the head of the list is used.
-                int selection = SendMessageW((HWND__*)*(int*)((IntPtr)hbf((CWnd*)b, 14038) + 32), 327u, 0u, 0);
+                int selection = SendMessageW((HWND__*)*(int*)((IntPtr)Mfc.GetDlgItem((CWnd*)b, 14038) + 32), 327u, 0u, 0);
                 int index = 0;
                 _CONFIGTRANS* entry = (_CONFIGTRANS*)*(int*)((IntPtr)b + 33324);
                 if (entry == null)
@@ -647,7 +647,7 @@ internal partial class Module1
                     {
                         // BM_GETCHECK (240) returns 0 for unchecked. Any nonzero state, including
                         // indeterminate, is stored as true.
-                        bool flag = (SendMessageW((HWND__*)*(int*)((IntPtr)hbf((CWnd*)b, 14034) + 32), 240u, 0u, 0) != 0);
+                        bool flag = (SendMessageW((HWND__*)*(int*)((IntPtr)Mfc.GetDlgItem((CWnd*)b, 14034) + 32), 240u, 0u, 0) != 0);
                         _CONFIGTRANS* field = (_CONFIGTRANS*)((IntPtr)config + 536);
                         // Comparing with the stored byte avoids marking the dialog changed when
                         // the same state is clicked again.

@@ -277,7 +277,7 @@ internal partial class Module1
     {
         if (p != null)
         {
-            hpu(p);
+            Crt.free(p);
         }
     }
     //--------------------------------------------------------

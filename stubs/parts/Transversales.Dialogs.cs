@@ -16,54 +16,34 @@ namespace ATL
 internal unsafe partial class Module1
 {
     // ---- MFC: CWnd, CDialog, property pages and sheets, runtime classes ----
-    public static CWnd* hbf(CWnd* wnd, int nID) => Mfc.GetDlgItem(wnd, nID);
     public static CWnd* CWndGetDlgItem(CWnd* wnd, int nID) => Mfc.GetDlgItem(wnd, nID);
-    public static int hml(CWnd* wnd, int nCmdShow) => Mfc.ShowWindow(wnd, nCmdShow);
-    public static int hbk(CWnd* wnd, int bEnable) => Mfc.EnableWindow(wnd, bEnable);
-    public static void hbg(CWnd* wnd, char* text) => Mfc.SetWindowTextW(wnd, text);
     public static void CWndSetWindowText(CWnd* wnd, char* text) => Mfc.SetWindowTextW(wnd, text);
-    public static CWnd* het(CWnd* wnd) => Mfc.SetFocus(wnd);
-    public static int hhy(CWnd* wnd) => Mfc.Default(wnd);
     public static void hln(CTreeCtrl* tree) => Mfc.Default((CWnd*)tree);
     public static void hki(CWnd* wnd, uint nSBCode, uint nPos, CScrollBar* pScrollBar) => Mfc.Default(wnd);
     public static void hkh(CWnd* wnd, uint nSBCode, uint nPos, CScrollBar* pScrollBar) => Mfc.Default(wnd);
-    public static void haz(CWnd* wnd) => Mfc.Default(wnd);
-    public static void* hiv(CWnd* wnd) => Mfc.GetControlUnknown(wnd);
-    public static void hev(CWnd* wnd) => Mfc.CWnd_Destruct(wnd);
     public static int CWndMessageBox(CWnd* wnd, char* text, char* caption, uint type) => Mfc.MessageBox(wnd, text, caption, type);
-    public static void elv(CWnd* wnd, int x, int y, int cx, int cy, int bRepaint) => Mfc.MoveWindow(wnd, x, y, cx, cy, bRepaint);
+    public static void MoveWindow(CWnd* wnd, int x, int y, int cx, int cy, int bRepaint) => Mfc.MoveWindow(wnd, x, y, cx, cy, bRepaint);
     public static int ConstructDialog(CDialog* dialog, ushort nIDTemplate, CWnd* pParentWnd) { Mfc.CDialog_Construct(dialog, nIDTemplate, pParentWnd); return (int)dialog; }
-    public static void hdm(CDialog* dlg) => Mfc.CDialog_Destruct(dlg);
     public static void DestroyDialog(CDialog* dlg) => Mfc.CDialog_Destruct(dlg);
-    public static int hdi(CDialog* dlg) => Mfc.CDialog_OnInitDialog(dlg);
     public static int DialogOnInitDialog(CDialog* dlg) => Mfc.CDialog_OnInitDialog(dlg);
-    public static void hdk(CDialog* dlg) => Mfc.CDialog_OnOK(dlg);
     public static void DialogOnOK(CDialog* dlg) => Mfc.CDialog_OnOK(dlg);
-    public static void hdl(CDialog* dlg) => Mfc.CDialog_OnCancel(dlg);
-    public static void hgb(CDialog* dlg, int nResult) => Mfc.EndDialog(dlg, nResult);
     public static void DialogEndDialog(CDialog* dlg, int nResult) => Mfc.EndDialog(dlg, nResult);
-    public static int hdo(CDialog* dlg, uint nID, int nCode, void* pExtra, AFX_CMDHANDLERINFO* pHandlerInfo) => Mfc.OnCmdMsg((CWnd*)dlg, nID, nCode, pExtra, pHandlerInfo);
-    public static void hfe(CPropertyPage* page) => Mfc.CPropertyPage_OnOK(page);
+    public static int DialogOnCmdMsg(CDialog* dlg, uint nID, int nCode, void* pExtra, AFX_CMDHANDLERINFO* pHandlerInfo) => Mfc.OnCmdMsg((CWnd*)dlg, nID, nCode, pExtra, pHandlerInfo);
     public static void PropertySheetAddPage(CPropertySheet* sheet, CPropertyPage* page) => Mfc.CPropertySheet_AddPage(sheet, page);
-    public static CRuntimeClass* heo() => Mfc.CDialog_GetThisClass();
     public static CRuntimeClass* DialogGetThisClass() => Mfc.CDialog_GetThisClass();
-    public static CRuntimeClass* hfa() => Mfc.CPropertyPage_GetThisClass();
     public static CRuntimeClass* PropertyPageGetThisClass() => Mfc.CPropertyPage_GetThisClass();
-    public static CRuntimeClass* hgc() => Mfc.CPropertySheet_GetThisClass();
     public static CRuntimeClass* PropertySheetGetThisClass() => Mfc.CPropertySheet_GetThisClass();
-    public static CRuntimeClass* hlr() => Mfc.CWnd_GetThisClass();
-    public static CRuntimeClass* hld() => Mfc.RuntimeClass("CTreeCtrl", 84, Mfc.CWnd_GetThisClass());
-    public static CRuntimeClass* hkt() => Mfc.RuntimeClass("CComboBox", 84, Mfc.CWnd_GetThisClass());
-    public static CRuntimeClass* hku() => Mfc.RuntimeClass("CEdit", 84, Mfc.CWnd_GetThisClass());
+    public static CRuntimeClass* TreeCtrlGetThisClass() => Mfc.RuntimeClass("CTreeCtrl", 84, Mfc.CWnd_GetThisClass());
+    public static CRuntimeClass* ComboBoxGetThisClass() => Mfc.RuntimeClass("CComboBox", 84, Mfc.CWnd_GetThisClass());
+    public static CRuntimeClass* EditGetThisClass() => Mfc.RuntimeClass("CEdit", 84, Mfc.CWnd_GetThisClass());
     public static void ___CxxCallUnwindDelDtor(delegate*<void*, void> dtor, void* p) => dtor(p);
-    public static void dwx(void* p) => Crt.delete(p);
     public static void AfxThrowNotSupportedException() => Mfc.AfxThrowNotSupportedException();
     public static void AfxThrowInvalidArgException() => Mfc.AfxThrowInvalidArgException();
     // ActiveX properties and methods (recorded)
-    public static void hls(CWnd* wnd, int dispid, int vt, int value) => Mfc.SetProperty(wnd, (uint)dispid, (uint)vt, value);
-    public static void hls(CWnd* wnd, int dispid, int vt, short value) => Mfc.SetProperty(wnd, (uint)dispid, (uint)vt, value);
-    public static void hls(CWnd* wnd, int dispid, int vt, ushort* value) => Mfc.SetProperty(wnd, (uint)dispid, (uint)vt, (char*)value);
-    public static void hlq(CWnd* wnd, int dispid, int wFlags, void* vtRet, void* pvRet, byte* pbParamInfo) => Mfc.InvokeHelper(wnd, (uint)dispid, (ushort)wFlags, (uint)vtRet, pvRet, pbParamInfo);
+    public static void SetProperty(CWnd* wnd, int dispid, int vt, int value) => Mfc.SetProperty(wnd, (uint)dispid, (uint)vt, value);
+    public static void SetProperty(CWnd* wnd, int dispid, int vt, short value) => Mfc.SetProperty(wnd, (uint)dispid, (uint)vt, value);
+    public static void SetProperty(CWnd* wnd, int dispid, int vt, ushort* value) => Mfc.SetProperty(wnd, (uint)dispid, (uint)vt, (char*)value);
+    public static void InvokeHelper(CWnd* wnd, int dispid, int wFlags, void* vtRet, void* pvRet, byte* pbParamInfo) => Mfc.InvokeHelper(wnd, (uint)dispid, (ushort)wFlags, (uint)vtRet, pvRet, pbParamInfo);
 
     // ---- MFC: DDX / DDV with the part's pointer types ----
     public static void DDX_Control(CDataExchange* pDX, int nIDC, CWnd* control) => Mfc.DDX_Control(pDX, nIDC, control);
@@ -79,20 +59,14 @@ internal unsafe partial class Module1
     public static void DDV_MaxChars(CDataExchange* pDX, ATL.CString* value, int nChars) => Mfc.DDV_MaxChars(pDX, (CString*)value, nChars);
 
     // ---- MFC: CString, controls, lists, GDI objects, menus ----
-    public static int hkf(ATL.bf* s, char* text) => Mfc.CString_Compare((CString*)s, text);
-    public static char* has(ATL.bg* s) => ((CString*)s)->Chars;
-    public static void hau(ATL.bf* s) => Mfc.CString_Destruct((CString*)s);
-    public static int haw(ATL.bf* s, uint nID) => Mfc.CString_LoadString((CString*)s, nID);
-    public static int hlj(CTreeCtrl* tree, _TREEITEM* hItem, uint nMask, char* text, int nImage, int nSelectedImage, uint nState, uint nStateMask, int lParam) => Mfc.CTreeCtrl_SetItem(tree, hItem, nMask, text, nImage, nSelectedImage, nState, nStateMask, lParam);
-    public static _TREEITEM* hlk(CTreeCtrl* tree, uint nMask, char* text, int nImage, int nSelectedImage, uint nState, uint nStateMask, int lParam, _TREEITEM* hParent, int hInsertAfter) => Mfc.CTreeCtrl_InsertItem(tree, nMask, text, nImage, nSelectedImage, nState, nStateMask, lParam, hParent, (_TREEITEM*)hInsertAfter);
-    public static CObList* hmb(CObList* list, int nBlockSize) => Mfc.CObList_Construct(list, nBlockSize);
-    public static __POSITION* hmc(int list, CObject* obj) => Mfc.CObList_AddTail((CObList*)list, obj);
-    public static int hhb(CGdiObject* obj, void* hObject) => Mfc.CGdiObject_Attach(obj, hObject);
+    public static int CStringCompare(ATL.bf* s, char* text) => Mfc.CString_Compare((CString*)s, text);
+    public static char* GetString(ATL.bg* s) => ((CString*)s)->Chars;
+    public static void CStringDestruct(ATL.bf* s) => Mfc.CString_Destruct((CString*)s);
+    public static int CStringLoadString(ATL.bf* s, uint nID) => Mfc.CString_LoadString((CString*)s, nID);
+    public static _TREEITEM* TreeCtrlInsertItem(CTreeCtrl* tree, uint nMask, char* text, int nImage, int nSelectedImage, uint nState, uint nStateMask, int lParam, _TREEITEM* hParent, int hInsertAfter) => Mfc.CTreeCtrl_InsertItem(tree, nMask, text, nImage, nSelectedImage, nState, nStateMask, lParam, hParent, (_TREEITEM*)hInsertAfter);
+    public static __POSITION* ObListAddTail(int list, CObject* obj) => Mfc.CObList_AddTail((CObList*)list, obj);
     public static int GdiObjectAttach(CGdiObject* obj, void* hObject) => Mfc.CGdiObject_Attach(obj, hObject);
-    public static int hhc(CGdiObject* obj) => Mfc.CGdiObject_DeleteObject(obj);
-    public static int hky(CImageList* list, uint nBitmapID, int cx, int nGrow, uint crMask) => Mfc.CImageList_Create(list, nBitmapID, cx, nGrow, crMask);
     public static CImageList* hkz(int hImageList) => null;
-    public static int hmu(CMenu* menu, HMENU__* hMenu) => Mfc.CMenu_Attach(menu, hMenu);
     public static HINSTANCE__* AfxFindResourceHandle(ushort* name, int type) => Mfc.AfxFindResourceHandle((char*)name, (char*)type);
 
     // ---- Win32 ----

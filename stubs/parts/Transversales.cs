@@ -6,8 +6,6 @@ internal unsafe partial class Module1
     public static void free(void* p) => Crt.free(p);
     public static void* @new(uint size) => Crt.@new(size);
     public static void delete(void* p) => Crt.delete(p);
-    public static void hpu(void* p) => Crt.free(p);
-    public static void hdu(void* p) => Crt.free(p);
 
     // Win32: TableLongitudinal's message to its dialog.
     public static int SendMessageW(int hWnd, uint msg, uint wParam, int lParam) => Win32.SendMessageW(hWnd, msg, wParam, lParam);

@@ -157,7 +157,7 @@ using Transversales;
         /// </summary>
         private static unsafe int DialogItemHandle(CTransversalesDlg* b, int id)
         {
-            return ReadInt(hbf((CWnd*)b, id), WindowHandleOffset);
+            return ReadInt(Mfc.GetDlgItem((CWnd*)b, id), WindowHandleOffset);
         }
 
         /// <summary>
@@ -320,7 +320,7 @@ using Transversales;
             {
                 fwz(b, zDelta > 0 ? 1u : 0u, 0u, 0);
             }
-            return hhy((CWnd*)b);
+            return Mfc.Default((CWnd*)b);
         }
 
         /// <summary>
@@ -330,8 +330,8 @@ using Transversales;
         internal static unsafe void OnConfigTabChanged(CTransversalesDlg* b, tagNMHDR* pNMHDR, int* pResult)
         {
             int page = SendMessageW(ReadInt(b, ConfigTabHandle), TcmGetCurSel, 0u, 0);
-            hml(hbf((CWnd*)b, 15345), page == 0 ? 1 : 0);
-            hml(hbf((CWnd*)b, 15344), page);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15345), page == 0 ? 1 : 0);
+            Mfc.ShowWindow(Mfc.GetDlgItem((CWnd*)b, 15344), page);
             *pResult = 0;
         }
 
@@ -697,14 +697,14 @@ using Transversales;
                 InvalidateRect(ReadInt(b, DrawAreaHandle), 0, 1);
                 sbyte* text = (sbyte*)At(b, ModeText);
                 *text = 0;
-                hbg(hbf((CWnd*)b, 15205), chartowide(text));
+                Mfc.SetWindowTextW(Mfc.GetDlgItem((CWnd*)b, 15205), chartowide(text));
                 WriteByte(b, ModeFlag, 1);
-                hbk(hbf((CWnd*)b, 15202), 1);
+                Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)b, 15202), 1);
                 // These read back the flag just written, so in this handler they always take the
                 // values for mode 1.
-                hbk(hbf((CWnd*)b, 15205), ReadByte(b, ModeFlag) == 0 ? 1 : 0);
-                hbk(hbf((CWnd*)b, 15197), ReadByte(b, ModeFlag));
-                hbk(hbf((CWnd*)b, 15199), ReadByte(b, ModeFlag) == 0 ? 1 : 0);
+                Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)b, 15205), ReadByte(b, ModeFlag) == 0 ? 1 : 0);
+                Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)b, 15197), ReadByte(b, ModeFlag));
+                Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)b, 15199), ReadByte(b, ModeFlag) == 0 ? 1 : 0);
             }
         }
 
@@ -719,12 +719,12 @@ using Transversales;
                 InvalidateRect(ReadInt(b, DrawAreaHandle), 0, 1);
                 sbyte* text = (sbyte*)At(b, ModeText);
                 *text = 0;
-                hbg(hbf((CWnd*)b, 15202), chartowide(text));
+                Mfc.SetWindowTextW(Mfc.GetDlgItem((CWnd*)b, 15202), chartowide(text));
                 WriteByte(b, ModeFlag, 0);
-                hbk(hbf((CWnd*)b, 15202), 0);
-                hbk(hbf((CWnd*)b, 15205), ReadByte(b, ModeFlag) == 0 ? 1 : 0);
-                hbk(hbf((CWnd*)b, 15197), ReadByte(b, ModeFlag));
-                hbk(hbf((CWnd*)b, 15199), ReadByte(b, ModeFlag) == 0 ? 1 : 0);
+                Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)b, 15202), 0);
+                Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)b, 15205), ReadByte(b, ModeFlag) == 0 ? 1 : 0);
+                Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)b, 15197), ReadByte(b, ModeFlag));
+                Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)b, 15199), ReadByte(b, ModeFlag) == 0 ? 1 : 0);
             }
         }
 
@@ -762,10 +762,10 @@ using Transversales;
                 return;
             }
             fzn(b, volume, subvolume);
-            het(hbf((CWnd*)b, 15232));
+            Mfc.SetFocus(Mfc.GetDlgItem((CWnd*)b, 15232));
             // The whole edit text is selected and scrolled into view after the refresh above, so
             // the selection covers the text just loaded.
-            CEdit* edit = (CEdit*)hbf((CWnd*)b, 15232);
+            CEdit* edit = (CEdit*)Mfc.GetDlgItem((CWnd*)b, 15232);
             SendMessageW(ReadInt(edit, WindowHandleOffset), EmSetSel, 0u, -1);
             SendMessageW(ReadInt(edit, WindowHandleOffset), EmScrollCaret, 0u, 0);
         }
@@ -809,14 +809,14 @@ using Transversales;
             // Any nonzero check state, including the indeterminate one, counts as enabled.
             byte enabled = SendMessageW(DialogItemHandle(b, 15260), BmGetCheck, 0u, 0) == 0 ? (byte)0 : (byte)1;
             WriteByte(subvolume, 44, enabled);
-            hbk(hbf((CWnd*)b, 15235), enabled);
+            Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)b, 15235), enabled);
             // The dependent controls follow the byte just stored, so they always match the enabled
             // state written above.
-            hbk(hbf((CWnd*)b, 15337), ReadByte(subvolume, 44));
-            hbk(hbf((CWnd*)b, 15237), ReadByte(subvolume, 44));
-            hbk(hbf((CWnd*)b, 15238), ReadByte(subvolume, 44));
-            hbk(hbf((CWnd*)b, 15257), ReadByte(subvolume, 44));
-            hbk(hbf((CWnd*)b, 15258), ReadByte(subvolume, 44));
+            Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)b, 15337), ReadByte(subvolume, 44));
+            Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)b, 15237), ReadByte(subvolume, 44));
+            Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)b, 15238), ReadByte(subvolume, 44));
+            Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)b, 15257), ReadByte(subvolume, 44));
+            Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)b, 15258), ReadByte(subvolume, 44));
             WriteByte(b, ModifiedFlag, 1);
         }
 
@@ -835,9 +835,9 @@ using Transversales;
             // Setting this byte is one-way here: nothing in this handler clears it, and the three
             // controls are only ever turned off.
             WriteByte(subvolume, 81, 1);
-            hbk(hbf((CWnd*)b, 15338), 0);
-            hbk(hbf((CWnd*)b, 15261), 0);
-            hbk(hbf((CWnd*)b, 15263), 0);
+            Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)b, 15338), 0);
+            Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)b, 15261), 0);
+            Mfc.EnableWindow(Mfc.GetDlgItem((CWnd*)b, 15263), 0);
             WriteByte(b, ModifiedFlag, 1);
         }
     }

@@ -32,14 +32,14 @@ using System;
                 // propagating.
                 if (!constructed)
                 {
-                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&dwx), (void*)Ptr);
+                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Crt.delete), (void*)Ptr);
                 }
             }
             return (CObject *)result;
         }
 
         internal static unsafe CRuntimeClass* ewx()
-            => hfa();
+            => Mfc.CPropertyPage_GetThisClass();
 
         /// <summary>
         /// No controls or values are bound on this page.
@@ -68,14 +68,14 @@ using System;
             {
                 if (!constructed)
                 {
-                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&dwx), (void*)Ptr);
+                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Crt.delete), (void*)Ptr);
                 }
             }
             return (CObject *)result;
         }
 
         internal static unsafe CRuntimeClass* exj()
-            => hfa();
+            => Mfc.CPropertyPage_GetThisClass();
 
         internal static unsafe void exo(
             CVolumenConfigurar2 *parameters_This,
@@ -163,14 +163,14 @@ using System;
             {
                 if (!constructed)
                 {
-                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&dwx), (void*)Ptr);
+                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Crt.delete), (void*)Ptr);
                 }
             }
             return (CObject *)result;
         }
 
         internal static unsafe CRuntimeClass* exu()
-            => hfa();
+            => Mfc.CPropertyPage_GetThisClass();
 
         internal static unsafe void exz(
             CVolumenConfigurar3 *parameters_This,
@@ -198,14 +198,14 @@ using System;
             {
                 if (!constructed)
                 {
-                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&dwx), (void*)Ptr);
+                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Crt.delete), (void*)Ptr);
                 }
             }
             return (CObject *)result;
         }
 
         internal static unsafe CRuntimeClass* eyg()
-            => hfa();
+            => Mfc.CPropertyPage_GetThisClass();
 
         /// <summary>
         /// Binds 22 controls laid out 88 bytes apart from offset 136. The last one is at 136 +
@@ -242,7 +242,7 @@ using System;
 
         internal static unsafe void eyp(CVolumenConfigurar4 *parameters_This)
         {
-            hfe((CPropertyPage *)parameters_This);
+            Mfc.CPropertyPage_OnOK((CPropertyPage *)parameters_This);
         }
 
         /// <summary>
@@ -257,7 +257,7 @@ using System;
             AFX_CMDHANDLERINFO *pHandlerInfo)
         {
             *(int *)((nint)parameters_This + 2076) = (int)nID;
-            return hdo((CDialog *)parameters_This, nID, nCode, pExtra, pHandlerInfo);
+            return DialogOnCmdMsg((CDialog *)parameters_This, nID, nCode, pExtra, pHandlerInfo);
         }
 
         internal static unsafe CObject* eyu()
@@ -274,14 +274,14 @@ using System;
             {
                 if (!constructed)
                 {
-                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&dwx), (void*)Ptr);
+                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Crt.delete), (void*)Ptr);
                 }
             }
             return (CObject *)result;
         }
 
         internal static unsafe CRuntimeClass* eyv()
-            => hfa();
+            => Mfc.CPropertyPage_GetThisClass();
 
         /// <summary>
         /// Uses the same 2084-byte layout as CVolumenConfigurar4 but binds only the first 14 of the
@@ -310,7 +310,7 @@ using System;
 
         internal static unsafe void eze(CVolumenConfigurar5 *parameters_This)
         {
-            hfe((CPropertyPage *)parameters_This);
+            Mfc.CPropertyPage_OnOK((CPropertyPage *)parameters_This);
         }
 
         /// <summary>
@@ -324,7 +324,7 @@ using System;
             AFX_CMDHANDLERINFO *pHandlerInfo)
         {
             *(int *)((nint)parameters_This + 2076) = (int)nID;
-            return hdo((CDialog *)parameters_This, nID, nCode, pExtra, pHandlerInfo);
+            return DialogOnCmdMsg((CDialog *)parameters_This, nID, nCode, pExtra, pHandlerInfo);
         }
 
         internal static unsafe CObject* ezi()
@@ -341,14 +341,14 @@ using System;
             {
                 if (!constructed)
                 {
-                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&dwx), (void*)Ptr);
+                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Crt.delete), (void*)Ptr);
                 }
             }
             return (CObject *)result;
         }
 
         internal static unsafe CRuntimeClass* ezj()
-            => hfa();
+            => Mfc.CPropertyPage_GetThisClass();
 
         internal static unsafe void ezo(CVolumenConfigurar6 *parameters_This, CDataExchange *pDX)
         {
@@ -362,7 +362,7 @@ using System;
         }
 
         internal static unsafe CRuntimeClass* ezx()
-            => hgc();
+            => Mfc.CPropertySheet_GetThisClass();
 
         internal static unsafe AFX_MSGMAP* fac(CVolumenConfigurarTransporte *parameters_This)
             => fad();
@@ -381,14 +381,14 @@ using System;
             {
                 if (!constructed)
                 {
-                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&dwx), (void*)Ptr);
+                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Crt.delete), (void*)Ptr);
                 }
             }
             return (CObject *)result;
         }
 
         internal static unsafe CRuntimeClass* faf()
-            => hfa();
+            => Mfc.CPropertyPage_GetThisClass();
 
         internal static unsafe void fak(
             CVolumenConfigurarTransporte1 *parameters_This,
@@ -490,14 +490,14 @@ using System;
             {
                 if (!constructed)
                 {
-                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&dwx), (void*)Ptr);
+                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Crt.delete), (void*)Ptr);
                 }
             }
             return (CObject *)result;
         }
 
         internal static unsafe CRuntimeClass* faq()
-            => hfa();
+            => Mfc.CPropertyPage_GetThisClass();
 
         internal static unsafe void fav(
             CVolumenConfigurarTransporte2 *parameters_This,
@@ -579,14 +579,14 @@ using System;
             {
                 if (!constructed)
                 {
-                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&dwx), (void*)Ptr);
+                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Crt.delete), (void*)Ptr);
                 }
             }
             return (CObject *)result;
         }
 
         internal static unsafe CRuntimeClass* fbb()
-            => hfa();
+            => Mfc.CPropertyPage_GetThisClass();
 
         internal static unsafe void fbg(
             CVolumenConfigurarTransporte3 *parameters_This,
@@ -614,14 +614,14 @@ using System;
             {
                 if (!constructed)
                 {
-                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&dwx), (void*)Ptr);
+                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Crt.delete), (void*)Ptr);
                 }
             }
             return (CObject *)result;
         }
 
         internal static unsafe CRuntimeClass* fbt()
-            => hfa();
+            => Mfc.CPropertyPage_GetThisClass();
 
         /// <summary>
         /// The control IDs are not in ascending order. Each ID stays paired with its own member
@@ -655,7 +655,7 @@ using System;
 
         internal static unsafe void fcc(CVolumenConfigurarTransporte4 *parameters_This)
         {
-            hfe((CPropertyPage *)parameters_This);
+            Mfc.CPropertyPage_OnOK((CPropertyPage *)parameters_This);
         }
 
         internal static unsafe CObject* feh()
@@ -672,14 +672,14 @@ using System;
             {
                 if (!constructed)
                 {
-                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&dwx), (void*)Ptr);
+                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Crt.delete), (void*)Ptr);
                 }
             }
             return (CObject *)result;
         }
 
         internal static unsafe CRuntimeClass* fei()
-            => hfa();
+            => Mfc.CPropertyPage_GetThisClass();
 
         internal static unsafe void fen(
             CVolumenConfigurarTransporte5 *parameters_This,
@@ -729,7 +729,7 @@ using System;
             *(int*)((nint)_This + 392) = 0;
             // The head was cleared above, so nothing reached after this call finds a pointer to
             // freed nodes.
-            hdl((CDialog *)_This);
+            Mfc.CDialog_OnCancel((CDialog *)_This);
         }
 
         internal static unsafe AFX_MSGMAP* fgb(CGraficoLongitudinal *parameters_This)
@@ -954,20 +954,20 @@ using System;
             // The offset pairing is fixed: 160 goes to the pen at 92, 164 to 100, 156 to 84, 168
             // to 108, 172 to 116, 176 to 124, 180 to 132 and 184 to 140. Swapping one changes
             // which drawing uses that colour.
-            hhb((CGdiObject *)((nint)parameters_This + 92), (void *)CreatePen(0, 1, sliderLightColor));
+            Mfc.CGdiObject_Attach((CGdiObject *)((nint)parameters_This + 92), (void *)CreatePen(0, 1, sliderLightColor));
             sliderLighterColor = (uint)(*(int *)((nint)parameters_This + 164));
-            hhb((CGdiObject *)((nint)parameters_This + 100), (void *)CreatePen(0, 1, sliderLighterColor));
+            Mfc.CGdiObject_Attach((CGdiObject *)((nint)parameters_This + 100), (void *)CreatePen(0, 1, sliderLighterColor));
             sliderColor = (uint)(*(int *)((nint)parameters_This + 156));
-            hhb((CGdiObject *)((nint)parameters_This + 84), (void *)CreatePen(0, 1, sliderColor));
+            Mfc.CGdiObject_Attach((CGdiObject *)((nint)parameters_This + 84), (void *)CreatePen(0, 1, sliderColor));
             arrowDarkColor = (uint)(*(int *)((nint)parameters_This + 168));
-            hhb((CGdiObject *)((nint)parameters_This + 108), (void *)CreatePen(0, 1, arrowDarkColor));
+            Mfc.CGdiObject_Attach((CGdiObject *)((nint)parameters_This + 108), (void *)CreatePen(0, 1, arrowDarkColor));
             arrowDarkerColor = (uint)(*(int *)((nint)parameters_This + 172));
-            hhb((CGdiObject *)((nint)parameters_This + 116), (void *)CreatePen(0, 1, arrowDarkerColor));
+            Mfc.CGdiObject_Attach((CGdiObject *)((nint)parameters_This + 116), (void *)CreatePen(0, 1, arrowDarkerColor));
             buttonTopLeftDarkColor = (uint)(*(int *)((nint)parameters_This + 176));
-            hhb((CGdiObject *)((nint)parameters_This + 124), (void *)CreatePen(0, 1, buttonTopLeftDarkColor));
+            Mfc.CGdiObject_Attach((CGdiObject *)((nint)parameters_This + 124), (void *)CreatePen(0, 1, buttonTopLeftDarkColor));
             buttonBottomRightColor = (uint)(*(int *)((nint)parameters_This + 180));
-            hhb((CGdiObject *)((nint)parameters_This + 132), (void *)CreatePen(0, 1, buttonBottomRightColor));
+            Mfc.CGdiObject_Attach((CGdiObject *)((nint)parameters_This + 132), (void *)CreatePen(0, 1, buttonBottomRightColor));
             buttonLightColor = (uint)(*(int *)((nint)parameters_This + 184));
-            hhb((CGdiObject *)((nint)parameters_This + 140), (void *)CreatePen(0, 1, buttonLightColor));
+            Mfc.CGdiObject_Attach((CGdiObject *)((nint)parameters_This + 140), (void *)CreatePen(0, 1, buttonLightColor));
         }
     }
