@@ -232,7 +232,7 @@ internal unsafe partial class Module1
     }
 
     // ---- DDX of TableSeccionTipo1 (joa) ----
-    internal static void joa(CDataExchange* pDX, int nIDC, ji* control) => DdxTableSeccionTipo1Control(pDX, nIDC, control);
+    internal static void joa(CDataExchange* pDX, int nIDC, CWinFormsControl<Ixrotra.TableSeccionTipo1>* control) => DdxTableSeccionTipo1Control(pDX, nIDC, control);
     // ---- message maps: each dialog's handlers, bound to the notification or message they serve ----
     static AFX_MSGMAP* map_ilq;
     internal static AFX_MSGMAP* ilq() => map_ilq != null ? map_ilq : (map_ilq = Mfc.BuildMap(Mfc.CDialogMessageMap(),
@@ -592,7 +592,7 @@ internal unsafe partial class Module1
     internal static CVolCapas* NewVolCapas(CWnd* pParent) => NewDialog<CVolCapas>(ref classVolCapas, pParent, "CVolCapas", (delegate*<CVolCapas*, CDataExchange*, void>)&kpq, (delegate*<CVolCapas*, AFX_MSGMAP*>)&kpr);
 
     // ---- CEditarPeraltes' table commands (TableSeccionTipo3 at 116: codes 3 add, 2 insert, 1 delete rows) ----
-    static global::Ixrotra.TableSeccionTipo3 EditarPeraltesTable(CEditarPeraltes* dialog) => GetTableSeccionTipo3((Microsoft.VisualC.MFC.jk*)((byte*)dialog + 116));
+    static global::Ixrotra.TableSeccionTipo3 EditarPeraltesTable(CEditarPeraltes* dialog) => GetTableSeccionTipo3((Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TableSeccionTipo3>*)((byte*)dialog + 116));
     /// <summary>jpb / jpc / jpd: the row commands of a section grid (CEditarPeraltes' 2056, CEditarTramos' 2055).</summary>
     internal static void jpb(CEditarPeraltes* dialog) => FilaAlFinal(EditarPeraltesTable(dialog).dataGridView1);
     internal static void jpc(CEditarPeraltes* dialog) => FilaInsertada(EditarPeraltesTable(dialog).dataGridView1);
@@ -615,7 +615,7 @@ internal unsafe partial class Module1
     /// <summary>CEditarTramos: its grid's (TableSeccionTipo2 at 116) row commands 1 delete, 2 insert, 3 add.</summary>
     internal static int EditarTramosOnTableCommand(CEditarTramos* dialog, uint wParam, int lParam)
     {
-        var grid = GetTableSeccionTipo2((Microsoft.VisualC.MFC.jj*)((byte*)dialog + 116)).dataGridView1;
+        var grid = GetTableSeccionTipo2((Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TableSeccionTipo2>*)((byte*)dialog + 116)).dataGridView1;
         if (wParam == 1) FilasBorradas(grid);
         else if (wParam == 2) FilaInsertada(grid);
         else if (wParam == 3) FilaAlFinal(grid);
@@ -631,7 +631,7 @@ internal unsafe partial class Module1
     internal static int EditarTramosOnInitDialog(CEditarTramos* dialog)
     {
         Mfc.CDialog_OnInitDialog((CDialog*)dialog);
-        GetTableSeccionTipo2((Microsoft.VisualC.MFC.jj*)((byte*)dialog + 116)).Papa = (CWnd*)dialog;
+        GetTableSeccionTipo2((Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TableSeccionTipo2>*)((byte*)dialog + 116)).Papa = (CWnd*)dialog;
         return 1;
     }
     internal static int TablaDePeraltesOnInitDialog(CTablaDePeraltes* dialog)

@@ -57,14 +57,14 @@ unsafe partial class Module1
     /// </summary>
     internal static int jkm(CMenu* a, uint nIDResource) => Mfc.CMenu_Attach(a, LoadMenuW(AfxFindResourceHandle((ushort)nIDResource, 4L), (ushort)nIDResource));
     internal static CRuntimeClass* jkn() => Mfc.CDialog_GetThisClass();
-    internal static void jkr(ji* a) => Mfc.CWnd_Destruct((CWnd*)a);
+    internal static void jkr(CWinFormsControl<Ixrotra.TableSeccionTipo1>* a) => Mfc.CWnd_Destruct((CWnd*)a);
     internal static void jkt(CCalculoSeccionTipoDlg* a, CDataExchange* pDX)
     {
         DDX_Control(pDX, 10396, (CWnd*)((long)a + 3428L));
         DDX_Control(pDX, 10397, (CWnd*)((long)a + 3512L));
         DDX_Control(pDX, 10392, (CWnd*)((long)a + 3600L));
         DDX_Control(pDX, 10388, (CWnd*)((long)a + 3800L));
-        joa(pDX, 10391, (ji*)((long)a + 116L));
+        joa(pDX, 10391, (CWinFormsControl<Ixrotra.TableSeccionTipo1>*)((long)a + 116L));
     }
     internal static AFX_MSGMAP* jku(CCalculoSeccionTipoDlg* a) => jkv();
     internal static int jkw(CCalculoSeccionTipoDlg* a, uint b, int c)
@@ -194,7 +194,7 @@ unsafe partial class Module1
             *(sbyte*)((long)a + 2816L) = 1;
         }
     }
-    internal static void jma(jj* a) => Mfc.CWnd_Destruct((CWnd*)a);
+    internal static void jma(CWinFormsControl<Ixrotra.TableSeccionTipo2>* a) => Mfc.CWnd_Destruct((CWnd*)a);
     /// <summary>
     /// Every reference to segment b is cleared, so no interval keeps a pointer to a segment that
     /// has been removed. Each interval holds ten slots, at +8 to +44, and the next link at +48.

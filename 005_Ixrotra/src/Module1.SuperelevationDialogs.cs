@@ -62,7 +62,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void TableSeccionTipo3ControlDestructor(Microsoft.VisualC.MFC.jk* control)
+    internal unsafe static void TableSeccionTipo3ControlDestructor(Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TableSeccionTipo3>* control)
     {
         Mfc.CWnd_Destruct((CWnd*)control);
     }
@@ -72,7 +72,7 @@ internal partial class Module1
         Mfc.CDialog_Destruct((CDialog*)dialog);
     }
 
-    internal unsafe static void TableVerErroresControlDestructor(Microsoft.VisualC.MFC.jl* control)
+    internal unsafe static void TableVerErroresControlDestructor(Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TableVerErroresSeccionTipo>* control)
     {
         Mfc.CWnd_Destruct((CWnd*)control);
     }
@@ -82,7 +82,7 @@ internal partial class Module1
         Mfc.CDialog_Destruct((CDialog*)dialog);
     }
 
-    internal unsafe static void DdxTableSeccionTipo1Control(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.ji* control)
+    internal unsafe static void DdxTableSeccionTipo1Control(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TableSeccionTipo1>* control)
     {
         // The control is created and bound only when it has no window yet. If creation fails, an
         // MFC not-supported exception is thrown and the data exchange stops.
@@ -90,7 +90,7 @@ internal partial class Module1
             AfxThrowNotSupportedException();
     }
 
-    internal unsafe static HWND__* GetTableSeccionTipo1SafeHwnd(Microsoft.VisualC.MFC.ji* control)
+    internal unsafe static HWND__* GetTableSeccionTipo1SafeHwnd(Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TableSeccionTipo1>* control)
     {
         global::Ixrotra.TableSeccionTipo1 tableSeccionTipo = null;
         Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)control + 80);
@@ -108,7 +108,7 @@ internal partial class Module1
 
     internal unsafe static void EditarPeraltesDoDataExchange(CEditarPeraltes* dialog, CDataExchange* pDX)
     {
-        DdxTableSeccionTipo3Control(pDX, 8967, (Microsoft.VisualC.MFC.jk*)((byte*)dialog + 116));
+        DdxTableSeccionTipo3Control(pDX, 8967, (Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TableSeccionTipo3>*)((byte*)dialog + 116));
     }
 
     internal unsafe static AFX_MSGMAP* EditarPeraltesGetMessageMap(CEditarPeraltes* dialog)
@@ -116,7 +116,7 @@ internal partial class Module1
         return jop();
     }
 
-    internal unsafe static void TableSeccionTipo4ControlDestructor(Microsoft.VisualC.MFC.jy* control)
+    internal unsafe static void TableSeccionTipo4ControlDestructor(Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TableSeccionTipo4>* control)
     {
         Mfc.CWnd_Destruct((CWnd*)control);
     }
@@ -193,13 +193,13 @@ internal partial class Module1
         Mfc.Default((CWnd*)dialog);
     }
 
-    internal unsafe static void DdxTableSeccionTipo3Control(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.jk* control)
+    internal unsafe static void DdxTableSeccionTipo3Control(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TableSeccionTipo3>* control)
     {
         if (*(int*)((nint)control + 32) == 0 && Mfc.GetControlUnknown((CWnd*)control) == null && CreateManagedControl(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0)
             AfxThrowNotSupportedException();
     }
 
-    internal unsafe static global::Ixrotra.TableSeccionTipo3 GetTableSeccionTipo3(Microsoft.VisualC.MFC.jk* control)
+    internal unsafe static global::Ixrotra.TableSeccionTipo3 GetTableSeccionTipo3(Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TableSeccionTipo3>* control)
     {
         global::Ixrotra.TableSeccionTipo3 result = null;
         Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)control + 80);
@@ -208,7 +208,7 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static HWND__* GetTableSeccionTipo3SafeHwnd(Microsoft.VisualC.MFC.jk* control)
+    internal unsafe static HWND__* GetTableSeccionTipo3SafeHwnd(Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TableSeccionTipo3>* control)
     {
         global::Ixrotra.TableSeccionTipo3 tableSeccionTipo = null;
         Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)control + 80);
@@ -219,7 +219,7 @@ internal partial class Module1
 
     internal unsafe static void EditarTramosDoDataExchange(CEditarTramos* dialog, CDataExchange* pDX)
     {
-        DdxTableSeccionTipo2Control(pDX, 9532, (Microsoft.VisualC.MFC.jj*)((byte*)dialog + 116));
+        DdxTableSeccionTipo2Control(pDX, 9532, (Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TableSeccionTipo2>*)((byte*)dialog + 116));
         DDX_Control(pDX, 10392, (CWnd*)((byte*)dialog + 200));
         DDX_Text(pDX, 10393, (ATL.bo*)((byte*)dialog + 400));
         DDX_Text(pDX, 8844, (ATL.bo*)((byte*)dialog + 404));
@@ -287,13 +287,13 @@ internal partial class Module1
         Mfc.Default((CWnd*)dialog);
     }
 
-    internal unsafe static void DdxTableSeccionTipo2Control(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.jj* control)
+    internal unsafe static void DdxTableSeccionTipo2Control(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TableSeccionTipo2>* control)
     {
         if (*(int*)((nint)control + 32) == 0 && Mfc.GetControlUnknown((CWnd*)control) == null && CreateManagedControl(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0)
             AfxThrowNotSupportedException();
     }
 
-    internal unsafe static global::Ixrotra.TableSeccionTipo2 GetTableSeccionTipo2(Microsoft.VisualC.MFC.jj* control)
+    internal unsafe static global::Ixrotra.TableSeccionTipo2 GetTableSeccionTipo2(Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TableSeccionTipo2>* control)
     {
         global::Ixrotra.TableSeccionTipo2 result = null;
         Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)control + 80);
@@ -302,7 +302,7 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static HWND__* GetTableSeccionTipo2SafeHwnd(Microsoft.VisualC.MFC.jj* control)
+    internal unsafe static HWND__* GetTableSeccionTipo2SafeHwnd(Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TableSeccionTipo2>* control)
     {
         global::Ixrotra.TableSeccionTipo2 tableSeccionTipo = null;
         Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)control + 80);
@@ -388,7 +388,7 @@ internal partial class Module1
 
     internal unsafe static void TablaDePeraltesDoDataExchange(CTablaDePeraltes* dialog, CDataExchange* pDX)
     {
-        DdxTableSeccionTipo4Control(pDX, 9533, (Microsoft.VisualC.MFC.jy*)((byte*)dialog + 116));
+        DdxTableSeccionTipo4Control(pDX, 9533, (Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TableSeccionTipo4>*)((byte*)dialog + 116));
     }
 
     internal unsafe static AFX_MSGMAP* TablaDePeraltesGetMessageMap(CTablaDePeraltes* dialog)
@@ -577,13 +577,13 @@ internal partial class Module1
         Mfc.Default((CWnd*)dialog);
     }
 
-    internal unsafe static void DdxTableSeccionTipo4Control(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.jy* control)
+    internal unsafe static void DdxTableSeccionTipo4Control(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TableSeccionTipo4>* control)
     {
         if (*(int*)((nint)control + 32) == 0 && Mfc.GetControlUnknown((CWnd*)control) == null && CreateManagedControl(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0)
             AfxThrowNotSupportedException();
     }
 
-    internal unsafe static HWND__* GetTableSeccionTipo4SafeHwnd(Microsoft.VisualC.MFC.jy* control)
+    internal unsafe static HWND__* GetTableSeccionTipo4SafeHwnd(Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TableSeccionTipo4>* control)
     {
         global::Ixrotra.TableSeccionTipo4 tableSeccionTipo = null;
         Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)control + 80);
@@ -603,7 +603,7 @@ internal partial class Module1
 
     internal unsafe static void VerErroresSeccionTipoDoDataExchange(CVerErroresSeccionTipo* dialog, CDataExchange* pDX)
     {
-        DdxTableVerErroresControl(pDX, 9540, (Microsoft.VisualC.MFC.jl*)((byte*)dialog + 116));
+        DdxTableVerErroresControl(pDX, 9540, (Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TableVerErroresSeccionTipo>*)((byte*)dialog + 116));
     }
 
     internal unsafe static AFX_MSGMAP* VerErroresSeccionTipoGetMessageMap(CVerErroresSeccionTipo* dialog)
@@ -611,13 +611,13 @@ internal partial class Module1
         return juj();
     }
 
-    internal unsafe static void DdxTableVerErroresControl(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.jl* control)
+    internal unsafe static void DdxTableVerErroresControl(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TableVerErroresSeccionTipo>* control)
     {
         if (*(int*)((nint)control + 32) == 0 && Mfc.GetControlUnknown((CWnd*)control) == null && CreateManagedControl(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0)
             AfxThrowNotSupportedException();
     }
 
-    internal unsafe static HWND__* GetTableVerErroresSafeHwnd(Microsoft.VisualC.MFC.jl* control)
+    internal unsafe static HWND__* GetTableVerErroresSafeHwnd(Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TableVerErroresSeccionTipo>* control)
     {
         global::Ixrotra.TableVerErroresSeccionTipo verErroresSeccionTipo = null;
         Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)*(int*)((nint)control + 80);

@@ -876,14 +876,14 @@ internal partial class Module1
         *(int*)((byte*)cControlCreationInfoEx + 4L) = 0;
     }
 
-    internal unsafe static void iur(Microsoft.VisualC.MFC.fs* cWinFormsControl)
+    internal unsafe static void iur(Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TableClotoide>* cWinFormsControl)
     {
         Mfc.CWnd_Destruct((CWnd*)cWinFormsControl);
     }
 
     internal unsafe static void iut(CValoresClotoide* cValoresClotoide, CDataExchange* pDX)
     {
-        ivd(pDX, 9538, (Microsoft.VisualC.MFC.fs*)((byte*)cValoresClotoide + 116L));
+        ivd(pDX, 9538, (Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TableClotoide>*)((byte*)cValoresClotoide + 116L));
     }
 
     internal unsafe static AFX_MSGMAP* iuu(CValoresClotoide* cValoresClotoide)
@@ -929,7 +929,7 @@ internal partial class Module1
         Mfc.Default((CWnd*)cValoresClotoide);
     }
 
-    internal unsafe static void ivd(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.fs* control)
+    internal unsafe static void ivd(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TableClotoide>* control)
     {
         if (*(int*)((byte*)control + 32L) == 0 && Mfc.GetControlUnknown((CWnd*)control) == null)
         {
@@ -940,7 +940,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static HWND__* ivh(Microsoft.VisualC.MFC.fs* this_)
+    internal unsafe static HWND__* ivh(Microsoft.VisualC.MFC.CWinFormsControl<Ixrotra.TableClotoide>* this_)
     {
         Microsoft.VisualC.MFC.CWinFormsControlSite* this_2 = (Microsoft.VisualC.MFC.CWinFormsControlSite*)(*(int*)((byte*)this_ + 80L));
         Ixrotra.TableClotoide tableClotoide = ((this_2 != null) ? iun(this_2) : null) as Ixrotra.TableClotoide;

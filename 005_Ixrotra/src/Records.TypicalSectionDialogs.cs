@@ -128,17 +128,6 @@ namespace ATL
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct bo { }
 }
 
-namespace Microsoft.VisualC.MFC
-{
-    // CWinFormsControl<T> of each grid these files host (a CWnd, x86 size 84; the site at 80).
-    [StructLayout(LayoutKind.Sequential, Size = 84)] internal struct fs { } // TableClotoide
-    [StructLayout(LayoutKind.Sequential, Size = 84)] internal struct ji { } // TableSeccionTipo1
-    [StructLayout(LayoutKind.Sequential, Size = 84)] internal struct jj { } // TableSeccionTipo2
-    [StructLayout(LayoutKind.Sequential, Size = 84)] internal struct jk { } // TableSeccionTipo3
-    [StructLayout(LayoutKind.Sequential, Size = 84)] internal struct jl { } // TableVerErroresSeccionTipo
-    [StructLayout(LayoutKind.Sequential, Size = 84)] internal struct jy { } // TableSeccionTipo4
-}
-
 /// <summary>gcroot&lt;String^&gt; of the start-up code (x86: a GCHandle, 4 bytes).</summary>
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct j { }
 

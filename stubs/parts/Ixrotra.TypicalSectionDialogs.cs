@@ -68,10 +68,10 @@ internal unsafe partial class Module1
     internal static void DDV_MinMaxInt(CDataExchange* pDX, int value, int minVal, int maxVal) => Mfc.DDV_MinMaxInt(pDX, value, minVal, maxVal);
 
     // CWinFormsControl<T>::CreateManagedControl of the grids these files host
-    internal static int CreateManagedControl(fs* ctl, uint dwStyle, int nID, int pParentWnd) => Mfc.CreateManagedControl((CWnd*)ctl, typeof(Ixrotra.TableClotoide), dwStyle, nID, (CWnd*)pParentWnd);
-    internal static int CreateManagedControl(ji* ctl, uint dwStyle, int nID, int pParentWnd) => Mfc.CreateManagedControl((CWnd*)ctl, typeof(Ixrotra.TableSeccionTipo1), dwStyle, nID, (CWnd*)pParentWnd);
-    internal static int CreateManagedControl(jj* ctl, uint dwStyle, int nID, int pParentWnd) => Mfc.CreateManagedControl((CWnd*)ctl, typeof(Ixrotra.TableSeccionTipo2), dwStyle, nID, (CWnd*)pParentWnd);
-    internal static int CreateManagedControl(jk* ctl, uint dwStyle, int nID, int pParentWnd) => Mfc.CreateManagedControl((CWnd*)ctl, typeof(Ixrotra.TableSeccionTipo3), dwStyle, nID, (CWnd*)pParentWnd);
-    internal static int CreateManagedControl(jl* ctl, uint dwStyle, int nID, int pParentWnd) => Mfc.CreateManagedControl((CWnd*)ctl, typeof(Ixrotra.TableVerErroresSeccionTipo), dwStyle, nID, (CWnd*)pParentWnd);
-    internal static int CreateManagedControl(jy* ctl, uint dwStyle, int nID, int pParentWnd) => Mfc.CreateManagedControl((CWnd*)ctl, typeof(Ixrotra.TableSeccionTipo4), dwStyle, nID, (CWnd*)pParentWnd);
+    internal static int CreateManagedControl(CWinFormsControl<Ixrotra.TableClotoide>* ctl, uint dwStyle, int nID, int pParentWnd) => Mfc.CreateManagedControl((CWnd*)ctl, typeof(Ixrotra.TableClotoide), dwStyle, nID, (CWnd*)pParentWnd);
+    internal static int CreateManagedControl(CWinFormsControl<Ixrotra.TableSeccionTipo1>* ctl, uint dwStyle, int nID, int pParentWnd) => Mfc.CreateManagedControl((CWnd*)ctl, typeof(Ixrotra.TableSeccionTipo1), dwStyle, nID, (CWnd*)pParentWnd);
+    internal static int CreateManagedControl(CWinFormsControl<Ixrotra.TableSeccionTipo2>* ctl, uint dwStyle, int nID, int pParentWnd) => Mfc.CreateManagedControl((CWnd*)ctl, typeof(Ixrotra.TableSeccionTipo2), dwStyle, nID, (CWnd*)pParentWnd);
+    internal static int CreateManagedControl(CWinFormsControl<Ixrotra.TableSeccionTipo3>* ctl, uint dwStyle, int nID, int pParentWnd) => Mfc.CreateManagedControl((CWnd*)ctl, typeof(Ixrotra.TableSeccionTipo3), dwStyle, nID, (CWnd*)pParentWnd);
+    internal static int CreateManagedControl(CWinFormsControl<Ixrotra.TableVerErroresSeccionTipo>* ctl, uint dwStyle, int nID, int pParentWnd) => Mfc.CreateManagedControl((CWnd*)ctl, typeof(Ixrotra.TableVerErroresSeccionTipo), dwStyle, nID, (CWnd*)pParentWnd);
+    internal static int CreateManagedControl(CWinFormsControl<Ixrotra.TableSeccionTipo4>* ctl, uint dwStyle, int nID, int pParentWnd) => Mfc.CreateManagedControl((CWnd*)ctl, typeof(Ixrotra.TableSeccionTipo4), dwStyle, nID, (CWnd*)pParentWnd);
 }
