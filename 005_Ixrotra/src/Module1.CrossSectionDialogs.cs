@@ -231,7 +231,7 @@ internal partial class Module1 {
     internal static unsafe int khe(CImportarTransversales* dialog, sbyte* line) {
         sbyte character = 0;
         sbyte* cursor = line;
-        while (((character != 10) && (character != -1))) {
+        while (((character != 10) && (character != -1) && (cursor < line + LongitudLineaFichero - 1))) {
             character = (sbyte)fgetc((_iobuf*)*(int*)((nint)dialog + 488));
             if (feof((_iobuf*)*(int*)((nint)dialog + 488)) != 0) {
                 break;

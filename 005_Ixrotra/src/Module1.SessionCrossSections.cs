@@ -22,6 +22,9 @@ internal unsafe partial class Module1
         return 1;
     }
 
+    /// <summary>Size of the buffer that the text-file line readers khe and itu fill, terminator included.</summary>
+    internal const int LongitudLineaFichero = 4096;
+
     /// <summary>
     /// CImportarTransversales::OnOK: reads the file named in 8828 (FILE at 488) line by line with khe; a `"name",station`
     /// head, a `*` comment and the lines after a named head go through khg, the others (`station,count` blocks) through
@@ -37,7 +40,7 @@ internal unsafe partial class Module1
         fixed (byte* r = ruta) fichero = Crt.fopen((sbyte*)r, modo);
         if (fichero == null) return;
         *(int*)((byte*)dialog + 488) = (int)fichero;
-        sbyte* linea = (sbyte*)malloc(4096);
+        sbyte* linea = (sbyte*)malloc(LongitudLineaFichero);
         double estacion = 1000000000;
         int estado = 5100;
         while (estado != -5001 && feof(fichero) == 0 && (estado = khe(dialog, linea)) == 5100)

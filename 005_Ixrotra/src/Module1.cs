@@ -812,7 +812,7 @@ internal partial class Module1
     {
         sbyte b2 = 0;
         sbyte* ptr = b;
-        while ((int)b2 != 10 && (int)b2 != -1)
+        while ((int)b2 != 10 && (int)b2 != -1 && ptr < b + LongitudLineaFichero - 1)
         {
             b2 = (sbyte)fgetc((_iobuf*)*(int*)((byte*)cReplanteo + 556L));
             if (feof((_iobuf*)*(int*)((byte*)cReplanteo + 556L)) != 0)

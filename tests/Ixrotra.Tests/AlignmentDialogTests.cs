@@ -77,12 +77,12 @@ public unsafe class AlignmentDialogTests
     [Fact]
     public void CrossSectionsAreImportedFromATextFile()
     {
-        string file = TempFile("\"PK\",200\r\n3.5,12.25\r\n*comment\r\n100,2\r\n-5,10\r\n5,11\r\n");
+        string file = TempFile("\"PK\",200\r\n3.5,12.25\r\n*comment\r\n100,2\r\n-5,10\r\n5,11\r\n" + new string('7', 5000));
         try
         {
             var d = (CImportarTransversales*)Zeroed(sizeof(CImportarTransversales));
             *(int*)((byte*)d + 488) = (int)Crt.fopen(Ansi(file), Ansi("r"));
-            var line = (sbyte*)Zeroed(512);
+            var line = (sbyte*)Zeroed(Module1.LongitudLineaFichero + 5000);
             double station = 1000000000;
             var codes = new StringBuilder();
             for (int i = 0; i < 3; i++)
@@ -94,6 +94,9 @@ public unsafe class AlignmentDialogTests
             Assert.Equal(200.0, station);
             Assert.Equal(5100, Module1.khe(d, line));
             Assert.Equal(5100, Module1.khh(d, line));
+            // A line longer than the buffer fills it and no more.
+            Assert.Equal(5100, Module1.khe(d, line));
+            Assert.Equal(Module1.LongitudLineaFichero - 1, new string(line).Length);
             Crt.fclose((_iobuf*)At(d, 488));
 
             var s = new StringBuilder();
